@@ -1,0 +1,11 @@
+namespace ZendaNex
+{
+	/// <summary>
+	/// Whether an adaptive trigger fires below or above its width.
+	/// </summary>
+	public enum AdaptiveWidthTriggerType
+	{
+		Smaller,
+		Larger
+	}
+}

@@ -1,0 +1,17 @@
+namespace ZendaNex
+{
+    using ZendaNex.Resources;
+    using Xamarin.Essentials;
+    using Xamarin.Forms;
+    using Xamarin.Forms.Xaml;
+
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class Discover : SlidingContentView
+    {
+        public Discover()
+        {
+            // Builds the ListView and item template declared in Discover.xaml.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace ZendaNex.Model
+{
+	// Order is important!!!
+	public enum CastPlayerState
+	{
+		/// <summary>
+		/// Values run from 0 to 6 in order, so inserting a member shifts every later number.
+		/// </summary>
+		Unknown = 0,
+		Idle,
+		Playing,
+		Paused,
+		Buffering,
+		Loading,
+		ErrorCodecNotSupported
+	}
+}

@@ -1,0 +1,12 @@
+namespace ZendaNex.Model
+{
+    public enum ChannelLoginSequenceMode
+    {
+        /// <summary>
+        /// None, Optional and Required are 0, 1 and 2.
+        /// </summary>
+        None = 0,
+        Optional,
+        Required
+    }
+}

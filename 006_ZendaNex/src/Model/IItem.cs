@@ -1,0 +1,10 @@
+namespace ZendaNex.Model
+{
+	public interface IItem
+   {
+      /// <summary>
+      /// ID is settable as well as readable.
+      /// </summary>
+      string ID { get; set; }
+   }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+
+namespace ZendaNex.Model
+{
+    /// <summary>
+    /// Matches recordings by ID. When either ID is blank, it matches by FullTitle joined with
+    /// BrowsePath instead.
+    /// </summary>
+    public class RecordingItemEqualityComparer : IEqualityComparer<RecordingItem>
+    {
+        public static RecordingItemEqualityComparer Default { get; } = new RecordingItemEqualityComparer();
+
+        public bool Equals(RecordingItem x, RecordingItem y)
+        {
+            if (object.ReferenceEquals(x, y))
+                return true;
+
+            if (x == null || y == null)
+                return false;
+
+            if (string.IsNullOrWhiteSpace(x.ID) || string.IsNullOrWhiteSpace(y.ID))
+            {
+                // The fallback runs only when x has both a title and a path. Otherwise the IDs are
+                // compared even if they are blank.
+                if (!string.IsNullOrWhiteSpace(x.FullTitle) && !string.IsNullOrWhiteSpace(x.BrowsePath))
+                {
+                    return (x.FullTitle + x.BrowsePath).Equals(y.FullTitle + y.BrowsePath, StringComparison.Ordinal);
+                }
+            }
+
+            return x.ID == y.ID;
+        }
+
+        /// <summary>
+        /// Hashes follow the same order of precedence: ID, then title plus path, then the object's
+        /// own hash.
+        /// </summary>
+        public int GetHashCode(RecordingItem obj)
+        {
+            if (obj != null)
+            {
+                if (!string.IsNullOrEmpty(obj.ID))
+                    return obj.ID.GetHashCode();
+
+                if (!string.IsNullOrWhiteSpace(obj.FullTitle) && !string.IsNullOrWhiteSpace(obj.BrowsePath))
+                {
+                    return (obj.FullTitle + obj.BrowsePath).GetHashCode();
+                }
+
+                return obj.GetHashCode();
+            }
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZendaNex {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class Queue : SlidingContentView {}
+}

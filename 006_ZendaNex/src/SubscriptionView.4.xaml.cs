@@ -1,0 +1,11 @@
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace ZendaNex
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class SubscriptionView : ContentView
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using Android.Content;
+using Android.Runtime;
+using Microsoft.Extensions.DependencyInjection;
+using Xamarin.Forms.Platform.Android;
+
+namespace ZendaNex.Droid.Renderers
+{
+    public class RoundButtonRenderer : BaseButtonRenderer
+    {
+        public RoundButtonRenderer(Context context) : base(context)
+        {
+        }
+    }
+}
