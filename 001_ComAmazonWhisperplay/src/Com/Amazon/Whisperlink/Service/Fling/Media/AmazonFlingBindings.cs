@@ -51,7 +51,7 @@ namespace Com.Amazon.Whisperlink.Service.Fling.Media {
 		{
 		}
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
-		public SimplePlayerConstants ()
+		public unsafe SimplePlayerConstants ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A non-zero handle here means the managed object is being made for a Java object that
@@ -122,7 +122,7 @@ namespace Com.Amazon.Whisperlink.Service.Fling.Media {
 		{
 		}
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
-		public SimplePlayerStatusCb ()
+		public unsafe SimplePlayerStatusCb ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Same early return as in SimplePlayerConstants: a handle that is already set means
@@ -278,7 +278,7 @@ namespace Com.Amazon.Whisperlink.Service.Fling.Media {
 			{
 			}
 			[global::Android.Runtime.Register (".ctor", "()V", "")]
-			public OnStatusChanged_args ()
+			public unsafe OnStatusChanged_args ()
 				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				// As in the other constructors, a handle already set means the Java object exists.

@@ -1,0 +1,146 @@
+// Stand-in for Java.Interop (JNI references, argument values, peer members): no Java here, every call answers its default.
+using System;
+
+namespace Java.Interop
+{
+	public partial struct JniObjectReference
+	{
+		public JniObjectReference (IntPtr handle)
+		{
+			Handle = handle;
+		}
+
+		public IntPtr Handle { get; }
+
+		public bool IsValid => Handle != IntPtr.Zero;
+	}
+
+	public partial struct JniArgumentValue
+	{
+		readonly long value;
+		readonly double real;
+
+		public JniArgumentValue (IntPtr value) { this.value = (long) value; real = 0; }
+		public JniArgumentValue (JniObjectReference value) { this.value = (long) value.Handle; real = 0; }
+		public JniArgumentValue (bool value) { this.value = value ? 1 : 0; real = 0; }
+		public JniArgumentValue (int value) { this.value = value; real = 0; }
+		public JniArgumentValue (long value) { this.value = value; real = 0; }
+		public JniArgumentValue (float value) { this.value = 0; real = value; }
+		public JniArgumentValue (double value) { this.value = 0; real = value; }
+	}
+
+	public partial interface IJavaPeerable : IDisposable
+	{
+		JniObjectReference PeerReference { get; }
+		JniPeerMembers JniPeerMembers { get; }
+	}
+
+	public partial class JniType
+	{
+		public JniType (string name)
+		{
+			Name = name;
+		}
+
+		public string Name { get; }
+
+		// No Java class is loaded here, so the class reference stays null.
+		public JniObjectReference PeerReference => default;
+	}
+
+	public partial class JniPeerMembers
+	{
+		public JniPeerMembers (string jniPeerTypeName, Type managedPeerType)
+		{
+			JniPeerTypeName = jniPeerTypeName;
+			ManagedPeerType = managedPeerType;
+			JniPeerType = new JniType (jniPeerTypeName);
+			InstanceMethods = new JniInstanceMethods (this);
+			StaticMethods = new JniStaticMethods (this);
+			InstanceFields = new JniInstanceFields (this);
+			StaticFields = new JniStaticFields (this);
+		}
+
+		public string JniPeerTypeName { get; }
+		public Type ManagedPeerType { get; }
+		public JniType JniPeerType { get; }
+		public JniInstanceMethods InstanceMethods { get; }
+		public JniStaticMethods StaticMethods { get; }
+		public JniInstanceFields InstanceFields { get; }
+		public JniStaticFields StaticFields { get; }
+
+		public partial class JniInstanceMethods
+		{
+			internal JniInstanceMethods (JniPeerMembers members) { Members = members; }
+
+			public JniPeerMembers Members { get; }
+
+			public unsafe JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters) => default;
+			public unsafe void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) { }
+
+			public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
+			public unsafe bool InvokeVirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe int InvokeVirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe double InvokeVirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+
+			public unsafe void InvokeAbstractVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
+			public unsafe bool InvokeAbstractBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe int InvokeAbstractInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe long InvokeAbstractInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+
+			public unsafe void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
+			public unsafe bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe int InvokeNonvirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe long InvokeNonvirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+		}
+
+		public partial class JniStaticMethods
+		{
+			internal JniStaticMethods (JniPeerMembers members) { Members = members; }
+
+			public JniPeerMembers Members { get; }
+
+			public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) { }
+			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) => default;
+			public unsafe int InvokeInt32Method (string encodedMember, JniArgumentValue* parameters) => default;
+			public unsafe long InvokeInt64Method (string encodedMember, JniArgumentValue* parameters) => default;
+			public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => default;
+		}
+
+		public partial class JniInstanceFields
+		{
+			internal JniInstanceFields (JniPeerMembers members) { Members = members; }
+
+			public JniPeerMembers Members { get; }
+
+			public long GetInt64Value (string encodedMember, IJavaPeerable self) => default;
+			public JniObjectReference GetObjectValue (string encodedMember, IJavaPeerable self) => default;
+			public void SetValue (string encodedMember, IJavaPeerable self, long value) { }
+			public void SetValue (string encodedMember, IJavaPeerable self, JniObjectReference value) { }
+		}
+
+		public partial class JniStaticFields
+		{
+			internal JniStaticFields (JniPeerMembers members) { Members = members; }
+
+			public JniPeerMembers Members { get; }
+
+			public JniObjectReference GetObjectValue (string encodedMember) => default;
+		}
+	}
+
+	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method, AllowMultiple = false)]
+	public partial class JavaTypeParametersAttribute : Attribute
+	{
+		public JavaTypeParametersAttribute (string [] typeParameters)
+		{
+			TypeParameters = typeParameters;
+		}
+
+		public string [] TypeParameters { get; }
+	}
+}

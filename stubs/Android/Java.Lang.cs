@@ -1,0 +1,190 @@
+// Stand-in for Java.Lang (Object, Throwable, Enum, boxed numbers) of Xamarin.Android: a peer holds a handle, which stays null with no Java here.
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Java.Lang
+{
+	public partial class Object : IJavaObject, IJavaPeerable, IDisposable
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Object", typeof (Object));
+
+		IntPtr handle;
+
+		public Object ()
+		{
+		}
+
+		public Object (IntPtr handle, JniHandleOwnership transfer)
+		{
+			SetHandle (handle, transfer);
+		}
+
+		public IntPtr Handle => handle;
+
+		public JniObjectReference PeerReference => new JniObjectReference (handle);
+
+		public virtual JniPeerMembers JniPeerMembers => _members;
+
+		protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected virtual Type ThresholdType => _members.ManagedPeerType;
+
+		protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
+		{
+			handle = value;
+		}
+
+		// Every handle here is null (no Java objects exist), and a null handle is no object.
+		public static T? GetObject<T> (IntPtr handle, JniHandleOwnership transfer)
+			where T : class, IJavaObject
+		{
+			return null;
+		}
+
+		public static T? GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer)
+			where T : class, IJavaObject
+		{
+			return GetObject<T> (handle, transfer);
+		}
+
+		public void Dispose ()
+		{
+			Dispose (true);
+			GC.SuppressFinalize (this);
+		}
+
+		protected virtual void Dispose (bool disposing)
+		{
+			handle = IntPtr.Zero;
+		}
+	}
+
+	public partial class Throwable : System.Exception, IJavaObject, IJavaPeerable, IDisposable
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Throwable", typeof (Throwable));
+
+		IntPtr handle;
+
+		public Throwable ()
+		{
+		}
+
+		public Throwable (string? message)
+			: base (message)
+		{
+		}
+
+		public Throwable (string? message, Throwable? cause)
+			: base (message, cause)
+		{
+		}
+
+		public Throwable (IntPtr handle, JniHandleOwnership transfer)
+		{
+			SetHandle (handle, transfer);
+		}
+
+		public IntPtr Handle => handle;
+
+		public JniObjectReference PeerReference => new JniObjectReference (handle);
+
+		public virtual JniPeerMembers JniPeerMembers => _members;
+
+		protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected virtual Type ThresholdType => _members.ManagedPeerType;
+
+		protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
+		{
+			handle = value;
+		}
+
+		public void Dispose ()
+		{
+			Dispose (true);
+			GC.SuppressFinalize (this);
+		}
+
+		protected virtual void Dispose (bool disposing)
+		{
+			handle = IntPtr.Zero;
+		}
+	}
+
+	public partial class Exception : Throwable
+	{
+		public Exception ()
+		{
+		}
+
+		public Exception (string? message)
+			: base (message)
+		{
+		}
+
+		public Exception (string? message, Throwable? cause)
+			: base (message, cause)
+		{
+		}
+
+		public Exception (IntPtr handle, JniHandleOwnership transfer)
+			: base (handle, transfer)
+		{
+		}
+	}
+
+	public partial class RuntimeException : Exception
+	{
+		public RuntimeException ()
+		{
+		}
+
+		public RuntimeException (string? message)
+			: base (message)
+		{
+		}
+
+		public RuntimeException (string? message, Throwable? cause)
+			: base (message, cause)
+		{
+		}
+
+		public RuntimeException (IntPtr handle, JniHandleOwnership transfer)
+			: base (handle, transfer)
+		{
+		}
+	}
+
+	public abstract partial class Enum : Object
+	{
+		protected Enum (IntPtr handle, JniHandleOwnership transfer)
+			: base (handle, transfer)
+		{
+		}
+	}
+
+	public partial class Number : Object
+	{
+		protected Number (IntPtr handle, JniHandleOwnership transfer)
+			: base (handle, transfer)
+		{
+		}
+	}
+
+	public partial class Integer : Number
+	{
+		protected Integer (IntPtr handle, JniHandleOwnership transfer)
+			: base (handle, transfer)
+		{
+		}
+	}
+
+	public partial class Long : Number
+	{
+		protected Long (IntPtr handle, JniHandleOwnership transfer)
+			: base (handle, transfer)
+		{
+		}
+	}
+}
