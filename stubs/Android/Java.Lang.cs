@@ -37,13 +37,13 @@ namespace Java.Lang
 
 		// Every handle here is null (no Java objects exist), and a null handle is no object.
 		public static T? GetObject<T> (IntPtr handle, JniHandleOwnership transfer)
-			where T : class, IJavaObject
+			where T : class
 		{
 			return null;
 		}
 
 		public static T? GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer)
-			where T : class, IJavaObject
+			where T : class
 		{
 			return GetObject<T> (handle, transfer);
 		}

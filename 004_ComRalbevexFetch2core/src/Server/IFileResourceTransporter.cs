@@ -1,5 +1,6 @@
 using System;
 using Android.Runtime;
+using Java.Interop;
 using Java.Lang;
 using Java.Net;
 using System.IO;

@@ -1,5 +1,6 @@
 using System;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Ralbevex.Fetch2core.Server {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.ralbevex.fetch2core.server']/interface[@name='FileResourceTransporterWriter']"
