@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Diagnostics;
 using Android.App;
 using Android.Content;
-using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Com.Ralbevex.Fetch2;
@@ -96,7 +94,7 @@ namespace Com.Ralbevex.Fetch2
         {
         }
 
-        public IFetch DefaultInstance
+        public unsafe IFetch DefaultInstance
         {
             [Register("getDefaultInstance", "()Lcom/ralbevex/fetch2/Fetch;", "")]
             get

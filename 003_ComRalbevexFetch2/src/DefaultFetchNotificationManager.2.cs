@@ -5,7 +5,6 @@ using System.Diagnostics;
 using Android.Runtime;
 using Android.Content;
 using Android.Views;
-using Android.Graphics;
 using Java.Interop;
 
 namespace Com.Ralbevex.Fetch2 {

@@ -28,8 +28,8 @@ namespace Com.Ralbevex.Fetch2
             {
                 // CREATOR is read from the Java static field on every access. Android uses it to
                 // rebuild a DownloadNotification from a parcel.
-                var field = _members.StaticFields.GetObjectValue("CREATOR.Lcom/ralbevex/fetch2/DownloadNotification$CREATOR;");
-                return Java.Lang.Object.GetObject<CREATOR>(field.Handle, JniHandleOwnership.TransferLocalRef);
+                var @field = _members.StaticFields.GetObjectValue("CREATOR.Lcom/ralbevex/fetch2/DownloadNotification$CREATOR;");
+                return Java.Lang.Object.GetObject<CREATOR>(@field.Handle, JniHandleOwnership.TransferLocalRef);
             }
         }
 

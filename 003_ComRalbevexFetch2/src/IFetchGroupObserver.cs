@@ -5,11 +5,9 @@ using Java.Interop;
 
 namespace Com.Ralbevex.Fetch2 {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.ralbevex.fetch2']/interface[@name='FetchGroupObserver']"
-	[Register ("com/ralbevex/fetch2/FetchGroupObserver", DoNotGenerateAcw=true)]
 	public partial interface IFetchGroupObserver : IJavaObject, Com.Ralbevex.Fetch2core.IFetchObserver {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.ralbevex.fetch2']/interface[@name='FetchGroupObserver']/method[@name='onChanged' and count(parameter)=3 and parameter[1][@type='java.util.List&lt;com.ralbevex.fetch2.Download&gt;'] and parameter[2][@type='com.ralbevex.fetch2.Download'] and parameter[3][@type='com.ralbevex.fetch2core.Reason']]"
-		void OnChanged (IList<IDownload> data, IDownload? triggerDownload, Com.Ralbevex.Fetch2core.Reason reason);
 	}
 
 	/// <summary>

@@ -11,7 +11,6 @@ using Android.Runtime;
 
 namespace Com.Ralbevex.Fetch2
 {
-    [global::Android.Runtime.Register ("com/ralbevex/fetch2/Fetch", DoNotGenerateAcw = true)]
     internal partial class IFetchInvoker : global::Java.Lang.Object, IFetch
     {
         /// <summary>
@@ -65,32 +64,6 @@ namespace Com.Ralbevex.Fetch2
         static Delegate? cb_cancelAll;
         IntPtr id_cancelAll;
         static Delegate? cb_cancelAll_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        IntPtr id_cancelAll_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        static Delegate? cb_cancelGroup_I;
-        IntPtr id_cancelGroup_I;
-        static Delegate? cb_cancelGroup_ILcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        IntPtr id_cancelGroup_ILcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        static Delegate? cb_close;
-        IntPtr id_close;
-        static Delegate? cb_delete_I;
-        IntPtr id_delete_I;
-        static Delegate? cb_delete_ILcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        IntPtr id_delete_ILcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        static Delegate? cb_delete_Ljava_util_List_;
-        IntPtr id_delete_Ljava_util_List_;
-        static Delegate? cb_delete_Ljava_util_List_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        IntPtr id_delete_Ljava_util_List_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        static Delegate? cb_deleteAll;
-        IntPtr id_deleteAll;
-        static Delegate? cb_deleteAll_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        IntPtr id_deleteAll_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        static Delegate? cb_deleteAllInGroupWithStatus_ILjava_util_List_;
-        IntPtr id_deleteAllInGroupWithStatus_ILjava_util_List_;
-        static Delegate? cb_deleteAllInGroupWithStatus_ILjava_util_List_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        IntPtr id_deleteAllInGroupWithStatus_ILjava_util_List_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-        static Delegate? cb_deleteAllWithStatus_Lcom_ralbevex_fetch2_Status_;
-        IntPtr id_deleteAllWithStatus_Lcom_ralbevex_fetch2_Status_;
-        static Delegate? cb_deleteAllWithStatus_Lcom_ralbevex_fetch2_Status_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
         IntPtr id_deleteAllWithStatus_Lcom_ralbevex_fetch2_Status_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
         static Delegate? cb_deleteGroup_I;
         IntPtr id_deleteGroup_I;

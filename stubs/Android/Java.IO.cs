@@ -35,5 +35,6 @@ namespace Java.IO
 
 	public partial interface ICloseable : IJavaObject, IJavaPeerable
 	{
+		void Close ();
 	}
 }

@@ -143,4 +143,23 @@ namespace Java.Interop
 
 		public string [] TypeParameters { get; }
 	}
+
+	// Registers where the managed peer types of Java packages are found; no Java here ever asks.
+	public static partial class TypeManager
+	{
+		public static void RegisterPackages (string [] packages, Converter<string, Type> [] lookups)
+		{
+		}
+
+		// Each mapping reads "java/name:Managed.Type.Name".
+		public static string? LookupTypeMapping (string [] mappings, string javaType)
+		{
+			foreach (var mapping in mappings) {
+				int colon = mapping.IndexOf (':');
+				if (colon > 0 && string.CompareOrdinal (mapping, 0, javaType, 0, colon) == 0 && javaType.Length == colon)
+					return mapping.Substring (colon + 1);
+			}
+			return null;
+		}
+	}
 }

@@ -48,6 +48,12 @@ namespace Java.Lang
 			return GetObject<T> (handle, transfer);
 		}
 
+		// A Java throwable is a Java object too: the cast gives a peer of the same handle.
+		public static explicit operator Object? (Throwable? value)
+		{
+			return value == null ? null : new Object (value.Handle, JniHandleOwnership.DoNotTransfer);
+		}
+
 		public void Dispose ()
 		{
 			Dispose (true);
@@ -186,5 +192,9 @@ namespace Java.Lang
 			: base (handle, transfer)
 		{
 		}
+	}
+
+	public partial interface IRunnable : IJavaObject, IJavaPeerable
+	{
 	}
 }

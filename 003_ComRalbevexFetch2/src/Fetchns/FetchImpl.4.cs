@@ -408,7 +408,31 @@ namespace Com.Ralbevex.Fetch2.Fetchns
 				cb_pause_Ljava_util_List_ = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPL_L) n_Pause_Ljava_util_List_);
 			return cb_pause_Ljava_util_List_;
 		}
+
+		static IntPtr n_Pause_Ljava_util_List_ (IntPtr jnienv, IntPtr native__this, IntPtr native_ids)
+		{
+			var __this = global::Java.Lang.Object.GetObject<Fetchns.FetchImpl> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			var ids = global::Android.Runtime.JavaList<global::Java.Lang.Integer>.FromJniHandle (native_ids, JniHandleOwnership.DoNotTransfer);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.Pause (ids);
+			return JNIEnv.ToLocalJniHandle (__ret);
+		}
 #pragma warning restore 0169
+
+		[Android.Runtime.RegisterAttribute ("pause", "(Ljava/util/List;)Lcom/ralbevex/fetch2/Fetch;", "GetPause_Ljava_util_List_Handler")]
+		public virtual unsafe global::Com.Ralbevex.Fetch2.IFetch Pause (global::System.Collections.Generic.IList<global::Java.Lang.Integer>? ids)
+		{
+			const string __id = "pause.(Ljava/util/List;)Lcom/ralbevex/fetch2/Fetch;";
+			IntPtr native_ids = global::Android.Runtime.JavaList<global::Java.Lang.Integer>.ToLocalJniHandle (ids);
+			try {
+				global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue [1];
+				__args [0] = new global::Java.Interop.JniArgumentValue (native_ids);
+				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, __args);
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_ids);
+				GC.KeepAlive (ids);
+			}
+		}
 
 		/// <summary>
 		/// An empty connector string means Java has no managed callback for this static method. It

@@ -5,7 +5,7 @@ using Java.Interop;
 
 namespace Com.Ralbevex.Fetch2.Fetchns {
 
-	public partial class FetchImpl : global::Java.Lang.Object, global::Com.Ralbevex.Fetch2.Fetchns.IFetch {
+	public partial class FetchImpl : global::Java.Lang.Object, global::Com.Ralbevex.Fetch2.IFetch {
 #pragma warning disable 0169
 		/// <summary>
 		/// Builds the JNI callback delegate once and caches it in the static field, so Java calls
@@ -31,12 +31,28 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 			global::System.Collections.Generic.IList<global::Com.Ralbevex.Fetch2.Status> statuses = global::Android.Runtime.JavaList<global::Com.Ralbevex.Fetch2.Status>.FromJniHandle (native_statuses, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func2 = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func2, JniHandleOwnership.DoNotTransfer)!;
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.RemoveAllInGroupWithStatus (id, statuses, func, func2);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.RemoveAllInGroupWithStatus (id, statuses, func, func2);
 			// The result goes back to Java as a fresh local reference that the JNI caller owns and
 			// the runtime frees when the native frame returns.
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
+
+		[Register ("removeAllInGroupWithStatus", "(ILjava/util/List;)Lcom/ralbevex/fetch2/Fetch;", "")]
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch RemoveAllInGroupWithStatus (int id, global::System.Collections.Generic.IList<global::Com.Ralbevex.Fetch2.Status>? statuses)
+		{
+			IntPtr native_statuses = global::Android.Runtime.JavaList<global::Com.Ralbevex.Fetch2.Status>.ToLocalJniHandle (statuses);
+			try {
+				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
+				__args [0] = new JniArgumentValue (id);
+				__args [1] = new JniArgumentValue (native_statuses);
+				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("removeAllInGroupWithStatus.(ILjava/util/List;)Lcom/ralbevex/fetch2/Fetch;", this, __args);
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+			} finally {
+				JNIEnv.DeleteLocalRef (native_statuses);
+				global::System.GC.KeepAlive (statuses);
+			}
+		}
 
 		/// <summary>
 		/// The Java method name and JNI signature here must match the string passed to
@@ -44,7 +60,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 		/// different methods.
 		/// </summary>
 		[Register ("removeAllInGroupWithStatus", "(ILjava/util/List;Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", "GetRemoveAllInGroupWithStatus_ILjava_util_List_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_Handler")]
-		public unsafe virtual global::Com.Ralbevex.Fetch2.Fetchns.IFetch RemoveAllInGroupWithStatus (int id, global::System.Collections.Generic.IList<global::Com.Ralbevex.Fetch2.Status>? statuses, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch RemoveAllInGroupWithStatus (int id, global::System.Collections.Generic.IList<global::Com.Ralbevex.Fetch2.Status>? statuses, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
 		{
 			// The managed list is converted into a Java list local reference that lives only for
 			// this call; it is deleted in the finally block whether or not the Java call throws.
@@ -64,7 +80,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("removeAllInGroupWithStatus.(ILjava/util/List;Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", this, __args);
 				// TransferLocalRef hands the returned local reference to the wrapper, which
 				// releases it; using DoNotTransfer here would leak one local reference per call.
-				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				JNIEnv.DeleteLocalRef (native_statuses);
 				// KeepAlive keeps the managed arguments reachable until the Java call returns, so
@@ -90,7 +106,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 			// The status is read without the null-forgiving operator, so a null Java status
 			// arrives here as null and is passed on unchanged.
 			global::Com.Ralbevex.Fetch2.Status? status = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Status> (native_status, JniHandleOwnership.DoNotTransfer);
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.RemoveAllWithStatus (status!);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.RemoveAllWithStatus (status!);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -101,13 +117,13 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 		/// signature.
 		/// </summary>
 		[Register ("removeAllWithStatus", "(Lcom/ralbevex/fetch2/Status;)Lcom/ralbevex/fetch2/Fetch;", "GetRemoveAllWithStatus_Lcom_ralbevex_fetch2_Status_Handler")]
-		public unsafe virtual global::Com.Ralbevex.Fetch2.Fetchns.IFetch RemoveAllWithStatus (global::Com.Ralbevex.Fetch2.Status? status)
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch RemoveAllWithStatus (global::Com.Ralbevex.Fetch2.Status? status)
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue ((status == null) ? IntPtr.Zero : ((global::Java.Lang.Object) status).Handle);
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("removeAllWithStatus.(Lcom/ralbevex/fetch2/Status;)Lcom/ralbevex/fetch2/Fetch;", this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				GC.KeepAlive (status);
 			}
@@ -127,7 +143,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 			global::Com.Ralbevex.Fetch2.Status? status = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Status> (native_status, JniHandleOwnership.DoNotTransfer);
 			global::Com.Ralbevex.Fetch2core.IFunc func = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func2 = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func2, JniHandleOwnership.DoNotTransfer)!;
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.RemoveAllWithStatus (status!, func, func2);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.RemoveAllWithStatus (status!, func, func2);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -137,7 +153,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 		/// null Java references.
 		/// </summary>
 		[Register ("removeAllWithStatus", "(Lcom/ralbevex/fetch2/Status;Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", "GetRemoveAllWithStatus_Lcom_ralbevex_fetch2_Status_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_Handler")]
-		public unsafe virtual global::Com.Ralbevex.Fetch2.Fetchns.IFetch RemoveAllWithStatus (global::Com.Ralbevex.Fetch2.Status? status, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch RemoveAllWithStatus (global::Com.Ralbevex.Fetch2.Status? status, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
@@ -145,7 +161,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 				__args [1] = new JniArgumentValue ((func == null) ? IntPtr.Zero : ((global::Java.Lang.Object) func).Handle);
 				__args [2] = new JniArgumentValue ((func2 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) func2).Handle);
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("removeAllWithStatus.(Lcom/ralbevex/fetch2/Status;Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				GC.KeepAlive (status);
 				GC.KeepAlive (func);
@@ -167,7 +183,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 			// JNIEnv.GetArray builds a managed copy of the Java array, which is why the contents
 			// are copied back after the managed call.
 			global::Com.Ralbevex.Fetch2core.IFetchObserver[]? fetchObservers = (global::Com.Ralbevex.Fetch2core.IFetchObserver[]?) JNIEnv.GetArray (native_fetchObservers, JniHandleOwnership.DoNotTransfer, typeof (global::Com.Ralbevex.Fetch2core.IFetchObserver));
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.RemoveFetchObserversForDownload (downloadId, fetchObservers!);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.RemoveFetchObserversForDownload (downloadId, fetchObservers!);
 			// Mirror of the managed-side copy: changes the managed override made to the observer
 			// array are written back into the Java array the caller passed in, so both sides see
 			// the same contents after the call.
@@ -178,7 +194,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 #pragma warning restore 0169
 
 		[Register ("removeFetchObserversForDownload", "(I[Lcom/ralbevex/fetch2core/FetchObserver;)Lcom/ralbevex/fetch2/Fetch;", "GetRemoveFetchObserversForDownload_IarrayLcom_ralbevex_fetch2core_FetchObserver_Handler")]
-		public unsafe virtual global::Com.Ralbevex.Fetch2.Fetchns.IFetch RemoveFetchObserversForDownload (int downloadId, params global::Com.Ralbevex.Fetch2core.IFetchObserver[]? fetchObservers)
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch RemoveFetchObserversForDownload (int downloadId, params global::Com.Ralbevex.Fetch2core.IFetchObserver[]? fetchObservers)
 		{
 			// A null array passes through as a null Java array only if JNIEnv.NewArray accepts
 			// null; the finally block guards every later use of the array on null.
@@ -188,7 +204,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 				__args [0] = new JniArgumentValue (downloadId);
 				__args [1] = new JniArgumentValue (native_fetchObservers);
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("removeFetchObserversForDownload.(I[Lcom/ralbevex/fetch2core/FetchObserver;)Lcom/ralbevex/fetch2/Fetch;", this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				if (fetchObservers != null) {
 					// The Java side may have written into the array, so its elements are copied
@@ -215,20 +231,20 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 		static IntPtr n_RemoveGroup_I (IntPtr jnienv, IntPtr native__this, int id)
 		{
 			global::Com.Ralbevex.Fetch2.Fetchns.FetchImpl __this = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.FetchImpl> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.RemoveGroup (id);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.RemoveGroup (id);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
 
 		[Register ("removeGroup", "(I)Lcom/ralbevex/fetch2/Fetch;", "GetRemoveGroup_IHandler")]
-		public unsafe virtual global::Com.Ralbevex.Fetch2.Fetchns.IFetch RemoveGroup (int id)
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch RemoveGroup (int id)
 		{
 			// This overload passes only an int, so there is no managed object to keep alive and no
 			// try/finally.
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 			__args [0] = new JniArgumentValue (id);
 			var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("removeGroup.(I)Lcom/ralbevex/fetch2/Fetch;", this, __args);
-			return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+			return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 		}
 
 #pragma warning disable 0169
@@ -244,13 +260,13 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 			global::Com.Ralbevex.Fetch2.Fetchns.FetchImpl __this = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.FetchImpl> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func2 = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func2, JniHandleOwnership.DoNotTransfer)!;
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.RemoveGroup (id, func, func2);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.RemoveGroup (id, func, func2);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
 
 		[Register ("removeGroup", "(ILcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", "GetRemoveGroup_ILcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_Handler")]
-		public unsafe virtual global::Com.Ralbevex.Fetch2.Fetchns.IFetch RemoveGroup (int id, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch RemoveGroup (int id, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
@@ -258,7 +274,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 				__args [1] = new JniArgumentValue ((func == null) ? IntPtr.Zero : ((global::Java.Lang.Object) func).Handle);
 				__args [2] = new JniArgumentValue ((func2 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) func2).Handle);
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("removeGroup.(ILcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				GC.KeepAlive (func);
 				GC.KeepAlive (func2);
@@ -277,19 +293,19 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 		{
 			global::Com.Ralbevex.Fetch2.Fetchns.FetchImpl __this = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.FetchImpl> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2.IFetchListener listener = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetchListener> (native_listener, JniHandleOwnership.DoNotTransfer)!;
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.RemoveListener (listener);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.RemoveListener (listener);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
 
 		[Register ("removeListener", "(Lcom/ralbevex/fetch2/FetchListener;)Lcom/ralbevex/fetch2/Fetch;", "GetRemoveListener_Lcom_ralbevex_fetch2_FetchListener_Handler")]
-		public unsafe virtual global::Com.Ralbevex.Fetch2.Fetchns.IFetch RemoveListener (global::Com.Ralbevex.Fetch2.IFetchListener? listener)
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch RemoveListener (global::Com.Ralbevex.Fetch2.IFetchListener? listener)
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue ((listener == null) ? IntPtr.Zero : ((global::Java.Lang.Object) listener).Handle);
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("removeListener.(Lcom/ralbevex/fetch2/FetchListener;)Lcom/ralbevex/fetch2/Fetch;", this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				GC.KeepAlive (listener);
 			}
@@ -311,13 +327,13 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 			string newFileName = JNIEnv.GetString (native_newFileName, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func2 = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func2, JniHandleOwnership.DoNotTransfer)!;
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.RenameCompletedDownloadFile (id, newFileName, func, func2);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.RenameCompletedDownloadFile (id, newFileName, func, func2);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
 
 		[Register ("renameCompletedDownloadFile", "(ILjava/lang/String;Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", "GetRenameCompletedDownloadFile_ILjava_lang_String_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_Handler")]
-		public unsafe virtual global::Com.Ralbevex.Fetch2.Fetchns.IFetch RenameCompletedDownloadFile (int id, string? newFileName, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch RenameCompletedDownloadFile (int id, string? newFileName, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
 		{
 			// A new Java string is created for the file name and must be deleted after the call;
 			// the finally block does that even when the Java method throws.
@@ -329,7 +345,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 				__args [2] = new JniArgumentValue ((func == null) ? IntPtr.Zero : ((global::Java.Lang.Object) func).Handle);
 				__args [3] = new JniArgumentValue ((func2 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) func2).Handle);
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("renameCompletedDownloadFile.(ILjava/lang/String;Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				// The local string reference is freed here; the managed string needs no KeepAlive
 				// because only its Java copy was passed.
@@ -355,13 +371,13 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 			global::Com.Ralbevex.Fetch2core.Extras extras = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.Extras> (native_extras, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func2 = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func2, JniHandleOwnership.DoNotTransfer)!;
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.ReplaceExtras (id, extras, func, func2);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.ReplaceExtras (id, extras, func, func2);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
 
 		[Register ("replaceExtras", "(ILcom/ralbevex/fetch2core/Extras;Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", "GetReplaceExtras_ILcom_ralbevex_fetch2core_Extras_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_Handler")]
-		public unsafe virtual global::Com.Ralbevex.Fetch2.Fetchns.IFetch ReplaceExtras (int id, global::Com.Ralbevex.Fetch2core.Extras? extras, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
+		public unsafe virtual global::Com.Ralbevex.Fetch2.IFetch ReplaceExtras (int id, global::Com.Ralbevex.Fetch2core.Extras? extras, global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2)
 		{
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [4];
@@ -371,7 +387,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 				__args [2] = new JniArgumentValue ((func == null) ? IntPtr.Zero : ((global::Java.Lang.Object) func).Handle);
 				__args [3] = new JniArgumentValue ((func2 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) func2).Handle);
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod ("replaceExtras.(ILcom/ralbevex/fetch2core/Extras;Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", this, __args);
-				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.Fetchns.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
+				return global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2.IFetch> (__rm.Handle, JniHandleOwnership.TransferLocalRef)!;
 			} finally {
 				GC.KeepAlive (extras);
 				GC.KeepAlive (func);
@@ -402,7 +418,7 @@ namespace Com.Ralbevex.Fetch2.Fetchns {
 			// the wrapper lookup fail for this signature.
 			global::Com.Ralbevex.Fetch2core.IFunc2 func = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc2> (native_func, JniHandleOwnership.DoNotTransfer)!;
 			global::Com.Ralbevex.Fetch2core.IFunc func2 = global::Java.Lang.Object.GetObject<global::Com.Ralbevex.Fetch2core.IFunc> (native_func2, JniHandleOwnership.DoNotTransfer)!;
-			global::Com.Ralbevex.Fetch2.Fetchns.IFetch __ret = __this.ResetAutoRetryAttempts (downloadId, retryDownload, func, func2);
+			global::Com.Ralbevex.Fetch2.IFetch __ret = __this.ResetAutoRetryAttempts (downloadId, retryDownload, func, func2);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Ralbevex.Fetch2.Fetchns
 {
@@ -36,17 +37,6 @@ namespace Com.Ralbevex.Fetch2.Fetchns
 		static Delegate cb_close;
 		static Delegate cb_delete_I;
 		static Delegate cb_delete_ILcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-		static Delegate cb_delete_Ljava_util_List_;
-		static Delegate cb_delete_Ljava_util_List_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-		static Delegate cb_deleteAll;
-		static Delegate cb_deleteAll_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-		static Delegate cb_deleteAllInGroupWithStatus_ILjava_util_List_;
-		static Delegate cb_deleteAllInGroupWithStatus_ILjava_util_List_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-		static Delegate cb_deleteAllWithStatus_Lcom_ralbevex_fetch2_Status_;
-		static Delegate cb_deleteAllWithStatus_Lcom_ralbevex_fetch2_Status_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-		static Delegate cb_deleteGroup_I;
-		static Delegate cb_deleteGroup_ILcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
-		static Delegate cb_enableLogging_Z;
 		static Delegate cb_enqueue_Lcom_ralbevex_fetch2_Request_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;
 		static Delegate cb_freeze;
 		static Delegate cb_freeze_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_;

@@ -1,0 +1,6 @@
+using System;
+
+/// <summary>
+/// The JNI entry for a Java method that takes an int, a boolean, an object reference, an object reference and returns an object reference.
+/// </summary>
+internal delegate IntPtr _JniMarshal_PPIZLL_L (IntPtr jnienv, IntPtr klass, int p0, bool p1, IntPtr p2, IntPtr p3);

@@ -1,0 +1,6 @@
+using System;
+
+/// <summary>
+/// The JNI entry for a Java method that takes an object reference and returns a boolean.
+/// </summary>
+internal delegate bool _JniMarshal_PPL_Z (IntPtr jnienv, IntPtr klass, IntPtr p0);
