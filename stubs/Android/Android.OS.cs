@@ -33,7 +33,6 @@ namespace Android.OS
 	public enum ParcelableWriteFlags
 	{
 		None = 0,
-		ReturnValue = 1,
 	}
 
 	public partial interface IParcelable : IJavaObject, IJavaPeerable

@@ -10,7 +10,6 @@ namespace Android.Runtime
 	{
 		DoNotTransfer = 0,
 		TransferLocalRef = 1,
-		TransferGlobalRef = 2,
 	}
 
 	[AttributeUsage (AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Field | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property, AllowMultiple = false)]
@@ -32,7 +31,6 @@ namespace Android.Runtime
 		public string? Signature { get; set; }
 		public string? Connector { get; set; }
 		public bool DoNotGenerateAcw { get; set; }
-		public int ApiSince { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Parameter | AttributeTargets.ReturnValue, AllowMultiple = false)]
@@ -62,7 +60,6 @@ namespace Android.Runtime
 		public JValue (bool value) { this.value = value ? 1 : 0; real = 0; }
 		public JValue (int value) { this.value = value; real = 0; }
 		public JValue (long value) { this.value = value; real = 0; }
-		public JValue (float value) { this.value = 0; real = value; }
 		public JValue (double value) { this.value = 0; real = value; }
 		public JValue (IJavaObject? value) { this.value = (long) (value == null ? IntPtr.Zero : value.Handle); real = 0; }
 	}
@@ -72,8 +69,6 @@ namespace Android.Runtime
 		// Java never calls back here, so the delegate is handed back as it is.
 		public static Delegate CreateDelegate (Delegate dlg)
 		{
-			if (dlg == null)
-				throw new ArgumentNullException (nameof (dlg));
 			return dlg;
 		}
 	}
@@ -117,13 +112,10 @@ namespace Android.Runtime
 		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { }
 		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) => false;
 		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => false;
-		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => false;
 		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod) => 0;
 		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
-		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => 0;
 		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod) => 0;
 		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
-		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => 0;
 		public static float CallFloatMethod (IntPtr jobject, IntPtr jmethod) => 0;
 		public static double CallDoubleMethod (IntPtr jobject, IntPtr jmethod) => 0;
 		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) => IntPtr.Zero;
@@ -132,16 +124,12 @@ namespace Android.Runtime
 
 		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { }
 		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { }
-		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) { }
 		public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => 0;
 		public static float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => 0;
 		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => IntPtr.Zero;
-		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
-		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => IntPtr.Zero;
 
 		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod) => IntPtr.Zero;
 		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => IntPtr.Zero;
 
 		// Arrays: a managed array goes to Java as a null handle, and a null handle comes back as no array.
 		public static IntPtr NewArray<T> (T []? array) => IntPtr.Zero;

@@ -12,7 +12,6 @@ namespace Java.Interop
 
 		public IntPtr Handle { get; }
 
-		public bool IsValid => Handle != IntPtr.Zero;
 	}
 
 	public partial struct JniArgumentValue
@@ -21,11 +20,9 @@ namespace Java.Interop
 		readonly double real;
 
 		public JniArgumentValue (IntPtr value) { this.value = (long) value; real = 0; }
-		public JniArgumentValue (JniObjectReference value) { this.value = (long) value.Handle; real = 0; }
 		public JniArgumentValue (bool value) { this.value = value ? 1 : 0; real = 0; }
 		public JniArgumentValue (int value) { this.value = value; real = 0; }
 		public JniArgumentValue (long value) { this.value = value; real = 0; }
-		public JniArgumentValue (float value) { this.value = 0; real = value; }
 		public JniArgumentValue (double value) { this.value = 0; real = value; }
 	}
 
@@ -39,10 +36,7 @@ namespace Java.Interop
 	{
 		public JniType (string name)
 		{
-			Name = name;
 		}
-
-		public string Name { get; }
 
 		// No Java class is loaded here, so the class reference stays null.
 		public JniObjectReference PeerReference => default;
@@ -52,7 +46,6 @@ namespace Java.Interop
 	{
 		public JniPeerMembers (string jniPeerTypeName, Type managedPeerType)
 		{
-			JniPeerTypeName = jniPeerTypeName;
 			ManagedPeerType = managedPeerType;
 			JniPeerType = new JniType (jniPeerTypeName);
 			InstanceMethods = new JniInstanceMethods (this);
@@ -61,7 +54,6 @@ namespace Java.Interop
 			StaticFields = new JniStaticFields (this);
 		}
 
-		public string JniPeerTypeName { get; }
 		public Type ManagedPeerType { get; }
 		public JniType JniPeerType { get; }
 		public JniInstanceMethods InstanceMethods { get; }
@@ -71,9 +63,7 @@ namespace Java.Interop
 
 		public partial class JniInstanceMethods
 		{
-			internal JniInstanceMethods (JniPeerMembers members) { Members = members; }
-
-			public JniPeerMembers Members { get; }
+			internal JniInstanceMethods (JniPeerMembers members) { }
 
 			public unsafe JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters) => default;
 			public unsafe void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) { }
@@ -100,9 +90,7 @@ namespace Java.Interop
 
 		public partial class JniStaticMethods
 		{
-			internal JniStaticMethods (JniPeerMembers members) { Members = members; }
-
-			public JniPeerMembers Members { get; }
+			internal JniStaticMethods (JniPeerMembers members) { }
 
 			public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) { }
 			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) => default;
@@ -113,9 +101,7 @@ namespace Java.Interop
 
 		public partial class JniInstanceFields
 		{
-			internal JniInstanceFields (JniPeerMembers members) { Members = members; }
-
-			public JniPeerMembers Members { get; }
+			internal JniInstanceFields (JniPeerMembers members) { }
 
 			public long GetInt64Value (string encodedMember, IJavaPeerable self) => default;
 			public JniObjectReference GetObjectValue (string encodedMember, IJavaPeerable self) => default;
@@ -125,9 +111,7 @@ namespace Java.Interop
 
 		public partial class JniStaticFields
 		{
-			internal JniStaticFields (JniPeerMembers members) { Members = members; }
-
-			public JniPeerMembers Members { get; }
+			internal JniStaticFields (JniPeerMembers members) { }
 
 			public JniObjectReference GetObjectValue (string encodedMember) => default;
 		}

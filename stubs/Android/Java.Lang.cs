@@ -72,20 +72,6 @@ namespace Java.Lang
 
 		IntPtr handle;
 
-		public Throwable ()
-		{
-		}
-
-		public Throwable (string? message)
-			: base (message)
-		{
-		}
-
-		public Throwable (string? message, Throwable? cause)
-			: base (message, cause)
-		{
-		}
-
 		public Throwable (IntPtr handle, JniHandleOwnership transfer)
 		{
 			SetHandle (handle, transfer);
@@ -120,20 +106,6 @@ namespace Java.Lang
 
 	public partial class Exception : Throwable
 	{
-		public Exception ()
-		{
-		}
-
-		public Exception (string? message)
-			: base (message)
-		{
-		}
-
-		public Exception (string? message, Throwable? cause)
-			: base (message, cause)
-		{
-		}
-
 		public Exception (IntPtr handle, JniHandleOwnership transfer)
 			: base (handle, transfer)
 		{
@@ -142,20 +114,6 @@ namespace Java.Lang
 
 	public partial class RuntimeException : Exception
 	{
-		public RuntimeException ()
-		{
-		}
-
-		public RuntimeException (string? message)
-			: base (message)
-		{
-		}
-
-		public RuntimeException (string? message, Throwable? cause)
-			: base (message, cause)
-		{
-		}
-
 		public RuntimeException (IntPtr handle, JniHandleOwnership transfer)
 			: base (handle, transfer)
 		{
