@@ -1,0 +1,10 @@
+// Stand-in for FFImageLoading.Work.ImageSource: where an image is loaded from.
+namespace FFImageLoading.Work
+{
+    public enum ImageSource
+    {
+        Url,
+        Filepath,
+        Stream
+    }
+}
