@@ -1,0 +1,122 @@
+// Stand-in for the back end's image and recording files: tiny PNGs and MP4 files made on request.
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+
+namespace Server
+{
+    public static class Media
+    {
+        static readonly uint[] crcTable = makeCrcTable();
+
+        static uint[] makeCrcTable()
+        {
+            var table = new uint[256];
+            for (uint n = 0; n < 256; n++)
+            {
+                uint c = n;
+                for (int k = 0; k < 8; k++)
+                    c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
+                table[n] = c;
+            }
+            return table;
+        }
+
+        static uint crc(byte[] data, int offset, int count)
+        {
+            uint c = 0xFFFFFFFFu;
+            for (int i = offset; i < offset + count; i++)
+                c = crcTable[(c ^ data[i]) & 0xFF] ^ (c >> 8);
+            return c ^ 0xFFFFFFFFu;
+        }
+
+        static void writeBE(Stream s, uint value)
+        {
+            s.WriteByte((byte)(value >> 24)); s.WriteByte((byte)(value >> 16)); s.WriteByte((byte)(value >> 8)); s.WriteByte((byte)value);
+        }
+
+        static void chunk(Stream s, string type, byte[] data)
+        {
+            writeBE(s, (uint)data.Length);
+            var typed = new byte[4 + data.Length];
+            Encoding.ASCII.GetBytes(type, 0, 4, typed, 0);
+            Buffer.BlockCopy(data, 0, typed, 4, data.Length);
+            s.Write(typed, 0, typed.Length);
+            writeBE(s, crc(typed, 0, typed.Length));
+        }
+
+        /// <summary>An RGB PNG of the given size whose colour comes from the name; the lower third is darker.</summary>
+        public static byte[] Png(string name, int width, int height)
+        {
+            width = Math.Clamp(width, 1, 1280);
+            height = Math.Clamp(height, 1, 720);
+            int hash = 17;
+            foreach (char ch in name ?? string.Empty)
+                hash = hash * 31 + ch;
+            byte r = (byte)(64 + (hash & 0x7F)), g = (byte)(64 + ((hash >> 7) & 0x7F)), b = (byte)(64 + ((hash >> 14) & 0x7F));
+
+            var raw = new MemoryStream();
+            for (int y = 0; y < height; y++)
+            {
+                raw.WriteByte(0);
+                bool dark = y >= height * 2 / 3;
+                for (int x = 0; x < width; x++)
+                {
+                    raw.WriteByte(dark ? (byte)(r / 2) : r); raw.WriteByte(dark ? (byte)(g / 2) : g); raw.WriteByte(dark ? (byte)(b / 2) : b);
+                }
+            }
+            var packed = new MemoryStream();
+            using (var z = new ZLibStream(packed, CompressionLevel.Optimal, true))
+                raw.WriteTo(z);
+
+            var png = new MemoryStream();
+            png.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A });
+            var header = new MemoryStream();
+            writeBE(header, (uint)width);
+            writeBE(header, (uint)height);
+            header.Write(new byte[] { 8, 2, 0, 0, 0 });
+            chunk(png, "IHDR", header.ToArray());
+            chunk(png, "IDAT", packed.ToArray());
+            chunk(png, "IEND", new byte[0]);
+            return png.ToArray();
+        }
+
+        static void box(Stream s, string type, byte[] body)
+        {
+            writeBE(s, (uint)(8 + body.Length));
+            s.Write(Encoding.ASCII.GetBytes(type));
+            s.Write(body);
+        }
+
+        /// <summary>An MP4 file (ftyp, moov with the movie header of the given length, mdat with the title).</summary>
+        public static byte[] Mp4(string title, long durationSeconds)
+        {
+            var ftyp = new MemoryStream();
+            ftyp.Write(Encoding.ASCII.GetBytes("isom"));
+            writeBE(ftyp, 512);
+            ftyp.Write(Encoding.ASCII.GetBytes("isomiso2mp41"));
+
+            var mvhd = new MemoryStream();
+            writeBE(mvhd, 0);                                  // version, flags
+            writeBE(mvhd, 0); writeBE(mvhd, 0);                // creation, modification
+            writeBE(mvhd, 1000);                               // time scale
+            writeBE(mvhd, (uint)(durationSeconds * 1000));     // duration
+            writeBE(mvhd, 0x00010000);                         // rate 1.0
+            mvhd.Write(new byte[] { 1, 0 });                   // volume 1.0
+            mvhd.Write(new byte[10]);                          // reserved
+            foreach (uint m in new uint[] { 0x00010000, 0, 0, 0, 0x00010000, 0, 0, 0, 0x40000000 })
+                writeBE(mvhd, m);                              // unity matrix
+            mvhd.Write(new byte[24]);                          // pre-defined
+            writeBE(mvhd, 1);                                  // next track id
+            var moov = new MemoryStream();
+            box(moov, "mvhd", mvhd.ToArray());
+
+            var file = new MemoryStream();
+            box(file, "ftyp", ftyp.ToArray());
+            box(file, "moov", moov.ToArray());
+            box(file, "mdat", Encoding.UTF8.GetBytes(title ?? string.Empty));
+            return file.ToArray();
+        }
+    }
+}
