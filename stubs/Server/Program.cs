@@ -235,6 +235,24 @@ object validation(string channel, JsonNode credentials)
     return new { Success = true, Message = (string)null, CachedState = newChannelState(channel), Username = (string)credentials["Username"], RequiresVerification = false };
 }
 
+// A good channel login also opens a browsing session on the content directory: a cookie per
+// channel that later plain GETs of that channel's folders carry.
+string channelSession(HttpContext c, string channel)
+{
+    var state = newChannelState(channel);
+    c.Response.Cookies.Append("cds-" + channel, state, new CookieOptions { Path = "/cds", HttpOnly = true });
+    return state;
+}
+
+bool browsable(HttpContext c, string id)
+{
+    var channel = channelOf[id];
+    if ((bool?)items[channel]["RequiresLogin"] != true)
+        return true;
+    lock (store.Gate)
+        return store.Data.ChannelStates.GetValueOrDefault(c.Request.Cookies["cds-" + channel] ?? string.Empty) == channel;
+}
+
 JsonNode openJson(byte[] sealedBytes)
 {
     var text = Sealed.OpenString(sealedBytes);
@@ -269,11 +287,11 @@ var cds = app.MapGroup("/cds/api/v10");
 cds.MapGet("/content", (HttpContext c) => Results.Json(catalog["Channels"].AsArray().Select(ch => channelOut(c, ch.AsObject())), json));
 cds.MapGet("/content/featured", () => Results.Json(catalog["Featured"].AsArray().Select(id => publicItem(items[(string)id])), json));
 cds.MapGet("/content/personal/category", () => Results.Json(catalog["PersonalizedCategories"], json));
-cds.MapGet("/content/{id}", (string id) =>
+cds.MapGet("/content/{id}", (HttpContext c, string id) =>
 {
     if (!items.TryGetValue(id, out var node))
         return Results.NotFound();
-    if ((bool?)items[channelOf[id]]["RequiresLogin"] == true)
+    if (!browsable(c, id))
         return Results.Unauthorized();
     return Results.Json((node["Children"]?.AsArray() ?? new JsonArray()).Select(ch => publicItem(ch.AsObject())), json);
 });
@@ -286,7 +304,7 @@ cds.MapPost("/content/{id}", async (HttpContext c, string id) =>
             return Results.NotFound();
         if (credentials == null || !credentialsHold(channelOf[id], credentials))
             return Results.Unauthorized();
-        return Results.Json(new { ContentItems = (node["Children"]?.AsArray() ?? new JsonArray()).Select(ch => publicItem(ch.AsObject())), CredentialsCachedState = newChannelState(channelOf[id]) }, json);
+        return Results.Json(new { ContentItems = (node["Children"]?.AsArray() ?? new JsonArray()).Select(ch => publicItem(ch.AsObject())), CredentialsCachedState = channelSession(c, channelOf[id]) }, json);
     }
 });
 cds.MapGet("/content/{id}/details", (string id) => items.TryGetValue(id, out var node) ? Results.Json(publicItem(node), json) : Results.NotFound());
@@ -301,10 +319,12 @@ cds.MapGet("/content/{id}/search/{terms}", (string id, string terms) =>
     }, json));
 cds.MapGet("/content/{id}/suggest/{query}", (string id, string query) =>
     Results.Json(videosOf(id).Select(v => (string)v["Name"]).Where(n => n.Contains(query, StringComparison.OrdinalIgnoreCase)).Distinct().Take(10), json));
-cds.MapGet("/content/{id}/recordtoken/{quality}", (string id, string quality) =>
+cds.MapGet("/content/{id}/recordtoken/{quality}", (HttpContext c, string id, string quality) =>
 {
     if (!items.TryGetValue(id, out var node) || (string)node["Type"] != "Video" || catalog["CreditsPerVideoQuality"][quality.ToUpperInvariant()] == null)
         return Results.NotFound();
+    if (!browsable(c, id))
+        return Results.Unauthorized();
     lock (store.Gate)
     {
         var token = Store.NewToken(16);
@@ -313,11 +333,11 @@ cds.MapGet("/content/{id}/recordtoken/{quality}", (string id, string quality) =>
         return Results.Json(token, json);
     }
 });
-cds.MapGet("/content/{id}/personal", (string id) =>
+cds.MapGet("/content/{id}/personal", (HttpContext c, string id) =>
 {
     if (!items.ContainsKey(id))
         return Results.NotFound();
-    if ((bool?)items[channelOf[id]]["RequiresLogin"] == true)
+    if (!browsable(c, id))
         return Results.Unauthorized();
     return Results.Json(new JsonArray(), json);
 });
@@ -331,7 +351,7 @@ cds.MapPost("/content/{id}/personal/{profile}", async (HttpContext c, string id,
         if (credentials == null || !credentialsHold(channelOf[id], credentials))
             return Results.Unauthorized();
         var ids = catalog["Personal"][channelOf[id]]?[profile]?.AsArray().Select(x => (string)x) ?? new string[0];
-        return Results.Json(new { ContentItems = ids.Select(x => publicItem(items[x])), CredentialsCachedState = newChannelState(channelOf[id]) }, json);
+        return Results.Json(new { ContentItems = ids.Select(x => publicItem(items[x])), CredentialsCachedState = channelSession(c, channelOf[id]) }, json);
     }
 });
 cds.MapGet("/content/{id}/image", (HttpContext c, string id) => Results.File(png(c, id, 160, 90), "image/png"));
