@@ -281,12 +281,12 @@ app.UseRouting();
 
 // ---- Global (GBL) ----
 app.MapGet("/gbl/global/config", (HttpContext c) => Results.Json(new { CDSUrls = new[] { baseUrl(c) + "/cds" } }, json));
+app.MapGet("/gbl/content/personal/category", () => Results.Json(catalog["PersonalizedCategories"], json));
 
 // ---- Content directory (CDS): plain JSON ----
 var cds = app.MapGroup("/cds/api/v10");
 cds.MapGet("/content", (HttpContext c) => Results.Json(catalog["Channels"].AsArray().Select(ch => channelOut(c, ch.AsObject())), json));
 cds.MapGet("/content/featured", () => Results.Json(catalog["Featured"].AsArray().Select(id => publicItem(items[(string)id])), json));
-cds.MapGet("/content/personal/category", () => Results.Json(catalog["PersonalizedCategories"], json));
 cds.MapGet("/content/{id}", (HttpContext c, string id) =>
 {
     if (!items.TryGetValue(id, out var node))
