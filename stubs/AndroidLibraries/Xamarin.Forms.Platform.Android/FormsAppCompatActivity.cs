@@ -1,0 +1,66 @@
+// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application and forwards the activity lifecycle to it (start, sleep, resume).
+using System;
+using Android.OS;
+using Android.Runtime;
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public partial class FormsAppCompatActivity : AndroidX.AppCompat.App.AppCompatActivity
+    {
+        private Xamarin.Forms.Application application;
+        private bool started;
+        private bool paused;
+
+        public FormsAppCompatActivity() { }
+
+        protected FormsAppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        /// <summary>The Forms application this activity shows.</summary>
+        public Xamarin.Forms.Application FormsApplication => application;
+
+        protected void LoadApplication(Xamarin.Forms.Application application)
+        {
+            this.application = application ?? throw new ArgumentNullException(nameof(application));
+            Xamarin.Forms.Application.SetCurrentApplication(application);
+        }
+
+        protected override void OnStart()
+        {
+            base.OnStart();
+            if (!started && application != null)
+            {
+                started = true;
+                application.SendStart();
+            }
+        }
+
+        protected override void OnPause()
+        {
+            base.OnPause();
+            if (application != null)
+            {
+                paused = true;
+                application.SendSleep();
+            }
+        }
+
+        protected override void OnResume()
+        {
+            base.OnResume();
+            if (paused && application != null)
+            {
+                paused = false;
+                application.SendResume();
+            }
+        }
+
+        public override void OnBackPressed()
+        {
+            var page = application?.MainPage;
+            if (page == null || !page.SendBackButtonPressed())
+            {
+                base.OnBackPressed();
+            }
+        }
+    }
+}
