@@ -128,6 +128,39 @@ namespace Android.App
         public virtual void OnLowMemory() { }
 
         public override Context ApplicationContext => this;
+
+        private static readonly List<IActivityLifecycleCallbacks> lifecycleCallbacks = new List<IActivityLifecycleCallbacks>();
+
+        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback)
+        {
+            lock (lifecycleCallbacks) lifecycleCallbacks.Add(callback);
+        }
+
+        public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback)
+        {
+            lock (lifecycleCallbacks) lifecycleCallbacks.Remove(callback);
+        }
+
+        internal static void Dispatch(Action<IActivityLifecycleCallbacks> call)
+        {
+            IActivityLifecycleCallbacks[] callbacks;
+            lock (lifecycleCallbacks) callbacks = lifecycleCallbacks.ToArray();
+            foreach (var callback in callbacks)
+            {
+                call(callback);
+            }
+        }
+
+        public partial interface IActivityLifecycleCallbacks : IJavaObject
+        {
+            void OnActivityCreated(Activity activity, Bundle savedInstanceState);
+            void OnActivityStarted(Activity activity);
+            void OnActivityResumed(Activity activity);
+            void OnActivityPaused(Activity activity);
+            void OnActivityStopped(Activity activity);
+            void OnActivitySaveInstanceState(Activity activity, Bundle outState);
+            void OnActivityDestroyed(Activity activity);
+        }
     }
 
     public partial class Activity : ContextThemeWrapper
@@ -164,14 +197,18 @@ namespace Android.App
 
         public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
 
-        protected internal virtual void OnCreate(Bundle savedInstanceState) { }
-        protected internal virtual void OnStart() { }
-        protected internal virtual void OnResume() { }
-        protected internal virtual void OnPause() { }
-        protected internal virtual void OnStop() { }
-        protected internal virtual void OnDestroy() => IsDestroyed = true;
+        protected internal virtual void OnCreate(Bundle savedInstanceState) => Application.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
+        protected internal virtual void OnStart() => Application.Dispatch(c => c.OnActivityStarted(this));
+        protected internal virtual void OnResume() => Application.Dispatch(c => c.OnActivityResumed(this));
+        protected internal virtual void OnPause() => Application.Dispatch(c => c.OnActivityPaused(this));
+        protected internal virtual void OnStop() => Application.Dispatch(c => c.OnActivityStopped(this));
+        protected internal virtual void OnDestroy()
+        {
+            IsDestroyed = true;
+            Application.Dispatch(c => c.OnActivityDestroyed(this));
+        }
         protected internal virtual void OnNewIntent(Intent intent) { }
-        protected internal virtual void OnSaveInstanceState(Bundle outState) { }
+        protected internal virtual void OnSaveInstanceState(Bundle outState) => Application.Dispatch(c => c.OnActivitySaveInstanceState(this, outState));
         protected internal virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
         protected internal virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
 

@@ -34,8 +34,8 @@ namespace Xamarin.Forms
             Device.PlatformServices = new AndroidPlatformServices(activity);
             Device.Info = new AndroidDeviceInfo(activity);
             var configuration = activity.Resources.Configuration;
-            var television = activity.PackageManager.HasSystemFeature(Android.Content.PM.PackageManager.FeatureLeanback)
-                || (configuration.UiMode & Android.Content.Res.UiMode.TypeMask) == Android.Content.Res.UiMode.TypeTelevision;
+            var television = activity.PackageManager.HasSystemFeature(global::Android.Content.PM.PackageManager.FeatureLeanback)
+                || (configuration.UiMode & global::Android.Content.Res.UiMode.TypeMask) == global::Android.Content.Res.UiMode.TypeTelevision;
             Device.SetIdiom(television ? TargetIdiom.TV : configuration.SmallestScreenWidthDp >= 600 ? TargetIdiom.Tablet : TargetIdiom.Phone);
             Device.SetFlowDirection(FlowDirection.LeftToRight);
             DependencyService.Register<ISystemResourcesProvider, ResourcesProvider>();
@@ -45,12 +45,12 @@ namespace Xamarin.Forms
 
         private sealed class AndroidDeviceInfo : DeviceInfo
         {
-            private readonly Android.Util.DisplayMetrics metrics;
+            private readonly global::Android.Util.DisplayMetrics metrics;
 
             public AndroidDeviceInfo(Context context)
             {
                 metrics = context.Resources.DisplayMetrics;
-                CurrentOrientation = context.Resources.Configuration.Orientation == Android.Content.Res.Orientation.Landscape ? DeviceOrientation.Landscape : DeviceOrientation.Portrait;
+                CurrentOrientation = context.Resources.Configuration.Orientation == global::Android.Content.Res.Orientation.Landscape ? DeviceOrientation.Landscape : DeviceOrientation.Portrait;
             }
 
             public override Size PixelScreenSize => new Size(metrics.WidthPixels, metrics.HeightPixels);
@@ -93,7 +93,7 @@ namespace Xamarin.Forms
 
             public string RuntimePlatform => Device.Android;
 
-            public OSAppTheme RequestedTheme => (context.Resources.Configuration.UiMode & Android.Content.Res.UiMode.NightMask) == Android.Content.Res.UiMode.NightYes ? OSAppTheme.Dark : OSAppTheme.Light;
+            public OSAppTheme RequestedTheme => (context.Resources.Configuration.UiMode & global::Android.Content.Res.UiMode.NightMask) == global::Android.Content.Res.UiMode.NightYes ? OSAppTheme.Dark : OSAppTheme.Light;
 
             /// <summary>Runs on the main Looper; with no main Looper prepared (no host loop), runs at once.</summary>
             public void BeginInvokeOnMainThread(Action action)
@@ -142,7 +142,7 @@ namespace Xamarin.Forms
 
             public IIsolatedStorageFile GetUserStoreForApplication() => new IsolatedStorage(context.FilesDir.AbsolutePath);
 
-            public void OpenUriAction(Uri uri) => context.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri.ToString())).AddFlags(ActivityFlags.NewTask));
+            public void OpenUriAction(Uri uri) => context.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(uri.ToString())).AddFlags(ActivityFlags.NewTask));
 
             /// <summary>Repeats the callback on the main thread every interval while it answers true.</summary>
             public void StartTimer(TimeSpan interval, Func<bool> callback)
