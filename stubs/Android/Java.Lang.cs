@@ -72,6 +72,11 @@ namespace Java.Lang
 
 		IntPtr handle;
 
+		public Throwable (string? message)
+			: base (message)
+		{
+		}
+
 		public Throwable (IntPtr handle, JniHandleOwnership transfer)
 		{
 			SetHandle (handle, transfer);
@@ -106,6 +111,11 @@ namespace Java.Lang
 
 	public partial class Exception : Throwable
 	{
+		public Exception (string? message)
+			: base (message)
+		{
+		}
+
 		public Exception (IntPtr handle, JniHandleOwnership transfer)
 			: base (handle, transfer)
 		{
@@ -114,6 +124,11 @@ namespace Java.Lang
 
 	public partial class RuntimeException : Exception
 	{
+		public RuntimeException (string? message)
+			: base (message)
+		{
+		}
+
 		public RuntimeException (IntPtr handle, JniHandleOwnership transfer)
 			: base (handle, transfer)
 		{
