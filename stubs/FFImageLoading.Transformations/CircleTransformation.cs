@@ -26,7 +26,7 @@ namespace FFImageLoading.Transformations
         /// </summary>
         public IBitmap Transform(IBitmap sourceBitmap, string path, ImageSource source, bool isPlaceholder, string key)
         {
-            var rgba = PixelShapes.AsRgba(sourceBitmap);
+            var rgba = sourceBitmap as RgbaBitmap;
             return rgba == null ? sourceBitmap : PixelShapes.Circle(rgba, BorderSize, PixelShapes.ParseHexColor(BorderHexColor));
         }
     }

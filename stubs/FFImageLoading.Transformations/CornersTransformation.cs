@@ -27,7 +27,7 @@ namespace FFImageLoading.Transformations
         /// </summary>
         public IBitmap Transform(IBitmap sourceBitmap, string path, ImageSource source, bool isPlaceholder, string key)
         {
-            var rgba = PixelShapes.AsRgba(sourceBitmap);
+            var rgba = sourceBitmap as RgbaBitmap;
             if (rgba == null)
                 return sourceBitmap;
 

@@ -7,11 +7,6 @@ namespace FFImageLoading.Transformations
     internal static class PixelShapes
     {
         /// <summary>
-        /// The image as RGBA pixels: a bitmap this loader decoded, else (another kind) null.
-        /// </summary>
-        public static RgbaBitmap AsRgba(IBitmap bitmap) => bitmap as RgbaBitmap;
-
-        /// <summary>
         /// A copy with the given corners cut round (radii in pixels: top left, top right, bottom
         /// left, bottom right; 0 keeps the corner square). Pixels cut away become transparent.
         /// </summary>

@@ -23,7 +23,7 @@ namespace FFImageLoading.Transformations
         /// </summary>
         public IBitmap Transform(IBitmap sourceBitmap, string path, ImageSource source, bool isPlaceholder, string key)
         {
-            var rgba = PixelShapes.AsRgba(sourceBitmap);
+            var rgba = sourceBitmap as RgbaBitmap;
             return rgba == null ? sourceBitmap : PixelShapes.RoundCorners(rgba, Radius, Radius, Radius, Radius);
         }
     }
