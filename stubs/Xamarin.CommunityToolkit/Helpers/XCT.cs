@@ -4,8 +4,8 @@ namespace Xamarin.CommunityToolkit.Helpers
     public static class XCT
     {
         /// <summary>
-        /// Calling it loads this assembly, which is all the toolkit needs before first use here: its
-        /// attached properties register themselves when first touched.
+        /// A call to it makes the caller's assembly reference this one, so the toolkit's XAML
+        /// namespace resolves in the caller's XAML; nothing else needs setting up here.
         /// </summary>
         public static void Init()
         {
