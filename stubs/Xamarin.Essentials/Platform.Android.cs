@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Essentials.Platform on Android: the application context and the current activity (from the activity lifecycle), and permission results.
+// Stand-in for Xamarin.Essentials.Platform.Init on Android: records the application context and follows the activity lifecycle for the current activity; permission results.
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -10,15 +10,16 @@ namespace Xamarin.Essentials
     {
         private static readonly LifecycleListener listener = new LifecycleListener();
 
-        public static Context AppContext => Application.Context;
-
-        public static Activity CurrentActivity => listener.Activity;
-
-        public static void Init(Application application) => application.RegisterActivityLifecycleCallbacks(listener);
+        public static void Init(Application application)
+        {
+            AppContext = application;
+            application.RegisterActivityLifecycleCallbacks(listener);
+        }
 
         public static void Init(Activity activity, Bundle bundle)
         {
-            listener.Activity = activity;
+            AppContext ??= activity.ApplicationContext;
+            CurrentActivity = activity;
             activity.Application?.RegisterActivityLifecycleCallbacks(listener);
         }
 
@@ -26,19 +27,17 @@ namespace Xamarin.Essentials
 
         private sealed class LifecycleListener : Java.Lang.Object, Application.IActivityLifecycleCallbacks
         {
-            public Activity Activity { get; set; }
-
-            public void OnActivityCreated(Activity activity, Bundle savedInstanceState) => Activity = activity;
-            public void OnActivityResumed(Activity activity) => Activity = activity;
+            public void OnActivityCreated(Activity activity, Bundle savedInstanceState) => CurrentActivity = activity;
+            public void OnActivityResumed(Activity activity) => CurrentActivity = activity;
             public void OnActivityStarted(Activity activity) { }
             public void OnActivityPaused(Activity activity) { }
             public void OnActivityStopped(Activity activity) { }
             public void OnActivitySaveInstanceState(Activity activity, Bundle outState) { }
             public void OnActivityDestroyed(Activity activity)
             {
-                if (Activity == activity)
+                if (CurrentActivity == activity)
                 {
-                    Activity = null;
+                    CurrentActivity = null;
                 }
             }
         }

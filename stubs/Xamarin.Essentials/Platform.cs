@@ -5,7 +5,7 @@ using Android.Content;
 
 namespace Xamarin.Essentials
 {
-    public static class Platform
+    public static partial class Platform
     {
         private static WeakReference<Activity> currentActivity;
 
