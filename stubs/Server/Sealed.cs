@@ -36,15 +36,6 @@ namespace Server
         /// <summary>The private key the server holds (hex), set from the catalog at start.</summary>
         public static string PrivateKeyHex { get; set; }
 
-        public static string PublicKeyHex
-        {
-            get
-            {
-                var d = new BigInteger(PrivateKeyHex, 16);
-                return Org.BouncyCastle.Utilities.Encoders.Hex.ToHexString(domain.G.Multiply(d).Normalize().GetEncoded(false));
-            }
-        }
-
         static IesEngine createEngine()
         {
             return new IesEngine(new ECDHBasicAgreement(), new Kdf2BytesGenerator(new Sha256Digest()), new HMac(new Sha256Digest()));
