@@ -27,7 +27,6 @@ using Xamarin.Android.Net;
 
 using Com.Ralbevex.Fetch2;
 using Com.Ralbevex.Fetch2core;
-using AndroidX.Lifecycle;
 using Com.Ralbevex.Fetch2.Listener;
 using Newtonsoft.Json;
 using Xamarin.Forms;

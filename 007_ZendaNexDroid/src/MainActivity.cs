@@ -9,7 +9,6 @@ using Android.Content.PM;
 using Android.Widget;
 using Android.Net;
 using Android.Views.Accessibility;
-using Java.Security;
 using Java.Util;
 using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;

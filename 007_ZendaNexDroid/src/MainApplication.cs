@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Runtime;
 using System;
 using System.Net.NetworkInformation;
-using Com.Google.Android.Gms.Cast.Framework;
 using Java.Util;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;

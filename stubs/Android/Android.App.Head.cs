@@ -447,27 +447,36 @@ namespace Android.App
         }
 
         public virtual void Hide() => IsShowing = false;
+
+        public IDialogInterfaceOnKeyListener OnKeyListener { get; private set; }
+
+        public void SetOnKeyListener(IDialogInterfaceOnKeyListener onKeyListener) => OnKeyListener = onKeyListener;
     }
 
     public partial class AlertDialog : Dialog
     {
-        private readonly Dictionary<DialogButtonType, (string text, EventHandler<DialogClickEventArgs> handler)> buttons = new Dictionary<DialogButtonType, (string, EventHandler<DialogClickEventArgs>)>();
+        private readonly Dictionary<DialogButtonType, Android.Widget.Button> buttons = new Dictionary<DialogButtonType, Android.Widget.Button>();
 
         protected AlertDialog(Context context) : base(context) { }
 
         public string Title { get; private set; }
         public string Message { get; private set; }
 
-        public IReadOnlyDictionary<DialogButtonType, (string text, EventHandler<DialogClickEventArgs> handler)> Buttons => buttons;
+        /// <summary>The dialog's button of that kind (a negative, neutral or positive DialogButtonType value); null when it has none.</summary>
+        public Android.Widget.Button GetButton(int whichButton) => buttons.TryGetValue((DialogButtonType)whichButton, out var button) ? button : null;
 
         /// <summary>Presses a button, as a user would.</summary>
-        public void Click(DialogButtonType which)
+        public void Click(DialogButtonType which) => GetButton((int)which)?.PerformClick();
+
+        private void setButton(DialogButtonType which, string text, Action<int> onClick)
         {
-            if (buttons.TryGetValue(which, out var button))
+            var button = new Android.Widget.Button(Context) { Text = text };
+            button.Click += (s, e) =>
             {
-                button.handler?.Invoke(this, new DialogClickEventArgs((int)which));
-            }
-            Dismiss();
+                onClick?.Invoke((int)which);
+                Dismiss();
+            };
+            buttons[which] = button;
         }
 
         public partial class Builder : Java.Lang.Object
@@ -487,12 +496,21 @@ namespace Android.App
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => set(DialogButtonType.Neutral, text, handler);
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => set(DialogButtonType.Positive, dialog.Context.GetString(textId), handler);
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => set(DialogButtonType.Negative, dialog.Context.GetString(textId), handler);
+            public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) => set(DialogButtonType.Positive, text, listener);
+            public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) => set(DialogButtonType.Negative, text, listener);
+            public Builder SetNeutralButton(string text, IDialogInterfaceOnClickListener listener) => set(DialogButtonType.Neutral, text, listener);
             public AlertDialog Create() => dialog;
             public AlertDialog Show() { dialog.Show(); return dialog; }
 
             private Builder set(DialogButtonType which, string text, EventHandler<DialogClickEventArgs> handler)
             {
-                dialog.buttons[which] = (text, handler);
+                dialog.setButton(which, text, w => handler?.Invoke(dialog, new DialogClickEventArgs(w)));
+                return this;
+            }
+
+            private Builder set(DialogButtonType which, string text, IDialogInterfaceOnClickListener listener)
+            {
+                dialog.setButton(which, text, w => listener?.OnClick(dialog, w));
                 return this;
             }
         }

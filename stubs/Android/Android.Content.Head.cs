@@ -26,6 +26,16 @@ namespace Android.Content
         void Dismiss();
     }
 
+    public partial interface IDialogInterfaceOnClickListener : IJavaObject
+    {
+        void OnClick(IDialogInterface dialog, int which);
+    }
+
+    public partial interface IDialogInterfaceOnKeyListener : IJavaObject
+    {
+        bool OnKey(IDialogInterface dialog, [GeneratedEnum] Android.Views.Keycode keyCode, Android.Views.KeyEvent e);
+    }
+
     public partial class DialogClickEventArgs : EventArgs
     {
         public DialogClickEventArgs(int which) => Which = which;

@@ -318,6 +318,7 @@ namespace Android.Views
         protected virtual void OnDraw(Canvas canvas) { }
         protected virtual void DispatchDraw(Canvas canvas) { }
         protected virtual void OnAttachedToWindow() { }
+        public virtual void OnWindowFocusChanged(bool hasWindowFocus) { }
         protected virtual void OnDetachedFromWindow() { }
         public bool GetGlobalVisibleRect(Rect r)
         {

@@ -327,6 +327,13 @@ namespace Android.Widget
         public int DividerHeight { get; set; }
     }
 
+    public partial class GridView : AbsListView
+    {
+        public GridView(Context context) : base(context) { }
+        public int NumColumns { get; private set; } = 1;
+        public void SetNumColumns(int numColumns) => NumColumns = numColumns;
+    }
+
     public partial class VideoView : View
     {
         public VideoView(Context context) : base(context) { }
@@ -350,6 +357,7 @@ namespace Android.Widget
             Prepared?.Invoke(this, EventArgs.Empty);
         }
 
+        public virtual void SetVideoURI(Android.Net.Uri uri, IDictionary<string, string> headers) => SetVideoURI(uri);
         public virtual void SetVideoPath(string path) => SetVideoURI(Android.Net.Uri.Parse(path));
         public virtual void SetMediaController(MediaController controller) => MediaController = controller;
         public virtual void Start() => IsPlaying = VideoUri != null;

@@ -35,8 +35,30 @@ namespace Java.Lang
 
     public sealed partial class Void : Object { }
 
+    public partial class Object
+    {
+        public Class Class => Class.FromType(GetType());
+    }
+
+    public partial class NoSuchFieldException : ReflectiveOperationException
+    {
+        public NoSuchFieldException(string message) : base(message) { }
+    }
+
+    public partial class ReflectiveOperationException : Exception
+    {
+        public ReflectiveOperationException(string message) : base(message) { }
+    }
+
     public sealed partial class Class : Object
     {
+        /// <summary>The field of that name declared by the class (the stand-in's own .NET fields); NoSuchFieldException when there is none.</summary>
+        public Java.Lang.Reflect.Field GetDeclaredField(string name)
+        {
+            var field = Type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+            return field == null ? throw new NoSuchFieldException(name) : new Java.Lang.Reflect.Field(field);
+        }
+
         private Class(Type type) => Type = type;
         public Type Type { get; }
         public string Name => Type.FullName;
@@ -197,5 +219,34 @@ namespace Java.Nio
         public static ByteOrder LittleEndian { get; } = new ByteOrder("LITTLE_ENDIAN");
         public static ByteOrder NativeOrder() => BitConverter.IsLittleEndian ? LittleEndian : BigEndian;
         public override string ToString() => name;
+    }
+}
+
+namespace Java.Lang.Reflect
+{
+    public sealed partial class Field : Java.Lang.Object
+    {
+        private readonly System.Reflection.FieldInfo info;
+
+        internal Field(System.Reflection.FieldInfo info) => this.info = info;
+
+        public string Name => info.Name;
+
+        public bool Accessible { get; set; }
+
+        public Java.Lang.Object Get(Java.Lang.Object obj) => info.GetValue(obj) as Java.Lang.Object;
+
+        public void Set(Java.Lang.Object obj, Java.Lang.Object value) => info.SetValue(obj, value);
+    }
+}
+
+namespace Java.Interop
+{
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
+    public sealed partial class ExportAttribute : Attribute
+    {
+        public ExportAttribute() { }
+        public ExportAttribute(string name) => Name = name;
+        public string Name { get; }
     }
 }

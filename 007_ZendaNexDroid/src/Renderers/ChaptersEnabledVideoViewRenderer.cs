@@ -15,7 +15,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using AndroidX.Core.Graphics;
 using Microsoft.Extensions.DependencyInjection;
 using ZendaNex;
 using ZendaNex.Model;

@@ -116,3 +116,44 @@ namespace AndroidX.Browser.CustomTabs
         public void LaunchUrl(string url, CustomTabsIntent customTabsIntent) => customTabsIntent.LaunchUrl(activity, Android.Net.Uri.Parse(url));
     }
 }
+
+namespace AndroidX.Core.Widget
+{
+    public partial class NestedScrollView : Android.Widget.FrameLayout
+    {
+        public NestedScrollView(Context context) : base(context) { }
+    }
+}
+
+namespace AndroidX.RecyclerView.Widget
+{
+    public partial class RecyclerView
+    {
+        private LayoutManager layoutManager;
+
+        public Android.Graphics.Drawables.Drawable HorizontalScrollbarThumbDrawable { get; set; }
+
+        public LayoutManager GetLayoutManager() => layoutManager;
+
+        public void SetLayoutManager(LayoutManager layout) => layoutManager = layout;
+
+        public abstract partial class Adapter : Java.Lang.Object
+        {
+            public abstract int ItemCount { get; }
+        }
+
+        public abstract partial class LayoutManager : Java.Lang.Object
+        {
+            public int ItemCount { get; set; }
+        }
+    }
+
+    public partial class LinearLayoutManager : RecyclerView.LayoutManager
+    {
+        public LinearLayoutManager(Context context) { }
+        public int FirstVisibleItemPosition { get; set; } = -1;
+        public int LastVisibleItemPosition { get; set; } = -1;
+        public int FindFirstVisibleItemPosition() => FirstVisibleItemPosition;
+        public int FindLastVisibleItemPosition() => LastVisibleItemPosition;
+    }
+}

@@ -73,24 +73,29 @@ namespace Com.Google.Android.Play.Core.Review
 
 namespace Xamarin.Google.Android.Play.Core.Tasks
 {
-    /// <summary>A finished task: its result or its exception.</summary>
+    public partial interface IOnCompleteListener : global::Android.Runtime.IJavaObject
+    {
+        void OnComplete(Task task);
+    }
+
+    /// <summary>A finished task: its result or its exception; listeners added are called at once.</summary>
     public partial class Task : Java.Lang.Object
     {
+        private readonly Java.Lang.Object result;
+
         internal Task(Java.Lang.Object result, Java.Lang.Exception exception)
         {
-            Result = result;
+            this.result = result;
             Exception = exception;
         }
 
-        public Java.Lang.Object Result { get; }
-        public Java.Lang.Exception Exception { get; }
+        public bool IsComplete => true;
         public bool IsSuccessful => Exception == null;
-    }
+        public Java.Lang.Exception Exception { get; }
 
-    public static partial class TaskExtensions
-    {
-        public static System.Threading.Tasks.Task<TResult> AsTask<TResult>(this Task task) where TResult : Java.Lang.Object =>
-            task.IsSuccessful ? System.Threading.Tasks.Task.FromResult(task.Result as TResult) : System.Threading.Tasks.Task.FromException<TResult>(task.Exception);
+        public Java.Lang.Object GetResult(Java.Lang.Class exceptionType) => IsSuccessful ? result : throw Exception;
+
+        public Task AddOnCompleteListener(IOnCompleteListener listener) { listener.OnComplete(this); return this; }
     }
 }
 

@@ -203,9 +203,28 @@ namespace Xamarin.Forms.Platform.Android
         public PageRenderer(Context context) : base(context) { }
     }
 
-    public partial class ScrollViewRenderer : VisualElementRenderer<ScrollView>
+    public partial class ScrollViewRenderer : AndroidX.Core.Widget.NestedScrollView, IVisualElementRenderer
     {
         public ScrollViewRenderer(Context context) : base(context) { }
+
+        public VisualElement Element { get; private set; }
+
+        public AView View => this;
+
+        public event EventHandler<VisualElementChangedEventArgs> ElementChanged;
+
+        public void SetElement(VisualElement element)
+        {
+            var old = Element;
+            Element = element;
+            if (element != null)
+            {
+                Platform.SetRenderer(element, this);
+            }
+            OnElementChanged(new VisualElementChangedEventArgs(old, element));
+        }
+
+        protected virtual void OnElementChanged(VisualElementChangedEventArgs e) => ElementChanged?.Invoke(this, e);
     }
 
     public partial class RefreshViewRenderer : VisualElementRenderer<RefreshView>
@@ -280,5 +299,61 @@ namespace Xamarin.Forms.Platform.Android
         public static double FromPixels(this Context self, double pixels) => pixels / self.Resources.DisplayMetrics.Density;
 
         public static float ToPixels(this Context self, double dp) => (float)Math.Round(dp * self.Resources.DisplayMetrics.Density);
+    }
+}
+
+namespace Xamarin.Forms.Platform.Android
+{
+    /// <summary>A collection view as a recycler view holding the element's items view; the adapter and layout are plain objects.</summary>
+    public partial class CollectionViewRenderer : AndroidX.RecyclerView.Widget.RecyclerView, IVisualElementRenderer
+    {
+        public CollectionViewRenderer(Context context) : base(context) { }
+
+        public VisualElement Element => ItemsView;
+
+        public AView View => this;
+
+        protected ItemsView ItemsView { get; private set; }
+
+        protected AndroidX.RecyclerView.Widget.RecyclerView.Adapter ItemsViewAdapter { get; private set; }
+
+        public event EventHandler<VisualElementChangedEventArgs> ElementChanged;
+
+        public void SetElement(VisualElement element)
+        {
+            var old = ItemsView;
+            if (old != null)
+            {
+                TearDownOldElement(old);
+            }
+            ItemsView = (ItemsView)element;
+            if (ItemsView != null)
+            {
+                Platform.SetRenderer(ItemsView, this);
+                if (ItemsView is GroupableItemsView groupable)
+                {
+                    SetUpNewElement(groupable);
+                }
+            }
+            OnElementChanged(new ElementChangedEventArgs<ItemsView>(old, ItemsView));
+            ElementChanged?.Invoke(this, new VisualElementChangedEventArgs(old, ItemsView));
+        }
+
+        protected virtual void OnElementChanged(ElementChangedEventArgs<ItemsView> elementChangedEvent) { }
+
+        protected virtual void SetUpNewElement(GroupableItemsView newElement)
+        {
+            UpdateAdapter();
+            UpdateItemsUpdatingScrollMode();
+        }
+
+        protected virtual void TearDownOldElement(ItemsView oldElement) { }
+
+        protected virtual void UpdateAdapter() { }
+
+        protected virtual void UpdateItemsUpdatingScrollMode() { }
+
+        /// <summary>No items are laid out here, so there is nothing to scroll.</summary>
+        public virtual void ScrollTo(ScrollToRequestEventArgs args) { }
     }
 }
