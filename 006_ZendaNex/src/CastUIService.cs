@@ -26,7 +26,7 @@ namespace ZendaNex
         /// </summary>
         public async Task<bool> ShowSubtitlesSelectionAsync(CastDeviceType deviceType, CastItem castItem)
         {
-            if (deviceType != CastDeviceType.GoogleCast)
+            if (deviceType != CastDeviceType.Chromecast)
             {
                 return false;
             }

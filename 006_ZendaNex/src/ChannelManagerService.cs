@@ -315,7 +315,7 @@ namespace ZendaNex
                     var profileId = channel.LoginInfo?.PreferredProfile?.ID;
                     var loginCredentials = channel.LoginInfo;
 
-                    var resultEx = await contentClient.GetPersonalWithCredentialsAsync(channel.CDSUrl, channel.ID, profileId, loginCredentials).ConfigureAwait(false);
+                    var resultEx = await contentClient.GetPersonalWithCredentialsAsync(channel.CDSUrl, channel.ID, profileId, loginCredentials, null).ConfigureAwait(false);
                     updateAndSaveLoginInfoForResponse(channel, resultEx);
                     return resultEx?.ContentItems;
                 }
@@ -390,7 +390,7 @@ namespace ZendaNex
 
             CredentialsValidation validation;
 
-            if (channel.LoginMetadata?.SequenceMode == ChannelLoginSequenceMode.WhenRequired)
+            if (channel.LoginMetadata?.SequenceMode == ChannelLoginSequenceMode.Required)
             {
                 validation = await validationSequencerService.StartAsync(channel.CDSUrl, channel.ID, ChannelLoginInfo.ToCredentials(channel.LoginInfo), cancellationToken).ConfigureAwait(true);
             }

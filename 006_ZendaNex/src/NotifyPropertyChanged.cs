@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -27,6 +28,18 @@ namespace ZendaNex
 
             field = value;
             OnPropertyChanged(propertyName);
+            return true;
+        }
+
+        /// <summary>
+        /// As SetField, then runs onChanged after the notification when the value changed.
+        /// </summary>
+        protected bool SetField<T>(ref T field, T value, Action onChanged, [CallerMemberName] string propertyName = null)
+        {
+            if (!SetField(ref field, value, propertyName))
+                return false;
+
+            onChanged?.Invoke();
             return true;
         }
     }

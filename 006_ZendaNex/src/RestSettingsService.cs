@@ -121,7 +121,7 @@ namespace ZendaNex
 			System.Environment.Exit(0);
 		}
 
-		public string BuildFENVAVELUrlFromBase(string baseUrl)
+		public string BuildCDSUrlFromBase(string baseUrl)
 		{
 			return string.Format(CultureInfo.InvariantCulture, fenvavelRestUrlFormat, baseUrl);
 		}

@@ -1,0 +1,14 @@
+using System;
+
+namespace ZendaNex
+{
+    /// <summary>
+    /// The content server needs the channel's sign-in renewed before it can play or record.
+    /// </summary>
+    public class MediaPlaybackProviderLoginUpdateException : Exception
+    {
+        public MediaPlaybackProviderLoginUpdateException(string message) : base(message)
+        {
+        }
+    }
+}
