@@ -5,7 +5,8 @@ using Xamarin.Forms;
 namespace ZendaNex
 {
     /// <summary>
-    /// A view cell whose platform renderer draws the row selection as CellSelectionStyle says.
+    /// A view cell whose platform renderer draws the row selection as CellSelectionStyle says,
+    /// marks the row while Checked and lets the user drag it while CanMove.
     /// </summary>
     [DesignTimeVisible(true)]
     public class CustomViewCell : ViewCell
@@ -20,6 +21,30 @@ namespace ZendaNex
         {
             get { return (TableViewCellSelectionStyle)GetValue(CellSelectionStyleProperty); }
             set { SetValue(CellSelectionStyleProperty, value); }
+        }
+
+        public static readonly BindableProperty CheckedProperty = BindableProperty.Create(
+            propertyName: nameof(Checked),
+            returnType: typeof(bool),
+            declaringType: typeof(CustomViewCell),
+            defaultValue: false);
+
+        public bool Checked
+        {
+            get { return (bool)GetValue(CheckedProperty); }
+            set { SetValue(CheckedProperty, value); }
+        }
+
+        public static readonly BindableProperty CanMoveProperty = BindableProperty.Create(
+            propertyName: nameof(CanMove),
+            returnType: typeof(bool),
+            declaringType: typeof(CustomViewCell),
+            defaultValue: false);
+
+        public bool CanMove
+        {
+            get { return (bool)GetValue(CanMoveProperty); }
+            set { SetValue(CanMoveProperty, value); }
         }
     }
 }
