@@ -1,0 +1,165 @@
+// Plays Android's part for the app: starts the application and its activity on a main-thread Looper, and does what a finger would.
+using System;
+using System.Threading;
+using Android.App;
+using Android.OS;
+
+namespace AndroidHost
+{
+    /// <summary>
+    /// All calls come from one thread, which becomes the app's main thread at Start. After each
+    /// action the main Looper runs until the app is idle, so the screen shows the action's result.
+    /// </summary>
+    public sealed class Driver
+    {
+        private readonly Func<Android.App.Application> createApplication;
+        private readonly Func<Activity> createActivity;
+        private readonly Instrumentation instrumentation = new Instrumentation();
+        private Android.App.Application application;
+        private Activity activity;
+
+        public Driver(Func<Android.App.Application> createApplication, Func<Activity> createActivity)
+        {
+            this.createApplication = createApplication;
+            this.createActivity = createActivity;
+        }
+
+        /// <summary>How long the main Looper must have nothing to run before the app counts as idle.</summary>
+        public int IdleMilliseconds { get; set; } = 300;
+
+        /// <summary>Errors the app raised on the main thread since last asked.</summary>
+        public string TakeErrors()
+        {
+            var text = errors;
+            errors = "";
+            return text;
+        }
+
+        private string errors = "";
+
+        public void Start()
+        {
+            Looper.PrepareMainLooper();
+            SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(Looper.MainLooper));
+            application = createApplication();
+            instrumentation.CallApplicationOnCreate(application);
+            activity = createActivity();
+            instrumentation.CallActivityOnCreate(activity, null);
+            instrumentation.CallActivityOnStart(activity);
+            instrumentation.CallActivityOnResume(activity);
+            Settle();
+        }
+
+        public string Show() => Screen.Of(Xamarin.Forms.Application.Current).ToString();
+
+        public string Tap(string name)
+        {
+            var item = Screen.Of(Xamarin.Forms.Application.Current).Find(name, i => i.Tap != null);
+            if (item == null)
+            {
+                return "Nothing to tap named \"" + name + "\".\n";
+            }
+            item.Tap();
+            Settle();
+            return Show();
+        }
+
+        public string Type(string name, string text)
+        {
+            var item = Screen.Of(Xamarin.Forms.Application.Current).Find(name, i => i.Input != null);
+            if (item == null)
+            {
+                return "No entry named \"" + name + "\".\n";
+            }
+            ((Xamarin.Forms.InputView)item.Input).Text = text;
+            Settle();
+            return Show();
+        }
+
+        public string Back()
+        {
+            activity.OnBackPressed();
+            Settle();
+            return Show();
+        }
+
+        public void Quit()
+        {
+            instrumentation.CallActivityOnPause(activity);
+            instrumentation.CallActivityOnStop(activity);
+            instrumentation.CallActivityOnDestroy(activity);
+            application.OnTerminate();
+            Settle();
+            Looper.MainLooper.Quit();
+        }
+
+        /// <summary>Runs one typed line; answers what to print, or null after quit.</summary>
+        public string Execute(string line)
+        {
+            var words = (line ?? "quit").Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+            {
+                return "";
+            }
+            try
+            {
+                switch (words[0])
+                {
+                    case "tap" when words.Length > 1:
+                        return Tap(line.Trim().Substring(4).Trim());
+                    case "type" when words.Length > 1:
+                        return Type(words[1], words.Length > 2 ? words[2] : "");
+                    case "back":
+                        return Back();
+                    case "show":
+                        return Show();
+                    case "quit":
+                        Quit();
+                        return null;
+                }
+                return "Commands: tap NAME, type NAME TEXT, back, show, quit\n";
+            }
+            catch (Exception e)
+            {
+                return e + "\n";
+            }
+        }
+
+        /// <summary>Runs the main Looper's messages for up to the given time.</summary>
+        public void Pump(int milliseconds)
+        {
+            try
+            {
+                Looper.MainLooper.RunPending(milliseconds);
+            }
+            catch (Exception e)
+            {
+                errors += e + "\n";
+            }
+        }
+
+        /// <summary>Runs the main Looper until nothing has run for IdleMilliseconds (at most 30 s).</summary>
+        public void Settle()
+        {
+            var end = System.Environment.TickCount64 + 30000;
+            var idleSince = System.Environment.TickCount64;
+            while (System.Environment.TickCount64 < end && System.Environment.TickCount64 - idleSince < IdleMilliseconds)
+            {
+                int ran;
+                try
+                {
+                    ran = Looper.MainLooper.RunPending(50);
+                }
+                catch (Exception e)
+                {
+                    errors += e + "\n";
+                    ran = 1;
+                }
+                if (ran > 0)
+                {
+                    idleSince = System.Environment.TickCount64;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,290 @@
+// The screen as text: the element tree of the page in front, with what a finger can do on each element.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows.Input;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace AndroidHost
+{
+    public sealed class Screen
+    {
+        /// <summary>One shown element: its line, the names it answers to, its tap and, for an entry, the element typed into.</summary>
+        public sealed class Item
+        {
+            public int Depth;
+            public string Line;
+            public List<string> Names = new List<string>();
+            public Action Tap;
+            public InputView Input;
+        }
+
+        public List<Item> Items { get; } = new List<Item>();
+
+        /// <summary>The page in front: the top modal page, else the main page, through navigation, tabbed and flyout pages.</summary>
+        public static Page CurrentPage(Application application)
+        {
+            var page = application?.MainPage;
+            if (page == null)
+            {
+                return null;
+            }
+            if (page.Navigation.ModalStack.Count > 0)
+            {
+                page = page.Navigation.ModalStack[page.Navigation.ModalStack.Count - 1];
+            }
+            while (true)
+            {
+                switch (page)
+                {
+                    case NavigationPage navigation when navigation.CurrentPage != null:
+                        page = navigation.CurrentPage;
+                        continue;
+                    case FlyoutPage flyout when flyout.IsPresented && flyout.Flyout != null:
+                        page = flyout.Flyout;
+                        continue;
+                    case FlyoutPage flyout when flyout.Detail != null:
+                        page = flyout.Detail;
+                        continue;
+                }
+                return page;
+            }
+        }
+
+        public static Screen Of(Application application)
+        {
+            var screen = new Screen();
+            var page = CurrentPage(application);
+            if (page == null)
+            {
+                screen.Items.Add(new Item { Line = "(no page)" });
+            }
+            else
+            {
+                screen.walk(page, 0, null);
+            }
+            return screen;
+        }
+
+        public override string ToString()
+        {
+            var text = new StringBuilder();
+            foreach (var item in Items)
+            {
+                text.Append(' ', item.Depth * 2).AppendLine(item.Line);
+            }
+            return text.ToString();
+        }
+
+        /// <summary>The first shown element answering to the name (AutomationId, StyleId, or its text), among those that take the action.</summary>
+        public Item Find(string name, Func<Item, bool> can)
+        {
+            return Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.Ordinal)))
+                ?? Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)));
+        }
+
+        private void walk(Element element, int depth, Action inheritedTap)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+            {
+                return;
+            }
+            var item = new Item { Depth = depth, Tap = tapOf(element) ?? inheritedTap };
+            item.Line = describe(element, item);
+            addName(item, element.AutomationId);
+            addName(item, element.StyleId);
+            bool shown = item.Line != null || (item.Tap != null && item.Tap != inheritedTap) || item.Names.Count > 0;
+            if (shown)
+            {
+                item.Line ??= element.GetType().Name;
+                item.Line = nameTag(element) + item.Line;
+                Items.Add(item);
+            }
+            int childDepth = shown ? depth + 1 : depth;
+            switch (element)
+            {
+                case ListView list:
+                    walkList(list, childDepth);
+                    return;
+                case ItemsView items:
+                    walkItems(items, childDepth);
+                    return;
+                case TabbedPage tabbed:
+                    foreach (var tab in tabbed.Children)
+                    {
+                        var tabItem = new Item { Depth = childDepth, Line = "Tab \"" + tab.Title + "\"" + (tab == tabbed.CurrentPage ? " (current)" : ""), Tap = () => tabbed.CurrentPage = tab };
+                        addName(tabItem, tab.Title);
+                        Items.Add(tabItem);
+                    }
+                    if (tabbed.CurrentPage != null)
+                    {
+                        walk(tabbed.CurrentPage, childDepth, null);
+                    }
+                    return;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+            {
+                walk(child, childDepth, item.Tap);
+            }
+        }
+
+        private void walkList(ListView list, int depth)
+        {
+            var rows = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            if (list.IsGroupingEnabled)
+            {
+                for (int g = 0; g < rows.Count; g++)
+                {
+                    var group = rows.GetGroup(g);
+                    Items.Add(new Item { Depth = depth, Line = "Group " + (rows[g] is TextCell header ? "\"" + header.Text + "\"" : g.ToString()) });
+                    for (int i = 0; i < group.Count; i++)
+                    {
+                        walkCell(list, group[i], g, i, depth + 1);
+                    }
+                }
+                return;
+            }
+            for (int i = 0; i < rows.Count; i++)
+            {
+                walkCell(list, rows[i], -1, i, depth);
+            }
+        }
+
+        private void walkCell(ListView list, Cell cell, int group, int index, int depth)
+        {
+            var item = new Item { Depth = depth, Line = "Row " + (index + 1), Tap = () => list.NotifyRowTapped(group, index, cell) };
+            addName(item, cell.AutomationId);
+            addName(item, cell.StyleId);
+            if (cell is TextCell text)
+            {
+                item.Line += ": \"" + text.Text + "\"" + (string.IsNullOrEmpty(text.Detail) ? "" : " \"" + text.Detail + "\"");
+                addName(item, text.Text);
+            }
+            Items.Add(item);
+            if (cell is ViewCell viewCell && viewCell.View != null)
+            {
+                walk(viewCell.View, depth + 1, item.Tap);
+            }
+        }
+
+        /// <summary>With no platform to realize them, the rows of a collection are made from its item template.</summary>
+        private void walkItems(ItemsView items, int depth)
+        {
+            if (items.ItemsSource == null)
+            {
+                return;
+            }
+            int index = 0;
+            foreach (var data in items.ItemsSource.Cast<object>().ToList())
+            {
+                index++;
+                Action select = null;
+                if (items is SelectableItemsView selectable && selectable.SelectionMode != SelectionMode.None)
+                {
+                    select = () => selectable.SelectedItem = data;
+                }
+                var item = new Item { Depth = depth, Line = "Row " + index, Tap = select };
+                Items.Add(item);
+                var template = items.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(data, items) : items.ItemTemplate;
+                if (template?.CreateContent() is View view)
+                {
+                    view.Parent = items;
+                    view.BindingContext = data;
+                    walk(view, depth + 1, select);
+                }
+                else
+                {
+                    item.Line += ": \"" + data + "\"";
+                    addName(item, data?.ToString());
+                }
+            }
+        }
+
+        private static string describe(Element element, Item item)
+        {
+            switch (element)
+            {
+                case Page page:
+                    return "Page " + page.GetType().FullName + (string.IsNullOrEmpty(page.Title) ? "" : " \"" + page.Title + "\"");
+                case Label label:
+                    var text = label.FormattedText != null ? string.Concat(label.FormattedText.Spans.Select(s => s.Text)) : label.Text;
+                    if (string.IsNullOrEmpty(text))
+                    {
+                        return null;
+                    }
+                    addName(item, text);
+                    return "Label \"" + text + "\"";
+                case Button button:
+                    addName(item, button.Text);
+                    return "Button \"" + button.Text + "\"" + (button.IsEnabled ? "" : " (disabled)");
+                case ImageButton _:
+                    return "ImageButton";
+                case SearchBar search:
+                    item.Input = search;
+                    return "SearchBar \"" + search.Text + "\"" + placeholder(search.Placeholder);
+                case Entry entry:
+                    item.Input = entry;
+                    return "Entry \"" + (entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text) + "\"" + placeholder(entry.Placeholder);
+                case Editor editor:
+                    item.Input = editor;
+                    return "Editor \"" + editor.Text + "\"" + placeholder(editor.Placeholder);
+                case Switch toggle:
+                    return "Switch " + (toggle.IsToggled ? "on" : "off");
+                case CheckBox check:
+                    return "CheckBox " + (check.IsChecked ? "checked" : "unchecked");
+                case ActivityIndicator busy:
+                    return busy.IsRunning ? "ActivityIndicator (running)" : null;
+            }
+            return null;
+        }
+
+        private static string placeholder(string text) => string.IsNullOrEmpty(text) ? "" : " (" + text + ")";
+
+        private static string nameTag(Element element)
+        {
+            var names = new[] { element.AutomationId, element.StyleId }.Where(n => !string.IsNullOrEmpty(n)).Distinct().ToList();
+            return names.Count == 0 ? "" : "[" + string.Join(" ", names) + "] ";
+        }
+
+        private static void addName(Item item, string name)
+        {
+            if (!string.IsNullOrEmpty(name))
+            {
+                item.Names.Add(name);
+            }
+        }
+
+        /// <summary>What a tap on the element itself runs: a button's own command and clicked handlers, else its tap gestures.</summary>
+        private static Action tapOf(Element element)
+        {
+            if (element is IButtonController button && element is VisualElement visualButton)
+            {
+                return () =>
+                {
+                    if (visualButton.IsEnabled)
+                    {
+                        button.SendClicked();
+                    }
+                };
+            }
+            if (element is View view)
+            {
+                var taps = view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+                if (taps.Count > 0)
+                {
+                    return () =>
+                    {
+                        foreach (var tap in taps)
+                        {
+                            tap.SendTapped(view);
+                        }
+                    };
+                }
+            }
+            return null;
+        }
+    }
+}
