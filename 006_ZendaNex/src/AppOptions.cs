@@ -1,37 +1,42 @@
 namespace ZendaNex
 {
+    /// <summary>
+    /// The "App" section of appsettings.json. The REST URL formats take the domain prefix as {0};
+    /// Proxy, when set, is the URL of an HTTP proxy every REST call goes through.
+    /// </summary>
     public sealed class AppOptions
     {
         /// <summary>
-        /// The app's own URL scheme, without "://"; callback and close URLs are built on it.
+        /// Section name under which these options are looked up.
+        /// </summary>
+        public const string Section = "App";
+
+        /// <summary>
+        /// The app's own URL scheme without "://" (the callers add it), e.g. "myapp".
         /// </summary>
         public string UriScheme { get; set; }
 
-        /// <summary>
-        /// Apple sign-in page; {0} is the domain prefix, {1} the nonce, {2} the escaped callback URL.
-        /// </summary>
         public string AppleSignInUrlFormat { get; set; }
 
-        /// <summary>
-        /// REST base URL formats; {0} is the domain prefix.
-        /// </summary>
         public string GlobalRestUrlFormat { get; set; }
+
         public string WebServicesRestUrlFormat { get; set; }
+
         public string EcommRestUrlFormat { get; set; }
 
         /// <summary>
-        /// Put before every analytics event name; none when not set.
+        /// Put before every analytics event name.
         /// </summary>
         public string EventPrefix { get; set; }
 
-        /// <summary>
-        /// Proxy address for web requests; no proxy when not set.
-        /// </summary>
         public string Proxy { get; set; }
 
         public string KochavaAppGUIDDev { get; set; }
+
         public string KochavaAppGUIDPrd { get; set; }
+
         public string IterableKeyDev { get; set; }
+
         public string IterableKeyPrd { get; set; }
     }
 }
