@@ -39,7 +39,7 @@ void index(JsonObject node, string channel, string path)
     items[id] = node;
     channelOf[id] = channel;
     foreach (var child in children ?? new JsonArray())
-        index(child.AsObject(), channel, path + "/" + (string)child["Name"]);
+        index(child.AsObject(), channel, path + " | " + (string)child["Name"]);
 }
 foreach (var channel in catalog["Channels"].AsArray())
     index(channel.AsObject(), (string)channel["ID"], (string)channel["Name"]);
@@ -58,7 +58,6 @@ JsonObject publicItem(JsonObject node)
 JsonObject channelOut(HttpContext c, JsonObject node)
 {
     var o = publicItem(node);
-    o["RequiresLogin"] = node["RequiresLogin"]?.DeepClone() ?? false;
     o["SearchSuggestionUrl"] = cdsUrl(c) + "content/" + (string)node["ID"] + "/suggest/";
     return o;
 }
@@ -203,6 +202,8 @@ JsonObject withUrls(HttpContext c, JsonObject entry, string kind)
 object collection(IEnumerable<JsonObject> entries) => new Dictionary<string, object> { ["total_entries"] = entries.Count(), ["entries"] = entries.ToList() };
 
 int creditsFor(string quality) => (int)catalog["CreditsPerVideoQuality"][quality.ToUpperInvariant()];
+// VideoQuality goes as its number: SD 0, HD 1, FHD 2.
+int qualityNumber(string quality) => Array.IndexOf(new[] { "SD", "HD", "FHD" }, quality.ToUpperInvariant());
 
 // Channel credentials, sealed by the app, checked against the channel's login held in the catalog
 // or a state this server handed out after an earlier good login.
@@ -420,7 +421,7 @@ wsa.MapPost("/signup", async (HttpContext c) =>
             ID = store.Data.NextID++, Email = email, Name = string.IsNullOrWhiteSpace(name) ? email.Split('@')[0] : name.Trim(), Salt = salt,
             PasswordHash = Store.Hash(salt, password), AuthToken = Store.NewToken(64), Created = DateTime.UtcNow,
             PartnerID = number(f["partner_id"]), VariantID = number(f["variant_id"]), Credits = (int)catalog["SignupCredits"],
-            Config = new JsonObject { ["VideoQuality"] = "HD", ["AutoDownload"] = false, ["OffPeak"] = new JsonObject { ["IsEnabled"] = false, ["Begin"] = "01:00:00", ["End"] = "06:00:00" } },
+            Config = new JsonObject { ["VideoQuality"] = qualityNumber("HD"), ["AutoDownload"] = false, ["OffPeak"] = new JsonObject { ["IsEnabled"] = false, ["Begin"] = "01:00:00", ["End"] = "06:00:00" } },
         };
         store.Data.Accounts.Add(account);
         return signIn(account);
@@ -444,7 +445,11 @@ wsa.MapPost("/login/token", async (HttpContext c) =>
     var f = await form(c);
     lock (store.Gate)
     {
-        var account = store.ByAuthToken(f["token"]);
+        // The TV hands over the text of the pairing answer's data ({"auth_token": ...}) as its token.
+        string token = f["token"];
+        if (token != null && token.TrimStart().StartsWith("{"))
+            token = (string)JsonNode.Parse(token)?["auth_token"];
+        var account = store.ByAuthToken(token);
         return account == null ? invalidToken() : signIn(account);
     }
 });
@@ -519,7 +524,7 @@ wsa.MapGet("/roku/code/validate/{code}", (string code) =>
     {
         if (!store.Data.PairingCodes.TryGetValue(code.ToUpperInvariant(), out var authToken))
             return fail(404, "This code is not known.");
-        return ok(authToken);
+        return ok(authToken == null ? null : new { auth_token = authToken });
     }
 });
 app.MapGet("/activate", () => Results.Content(
@@ -588,7 +593,7 @@ JsonObject queueEntry(Account a, JsonObject node, string quality, out IResult er
     {
         ["ID"] = store.NewID(), ["ContentID"] = (string)node["ID"], ["Title"] = (string)node["Name"], ["Series"] = (string)node["Series"],
         ["Description"] = (string)node["Description"], ["ProviderID"] = (string)node["ProviderID"], ["ProviderName"] = (string)node["ProviderName"],
-        ["BrowsePath"] = (string)node["BrowsePath"], ["Quality"] = quality, ["Credits"] = cost, ["Duration"] = node["Duration"]?.DeepClone(),
+        ["BrowsePath"] = (string)node["BrowsePath"], ["Quality"] = qualityNumber(quality), ["Credits"] = cost, ["Duration"] = node["Duration"]?.DeepClone(),
         ["EstimatedDuration"] = node["Duration"]?.DeepClone(), ["AirDate"] = node["AirDate"]?.DeepClone(), ["Status"] = 0, ["Created"] = DateTime.UtcNow,
     };
     a.Queue.Add(entry);
@@ -645,7 +650,7 @@ wsa.MapGet("/queue/{id}/image/{size}", (string id, string size) =>
     lock (store.Gate)
     {
         var posted = store.Thumbs.GetValueOrDefault(id)?[size == "small" ? 0 : 1];
-        return posted != null ? Results.File(posted, "image/jpeg") : Results.File(size == "small" ? Media.Png(id, 192, 108) : Media.Png(id, 720, 405), "image/png");
+        return posted != null ? Results.File(posted, "image/png") : Results.File(size == "small" ? Media.Png(id, 192, 108) : Media.Png(id, 720, 405), "image/png");
     }
 });
 
@@ -670,7 +675,7 @@ wsa.MapGet("/library/{id}/cast", (HttpContext c, string id) => withRecording(c, 
 {
     ["url"] = $"{baseUrl(c)}/wsa/library/{id}/file", ["thumbnail_url"] = $"{baseUrl(c)}/wsa/library/{id}/image/large", ["Id"] = id,
     ["Title"] = e["Title"], ["Description"] = e["Description"], ["Duration"] = e["Duration"], ["Series"] = e["Series"], ["BrowsePath"] = e["BrowsePath"],
-    ["ChannelID"] = e["ProviderID"], ["ChannelName"] = e["ProviderName"], ["Codec"] = "avc1", ["HasSubtitles"] = false,
+    ["ChannelID"] = e["ProviderID"], ["ChannelName"] = e["ProviderName"], ["Codec"] = "avc1", ["Quality"] = e["Quality"], ["HasSubtitles"] = false,
 })));
 wsa.MapDelete("/library/{ids}", (HttpContext c, string ids) => signedIn(c, a =>
 {
@@ -694,7 +699,7 @@ wsa.MapGet("/library/{id}/image/{size}", (string id, string size) =>
     lock (store.Gate)
     {
         var posted = store.Thumbs.GetValueOrDefault(id)?[size == "small" ? 0 : 1];
-        return posted != null ? Results.File(posted, "image/jpeg") : Results.File(size == "small" ? Media.Png(id, 192, 108) : Media.Png(id, 720, 405), "image/png");
+        return posted != null ? Results.File(posted, "image/png") : Results.File(size == "small" ? Media.Png(id, 192, 108) : Media.Png(id, 720, 405), "image/png");
     }
 });
 wsa.MapPut("/store/offpeak/download/{id}", (HttpContext c, string id) => withRecording(c, id, (a, e) =>
