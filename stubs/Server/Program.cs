@@ -127,9 +127,24 @@ object restUser(Account a, string token, long expires)
     var names = (a.Name ?? string.Empty).Split(' ', 2);
     return new Dictionary<string, object>
     {
-        ["auth_token"] = a.AuthToken, ["token"] = token, ["type"] = "MM", ["exp"] = expires, ["email"] = a.Email,
+        ["auth_token"] = a.AuthToken, ["token"] = token, ["type"] = a.Type, ["exp"] = expires, ["email"] = a.Email,
         ["fname"] = names[0], ["lname"] = names.Length > 1 ? names[1] : string.Empty, ["name"] = a.Name, ["id"] = a.ID, ["update_iterable"] = false,
     };
+}
+
+// A new account (password null for one made through Apple) with the sign-up credits.
+Account newAccount(string email, string name, string password, IFormCollection f)
+{
+    var salt = Store.NewToken(8);
+    var account = new Account
+    {
+        ID = store.Data.NextID++, Email = email, Name = string.IsNullOrWhiteSpace(name) ? email.Split('@')[0] : name.Trim(), Salt = salt,
+        PasswordHash = password == null ? null : Store.Hash(salt, password), AuthToken = Store.NewToken(64), Created = DateTime.UtcNow,
+        PartnerID = number(f["partner_id"]), VariantID = number(f["variant_id"]), Credits = (int)catalog["SignupCredits"],
+        Config = new JsonObject { ["VideoQuality"] = qualityNumber("HD"), ["AutoDownload"] = false, ["OffPeak"] = new JsonObject { ["IsEnabled"] = false, ["Begin"] = "01:00:00", ["End"] = "06:00:00" } },
+    };
+    store.Data.Accounts.Add(account);
+    return account;
 }
 
 IResult signIn(Account a)
@@ -268,14 +283,16 @@ byte[] png(HttpContext c, string name, int defaultWidth, int defaultHeight)
     return Media.Png(name, width > 0 ? width : (large ? defaultWidth * 4 : defaultWidth), height > 0 ? height : (large ? defaultHeight * 4 : defaultHeight));
 }
 
-// A domain prefix (RestSettingsService's {0}, e.g. "dev-") stands before the API's name in the
-// first path segment: "/dev-wsa/account" is served as "/wsa/account".
+// A domain prefix (RestSettingsService's {0}, e.g. "dev-", or the Apple sign-in's "www.") stands
+// before the API's name in the first path segment: "/dev-wsa/account" is served as "/wsa/account".
 app.Use((c, next) =>
 {
     var path = c.Request.Path.Value ?? string.Empty;
-    int dash = path.IndexOf('-'), slash = path.IndexOf('/', 1);
-    if (dash > 0 && (slash < 0 || dash < slash))
-        c.Request.Path = "/" + path.Substring(dash + 1);
+    int slash = path.IndexOf('/', 1);
+    var first = slash < 0 ? path.Substring(1) : path.Substring(1, slash - 1);
+    var api = new[] { "gbl", "wsa", "ews", "cds" }.FirstOrDefault(name => first.EndsWith(name, StringComparison.Ordinal) && first != name);
+    if (api != null)
+        c.Request.Path = "/" + api + (slash < 0 ? string.Empty : path.Substring(slash));
     return next(c);
 });
 app.UseRouting();
@@ -415,16 +432,7 @@ wsa.MapPost("/signup", async (HttpContext c) =>
     {
         if (store.ByEmail(email) != null)
             return fail(409, "An account with this e-mail address already exists.", "Sign up");
-        var salt = Store.NewToken(8);
-        var account = new Account
-        {
-            ID = store.Data.NextID++, Email = email, Name = string.IsNullOrWhiteSpace(name) ? email.Split('@')[0] : name.Trim(), Salt = salt,
-            PasswordHash = Store.Hash(salt, password), AuthToken = Store.NewToken(64), Created = DateTime.UtcNow,
-            PartnerID = number(f["partner_id"]), VariantID = number(f["variant_id"]), Credits = (int)catalog["SignupCredits"],
-            Config = new JsonObject { ["VideoQuality"] = qualityNumber("HD"), ["AutoDownload"] = false, ["OffPeak"] = new JsonObject { ["IsEnabled"] = false, ["Begin"] = "01:00:00", ["End"] = "06:00:00" } },
-        };
-        store.Data.Accounts.Add(account);
-        return signIn(account);
+        return signIn(newAccount(email, name, password, f));
     }
 });
 wsa.MapPost("/login", async (HttpContext c) =>
@@ -453,11 +461,51 @@ wsa.MapPost("/login/token", async (HttpContext c) =>
         return account == null ? invalidToken() : signIn(account);
     }
 });
-foreach (var outside in new[] { "facebook", "apple" })
+IResult noFacebook() => fail(400, "Signing in with Facebook is not available on this server. Please use your e-mail address or Apple.", "Log in");
+wsa.MapPost("/login/facebook", noFacebook);
+wsa.MapPost("/signup/facebook", noFacebook);
+
+// Sign in with Apple on the web, standing in for Apple's page: the app opens apple/signin with its
+// nonce, the page asks for the name and e-mail Apple would share, and sends the app back a code
+// that login/apple and signup/apple take once, with the same nonce.
+wsa.MapGet("/apple/signin", (string nonce, string redirect_uri) => Results.Content(
+    "<html><body><h1>Sign in with Apple</h1><form method=\"post\"><input type=\"hidden\" name=\"nonce\" value=\"" + System.Net.WebUtility.HtmlEncode(nonce) + "\">" +
+    "<input type=\"hidden\" name=\"redirect_uri\" value=\"" + System.Net.WebUtility.HtmlEncode(redirect_uri) + "\"><p>First name <input name=\"first\"></p>" +
+    "<p>Last name <input name=\"last\"></p><p>E-mail <input name=\"email\"></p><button>Continue</button></form></body></html>", "text/html"));
+wsa.MapPost("/apple/signin", async (HttpContext c) =>
 {
-    IResult notHere() => fail(400, $"Signing in with {char.ToUpperInvariant(outside[0]) + outside.Substring(1)} is not available on this server. Please use your e-mail address.", "Log in");
-    wsa.MapPost("/login/" + outside, notHere);
-    wsa.MapPost("/signup/" + outside, notHere);
+    var f = await form(c);
+    string email = ((string)f["email"])?.Trim(), first = ((string)f["first"])?.Trim(), last = ((string)f["last"])?.Trim();
+    if (string.IsNullOrEmpty(email) || !email.Contains('@'))
+        return Results.Content("<html><body>Please enter a valid e-mail address.</body></html>", "text/html", null, 400);
+    lock (store.Gate)
+    {
+        var code = Store.NewToken(16);
+        store.Data.AppleCodes[code] = new[] { email, string.Join(" ", new[] { first, last }.Where(n => !string.IsNullOrEmpty(n))), (string)f["nonce"] };
+        store.Save();
+        var user = JsonSerializer.Serialize(new { email, name = new { firstName = first, lastName = last } });
+        return Results.Redirect($"{(string)f["redirect_uri"]}?code={code}&user={Uri.EscapeDataString(user)}");
+    }
+});
+foreach (var step in new[] { "login", "signup" })
+{
+    wsa.MapPost("/" + step + "/apple", async (HttpContext c) =>
+    {
+        var f = await form(c);
+        lock (store.Gate)
+        {
+            if (!store.Data.AppleCodes.TryGetValue((string)f["code"] ?? string.Empty, out var apple) || apple[2] != (string)f["nonce"])
+                return fail(400, "Signing in with Apple did not succeed. Please try again.", "Log in");
+            store.Data.AppleCodes.Remove((string)f["code"]);
+            var account = store.ByEmail(apple[0]);
+            if (account == null)
+            {
+                account = newAccount(apple[0], string.IsNullOrEmpty(apple[1]) ? (string)f["name"] : apple[1], null, f);
+                account.Type = "AS";
+            }
+            return signIn(account);
+        }
+    });
 }
 wsa.MapPost("/logout", (HttpContext c) =>
 {

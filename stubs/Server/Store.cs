@@ -18,6 +18,7 @@ namespace Server
         public string Salt;
         public string PasswordHash;
         public string AuthToken;
+        public string Type = "MM";
         public DateTime Created;
         public long PartnerID;
         public long VariantID;
@@ -51,6 +52,7 @@ namespace Server
         public Dictionary<string, string[]> RecordTokens = new Dictionary<string, string[]>();
         public Dictionary<string, string> PairingCodes = new Dictionary<string, string>();
         public Dictionary<string, string> ChannelStates = new Dictionary<string, string>();
+        public Dictionary<string, string[]> AppleCodes = new Dictionary<string, string[]>();
         public List<JsonObject> Heartbeats = new List<JsonObject>();
         public List<JsonObject> Events = new List<JsonObject>();
     }
