@@ -1,18 +1,20 @@
-// Stand-in for Xamarin.Essentials.AppInfo: the name of the running app.
-using System.Reflection;
-
+// Stand-in for Xamarin.Essentials.AppInfo: the name of the running app, from its Android package.
 namespace Xamarin.Essentials
 {
-    /// <summary>
-    /// Taken from the program that was started (its product name, else its assembly name), as
-    /// Android takes them from the installed package.
-    /// </summary>
     public static class AppInfo
     {
-        private static Assembly App => Assembly.GetEntryAssembly() ?? typeof(AppInfo).Assembly;
+        public static string PackageName => Platform.AppContext.PackageName;
 
-        public static string PackageName => App.GetName().Name;
-
-        public static string Name => App.GetCustomAttribute<AssemblyProductAttribute>()?.Product ?? PackageName;
+        /// <summary>
+        /// The label the package manager gives the app's package.
+        /// </summary>
+        public static string Name
+        {
+            get
+            {
+                var packageManager = Platform.AppContext.PackageManager;
+                return packageManager.GetApplicationLabel(packageManager.GetPackageInfo(PackageName, 0).ApplicationInfo);
+            }
+        }
     }
 }

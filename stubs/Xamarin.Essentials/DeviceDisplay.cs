@@ -1,12 +1,15 @@
-// Stand-in for Xamarin.Essentials.DeviceDisplay: the main screen.
+// Stand-in for Xamarin.Essentials.DeviceDisplay: the main screen, as the Android display metrics give it.
 namespace Xamarin.Essentials
 {
-    /// <summary>
-    /// This machine has no screen; the app's screen is the host's text view, which is taken to be
-    /// a portrait phone screen of 1080 x 1920 pixels.
-    /// </summary>
     public static class DeviceDisplay
     {
-        public static DisplayInfo MainDisplayInfo { get; } = new DisplayInfo(1080, 1920);
+        public static DisplayInfo MainDisplayInfo
+        {
+            get
+            {
+                var metrics = Platform.AppContext.Resources.DisplayMetrics;
+                return new DisplayInfo(metrics.WidthPixels, metrics.HeightPixels);
+            }
+        }
     }
 }
