@@ -1,4 +1,4 @@
-// Stand-in for the Android.Graphics API the Android head calls: Color, Rect, Path, Paint, Typeface, and Bitmap/Canvas as in-memory ARGB pixel buffers (no image codecs).
+// Stand-in for the Android.Graphics API the Android head calls: Color, Rect, Path, Paint, Typeface, and Bitmap/Canvas as in-memory ARGB pixel buffers (PNG/JPEG/BMP/GIF decoded with StbImageSharp, PNG/JPEG written with StbImageWriteSharp).
 using System;
 using System.IO;
 using System.Threading.Tasks;
@@ -286,13 +286,46 @@ namespace Android.Graphics
         }
         public void Recycle() => IsRecycled = true;
 
-        /// <summary>No image codec is here: writes nothing and answers false.</summary>
-        public bool Compress(CompressFormat format, int quality, Stream stream) => false;
+        /// <summary>Writes the pixels as PNG or JPEG (WEBP has no writer here: false).</summary>
+        public bool Compress(CompressFormat format, int quality, Stream stream)
+        {
+            var rgba = new byte[Pixels.Length * 4];
+            for (int i = 0; i < Pixels.Length; i++)
+            {
+                int p = Pixels[i];
+                rgba[i * 4] = (byte)(p >> 16);
+                rgba[i * 4 + 1] = (byte)(p >> 8);
+                rgba[i * 4 + 2] = (byte)p;
+                rgba[i * 4 + 3] = (byte)(p >> 24);
+            }
+            var writer = new StbImageWriteSharp.ImageWriter();
+            if (format == CompressFormat.Png)
+            {
+                writer.WritePng(rgba, Width, Height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, stream);
+                return true;
+            }
+            if (format == CompressFormat.Jpeg)
+            {
+                writer.WriteJpg(rgba, Width, Height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, stream, quality);
+                return true;
+            }
+            return false;
+        }
+
+        internal static Bitmap FromRgba(int width, int height, byte[] rgba)
+        {
+            var bitmap = new Bitmap(width, height, Config.Argb8888);
+            for (int i = 0; i < bitmap.Pixels.Length; i++)
+            {
+                bitmap.Pixels[i] = (rgba[i * 4 + 3] << 24) | (rgba[i * 4] << 16) | (rgba[i * 4 + 1] << 8) | rgba[i * 4 + 2];
+            }
+            return bitmap;
+        }
 
         public Task<bool> CompressAsync(CompressFormat format, int quality, Stream stream) => Task.FromResult(Compress(format, quality, stream));
     }
 
-    /// <summary>No image codec is here: decoding answers null, as Android does for data it cannot read.</summary>
+    /// <summary>Decodes PNG, JPEG, BMP and GIF (first frame); null for data it cannot read, as Android answers.</summary>
     public partial class BitmapFactory : Java.Lang.Object
     {
         public partial class Options : Java.Lang.Object
@@ -305,14 +338,65 @@ namespace Android.Graphics
             public bool InMutable { get; set; }
         }
 
-        public static Bitmap DecodeByteArray(byte[] data, int offset, int length) => null;
-        public static Bitmap DecodeByteArray(byte[] data, int offset, int length, Options opts) => null;
-        public static Task<Bitmap> DecodeByteArrayAsync(byte[] data, int offset, int length) => Task.FromResult<Bitmap>(null);
-        public static Task<Bitmap> DecodeByteArrayAsync(byte[] data, int offset, int length, Options opts) => Task.FromResult<Bitmap>(null);
-        public static Bitmap DecodeStream(Stream stream) => null;
-        public static Bitmap DecodeStream(Stream stream, Rect outPadding, Options opts) => null;
-        public static Bitmap DecodeFile(string pathName) => null;
-        public static Bitmap DecodeFile(string pathName, Options opts) => null;
+        public static Bitmap DecodeByteArray(byte[] data, int offset, int length) => DecodeByteArray(data, offset, length, null);
+
+        public static Bitmap DecodeByteArray(byte[] data, int offset, int length, Options opts)
+        {
+            try
+            {
+                var bytes = offset == 0 && length == data.Length ? data : data.AsSpan(offset, length).ToArray();
+                if (opts?.InJustDecodeBounds == true)
+                {
+                    using var stream = new MemoryStream(bytes);
+                    var info = StbImageSharp.ImageInfo.FromStream(stream);
+                    if (info.HasValue)
+                    {
+                        opts.OutWidth = info.Value.Width;
+                        opts.OutHeight = info.Value.Height;
+                    }
+                    return null;
+                }
+                var image = StbImageSharp.ImageResult.FromMemory(bytes, StbImageSharp.ColorComponents.RedGreenBlueAlpha);
+                var bitmap = Bitmap.FromRgba(image.Width, image.Height, image.Data);
+                int sample = Math.Max(1, opts?.InSampleSize ?? 1);
+                if (opts != null)
+                {
+                    opts.OutWidth = image.Width / sample;
+                    opts.OutHeight = image.Height / sample;
+                }
+                return sample == 1 ? bitmap : Bitmap.CreateScaledBitmap(bitmap, Math.Max(1, image.Width / sample), Math.Max(1, image.Height / sample), false);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        public static Task<Bitmap> DecodeByteArrayAsync(byte[] data, int offset, int length) => Task.Run(() => DecodeByteArray(data, offset, length));
+        public static Task<Bitmap> DecodeByteArrayAsync(byte[] data, int offset, int length, Options opts) => Task.Run(() => DecodeByteArray(data, offset, length, opts));
+
+        public static Bitmap DecodeStream(Stream stream) => DecodeStream(stream, null, null);
+
+        public static Bitmap DecodeStream(Stream stream, Rect outPadding, Options opts)
+        {
+            using var memory = new MemoryStream();
+            stream.CopyTo(memory);
+            var bytes = memory.ToArray();
+            return DecodeByteArray(bytes, 0, bytes.Length, opts);
+        }
+
+        public static Bitmap DecodeFile(string pathName) => DecodeFile(pathName, null);
+
+        public static Bitmap DecodeFile(string pathName, Options opts)
+        {
+            if (!File.Exists(pathName))
+            {
+                return null;
+            }
+            var bytes = File.ReadAllBytes(pathName);
+            return DecodeByteArray(bytes, 0, bytes.Length, opts);
+        }
+
         public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => null;
     }
 

@@ -585,7 +585,7 @@ namespace Android.Media
         }
     }
 
-    /// <summary>Reads what .NET can tell of a media file: its size; no frames are decoded.</summary>
+    /// <summary>No media codecs are here: no metadata or frames are read from the file.</summary>
     public partial class MediaMetadataRetriever : Java.Lang.Object
     {
         private string source;
