@@ -93,6 +93,30 @@ namespace Android.Content
         private static readonly ConcurrentDictionary<string, ISharedPreferences> preferences = new ConcurrentDictionary<string, ISharedPreferences>();
         private static int startId;
 
+        /// <summary>The receivers the app declares ([BroadcastReceiver] with [IntentFilter]), as its manifest would list them.</summary>
+        private static readonly Lazy<List<(Type type, HashSet<string> actions)>> manifestReceivers = new Lazy<List<(Type, HashSet<string>)>>(() =>
+        {
+            var found = new List<(Type, HashSet<string>)>();
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = assembly.GetTypes(); }
+                catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+                foreach (var t in types)
+                {
+                    if (!t.IsAbstract && typeof(BroadcastReceiver).IsAssignableFrom(t) && t.IsDefined(typeof(BroadcastReceiverAttribute), false))
+                    {
+                        var actions = new HashSet<string>(t.GetCustomAttributes(typeof(Android.App.IntentFilterAttribute), false).Cast<Android.App.IntentFilterAttribute>().SelectMany(a => a.Actions ?? new string[0]));
+                        if (actions.Count > 0 && t.GetConstructor(Type.EmptyTypes) != null)
+                        {
+                            found.Add((t, actions));
+                        }
+                    }
+                }
+            }
+            return found;
+        });
+
         /// <summary>The folder that holds the app's data on this machine (files, cache, external storage).</summary>
         public static string DataRoot { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-data");
 
@@ -229,7 +253,7 @@ namespace Android.Content
             }
         }
 
-        /// <summary>Delivers the intent to every receiver registered for its action, and to the receiver class it names.</summary>
+        /// <summary>Delivers the intent to every receiver registered for its action, and to the receiver class it names or else to the declared receivers whose filter has its action.</summary>
         public virtual void SendBroadcast(Intent intent)
         {
             List<(BroadcastReceiver receiver, Context context)> targets;
@@ -241,6 +265,16 @@ namespace Android.Content
             if (type != null && typeof(BroadcastReceiver).IsAssignableFrom(type))
             {
                 targets.Add(((BroadcastReceiver)Activator.CreateInstance(type), this));
+            }
+            else if (type == null && intent.Action != null)
+            {
+                foreach (var declared in manifestReceivers.Value)
+                {
+                    if (declared.actions.Contains(intent.Action))
+                    {
+                        targets.Add(((BroadcastReceiver)Activator.CreateInstance(declared.type), ApplicationContext));
+                    }
+                }
             }
             foreach (var (receiver, context) in targets)
             {
