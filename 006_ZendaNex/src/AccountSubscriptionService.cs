@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 
 namespace ZendaNex
 {
-    using ZendaNex.Network;
     using Xamarin.Forms;
 
     public sealed class AccountSubscriptionService : IAccountSubscriptionService

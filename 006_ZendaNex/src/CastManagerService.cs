@@ -416,7 +416,7 @@ namespace ZendaNex
 
             if (castDevice != null)
             {
-                if (castDevice.DeviceType == CastDeviceType.Google)
+                if (castDevice.DeviceType == CastDeviceType.Chromecast)
                 {
                     googleCastService.CreateSession(castDevice);
                 }
@@ -614,7 +614,7 @@ namespace ZendaNex
         {
             var playPause = false;
 
-            if (castDeviceType == CastDeviceType.Google)
+            if (castDeviceType == CastDeviceType.Chromecast)
             {
                 // Google reports the new state synchronously, so the cached state is updated here;
                 // for the other backends it is updated later by StatusChanged.
@@ -636,7 +636,7 @@ namespace ZendaNex
 
         public async Task EndSessionAsync(CastDeviceType castDeviceType, EndSessionType endSessionType)
         {
-            if (castDeviceType == CastDeviceType.Google)
+            if (castDeviceType == CastDeviceType.Chromecast)
             {
                 googleCastService.EndSession(endSessionType);
             }
@@ -652,7 +652,7 @@ namespace ZendaNex
 
         public async Task SeekAsync(CastDeviceType castDeviceType, double position)
         {
-            if (castDeviceType == CastDeviceType.Google)
+            if (castDeviceType == CastDeviceType.Chromecast)
             {
                 googleCastService.Seek(position);
             }
@@ -682,7 +682,7 @@ namespace ZendaNex
             // Toggled locally for every device type, but only Google Cast receives the new value.
             this.playerIsMuted = !this.playerIsMuted;
 
-            if (castDeviceType == CastDeviceType.Google)
+            if (castDeviceType == CastDeviceType.Chromecast)
             {
                 googleCastService.IsMuted = playerIsMuted;
             }
@@ -693,7 +693,7 @@ namespace ZendaNex
         /// </summary>
         public void SetVolume(CastDeviceType castDeviceType, double value)
         {
-            if (castDeviceType == CastDeviceType.Google)
+            if (castDeviceType == CastDeviceType.Chromecast)
             {
                 googleCastService.SetCurrentVolume(value);
             }
@@ -705,7 +705,7 @@ namespace ZendaNex
         /// </summary>
         public Task ActivateSubtitleAsync(CastDeviceType castDeviceType, Subtitle subtitle)
         {
-            if (castDeviceType == CastDeviceType.Google)
+            if (castDeviceType == CastDeviceType.Chromecast)
             {
                 googleCastService.ActivateSubtitle(subtitle);
             }

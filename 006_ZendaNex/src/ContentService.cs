@@ -175,7 +175,7 @@ namespace ZendaNex
                         loopOffset++; // Skip this path index
                         var terms = path[1].Substring(firstQuote, lastQuote - firstQuote);
 
-                        var searchResults = await channelManagerService.SearchAsync(channel, terms, includeDetails:false).ConfigureAwait(true);
+                        var searchResults = await channelManagerService.SearchAsync(channel, terms, isDeepLink:false).ConfigureAwait(true);
                         items = searchResults?.Results;
 
                         var item = new ContentItemEx

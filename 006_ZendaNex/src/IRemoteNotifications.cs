@@ -23,6 +23,10 @@ namespace ZendaNex
         string GetTokenType();
         string GetTokenValue();
         bool RaiseNotificationReceived(AppNotificationMessage args);
+        /// <summary>
+        /// Tells the platform that a push has been handled (it may then let the process sleep).
+        /// </summary>
+        Task RaiseProcessingCompleteAsync();
         Task TriggerLocalNotificationAsync(AppNotificationMessage arg);
         Task TriggerLocalNotificationAsync(string message);
         Task RemoveNonCriticalLocalNotificationsAsync(bool deleteAll);

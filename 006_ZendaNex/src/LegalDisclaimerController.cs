@@ -1,13 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using FF = FFImageLoading;
 using ZendaNex;
-using ZendaNex.Cloud;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using ZendaNex.Model;
-using ZendaNex.Services;
-using Prism.Common;
 
 using Xamarin.Forms;
 
@@ -43,7 +41,7 @@ namespace ZendaNex
                 // binding context.
                 var result = await MessagingCenterManager.ShowPopupAsync(new LegalDisclaimer() { BindingContext = Application.Current.BindingContext }).ConfigureAwait(false);
 
-                analyticsEventTrackerService.LogCustomEvent("Queue_Legal_Disclaimer_Closed", new () { { "Result", result } });
+                analyticsEventTrackerService.LogCustomEvent("Queue_Legal_Disclaimer_Closed", new Dictionary<string, object>() { { "Result", result } });
 
                 if (!result)
                     return false;

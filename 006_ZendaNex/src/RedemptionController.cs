@@ -1,9 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Configuration;
 using ZendaNex.Model;
-using ZendaNex.Services;
 
 using Xamarin.Forms;
 using Microsoft.Extensions.DependencyInjection;
@@ -107,7 +107,7 @@ namespace ZendaNex
                         // show it instead of the generic title.
                         throw new RedemptionException(res.ErrorTitle, res.ErrorMessageClean);
                     }
-                    analyticsEventTrackerService.LogCustomEvent("Redemption_Redeem_Code_Completed", new() { { "Partner_ID", partnerID }, { "Variant_ID", variantID }, { "Code", code }, { "Result", res.Success } });
+                    analyticsEventTrackerService.LogCustomEvent("Redemption_Redeem_Code_Completed", new Dictionary<string, object>() { { "Partner_ID", partnerID }, { "Variant_ID", variantID }, { "Code", code }, { "Result", res.Success } });
 
                     // Runs before the success alert so account state is current when the user
                     // dismisses it.

@@ -11,6 +11,19 @@ namespace ZendaNex
     /// </summary>
     public static class RestServiceExtensions
     {
+        /// <summary>
+        /// A recorder API call without a body.
+        /// </summary>
+        public static Task<RestRequestResponse> MakeRecorderAPIRestRequestAsync(this IRestService restService, string relativeUrl, RequestMethod requestMethod)
+        {
+            return restService.MakeRecorderAPIRestRequestAsync(relativeUrl, requestMethod, null);
+        }
+
+        public static Task<T> MakeRecorderAPIRestRequestAsync<T>(this IRestService restService, string relativeUrl, RequestMethod requestMethod)
+        {
+            return restService.MakeRecorderAPIRestRequestAsync<T>(relativeUrl, requestMethod, null);
+        }
+
         public static Task<RestRequestResponse> MakeRecorderAPIRestRequestAsync(this IRestService restService, string relativeUrl, RequestMethod requestMethod,
             HttpContent httpContent, bool requiresDeviceID, bool requiresLocalhost)
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Threading.Tasks;
 using ZendaNex.Model;
-using ZendaNex.Services;
 
 using Xamarin.Forms;
 using Microsoft.Extensions.DependencyInjection;
@@ -192,7 +191,7 @@ namespace ZendaNex
                         }
                     }).ConfigureAwait(true);
 
-                    analyticsEventTrackerService.LogCustomEvent(eventNameResult, new () { { "Result", result } });
+                    analyticsEventTrackerService.LogCustomEvent(eventNameResult, new Dictionary<string, object>() { { "Result", result } });
 
                     return result;
                 }

@@ -34,7 +34,7 @@ namespace ZendaNex.Crypto
       // this method.
       byte[] iv = new byte[NonceBitSize / 8];
       random.NextBytes(iv, 0, iv.Length);
-      AeadParameters parameters1 = new AeadParameters((ICipherParameters)new KeyParameter(key), MacBitSize, iv);
+      AeadParameters parameters1 = new AeadParameters(new KeyParameter(key), MacBitSize, iv);
       GcmBlockCipher gcmBlockCipher = new GcmBlockCipher((IBlockCipher)new AesEngine());
       gcmBlockCipher.Init(true, (ICipherParameters)parameters1);
       // The packet is nonce, then ciphertext, then tag. For a 5-byte plaintext that is 16 + 5 + 16
@@ -62,7 +62,7 @@ namespace ZendaNex.Crypto
         throw new ArgumentOutOfRangeException(nameof(nonceAndCiphertextAndTag), "Nonce+Ciphertext+Tag is too small.");
       byte[] iv = new byte[NonceBitSize / 8];
       Buffer.BlockCopy((Array)nonceAndCiphertextAndTag, offset, (Array)iv, 0, iv.Length);
-      AeadParameters parameters1 = new AeadParameters((ICipherParameters)new KeyParameter(key), MacBitSize, iv);
+      AeadParameters parameters1 = new AeadParameters(new KeyParameter(key), MacBitSize, iv);
       GcmBlockCipher gcmBlockCipher = new GcmBlockCipher((IBlockCipher)new AesEngine());
       gcmBlockCipher.Init(false, (ICipherParameters)parameters1);
       try

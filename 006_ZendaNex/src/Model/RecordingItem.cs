@@ -104,7 +104,7 @@ namespace ZendaNex.Model
         }
 
         /// <summary>
-        /// Length in milliseconds (what the local library writes for files on the device).
+        /// Length in seconds, as the server gives it.
         /// </summary>
         public long Duration
         {

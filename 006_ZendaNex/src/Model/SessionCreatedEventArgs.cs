@@ -17,9 +17,9 @@ namespace ZendaNex.Model
 
         public bool Success { get; }
 
-        public string Message { get; }
+        public string Message { get; set; }
 
-        public bool IgnoreMessage { get; }
+        public bool IgnoreMessage { get; set; }
 
         public string ErrorCaption { get; set; }
     }

@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using ZendaNex.Model;
 
-namespace ZendaNex.Model
+namespace ZendaNex
 {
     /// <summary>
     /// The library list a home device serves (its /library answer), in the cloud library's shape.
