@@ -72,17 +72,8 @@ namespace Java.Lang
 
 		IntPtr handle;
 
-		public Throwable ()
-		{
-		}
-
 		public Throwable (string? message)
 			: base (message)
-		{
-		}
-
-		public Throwable (string? message, Throwable? cause)
-			: base (message, cause)
 		{
 		}
 
@@ -120,17 +111,8 @@ namespace Java.Lang
 
 	public partial class Exception : Throwable
 	{
-		public Exception ()
-		{
-		}
-
 		public Exception (string? message)
 			: base (message)
-		{
-		}
-
-		public Exception (string? message, Throwable? cause)
-			: base (message, cause)
 		{
 		}
 
@@ -142,17 +124,8 @@ namespace Java.Lang
 
 	public partial class RuntimeException : Exception
 	{
-		public RuntimeException ()
-		{
-		}
-
 		public RuntimeException (string? message)
 			: base (message)
-		{
-		}
-
-		public RuntimeException (string? message, Throwable? cause)
-			: base (message, cause)
 		{
 		}
 
