@@ -4,7 +4,6 @@ using ZendaNex.Model;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
 using Prism.Behaviors;
-using BranchXamarinSDK;
 
 namespace ZendaNex
 {
@@ -52,8 +51,8 @@ namespace ZendaNex
             listView.ItemSelected += OnListBoxItemSelected;
             listView.HasUnevenRows = true;
             listView.SetValue(CustomListView.DisableBounceProperty, true);
-            listView.GroupHeaderTemplate = new DataTemplate(new GroupHeaderTemplateLoader { root = this }.LoadDataTemplate);
-            listView.ItemTemplate = new DataTemplate(new ItemTemplateLoader { root = this }.LoadDataTemplate);
+            listView.GroupHeaderTemplate = CreateDateSeparatorTemplate();
+            listView.ItemTemplate = new DataTemplate(LoadDataTemplate);
 
             var listViewTrigger = new MultiTrigger(typeof(CustomListView));
             listViewTrigger.Conditions.Add(new BindingCondition

@@ -18,7 +18,7 @@ namespace ZendaNex
             // Row bindings that need list-level state (the Delete command, IsRefreshing, the
             // details container) use this element as source, because the row's own BindingContext
             // is the single notification item.
-            var notificationsReference = this.FindByName<Element>("notifications");
+            var notificationsReference = notifications;
 
             var cell = new CustomViewCell();
             cell.SetBinding(CustomViewCell.CheckedProperty, new Binding("Checked"));
