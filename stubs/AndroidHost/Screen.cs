@@ -100,6 +100,10 @@ namespace AndroidHost
             if (shown)
             {
                 item.Line ??= element.GetType().Name;
+                if (item.Tap != inheritedTap && !(element is IButtonController))
+                {
+                    item.Line += " (tappable)";
+                }
                 item.Line = nameTag(element) + item.Line;
                 Items.Add(item);
             }
