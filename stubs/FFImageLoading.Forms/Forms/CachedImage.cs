@@ -129,31 +129,31 @@ namespace FFImageLoading.Forms
 
             var cancellation = loading = new CancellationTokenSource();
             var service = ImageService.Instance;
-            TaskParameter parameters;
-            switch (source)
-            {
-                case UriImageSource uri:
-                    parameters = service.LoadUrl(uri.Uri?.AbsoluteUri);
-                    break;
-                case FileImageSource file:
-                    parameters = service.LoadFile(file.File);
-                    break;
-                case StreamImageSource stream:
-                    parameters = service.LoadStream(stream.Stream);
-                    break;
-                default:
-                    return;
-            }
-
-            parameters.CustomCacheKey = CacheKeyFactory?.GetKey(source, BindingContext);
-            parameters.LoadingPlaceholderPath = PathOf(LoadingPlaceholder);
-            parameters.ErrorPlaceholderPath = PathOf(ErrorPlaceholder);
-            parameters.RetryCount = RetryCount;
-            parameters.CacheType = CacheType;
-            parameters.Transformations.AddRange(Transformations);
-
             try
             {
+                TaskParameter parameters;
+                switch (source)
+                {
+                    case UriImageSource uri:
+                        parameters = service.LoadUrl(uri.Uri?.AbsoluteUri);
+                        break;
+                    case FileImageSource file:
+                        parameters = service.LoadFile(file.File);
+                        break;
+                    case StreamImageSource stream:
+                        parameters = service.LoadStream(stream.Stream);
+                        break;
+                    default:
+                        return;
+                }
+
+                parameters.CustomCacheKey = CacheKeyFactory?.GetKey(source, BindingContext);
+                parameters.LoadingPlaceholderPath = PathOf(LoadingPlaceholder);
+                parameters.ErrorPlaceholderPath = PathOf(ErrorPlaceholder);
+                parameters.RetryCount = RetryCount;
+                parameters.CacheType = CacheType;
+                parameters.Transformations.AddRange(Transformations);
+
                 var bitmap = await service.LoadAsync(parameters, cancellation.Token).ConfigureAwait(true);
                 if (!cancellation.IsCancellationRequested)
                     Bitmap = bitmap;
