@@ -169,7 +169,7 @@ namespace Android.Content.Res
     /// </summary>
     public partial class Resources : Java.Lang.Object
     {
-        private static readonly Lazy<Dictionary<int, (string kind, string name)>> names = new Lazy<Dictionary<int, (string, string)>>(loadNames);
+        private static Dictionary<int, (string kind, string name)> names = loadNames();
         private static readonly Lazy<Dictionary<(string kind, string name), string>> values = new Lazy<Dictionary<(string, string), string>>(loadValues);
 
         public static Resources System { get; } = new Resources();
@@ -182,9 +182,9 @@ namespace Android.Content.Res
 
         public string GetString(int id) => value(id, "string") ?? throw new NotFoundException("String resource ID #0x" + id.ToString("x"));
 
-        public string GetResourceEntryName(int resid) => names.Value.TryGetValue(resid, out var n) ? n.name : throw new NotFoundException("Unable to find resource ID #0x" + resid.ToString("x"));
+        public string GetResourceEntryName(int resid) => find(resid, out var n) ? n.name : throw new NotFoundException("Unable to find resource ID #0x" + resid.ToString("x"));
 
-        public int GetIdentifier(string name, string defType, string defPackage) => names.Value.FirstOrDefault(p => p.Value.name == name && p.Value.kind == defType).Key;
+        public int GetIdentifier(string name, string defType, string defPackage) => names.FirstOrDefault(p => p.Value.name == name && p.Value.kind == defType).Key;
 
         public Color GetColor(int id) => Color.ParseColor(value(id, "color") ?? throw new NotFoundException("Color resource ID #0x" + id.ToString("x")));
 
@@ -211,12 +211,27 @@ namespace Android.Content.Res
         {
             if (id == Android.Resource.String.Cancel) return "Cancel";
             if (id == Android.Resource.String.Ok) return "OK";
-            return names.Value.TryGetValue(id, out var n) && values.Value.TryGetValue((kind, n.name), out var v) ? v : null;
+            return find(id, out var n) && values.Value.TryGetValue((kind, n.name), out var v) ? v : null;
+        }
+
+        /// <summary>Looks the id up, scanning again when it is unknown (the app's assembly may have loaded since).</summary>
+        private static bool find(int id, out (string kind, string name) entry)
+        {
+            if (names.TryGetValue(id, out entry))
+            {
+                return true;
+            }
+            names = loadNames();
+            return names.TryGetValue(id, out entry);
         }
 
         private static Dictionary<int, (string, string)> loadNames()
         {
             var map = new Dictionary<int, (string, string)>();
+            foreach (var reference in Assembly.GetEntryAssembly()?.GetReferencedAssemblies() ?? new AssemblyName[0])
+            {
+                try { Assembly.Load(reference); } catch (Exception) { }
+            }
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
                 var designer = assembly.GetCustomAttribute<ResourceDesignerAttribute>();
