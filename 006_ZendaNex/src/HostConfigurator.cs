@@ -1,13 +1,14 @@
 using System;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
 
 namespace ZendaNex
 {
     /// <summary>
-    /// Builds Host at start: the platform's configureApp adds the configuration sources,
-    /// configureServices registers the services (both get the environment name), then the
-    /// container is built. A second call does nothing.
+    /// Builds the app's host at start: the platform's configureApp adds the configuration sources,
+    /// configureServices registers the services (both get the environment name), then the host
+    /// is built. A second call does nothing.
     /// </summary>
     public static class HostConfigurator
     {
@@ -33,13 +34,13 @@ namespace ZendaNex
                 configureApp(env, builder);
                 var configuration = builder.Build();
 
-                var services = new ServiceCollection();
-                services.AddSingleton<IConfiguration>(configuration);
-                configureServices(env, services, configuration);
+                var host = new HostBuilder()
+                    .UseEnvironment(env)
+                    .ConfigureAppConfiguration(appConfiguration => appConfiguration.AddConfiguration(configuration))
+                    .ConfigureServices((context, services) => configureServices(env, services, context.Configuration))
+                    .Build();
 
-                Host.Environment = env;
-                Host.Configuration = configuration;
-                Host.Services = services.BuildServiceProvider();
+                Host.Services = host.Services;
             }
         }
     }
