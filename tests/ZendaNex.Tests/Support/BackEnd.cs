@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -11,8 +12,26 @@ namespace ZendaNex.Tests
     {
         static readonly Lazy<string> url = new Lazy<string>(start);
 
+        static readonly string dataFile = Path.Combine(Path.GetTempPath(), "zendanex-server-" + Guid.NewGuid().ToString("N") + ".json");
+
         /// <summary>The server's base URL, ending in "/".</summary>
         public static string Url => url.Value;
+
+        /// <summary>What the server was sent, as it saved it.</summary>
+        public static Server.Store Saved()
+        {
+            for (var i = 0; ; i++)
+            {
+                try
+                {
+                    return new Server.Store(dataFile);
+                }
+                catch (Exception) when (i < 20)
+                {
+                    Thread.Sleep(20);
+                }
+            }
+        }
 
         static string start()
         {
@@ -20,8 +39,9 @@ namespace ZendaNex.Tests
             listener.Start();
             var address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => File.Delete(dataFile);
             var entry = typeof(Server.Store).Assembly.EntryPoint;
-            new Thread(() => entry.Invoke(null, new object[] { new[] { "--urls", address } })) { IsBackground = true }.Start();
+            new Thread(() => entry.Invoke(null, new object[] { new[] { "--urls", address, "--data", dataFile } })) { IsBackground = true }.Start();
             using var http = new HttpClient();
             for (var i = 0; i < 300; i++)
             {

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>Account, shop, support and push calls (jobs 2, 5, 6, 22, 24, 28): what the back end answers and what it was sent.</summary>
+    public class AccountClientTests
+    {
+        static async Task<RestService> signedUp()
+        {
+            var rest = Rest.Service();
+            var response = await new SignupClient(rest).SignupWithCredentialsAsync("Tess", Rest.NewEmail(), "secret1", null, 0, 0, null);
+            rest.User = response.Data.ToObject<RestUser>();
+            return rest;
+        }
+
+        [Fact]
+        public async Task SigningUpWithATakenEmailSurfacesTheConflict()
+        {
+            var rest = await signedUp();
+
+            var response = await new SignupClient(Rest.Service()).SignupWithCredentialsAsync("Other", rest.User.Email, "x", null, 0, 0, null);
+
+            Assert.False(response.Success);
+            Assert.Equal("An account with this e-mail address already exists.", response.ErrorMessageClean);
+        }
+
+        [Fact]
+        public async Task APasswordResetIsRequestedForTheAccount()
+        {
+            var rest = await signedUp();
+
+            Assert.True((await new PasswordClient(Rest.Service()).ResetRequestAsync(rest.User.Email)).Success);
+
+            Assert.NotNull(BackEnd.Saved().ByEmail(rest.User.Email).ResetRequested);
+        }
+
+        [Fact]
+        public async Task AStoreReceiptIsRefusedAsUnpaid()
+        {
+            var rest = await signedUp();
+
+            var response = await new ReceiptClient(rest).AddAsync("receipt");
+
+            Assert.False(response.Success);
+            Assert.Equal(5, BackEnd.Saved().ByEmail(rest.User.Email).Credits);
+        }
+
+        [Fact]
+        public async Task ProductsOfBothKindsAreListed()
+        {
+            var products = await new ProductClient(Rest.Service()).GetAllAsync(0, 0);
+
+            Assert.NotEmpty(products.Consumables.Entries);
+            Assert.NotEmpty(products.Subscriptions.Entries);
+        }
+
+        [Fact]
+        public async Task ASupportRequestCarriesItsTextAndTheAppLog()
+        {
+            var rest = await signedUp();
+
+            Assert.True((await new SupportClient(rest).SubmitAsync("It stopped", null, "log line")).Success);
+
+            var sent = Assert.Single(BackEnd.Saved().ByEmail(rest.User.Email).Support);
+            Assert.Equal(("It stopped", "log line"), ((string)sent["Description"], (string)sent["Log"]));
+            Assert.Equal(32, ((string)sent["UID"]).Length);
+        }
+
+        [Fact]
+        public async Task APushDeviceIsRegisteredForTheAccount()
+        {
+            var rest = await signedUp();
+
+            Assert.True((await new NotificationClient(rest).AddDeviceAsync("fcm", "push-token")).Success);
+
+            Assert.Equal(new[] { "fcm", "push-token" }, Assert.Single(BackEnd.Saved().ByEmail(rest.User.Email).Devices));
+        }
+
+        [Fact]
+        public async Task ATrackedEventGoesOutInSnakeCase()
+        {
+            var rest = await signedUp();
+
+            var response = await new TrackClient(rest).CreateEventAsync(new TrackEvent { Name = "signup_done", Data = new JObject { ["Plan"] = "free" } });
+
+            Assert.True(response.Success, response.ErrorMessage);
+            var sent = BackEnd.Saved().Data.Events.Last(e => (long?)e["account_id"] == rest.User.ID);
+            Assert.Equal(("signup_done", "free"), ((string)sent["name"], (string)sent["data"]["Plan"]));
+        }
+    }
+}
