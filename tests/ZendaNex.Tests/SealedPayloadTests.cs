@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Channel credentials sealed by WelsaRio.AccessInfoEncryptor (job 13).</summary>
+    /// <summary>Channel logins (job 13): credentials sealed by WelsaRio.AccessInfoEncryptor, sequence answers opened with Crypto.AesGcm.</summary>
     public class SealedPayloadTests : AccessInfoEncryptor
     {
         [Fact]
@@ -37,6 +37,30 @@ namespace ZendaNex.Tests
             Assert.Equal(plain, CreateCipherEngine(false, receiver.Private, sender.Public).ProcessBlock(sealedBytes, 0, sealedBytes.Length));
             Assert.Throws<Org.BouncyCastle.Crypto.InvalidCipherTextException>(() =>
                 CreateCipherEngine(false, other.Private, sender.Public).ProcessBlock(sealedBytes, 0, sealedBytes.Length));
+        }
+
+        [Fact]
+        public void TheBackEndsSequenceAnswerOpensWithTheAppsAesKeyOnly()
+        {
+            var key = ZendaNex.Crypto.AesGcm.GenerateKey();
+            var answer = Server.Sealed.SealCompressedWithKey("{\"State\":\"s1\"}", key);
+
+            var plain = ZendaNex.Crypto.AesGcm.Decrypt(answer, key);
+            using var gzip = new System.IO.Compression.GZipStream(new System.IO.MemoryStream(plain), System.IO.Compression.CompressionMode.Decompress);
+            Assert.Equal("{\"State\":\"s1\"}", new System.IO.StreamReader(gzip).ReadToEnd());
+            Assert.Null(ZendaNex.Crypto.AesGcm.Decrypt(answer, ZendaNex.Crypto.AesGcm.GenerateKey()));
+        }
+
+        [Fact]
+        public void AnAesSealOpensWithItsKeyAndATamperedOneDoesNot()
+        {
+            var key = ZendaNex.Crypto.AesGcm.GenerateKey();
+            var sealedBytes = ZendaNex.Crypto.AesGcm.Encrypt(Encoding.UTF8.GetBytes("hello"), key);
+
+            Assert.Equal(16 + 5 + 16, sealedBytes.Length);
+            Assert.Equal("hello", Encoding.UTF8.GetString(ZendaNex.Crypto.AesGcm.Decrypt(sealedBytes, key)));
+            sealedBytes[20] ^= 1;
+            Assert.Null(ZendaNex.Crypto.AesGcm.Decrypt(sealedBytes, key));
         }
     }
 }

@@ -1,0 +1,26 @@
+using System.Threading.Tasks;
+using Xunit;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>Redeeming a code (job 26) through RedeemClient against stubs/Server.</summary>
+    public class RedeemTests
+    {
+        [Fact]
+        public async Task ACodeAddsItsCreditsOnceAndAnUnknownCodeIsRefused()
+        {
+            var rest = Rest.Service();
+            var email = Rest.NewEmail();
+            rest.User = (await new SignupClient(rest).SignupWithCredentialsAsync("Tess", email, "secret1", null, 0, 0, null)).Data.ToObject<RestUser>();
+            var redeem = new RedeemClient(rest, Fake<IAnalyticsEventTracker>.Of());
+
+            Assert.True((await redeem.RedeemCodeAsync(0, 0, "welcome10")).Success);
+            var again = await redeem.RedeemCodeAsync(0, 0, "WELCOME10");
+            var unknown = await redeem.GetRedeemCodeInfoAsync(0, 0, "NOPE");
+
+            Assert.Equal(15, BackEnd.Saved().ByEmail(email).Credits);
+            Assert.Equal("This code is not valid.", again.ErrorMessageClean);
+            Assert.False(unknown.Success);
+        }
+    }
+}
