@@ -56,7 +56,7 @@ namespace ZendaNex.Droid.Renderers
                 {
                     try
                     {
-                        await element?.ScrollToAsync(System.Math.Max(element.ContentSize.Width, element.Width), 0, e.Animated).ConfigureAwait(false);
+                        await element.ScrollToAsync(System.Math.Max(element.ContentSize.Width, element.Width), 0, e.Animated).ConfigureAwait(false);
                     }
                     catch { }
                 }
