@@ -132,12 +132,12 @@ namespace Android.Graphics
         public Bitmap Bitmap { get; }
     }
 
+    [Flags]
+    public enum PaintFlags { AntiAlias = 1, FilterBitmap = 2, UnderlineText = 8, StrikeThruText = 16 }
+
     public partial class Paint : Java.Lang.Object
     {
         public enum Style { Fill = 0, Stroke = 1, FillAndStroke = 2 }
-
-        [Flags]
-        public enum PaintFlags { AntiAlias = 1, FilterBitmap = 2, UnderlineText = 8, StrikeThruText = 16 }
 
         public Paint() { }
         public Paint(PaintFlags flags) => Flags = flags;

@@ -303,7 +303,7 @@ namespace Android.Views
         public virtual bool DispatchTouchEvent(MotionEvent e) => OnTouchEvent(e);
         public virtual bool DispatchKeyEvent(KeyEvent e) => DispatchKey(e);
         public virtual bool DispatchGenericMotionEvent(MotionEvent e) => false;
-        public virtual bool FitSystemWindows(Rect insets) => false;
+        protected virtual bool FitSystemWindows(Rect insets) => false;
         public virtual WindowInsets OnApplyWindowInsets(WindowInsets insets) => insets;
         public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
         public void Layout(int l, int t, int r, int b)

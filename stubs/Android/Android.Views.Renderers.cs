@@ -1,4 +1,4 @@
-// Stand-in for the Android.Views members the Forms renderers call: view ids, the view's resources, gesture detector, window manager and display, animation repeat mode.
+// Stand-in for the Android.Views members the Forms renderers call: view ids, the view's resources and drawing area, insets requests, gesture detector, window manager and display, animation repeat mode.
 using System.Threading;
 using Android.Content.Res;
 using Android.Util;
@@ -13,6 +13,14 @@ namespace Android.Views
         public static int GenerateViewId() => Interlocked.Increment(ref nextGeneratedId);
 
         public Resources Resources => Context?.Resources;
+
+        /// <summary>The view's own area, from its origin to its width and height.</summary>
+        public void GetDrawingRect(Android.Graphics.Rect outRect) => outRect.Set(ScrollX, ScrollY, ScrollX + Width, ScrollY + Height);
+
+        /// <summary>Insets are asked for again; there are no system bars here to give any.</summary>
+        public void RequestApplyInsets() { }
+
+        public void RequestFitSystemWindows() { }
     }
 
     /// <summary>Nothing is recognised from the touches it is given here.</summary>

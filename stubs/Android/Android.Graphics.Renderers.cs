@@ -1,0 +1,8 @@
+// Stand-in for the Android.Graphics members the Forms renderers call: ovals in a path.
+namespace Android.Graphics
+{
+    public partial class Path
+    {
+        public void AddOval(RectF oval, Direction dir) => include(oval);
+    }
+}
