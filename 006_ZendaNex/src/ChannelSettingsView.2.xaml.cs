@@ -10,10 +10,6 @@ namespace ZendaNex
         /// <summary>
         /// Layout, bindings and resources all come from InitializeComponent.
         /// </summary>
-        public ChannelSettingsView()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Builds the visual tree in code; named elements are registered so lookups by name still

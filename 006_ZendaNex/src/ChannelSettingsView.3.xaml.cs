@@ -18,11 +18,5 @@ namespace ZendaNex
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ChannelSettingsView : ContentView
     {
-        public ChannelSettingsView()
-        {
-            // Builds the controls declared in the XAML; named elements stay null until this runs,
-            // so keep it first.
-            InitializeComponent ();
-        }
     }
 }

@@ -10,10 +10,6 @@ namespace ZendaNex
     [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ChannelSettingsView : ContentView
     {
-        public ChannelSettingsView()
-        {
-            InitializeComponent();
-        }
 
 		public ICommand MoreInfoCommand { get; private set; }
 

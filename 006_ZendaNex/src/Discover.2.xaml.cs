@@ -8,10 +8,5 @@ namespace ZendaNex
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Discover : SlidingContentView
     {
-        public Discover()
-        {
-            // Builds the ListView and item template declared in Discover.xaml.
-            InitializeComponent();
-        }
     }
 }

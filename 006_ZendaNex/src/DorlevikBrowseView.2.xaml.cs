@@ -9,10 +9,6 @@ namespace ZendaNex
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DorlevikBrowseView : ContentView
     {
-        public DorlevikBrowseView ()
-        {
-            InitializeComponent ();
-        }
 
         private void InitializeComponent ()
         {

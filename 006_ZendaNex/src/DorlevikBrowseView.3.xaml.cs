@@ -6,10 +6,5 @@ namespace ZendaNex
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class DorlevikBrowseView : ContentView
 	{
-		public DorlevikBrowseView()
-		{
-			// Builds the XAML row; taps call this view's BindingContext.SelectItem.
-			InitializeComponent();
-		}
 	}
 }

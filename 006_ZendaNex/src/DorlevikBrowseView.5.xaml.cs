@@ -37,10 +37,6 @@ namespace ZendaNex
 		typeof(DorlevikBrowseView),
 		default(Command));
 
-		public DorlevikBrowseView()
-		{
-			InitializeComponent();
-		}
 
 		public Command<object> ItemSelectedCommand
 		{

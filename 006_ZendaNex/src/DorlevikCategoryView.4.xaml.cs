@@ -7,10 +7,6 @@ namespace ZendaNex
     [ XamlCompilation (XamlCompilationOptions.Compile) ]
     public partial class DorlevikCategoryView : ContentView
     {
-    	public DorlevikCategoryView()
-    	{
-    		InitializeComponent();
-    	}
 
     	/// <summary>
     	/// Builds one row in code: a three-column grid of thumbnail/logo, text block and arrow.

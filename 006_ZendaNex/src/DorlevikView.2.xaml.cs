@@ -18,10 +18,6 @@ namespace ZendaNex
         private DorlevikRootView rootView;
         private CustomListView suggestionsListView;
 
-        public DorlevikView()
-        {
-            InitializeComponent ();
-        }
 
         /// <summary>
         /// Builds the whole visual tree in code; the row-1 views share one cell, so later children

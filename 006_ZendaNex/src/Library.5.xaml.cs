@@ -11,11 +11,5 @@ namespace ZendaNex
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Library : SlidingContentView
     {
-        public Library()
-        {
-            // Builds the XAML tree; named elements such as localItemsView are null before this
-            // call.
-            InitializeComponent();
-        }
     }
 }

@@ -20,11 +20,6 @@ namespace ZendaNex
         private CustomScrollView descriptionScroll;
         private CustomLabel descriptionLabel;
 
-        public QueueItemDetails()
-        {            
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds the whole view tree in code; constructor must call it before any binding or event
         /// handler runs.
