@@ -6,7 +6,6 @@ using Android.Widget;
 using AndroidX.Core.Content;
 using Java.Lang;
 using ZendaNex.Droid.Common;
-using ZendaNex.Services.Debug;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

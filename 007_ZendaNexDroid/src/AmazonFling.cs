@@ -9,7 +9,6 @@ using Com.Amazon.Whisperplay.Fling.Media.Service;
 using Com.Amazon.Whisperplay.Install;
 using Java.Util.Concurrent;
 using ZendaNex.Model;
-using Logger = ZendaNex.Util.Logger;
 using Object = Java.Lang.Object;
 
 namespace ZendaNex.Droid

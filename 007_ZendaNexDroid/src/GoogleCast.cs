@@ -11,8 +11,6 @@ using Android.Gms.Common;
 using Android.Net;
 using AndroidX.MediaRouter.Media;
 using ZendaNex.Model;
-using ZendaNex.Services;
-using ZendaNex.View;
 using ZendaNex.ViewModel;
 using Org.Json;
 using Xamarin.Forms;

@@ -1,5 +1,4 @@
 using System.IO;
-using ZendaNex.Services;
 
 namespace ZendaNex.Droid
 {

@@ -19,7 +19,6 @@ using Xamarin.Facebook;
 using Android.Content.Res;
 using BranchXamarinSDK.Droid;
 using Xamarin.Forms;
-using ZendaNex.Util;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 

@@ -3,8 +3,6 @@ using Android.App;
 using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
-using ZendaNex.View;
-using ZendaNex.View.Popup;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Android.Net;
 using Android.OS;
-using ZendaNex.Services;
 
 namespace ZendaNex.Droid
 {

@@ -7,7 +7,6 @@ using Android.Util;
 using AndroidX.Core.App;
 using Firebase.Iid;
 using Newtonsoft.Json;
-using ZendaNex.Common;
 using Resource = ZendaNex.Droid.Common.Resource;
 
 namespace ZendaNex.Droid

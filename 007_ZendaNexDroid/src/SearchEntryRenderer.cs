@@ -8,7 +8,6 @@ using Android.Views.InputMethods;
 using AndroidX.Core.Content;
 using ZendaNex.Droid.Common;
 using ZendaNex.Droid.Renderers;
-using ZendaNex.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Net;
 using Xamarin.Forms;
 using ZendaNex;
-using ZendaNex.Persistance;
 using Newtonsoft.Json;
 using Android.OS;
 using Android.App;

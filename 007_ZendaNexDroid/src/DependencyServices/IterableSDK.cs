@@ -4,8 +4,6 @@ using Android.Graphics;
 using Android.Widget;
 using Com.Iterable.Iterableapi;
 using Newtonsoft.Json;
-using ZendaNex.Repository;
-using ZendaNex.Resources;
 using static Com.Iterable.Iterableapi.IterableHelper;
 
 namespace ZendaNex.Droid.DependencyServices

@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Views;
-using ZendaNex.Components;
 using ZendaNex.Droid.Common;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;

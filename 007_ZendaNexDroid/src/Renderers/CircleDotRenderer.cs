@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Graphics;
 using Xamarin.Forms.Platform.Android;
-using ZendaNex.Components;
 using ZendaNex.Droid.Common;
 
 namespace ZendaNex.Droid.Renderers

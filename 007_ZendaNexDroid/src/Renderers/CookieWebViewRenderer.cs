@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Android.Webkit;
 using Android.Views;
 using Java.Interop;
-using ZendaNex.Components;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Android.Runtime;

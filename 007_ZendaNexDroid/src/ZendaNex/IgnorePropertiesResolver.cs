@@ -4,7 +4,7 @@ using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 
-namespace ZendaNex
+namespace ZendaNex.Utils
 {
     /// <summary>
     /// Serialization contract that leaves out the properties of the given names.
