@@ -339,7 +339,7 @@ namespace Android.App
         public void Cancel() { }
     }
 
-    /// <summary>Keeps the alarms set; a host fires them by calling Fire with the time reached.</summary>
+    /// <summary>Fires each alarm at its time (on the main Looper when there is one), again every interval for repeating alarms.</summary>
     public partial class AlarmManager : Java.Lang.Object
     {
         public const long IntervalFifteenMinutes = 900000;
@@ -347,60 +347,54 @@ namespace Android.App
         public const long IntervalHour = 3600000;
         public const long IntervalDay = 86400000;
 
-        private readonly List<(long at, long interval, PendingIntent operation)> alarms = new List<(long, long, PendingIntent)>();
+        private readonly List<(PendingIntent operation, System.Threading.Timer timer)> alarms = new List<(PendingIntent, System.Threading.Timer)>();
 
-        public void Set([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) => add(triggerAtMillis, 0, operation);
+        public void Set([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) => add(type, triggerAtMillis, 0, operation);
 
-        public void SetExact([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) => add(triggerAtMillis, 0, operation);
+        public void SetExact([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) => add(type, triggerAtMillis, 0, operation);
 
-        public void SetExactAndAllowWhileIdle([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) => add(triggerAtMillis, 0, operation);
+        public void SetExactAndAllowWhileIdle([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) => add(type, triggerAtMillis, 0, operation);
 
-        public void SetAndAllowWhileIdle([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) => add(triggerAtMillis, 0, operation);
+        public void SetAndAllowWhileIdle([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) => add(type, triggerAtMillis, 0, operation);
 
-        public void SetRepeating([GeneratedEnum] AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) => add(triggerAtMillis, intervalMillis, operation);
+        public void SetRepeating([GeneratedEnum] AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) => add(type, triggerAtMillis, intervalMillis, operation);
 
-        public void SetInexactRepeating([GeneratedEnum] AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) => add(triggerAtMillis, intervalMillis, operation);
+        public void SetInexactRepeating([GeneratedEnum] AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) => add(type, triggerAtMillis, intervalMillis, operation);
 
         public void Cancel(PendingIntent operation)
         {
             lock (alarms)
             {
-                alarms.RemoveAll(a => a.operation.Intent?.Component?.ClassName == operation.Intent?.Component?.ClassName && a.operation.RequestCode == operation.RequestCode);
-            }
-        }
-
-        /// <summary>Sends the operations of the alarms due at <paramref name="nowMillis"/>.</summary>
-        public void Fire(long nowMillis)
-        {
-            List<PendingIntent> due = new List<PendingIntent>();
-            lock (alarms)
-            {
-                for (int i = alarms.Count - 1; i >= 0; i--)
+                foreach (var alarm in alarms.FindAll(a => same(a.operation, operation)))
                 {
-                    var alarm = alarms[i];
-                    if (alarm.at <= nowMillis)
-                    {
-                        due.Add(alarm.operation);
-                        alarms.RemoveAt(i);
-                        if (alarm.interval > 0)
-                        {
-                            alarms.Add((nowMillis + alarm.interval, alarm.interval, alarm.operation));
-                        }
-                    }
+                    alarm.timer.Dispose();
+                    alarms.Remove(alarm);
                 }
             }
-            foreach (var operation in due)
-            {
-                operation.Send();
-            }
         }
 
-        private void add(long at, long interval, PendingIntent operation)
+        private static bool same(PendingIntent a, PendingIntent b) =>
+            a.RequestCode == b.RequestCode && a.Kind == b.Kind && a.Intent?.Component?.ClassName == b.Intent?.Component?.ClassName && a.Intent?.Action == b.Intent?.Action;
+
+        private void add(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation)
         {
             Cancel(operation);
+            long now = type == AlarmType.Rtc || type == AlarmType.RtcWakeup ? DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() : SystemClock.ElapsedRealtime();
+            long due = Math.Max(0, triggerAtMillis - now);
+            var timer = new System.Threading.Timer(_ =>
+            {
+                if (Looper.MainLooper != null)
+                {
+                    new Handler(Looper.MainLooper).Post(operation.Send);
+                }
+                else
+                {
+                    operation.Send();
+                }
+            }, null, due, intervalMillis > 0 ? intervalMillis : System.Threading.Timeout.Infinite);
             lock (alarms)
             {
-                alarms.Add((at, interval, operation));
+                alarms.Add((operation, timer));
             }
         }
     }

@@ -29,6 +29,16 @@ namespace Android.OS
 
     public partial interface IBinder { }
 
+    public static partial class SystemClock
+    {
+        private static readonly long started = System.Environment.TickCount64;
+
+        /// <summary>Milliseconds since this device (process) started.</summary>
+        public static long ElapsedRealtime() => System.Environment.TickCount64 - started;
+
+        public static long UptimeMillis() => ElapsedRealtime();
+    }
+
     /// <summary>A thread's message queue; the main looper is the one prepared by the thread that runs the app.</summary>
     public sealed partial class Looper : Java.Lang.Object
     {
