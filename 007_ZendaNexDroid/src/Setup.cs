@@ -20,6 +20,9 @@ namespace ZendaNex.Droid
         {
             serviceCollection.ConfigureShared(env, configuration);
 
+            serviceCollection.AddSingleton<ISharedSettings, SharedSettings>();
+            serviceCollection.AddSingleton<IUserAgent, UserAgent>();
+            serviceCollection.AddSingleton<IJsonPlatform, JsonPlatform>();
             serviceCollection.AddSingleton<IDeviceInfo, DeviceInfo>();
             serviceCollection.AddSingleton<IAppContext, ApplicationContext>();
             serviceCollection.AddSingleton<ILoggerService, LoggerService>();
