@@ -3,22 +3,34 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Text.Json.Nodes;
 using System.Threading;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>stubs/Server run in this process on a free 127.0.0.1 port, once for all tests (it ends with the process).</summary>
-    public static class BackEnd
+    /// <summary>stubs/Server run in this process on a free 127.0.0.1 port, started once and ending with the process.</summary>
+    public sealed class BackEnd
     {
-        static readonly Lazy<string> url = new Lazy<string>(start);
+        static readonly Lazy<BackEnd> standard = new Lazy<BackEnd>(() => new BackEnd(null));
+        static readonly Lazy<BackEnd> instant = new Lazy<BackEnd>(() => new BackEnd(0));
 
-        static readonly string dataFile = Path.Combine(Path.GetTempPath(), "zendanex-server-" + Guid.NewGuid().ToString("N") + ".json");
+        readonly string dataFile = Path.Combine(Path.GetTempPath(), "zendanex-server-" + Guid.NewGuid().ToString("N") + ".json");
 
-        /// <summary>The server's base URL, ending in "/".</summary>
-        public static string Url => url.Value;
+        /// <summary>The server with the catalog as it is (a recording takes its RecordSeconds).</summary>
+        public static BackEnd Standard => standard.Value;
 
-        /// <summary>What the server was sent, as it saved it.</summary>
-        public static Server.Store Saved()
+        /// <summary>A server whose recordings finish as soon as they are queued.</summary>
+        public static BackEnd Instant => instant.Value;
+
+        /// <summary>The standard server's base URL, ending in "/".</summary>
+        public static string Url => Standard.BaseUrl;
+
+        /// <summary>What the standard server was sent, as it saved it.</summary>
+        public static Server.Store Saved() => Standard.SavedStore();
+
+        public string BaseUrl { get; }
+
+        public Server.Store SavedStore()
         {
             for (var i = 0; ; i++)
             {
@@ -33,22 +45,37 @@ namespace ZendaNex.Tests
             }
         }
 
-        static string start()
+        BackEnd(int? recordSeconds)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => File.Delete(dataFile);
+            var args = new[] { "--urls", address, "--data", dataFile, "--catalog", Path.Combine(AppContext.BaseDirectory, "catalog.json") };
+            if (recordSeconds != null)
+            {
+                var catalog = JsonNode.Parse(File.ReadAllText(args[5]));
+                catalog["RecordSeconds"] = recordSeconds;
+                args[5] = dataFile + ".catalog";
+                File.WriteAllText(args[5], catalog.ToJsonString());
+            }
+            AppDomain.CurrentDomain.ProcessExit += (s, e) =>
+            {
+                File.Delete(dataFile);
+                File.Delete(dataFile + ".catalog");
+            };
             var entry = typeof(Server.Store).Assembly.EntryPoint;
-            new Thread(() => entry.Invoke(null, new object[] { new[] { "--urls", address, "--data", dataFile } })) { IsBackground = true }.Start();
+            new Thread(() => entry.Invoke(null, new object[] { args })) { IsBackground = true }.Start();
             using var http = new HttpClient();
             for (var i = 0; i < 300; i++)
             {
                 try
                 {
                     if (http.GetAsync(address + "/gbl/global/config").Result.IsSuccessStatusCode)
-                        return address + "/";
+                    {
+                        BaseUrl = address + "/";
+                        return;
+                    }
                 }
                 catch (AggregateException)
                 {
