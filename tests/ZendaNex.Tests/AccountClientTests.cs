@@ -59,6 +59,16 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
+        public async Task TheOnboardingOfferAndWebLinksAreFetched()
+        {
+            var rest = await signedUp();
+
+            Assert.Equal("Welcome offer", (await new OfferClient(rest).GetAsync(1)).Title);
+            Assert.Equal(BackEnd.Url + "activate", await new WebLinkClient(rest).GetUrlAsync(1));
+            Assert.Null(await new WebLinkClient(rest).GetUrlAsync(99));
+        }
+
+        [Fact]
         public async Task ASupportRequestCarriesItsTextAndTheAppLog()
         {
             var rest = await signedUp();

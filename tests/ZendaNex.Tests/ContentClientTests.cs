@@ -10,6 +10,16 @@ namespace ZendaNex.Tests
         readonly ContentClient content = new ContentClient(Rest.Service());
 
         [Fact]
+        public async Task TheGlobalConfigNamesTheContentDirectory()
+        {
+            var settings = Fake<IRestSettingsService>.Of(("get_GBLRestUrl", _ => BackEnd.Url + "gbl/"));
+
+            var config = await new GlobalClient(Rest.Service(), settings).GetConfigAsync();
+
+            Assert.Equal(BackEnd.Url + "cds", Assert.Single(config.CDSUrls));
+        }
+
+        [Fact]
         public async Task ChannelsAndTheirFoldersAreListed()
         {
             var channels = await content.GetChannelsAsync(Rest.Cds);
