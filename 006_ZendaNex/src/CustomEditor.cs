@@ -16,5 +16,8 @@ namespace ZendaNex
         {
             Completed += (s, e) => Done?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>Raised by the platform renderer when the keyboard's Done action is used.</summary>
+        public void RaiseDone() => Done?.Invoke(this, EventArgs.Empty);
     }
 }

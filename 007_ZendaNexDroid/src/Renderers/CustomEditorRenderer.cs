@@ -1,7 +1,6 @@
 using Android.Text;
 using Android.Views.InputMethods;
 using Android.Widget;
-using ZendaNex.Droid.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

@@ -126,7 +126,7 @@ namespace ZendaNex.Droid.Renderers
                             {
                                 // The delimiters are kept, so a piece that equals a dictionary key
                                 // gets the item span and every other piece gets the default span.
-                                var texts = Element.Text.SplitAndKeepDelimiters(itemsDictionary.Keys, true);
+                                var texts = Element.Text.SplitAndKeepDelimiters(itemsDictionary.Keys, true, false);
                                 foreach (var text in texts)
                                 {
                                     using (var ss = new SpannableString(text))

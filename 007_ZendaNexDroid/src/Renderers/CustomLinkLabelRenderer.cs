@@ -5,7 +5,6 @@ using Android.Text;
 using Android.Text.Style;
 using Android.Views;
 using Microsoft.Extensions.DependencyInjection;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
