@@ -9,6 +9,7 @@ namespace ZendaNex
         /// </summary>
         Initial = 0,
         Idle,
-        Loading
+        Loading,
+        None = Initial
     }
 }

@@ -6,6 +6,7 @@ namespace ZendaNex
         /// PersonalizedCategory is 0 and is the default.
         /// </summary>
         PersonalizedCategory = 0,
-        SearchResults
+        SearchResults,
+        Recommendations
     }
 }
