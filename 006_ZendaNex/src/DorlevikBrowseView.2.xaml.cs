@@ -6,14 +6,8 @@ using FFImageLoading.Forms;
 
 namespace ZendaNex
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DorlevikBrowseView : ContentView
     {
-        public DorlevikBrowseView ()
-        {
-            InitializeComponent ();
-        }
-
         private void InitializeComponent ()
         {
             // Keeps the named field pointing at this view, so later code can reach the root

@@ -1,6 +1,5 @@
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms;
-using PlayOn.Common;
 
 namespace ZendaNex
 {
@@ -36,11 +35,6 @@ namespace ZendaNex
 		typeof(Command),
 		typeof(DorlevikBrowseView),
 		default(Command));
-
-		public DorlevikBrowseView()
-		{
-			InitializeComponent();
-		}
 
 		public Command<object> ItemSelectedCommand
 		{

@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace ZendaNex
 {
-    [ XamlCompilation (XamlCompilationOptions.Compile) ]
     public partial class DorlevikCategoryView : ContentView
     {
-    	public DorlevikCategoryView()
-    	{
-    		InitializeComponent();
-    	}
-
     	/// <summary>
     	/// Builds one row in code: a three-column grid of thumbnail/logo, text block and arrow.
     	/// Bindings without a source resolve against the row's own BindingContext, so every path

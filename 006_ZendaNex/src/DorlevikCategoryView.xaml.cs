@@ -1,15 +1,8 @@
-using Common.API;
 using FFImageLoading;
 using FFImageLoading.Work;
-using Library.Views;
-using ZendaNex.Behaviors;
-using ZendaNex.WatchHistory;
-using Xamarin.CommunityToolkit.ObjectModel;
-using Xamarin.CommunityToolkit.UI.Views;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using MediaItemModel = Common.API.Models.MediaItem;
 
 namespace ZendaNex
 {

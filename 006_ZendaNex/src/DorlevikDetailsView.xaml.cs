@@ -3,9 +3,7 @@ using System.ComponentModel;
 using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using ZendaNex.Services;
 using ZendaNex.Model;
-using IDeviceInfo = ZendaNex.Services.IDeviceInfo;
 
 namespace ZendaNex
 {

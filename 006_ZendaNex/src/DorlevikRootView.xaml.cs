@@ -1,12 +1,9 @@
 using FFImageLoading.Forms;
-using ZendaNex.ViewModel.Interface;
-using Prism.Navigation;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace ZendaNex
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DorlevikRootView : ContentView
     {
         private DataTemplate CreateChannelTileTemplate()

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZendaNex
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DorlevikView : ContentView
     {
         /// <summary>
@@ -17,11 +16,6 @@ namespace ZendaNex
         private SearchFrame searchFrame;
         private DorlevikRootView rootView;
         private CustomListView suggestionsListView;
-
-        public DorlevikView()
-        {
-            InitializeComponent ();
-        }
 
         /// <summary>
         /// Builds the whole visual tree in code; the row-1 views share one cell, so later children
@@ -263,7 +257,7 @@ namespace ZendaNex
             suggestionsTrigger.Conditions.Add(new BindingCondition { Binding = new Binding("Text", converter: notNullOrWhiteSpaceStringToBoolConverter, source: searchFrame), Value = true });
             suggestionsTrigger.Setters.Add(new Setter { Property = VisualElement.IsVisibleProperty, Value = true });
             suggestionsListView.Triggers.Add(suggestionsTrigger);
-            suggestionsListView.ItemTemplate = new DataTemplate(LoadSuggestionTemplate);
+            suggestionsListView.ItemTemplate = new DataTemplate(CreateSuggestionCell);
             var itemTappedBehavior = new EventToCommandBehavior
             {
                 EventName = "ItemTapped",

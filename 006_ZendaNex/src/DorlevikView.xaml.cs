@@ -1,4 +1,3 @@
-using ZendaNex.DataModel.Model;
 using ZendaNex.ViewModel;
 
 using Xamarin.Forms;

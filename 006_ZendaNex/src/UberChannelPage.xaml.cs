@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 
 using ZendaNex.Model;
-using Xamarin.CommunityToolkit.Behaviors;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
