@@ -37,7 +37,7 @@ namespace ZendaNex
         public string IP { get; set; }
 
         /// <summary>
-        /// The device's base URL, e.g. "http://192.168.1.20:61514".
+        /// The device's base URL, e.g. "http://{device address}:61514".
         /// </summary>
         public string Address { get; }
 
