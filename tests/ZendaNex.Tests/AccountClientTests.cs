@@ -91,6 +91,17 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
+        public async Task AHeartbeatCarriesItsIdAndData()
+        {
+            var rest = await signedUp();
+
+            Assert.True((await new SystemClient(rest).HeartbeatAsync("hb-" + rest.User.ID, new Dictionary<string, object> { ["free"] = 12 })).Success);
+
+            var sent = BackEnd.Saved().Data.Heartbeats.Single(h => (string)h["ID"] == "hb-" + rest.User.ID);
+            Assert.Equal("{\"free\":12}", (string)sent["Data"]);
+        }
+
+        [Fact]
         public async Task ATrackedEventGoesOutInSnakeCase()
         {
             var rest = await signedUp();

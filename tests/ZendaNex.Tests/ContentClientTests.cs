@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Browsing and searching the content directory (jobs 8, 10, 13) through ContentClient against stubs/Server.</summary>
+    /// <summary>Browsing and searching the content directory (jobs 8, 9, 10, 13) through ContentClient against stubs/Server.</summary>
     public class ContentClientTests
     {
         readonly ContentClient content = new ContentClient(Rest.Service());
@@ -33,6 +33,14 @@ namespace ZendaNex.Tests
         public async Task AChannelThatNeedsALoginThrowsTheLoginException()
         {
             await Assert.ThrowsAsync<MediaBrowsingLoginException>(() => content.GetChildrenAsync(Rest.Cds, "movies"));
+        }
+
+        [Fact]
+        public async Task TheDorlevikCategoriesComeFromTheGlobalApi()
+        {
+            var categories = await content.GetPersonalizedCategoriesAsync(BackEnd.Url + "gbl/");
+
+            Assert.Equal(new[] { "Continue Watching", "For You" }, categories.Select(c => c.Name));
         }
 
         [Fact]
