@@ -208,7 +208,7 @@ namespace ZendaNex
 
         foreach (ChannelEx channel in chans.Where(x => x.IsPersonalized))
         {
-          if (channelManagerService.GetChannelRootBrowseMode(channel) != ChannelRootBrowseMode.NoBrowse)
+          if (channelManagerService.GetChannelRootBrowseMode(channel) != ChannelRootBrowseMode.None)
           {
             // Every category starts unknown (null folder) until login fills in the folders this
             // channel has.
