@@ -9,6 +9,15 @@ namespace ZendaNex
     [DesignTimeVisible(true)]
     public class BaseListView : ListView, IBaseNavigation
     {
+        public BaseListView()
+        {
+        }
+
+        public BaseListView(ListViewCachingStrategy cachingStrategy)
+            : base(cachingStrategy)
+        {
+        }
+
         public event EventHandler<bool> DpadFocusChanged;
         /// <summary>
         /// IsDpadFocused is not updated here; the caller keeps both in step.

@@ -1,13 +1,11 @@
 using FFImageLoading.Forms;
 using Prism.Commands;
-using Prism.Services;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace ZendaNex
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Queue : SlidingContentView
     {
         /// <summary>

@@ -7,7 +7,6 @@ using ZendaNex.Model;
 
 namespace ZendaNex
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class QueueItemDetails : ItemDetailsView, IItemDetails
     { 
         /// <summary>

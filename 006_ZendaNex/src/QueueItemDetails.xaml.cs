@@ -1,7 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
-using ZendaNex.Extension;
 using ZendaNex.Model;
-using ZendaNex.Service;
 using Prism.Commands;
 using System;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Microsoft.Extensions.DependencyInjection;
 using Prism.Commands;
-using Prism.Navigation.Xaml;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,6 +1,4 @@
 using ZendaNex.Model;
-using ZendaNex.Service;
-using ZendaNex.Service.Implementation;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
