@@ -1,0 +1,59 @@
+using System;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using ZendaNex.ViewModel;
+
+namespace ZendaNex
+{
+    /// <summary>
+    /// The Forms application. The start builds the host (HostConfigurator) before the first use
+    /// of Instance; the app then holds the styles in its resources, the Cloud view model as its binding
+    /// context (inherited by every page) and a navigation page with Main at its root.
+    /// </summary>
+    public class App : Application, IAppBackgroundFetch
+    {
+        private static App instance;
+
+        /// <summary>
+        /// The one application, created on first use.
+        /// </summary>
+        public static App Instance => instance ??= new App();
+
+        /// <summary>
+        /// The app's services as App.Host.Services, the same container as Host.Services.
+        /// </summary>
+        public static class Host
+        {
+            public static IServiceProvider Services => ZendaNex.Host.Services;
+        }
+
+        public App()
+        {
+            Resources = new ResourceDictionary();
+            Resources.MergedDictionaries.Add(new Styles.Common());
+            Resources.MergedDictionaries.Add(new Templates());
+
+            BindingContext = new Cloud();
+
+            MainPage = NavigationExtensions.CreateNavigationPage(new Main());
+        }
+
+        /// <summary>
+        /// The background fetch: polls every section the way the foreground poll does, which
+        /// also starts pending off-peak downloads. False when the poll failed.
+        /// </summary>
+        public async Task<bool> PerformFetchAsync()
+        {
+            try
+            {
+                await ((Cloud)BindingContext).PollAsync(false).ConfigureAwait(true);
+                return true;
+            }
+            catch (Exception e)
+            {
+                Logger.Log("ERROR: App.PerformFetchAsync: " + e);
+                return false;
+            }
+        }
+    }
+}
