@@ -20,7 +20,7 @@ namespace ZendaNex
         /// <summary>
         /// The signature allows a null cancellationToken.
         /// </summary>
-        Task<bool> PerformChannelLoginAsync(Model.ChannelEx channel, bool useVerificationCode, CancellationToken? cancellationToken);
+        Task<bool> PerformChannelLoginAsync(Model.ChannelEx channel, bool useVerificationCode = false, CancellationToken? cancellationToken = null);
         /// <summary>
         /// clearWebViewLoginInfo decides whether web-view login data is dropped along with the
         /// channel logout.
