@@ -125,6 +125,8 @@ namespace Com.Ralbevex.Fetch2
         }
         [Register ("pause", "(I)Lcom/ralbevex/fetch2/Fetch;", "GetPause_IHandler:Com.Ralbevex.Fetch2.IFetchInvoker, Fetch2Bindings.Droid")]
         global::Com.Ralbevex.Fetch2.IFetch? Pause (int id);
+        [Register ("removeAll", "(Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", "")]
+        IFetch RemoveAll (global::Com.Ralbevex.Fetch2core.IFunc? func, global::Com.Ralbevex.Fetch2core.IFunc? func2);
         [Register ("removeAllInGroupWithStatus", "(ILjava/util/List;)Lcom/ralbevex/fetch2/Fetch;", "")]
         IFetch RemoveAllInGroupWithStatus (int id, global::System.Collections.Generic.IList<global::Com.Ralbevex.Fetch2.Status>? statuses);
         [Register ("removeAllInGroupWithStatus", "(ILjava/util/List;Lcom/ralbevex/fetch2core/Func;Lcom/ralbevex/fetch2core/Func;)Lcom/ralbevex/fetch2/Fetch;", "GetRemoveAllInGroupWithStatus_ILjava_util_List_Lcom_ralbevex_fetch2core_Func_Lcom_ralbevex_fetch2core_Func_Handler:Com.Ralbevex.Fetch2.IFetchInvoker, Fetch2Bindings.Droid")]
