@@ -59,6 +59,16 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
+        public async Task TheOnboardingOfferAndWebLinksAreFetched()
+        {
+            var rest = await signedUp();
+
+            Assert.Equal("Welcome offer", (await new OfferClient(rest).GetAsync(1)).Title);
+            Assert.Equal(BackEnd.Url + "activate", await new WebLinkClient(rest).GetUrlAsync(1));
+            Assert.Null(await new WebLinkClient(rest).GetUrlAsync(99));
+        }
+
+        [Fact]
         public async Task ASupportRequestCarriesItsTextAndTheAppLog()
         {
             var rest = await signedUp();
@@ -78,6 +88,17 @@ namespace ZendaNex.Tests
             Assert.True((await new NotificationClient(rest).AddDeviceAsync("fcm", "push-token")).Success);
 
             Assert.Equal(new[] { "fcm", "push-token" }, Assert.Single(BackEnd.Saved().ByEmail(rest.User.Email).Devices));
+        }
+
+        [Fact]
+        public async Task AHeartbeatCarriesItsIdAndData()
+        {
+            var rest = await signedUp();
+
+            Assert.True((await new SystemClient(rest).HeartbeatAsync("hb-" + rest.User.ID, new Dictionary<string, object> { ["free"] = 12 })).Success);
+
+            var sent = BackEnd.Saved().Data.Heartbeats.Single(h => (string)h["ID"] == "hb-" + rest.User.ID);
+            Assert.Equal("{\"free\":12}", (string)sent["Data"]);
         }
 
         [Fact]

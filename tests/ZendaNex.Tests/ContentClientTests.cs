@@ -4,10 +4,20 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Browsing and searching the content directory (jobs 8, 10, 13) through ContentClient against stubs/Server.</summary>
+    /// <summary>Browsing and searching the content directory (jobs 8, 9, 10, 13) through ContentClient against stubs/Server.</summary>
     public class ContentClientTests
     {
         readonly ContentClient content = new ContentClient(Rest.Service());
+
+        [Fact]
+        public async Task TheGlobalConfigNamesTheContentDirectory()
+        {
+            var settings = Fake<IRestSettingsService>.Of(("get_GBLRestUrl", _ => BackEnd.Url + "gbl/"));
+
+            var config = await new GlobalClient(Rest.Service(), settings).GetConfigAsync();
+
+            Assert.Equal(BackEnd.Url + "cds", Assert.Single(config.CDSUrls));
+        }
 
         [Fact]
         public async Task ChannelsAndTheirFoldersAreListed()
@@ -23,6 +33,14 @@ namespace ZendaNex.Tests
         public async Task AChannelThatNeedsALoginThrowsTheLoginException()
         {
             await Assert.ThrowsAsync<MediaBrowsingLoginException>(() => content.GetChildrenAsync(Rest.Cds, "movies"));
+        }
+
+        [Fact]
+        public async Task TheDorlevikCategoriesComeFromTheGlobalApi()
+        {
+            var categories = await content.GetPersonalizedCategoriesAsync(BackEnd.Url + "gbl/");
+
+            Assert.Equal(new[] { "Continue Watching", "For You" }, categories.Select(c => c.Name));
         }
 
         [Fact]
