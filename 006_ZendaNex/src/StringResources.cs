@@ -226,10 +226,7 @@ namespace ZendaNex {
         public static string TimeUnitWeek => "Week";
         public static string TimeUnitWeeks => "Weeks";
         public static string TimeUnitMonth => "Month";
-        /// <summary>
-        /// This plural-slot value currently holds the same word as its singular partner.
-        /// </summary>
-        public static string TimeUnitMonths => "Month";
+        public static string TimeUnitMonths => "Months";
         public static string TimeUnitYear => "Year";
         public static string TimeUnitYears => "Years";
 
