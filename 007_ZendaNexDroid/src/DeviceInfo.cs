@@ -27,7 +27,7 @@ namespace ZendaNex.Droid
         /// <summary>
         /// Weak subscriptions keep orientation listeners from being held alive by this service.
         /// </summary>
-        private WeakEventManager weakEventManager = new WeakEventManager();
+        private ZendaNex.WeakEventManager weakEventManager = new ZendaNex.WeakEventManager();
         private TaskCompletionSource<bool?> webUIControlCompletionSource;
 
         public event EventHandler<DeviceOrientation> OrientationChanged

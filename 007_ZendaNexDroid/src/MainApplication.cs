@@ -15,7 +15,7 @@ namespace ZendaNex.Droid
     [MetaData("io.branch.sdk.auto_link_disable", Value = "false")] // https://help.branch.io/developers-hub/docs/android-basic-integration#automatic-deep-linking-for-apps-that-use-deferred-deep-links-only
     [MetaData("io.branch.sdk.TestMode", Value = "false")]
     [MetaData("io.branch.sdk.BranchKey", Value = "@string/branch_key")]
-    public class MainApplication : Android.App.Application
+    public partial class MainApplication : Android.App.Application
     {
         private readonly IOptions<AppOptions> appOptions;
         private readonly IDeviceInfo deviceInfoService;

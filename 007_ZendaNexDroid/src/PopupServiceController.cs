@@ -1,5 +1,4 @@
 using System;
-using Xamarin.CommunityToolkit.UI.Views;
 
 namespace ZendaNex.Droid
 {

@@ -34,7 +34,7 @@ namespace ZendaNex.Droid
                 {
                     // there is no way to check the current state
                     // lets assume that the internet connection is fine
-                    return NetworkStatus.ReachableViaWifi;
+                    return NetworkStatus.ReachableViaWiFiNetwork;
                 }
 
                 NetworkInfo info = cm.ActiveNetworkInfo;
@@ -44,15 +44,15 @@ namespace ZendaNex.Droid
                     // an unmetered mobile link also reports Wi-Fi.
                     if (info.Type == ConnectivityType.Ethernet)
                     {
-                        return NetworkStatus.ReachableViaWifi;
+                        return NetworkStatus.ReachableViaWiFiNetwork;
                     }
                     else if (cm.IsActiveNetworkMetered)
                     {
-                        return NetworkStatus.ReachableViaWWAN;
+                        return NetworkStatus.ReachableViaCarrierDataNetwork;
                     }
                     else
                     {
-                        return NetworkStatus.ReachableViaWifi;
+                        return NetworkStatus.ReachableViaWiFiNetwork;
                     }
                 }
 

@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 
 namespace ZendaNex.Droid
 {
-	public class UserStore : IUserStore
+	public partial class UserStore : IUserStore
 	{
         /// <summary>
         /// Blocks on the async secure storage read; returns null if the value is missing, empty or

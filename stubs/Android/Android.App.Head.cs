@@ -199,8 +199,16 @@ namespace Android.App
 
         protected internal virtual void OnCreate(Bundle savedInstanceState) => Application.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
         protected internal virtual void OnStart() => Application.Dispatch(c => c.OnActivityStarted(this));
-        protected internal virtual void OnResume() => Application.Dispatch(c => c.OnActivityResumed(this));
-        protected internal virtual void OnPause() => Application.Dispatch(c => c.OnActivityPaused(this));
+        protected internal virtual void OnResume()
+        {
+            HasWindowFocus = true;
+            Application.Dispatch(c => c.OnActivityResumed(this));
+        }
+        protected internal virtual void OnPause()
+        {
+            HasWindowFocus = false;
+            Application.Dispatch(c => c.OnActivityPaused(this));
+        }
         protected internal virtual void OnStop() => Application.Dispatch(c => c.OnActivityStopped(this));
         protected internal virtual void OnDestroy()
         {
