@@ -24,6 +24,14 @@ namespace ZendaNex.ViewModel
 		private bool isOnDev;
 		private DeviceOrientation deviceOrientation;
 
+		private static readonly Lazy<TaskQueue> taskQueue = new Lazy<TaskQueue>(() => new TaskQueue());
+
+		/// <summary>
+		/// The one queue the view models run their navigation and loading work on, one task at a
+		/// time (created at first use, once the host is built).
+		/// </summary>
+		protected static TaskQueue TaskQueue => taskQueue.Value;
+
 		protected ViewModelBase()
 		{
 			deviceOrientation = deviceInfoService.GetScreenOrientation();
