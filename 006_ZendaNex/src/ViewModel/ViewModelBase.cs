@@ -24,13 +24,11 @@ namespace ZendaNex.ViewModel
 		private bool isOnDev;
 		private DeviceOrientation deviceOrientation;
 
-		private static readonly Lazy<TaskQueue> taskQueue = new Lazy<TaskQueue>(() => new TaskQueue());
-
 		/// <summary>
-		/// The one queue the view models run their navigation and loading work on, one task at a
-		/// time (created at first use, once the host is built).
+		/// The queue this view model runs its navigation and loading work on, one task at a time;
+		/// others may wait for it to drain (WaitAllAsync).
 		/// </summary>
-		protected static TaskQueue TaskQueue => taskQueue.Value;
+		public TaskQueue TaskQueue { get; } = new TaskQueue();
 
 		protected ViewModelBase()
 		{
