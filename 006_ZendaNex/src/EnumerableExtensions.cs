@@ -49,5 +49,21 @@ namespace ZendaNex
                 yield return projection(l, r);
             }
         }
+
+        /// <summary>
+        /// The first item that matches, with the item before it and the item after it where they
+        /// exist: three items in the middle of the sequence, two at either end, none without a match.
+        /// </summary>
+        public static IEnumerable<T> FindSandwichedItem<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+        {
+            var items = source.ToList();
+            var index = items.FindIndex(i => predicate(i));
+            if (index < 0)
+                return Enumerable.Empty<T>();
+
+            var start = Math.Max(index - 1, 0);
+            var end = Math.Min(index + 1, items.Count - 1);
+            return items.GetRange(start, end - start + 1);
+        }
     }
 }

@@ -12,8 +12,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 using ZendaNex.Model;
 using Prism.Commands;
-using Prism.Mvvm;
-using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Forms;
 using FFImageLoading;
 

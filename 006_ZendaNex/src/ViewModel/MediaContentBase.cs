@@ -5,9 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using ZendaNex.Model;
-using ZendaNex.Constants;
 using ZendaNex.Extensions;
-using ZendaNex.Helper;
 using Prism.Commands;
 using Microsoft.Extensions.DependencyInjection;
 using System.Collections.Generic;
@@ -353,7 +351,7 @@ namespace ZendaNex.ViewModel
                 IEnumerable<IContentItem> children = new ObservableCollection<IContentItem>();
                 try
                 {
-                    children = await contentService.GetItemChildrenAsync(item, silent, false)
+                    children = await contentService.GetItemChildrenAsync(item, silent, false, null)
                     .ConfigureAwait(true);
                 }
                 catch (Exception e)

@@ -12,7 +12,7 @@ namespace ZendaNex.ViewModel
 	/// (SetUrl). Each change of Phrase fetches anew after a short pause in typing; a blank phrase
 	/// or no URL clears the list.
 	/// </summary>
-	public class SearchSuggestionsViewModel : NotifyPropertyChanged
+	public class SearchSuggestionsViewModel : NotifyPropertyChanged, IDisposable
 	{
 		/// <summary>
 		/// Pause in typing before the suggestions are fetched.
@@ -102,6 +102,14 @@ namespace ZendaNex.ViewModel
 				}
 			}
 			OnPropertyChanged(nameof(HasSuggestions));
+		}
+
+		/// <summary>
+		/// Cancels a fetch still waiting or running, so its result is not shown.
+		/// </summary>
+		public void Dispose()
+		{
+			fetchCancellation?.Cancel();
 		}
 	}
 }
