@@ -397,7 +397,7 @@ namespace ZendaNex
                 switch (currentCloudItem)
                 {
                     case CloudItem.Content:
-                    case CloudItem.Play:
+                    case CloudItem.Queue:
                     case CloudItem.Library:
                         // The dark grey shows only on these three tabs while a download or
                         // recording is active. The shop tab is always grey.
