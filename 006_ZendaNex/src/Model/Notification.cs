@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace ZendaNex.Model
@@ -10,6 +12,8 @@ namespace ZendaNex.Model
     public class Notification : NotifyPropertyChanged
     {
         private NotificationStatus status;
+        private bool isExpanded;
+        private bool isLastItemInGroup;
 
         public string ID { get; set; }
 
@@ -33,5 +37,43 @@ namespace ZendaNex.Model
         public RecordQueueItem RecordQueueItem { get; set; }
 
         public LibraryItem LibraryItem { get; set; }
+
+        /// <summary>
+        /// CreatedDate as a UTC time; null when it can't be read.
+        /// </summary>
+        [JsonIgnore]
+        public DateTime? Created => DateTime.TryParse(CreatedDate, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out var created) ? created : (DateTime?)null;
+
+        /// <summary>
+        /// The title of the recording the message is about.
+        /// </summary>
+        [JsonIgnore]
+        public string FullTitle => RecordQueueItem?.FullTitle ?? LibraryItem?.FullTitle;
+
+        /// <summary>
+        /// The small thumbnail of the recording the message is about; null when it has none.
+        /// </summary>
+        [JsonIgnore]
+        public string ThumbnailDataUri => RecordQueueItem?.SmallThumbnailUri ?? LibraryItem?.SmallThumbnailUri;
+
+        /// <summary>
+        /// Whether the list shows this message's details.
+        /// </summary>
+        [JsonIgnore]
+        public bool IsExpanded
+        {
+            get { return isExpanded; }
+            set { SetField(ref isExpanded, value); }
+        }
+
+        /// <summary>
+        /// Whether this is the last message of its day in the list (no separator below it).
+        /// </summary>
+        [JsonIgnore]
+        public bool IsLastItemInGroup
+        {
+            get { return isLastItemInGroup; }
+            set { SetField(ref isLastItemInGroup, value); }
+        }
     }
 }
