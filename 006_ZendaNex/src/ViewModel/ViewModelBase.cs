@@ -24,12 +24,6 @@ namespace ZendaNex.ViewModel
 		private bool isOnDev;
 		private DeviceOrientation deviceOrientation;
 
-		/// <summary>
-		/// The queue this view model runs its navigation and loading work on, one task at a time;
-		/// others may wait for it to drain (WaitAllAsync).
-		/// </summary>
-		public TaskQueue TaskQueue { get; } = new TaskQueue();
-
 		protected ViewModelBase()
 		{
 			deviceOrientation = deviceInfoService.GetScreenOrientation();
