@@ -1,13 +1,8 @@
 using Prism;
-using Prism.Events;
-using Prism.Services;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using ZendaNex.Interface;
 using ZendaNex.Model;
-using ZendaNex.Service;
-using ZendaNex.Service.Event;
 using ZendaNex.ViewModel;
 
 namespace ZendaNex

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using HyperGames.Collections;
 using Microsoft.Extensions.DependencyInjection;
 using ZendaNex.Model;
 using Xamarin.Essentials;
