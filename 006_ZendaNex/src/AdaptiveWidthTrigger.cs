@@ -3,12 +3,6 @@ using Xamarin.Forms;
 
 namespace ZendaNex
 {
-    public enum AdaptiveWidthTriggerType
-    {
-        Smaller,
-        Larger
-    }
-
     /// <summary>
     /// Activates its state when the bound element's width crosses the threshold in the chosen
     /// direction.

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Microsoft.Extensions.DependencyInjection;
 using ZendaNex.Model;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -17,7 +16,6 @@ namespace ZendaNex
 			InitializeComponent();
 		}
 
-		public static readonly BindableProperty IsInDetailsPageProperty = BindableProperty.Create(nameof(IsInDetailsPage), typeof(bool), typeof(ContentItemDetailsView), false, BindingMode.TwoWay, null, null, null, null, null);
         
         public bool IsInDetailsPage
 		{

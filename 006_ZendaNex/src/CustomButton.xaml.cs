@@ -1,10 +1,8 @@
 using System;
-using ZendaNex.CSharp;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Input;
 using Microsoft.Extensions.DependencyInjection;
-using ZendaNex.Common.Contracts;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using ZendaNex.Model;
-using Prism.Navigation;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

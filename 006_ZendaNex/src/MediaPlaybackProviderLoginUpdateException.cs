@@ -10,5 +10,10 @@ namespace ZendaNex
         public MediaPlaybackProviderLoginUpdateException(string message) : base(message)
         {
         }
+
+        /// <summary>
+        /// The title of the alert that tells the user; empty shows the generic warning title.
+        /// </summary>
+        public string Title { get; set; }
     }
 }

@@ -7,8 +7,8 @@ namespace ZendaNex
 {
     /// <summary>
     /// A button of the section navigation bar: Image above Text, with a badge showing BadgeValue
-    /// while it is above zero. A tap runs Command with CommandParameter; Checked marks the section
-    /// that is shown (the bar's style triggers on it).
+    /// while it is above zero. A tap runs Command with CommandParameter and raises Clicked; Checked
+    /// marks the section that is shown (the bar's style triggers on it).
     /// </summary>
     [DesignTimeVisible(true)]
     public class NavigationFrame : BaseFrame
@@ -97,6 +97,11 @@ namespace ZendaNex
             set { SetValue(CheckedProperty, value); }
         }
 
+        /// <summary>
+        /// Raised on every tap, after the command has run.
+        /// </summary>
+        public event EventHandler Clicked;
+
         public NavigationFrame()
         {
             Padding = 0;
@@ -131,6 +136,7 @@ namespace ZendaNex
                 {
                     command.Execute(CommandParameter);
                 }
+                Clicked?.Invoke(this, EventArgs.Empty);
             };
             GestureRecognizers.Add(tap);
         }

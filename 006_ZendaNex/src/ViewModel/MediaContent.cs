@@ -316,7 +316,7 @@ namespace ZendaNex.ViewModel
                     case FeaturedContentItemExType.Normal:
                         analyticsEventTrackerService.LogCustomEvent(
                             "Channels_Featured_Content_Item_Clicked",
-                            attributes: new Dictionary<string, object>
+                            parameters: new Dictionary<string, object>
                             {
                                 {"Channel_ID", featuredContentItem.ProviderID},
                                 {"Channel_Name", featuredContentItem.ProviderName},
@@ -359,7 +359,7 @@ namespace ZendaNex.ViewModel
                 {
                     analyticsEventTrackerService.LogCustomEvent(
                         "Channels_Channel_Content_Folder_Record_All_Clicked",
-                        attributes: new Dictionary<string, object>
+                        parameters: new Dictionary<string, object>
                         {
                             {"Channel_ID", contentItemEx.Channel.ID},
                             {"Channel_Name", contentItemEx.Channel.Name},
@@ -398,7 +398,7 @@ namespace ZendaNex.ViewModel
                 {
                     analyticsEventTrackerService.LogCustomEvent(
                         "Channels_Channel_Content_Item_Record_Clicked",
-                        attributes: new Dictionary<string, object>
+                        parameters: new Dictionary<string, object>
                         {
                             {"Channel_ID", contentItemEx.Channel.ID},
                             {"Channel_Name", contentItemEx.Channel.Name},
@@ -500,7 +500,7 @@ namespace ZendaNex.ViewModel
             {
                 analyticsEventTrackerService.LogCustomEvent(
                     "Channels_Channel_Content_Item_Watch_Now_Clicked",
-                    attributes: new Dictionary<string, object>
+                    parameters: new Dictionary<string, object>
                     {
                         {"Channel_ID", contentItemEx.Channel.ID},
                         {"Channel_Name", contentItemEx.Channel.Name},
@@ -710,7 +710,7 @@ namespace ZendaNex.ViewModel
                 case AddToQueueStatus.Success:
                     {
                         var count = result.Count;
-                        analyticsEventTrackerService.LogCustomEvent(eventName, count, attributes: new Dictionary<string, object>{{"Count", count}});
+                        analyticsEventTrackerService.LogCustomEvent(eventName, count, parameters: new Dictionary<string, object>{{"Count", count}});
 
                         // NewItemsCount grows by the number of queued items. For example, three
                         // already new plus five queued gives eight.
@@ -946,7 +946,7 @@ namespace ZendaNex.ViewModel
                     else
                     {
                         var folder = parentItem;
-                        var parentItemChildren = await contentService.GetItemChildrenAsync(parentItem, true, false).ConfigureAwait(true);
+                        var parentItemChildren = await contentService.GetItemChildrenAsync(parentItem, true, false, null).ConfigureAwait(true);
                         updatedItems = await FilterExistingOrPendingItemsAsync(folder, parentItemChildren).ConfigureAwait(true);
                         // The renewed list has to be the same size as the original one. Otherwise
                         // a different set of items would be queued than the user confirmed, so the
@@ -1421,7 +1421,7 @@ namespace ZendaNex.ViewModel
                 {
                     // Landscape is treated as the tablet layout, with the folder list and the
                     // details side by side.
-                    var isTablet = deviceInfoService.GetScreenOrientation() == Orientation.Landscape;
+                    var isTablet = deviceInfoService.GetScreenOrientation() == DeviceOrientation.Landscape;
                     if (isTablet)
                     {
                         // In landscape, nothing is opened when the item has no parent.
@@ -2221,7 +2221,7 @@ namespace ZendaNex.ViewModel
         /// </summary>
         private async Task showChannelWebViewLoginAfterLogoutAsync(ChannelEx channel)
         {
-            if (channel.LoginMetadata == null || channel.LoginMetadata.WebViewMode == WebViewMode.Disabled)
+            if (channel.LoginMetadata == null || channel.LoginMetadata.WebViewMode == ChannelLoginWebViewMode.None)
             {
                 return;
             }
@@ -2541,7 +2541,7 @@ namespace ZendaNex.ViewModel
         {
             base.ReachabilityAndConnectivityService_StatusChanged(sender, e);
 
-            if (e.OldStatus == NetworkStatus.NotAvailable && e.NewStatus != NetworkStatus.NotAvailable)
+            if (e.OldStatus == NetworkStatus.NotReachable && e.NewStatus != NetworkStatus.NotReachable)
             {
                 await RefreshAsync(false).ConfigureAwait(true);
             }
@@ -2664,7 +2664,7 @@ namespace ZendaNex.ViewModel
             {
                 analyticsEventTrackerService.LogCustomEvent(
                     "Channels_Channel_Content_Item_Clicked",
-                    attributes: new Dictionary<string, object>
+                    parameters: new Dictionary<string, object>
                     {
                         {"Channel_ID", contentItemEx.Channel.ID},
                         {"Channel_Name", contentItemEx.Channel.Name},
@@ -2703,7 +2703,7 @@ namespace ZendaNex.ViewModel
 
             analyticsEventTrackerService.LogCustomEvent(
                 "Channels_Channel_Clicked",
-                attributes: new Dictionary<string, object>
+                parameters: new Dictionary<string, object>
                 {
                     {"Channel_ID", channel.ID},
                     {"Channel_Name", channel.Name}
