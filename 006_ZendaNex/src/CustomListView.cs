@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Input;
+using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 
 namespace ZendaNex
@@ -74,6 +75,30 @@ namespace ZendaNex
         }
 
         public event EventHandler<int> ScrollToPosition;
+
+        /// <summary>
+        /// Asks the platform list to scroll to the row at this position.
+        /// </summary>
+        public void RaiseScrollToPosition(int position)
+        {
+            ScrollToPosition?.Invoke(this, position);
+        }
+
+        /// <summary>
+        /// Scrolls to this item's row, bringing it to the top, without animation.
+        /// </summary>
+        public void ScrollTo(object item)
+        {
+            ScrollTo(item, Xamarin.Forms.ScrollToPosition.Start, false);
+        }
+
+        /// <summary>
+        /// Closes a row's context menu (its actions) left open on the screen.
+        /// </summary>
+        public void CloseContextMenu()
+        {
+            Host.Services.GetRequiredService<IAppContext>().CloseContextMenu();
+        }
 
         public CustomListView()
             : this(ListViewCachingStrategy.RetainElement)

@@ -1,13 +1,10 @@
 using System.ComponentModel;
 using System.Linq;
 using FFImageLoading.Forms;
-using ZendaNex.Interfaces;
 using ZendaNex.Model;
-using ZendaNex.Model.Api;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
-using ZendaNex.Resx;
 
 namespace ZendaNex
 {

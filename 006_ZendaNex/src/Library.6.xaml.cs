@@ -11,6 +11,12 @@ namespace ZendaNex
     {
         private sealed partial class jv
         {
+            /// <summary>
+            /// The elements above a row, nearest first (the list, then the library view): their
+            /// name scopes and resources are what the row's lookups walk.
+            /// </summary>
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var cell = new CustomViewCell();
@@ -64,7 +70,7 @@ namespace ZendaNex
                 // Only the UWP platform gets a value; elsewhere the OnPlatform default of an empty
                 // Thickness applies.
                 gridPadding.Platforms.Add(new On { Platform = new List<string> { "UWP" }, Value = uwpPadding });
-                mainGrid.SetValue(Layout.PaddingProperty, (Thickness)gridPadding);
+                mainGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, (Thickness)gridPadding);
 
                 // Each trigger hides the row while its flag is "True", comparing against the
                 // string form of the bound value. Either flag on its own makes the row fully
@@ -81,7 +87,7 @@ namespace ZendaNex
                 thumbnailLayout.SetValue(Grid.ColumnProperty, 0);
                 thumbnailLayout.SetValue(View.HorizontalOptionsProperty, LayoutOptions.FillAndExpand);
                 thumbnailLayout.SetValue(View.VerticalOptionsProperty, LayoutOptions.FillAndExpand);
-                thumbnailLayout.SetValue(Layout.PaddingProperty, (Thickness)new OnIdiom<Thickness>
+                thumbnailLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, (Thickness)new OnIdiom<Thickness>
                 {
                     Default = new Thickness(8, 4, 8, 4),
                     Phone = new Thickness(4, 2, 4, 2)
@@ -138,7 +144,7 @@ namespace ZendaNex
                 textGrid.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
                 textGrid.SetValue(Grid.RowSpacingProperty, 2d);
                 textGrid.SetValue(Grid.ColumnSpacingProperty, 0d);
-                textGrid.SetValue(Layout.PaddingProperty, (Thickness)new OnIdiom<Thickness>
+                textGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, (Thickness)new OnIdiom<Thickness>
                 {
                     Default = new Thickness(12, 0, 0, 0),
                     Phone = new Thickness(6, 0, 0, 0)

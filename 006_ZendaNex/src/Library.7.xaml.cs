@@ -1,24 +1,11 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using ZendaNex.Model;
-using ZendaNex.Model.Core;
 
 namespace ZendaNex
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Library : SlidingContentView
     {
-        public Library()
-            : base()
-        {
-            InitializeComponent();
-
-            if (Device.Idiom == TargetIdiom.Phone)
-            {
-                library.Padding = 6;
-            }
-        }
-
         /// <summary>
         /// Builds one row of the live search list: a single-line title with every match of the
         /// current search phrase drawn in bold.

@@ -2,7 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using ZendaNex.Model;
 using System.Collections.Generic;
 using System.Windows.Input;
-using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -22,6 +21,16 @@ namespace ZendaNex
         public Library()
         {
             InitializeComponent();
+
+            if (Device.Idiom == TargetIdiom.Phone)
+            {
+                library.Padding = 6;
+            }
+
+            // The rows of the cloud, home and live search lists are built in code.
+            cloudItemsView.ItemTemplate = new DataTemplate(CreateLibraryItemCell);
+            homeItemsView.ItemTemplate = new DataTemplate(() => new jv { parentValues = new object[] { homeItemsView, this } }.LoadDataTemplate());
+            realTimeSearchListView.ItemTemplate = CreateRealTimeSearchItemTemplate();
 
             // The command parameter is the focus timeout passed to requestFocus.
             RequestFocus = new Command<int>(n => requestFocus(n));

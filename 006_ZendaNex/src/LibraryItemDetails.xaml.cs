@@ -1,10 +1,7 @@
 using System;
 using System.ComponentModel;
 using Microsoft.Extensions.DependencyInjection;
-using ZendaNex.Common;
-using ZendaNex.Common.Interfaces;
 using ZendaNex.Model;
-using ZendaNex.Resources;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

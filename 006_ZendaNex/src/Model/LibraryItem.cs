@@ -207,6 +207,11 @@ namespace ZendaNex.Model
         }
 
         /// <summary>
+        /// The item is on this device or on a home device, so no cloud details are loaded for it.
+        /// </summary>
+        public bool IsLocalOrHome { get => IsLocal || IsHome; }
+
+        /// <summary>
         /// A home item that its device lets us delete.
         /// </summary>
         public bool Deletable

@@ -131,7 +131,7 @@ namespace ZendaNex.ViewModel
             Download = new Command<LibraryItem>(async (p) =>
             {
                 analyticsEventTrackerService.LogCustomEvent(p.IsHome ? "Library_Home_Item_Download_Clicked" : "Library_Cloud_Item_Download_Clicked", new Dictionary<string, object>() { { "Recording_ID", p.ID } });
-                await DownloadItemAsync(p).ConfigureAwait(false);
+                await DownloadItemAsync(p, true).ConfigureAwait(false);
             }, (p) =>
             {
                 // Enabled only for items not already on the device and not currently downloading,
@@ -735,7 +735,7 @@ namespace ZendaNex.ViewModel
             {
                 // Details open only in portrait or on Android TV and never twice; errors while
                 // opening are ignored and the loading flag is always cleared.
-                if (deviceInfoService.GetScreenOrientation() == PageOrientation.Portrait || deviceInfoService.IsAndroidTV)
+                if (deviceInfoService.GetScreenOrientation() == DeviceOrientation.Portrait || deviceInfoService.IsAndroidTV)
                 {
                     if (!DetailsPage.IsOpen)
                     {

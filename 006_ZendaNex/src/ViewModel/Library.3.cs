@@ -6,8 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using ZendaNex.Model;
-using ZendaNex.Service.Helper;
-using Prism.Common;
 using Xamarin.Forms;
 
 namespace ZendaNex.ViewModel
@@ -17,28 +15,6 @@ namespace ZendaNex.ViewModel
     /// </summary>
     public partial class Library : ViewModelBase
     {
-        #region Properties
-
-        private LibraryViewMode selectedView;
-        private IItemDownloader itemDownloader;
-
-        private CastViewModel castViewModel;
-
-        private HttpClient client = new HttpClient();
-        private HomeDeviceStatus homeDeviceStatus;
-        private string searchCloudPhrase = null;
-        private string searchLocalPhrase = null;
-        private string searchHomePhrase = null;
-        private bool isFromCloudSearch = false;
-        private bool isFromLocalSearch = false;
-        private bool isFromHomeSearch = false;
-
-        private bool isSearchLoading;
-        private bool isHomeItemsLoading = false;
-        private int homeItemsLoadingCount = 0;
-
-        #endregion
-
         #region Destructor
 
         protected override void Dispose(bool disposing)
@@ -90,7 +66,6 @@ namespace ZendaNex.ViewModel
                 return !(end <= now && now <= begin);
             }
         }
-
 
         #region Methods
 

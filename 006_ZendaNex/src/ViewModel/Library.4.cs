@@ -1,6 +1,5 @@
 using FFImageLoading;
 using ZendaNex.Model;
-using ZendaNex.Resources;
 using Prism.Commands;
 using System;
 using System.Collections.Generic;
@@ -8,22 +7,12 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
-using Xamarin.Extensions;
 using Xamarin.Forms;
 
 namespace ZendaNex.ViewModel
 {
     public partial class Library : ViewModelBase
     {
-        private bool localItemsInitialized;
-        private bool cloudItemsInitialized;
-        private LibraryItem selectedItem;
-        private LibraryItem selectedCloudItem;
-        private LibraryItem selectedLibraryItem;
-        private LibraryItem selectedHomeItem;
-        private LibraryViewMode selectedView;
-        private bool edit;
-        private bool selectedItemFromSearchChanging;
 
         /// <summary>
         /// Returns the furthest playback position known for the item from any source: the DB record

@@ -6,11 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using RenraDex.Shared.Models;
-using ZendaNex.Interface;
-using ZendaNex.Logic;
 using ZendaNex.Model;
-using ZendaNex.Resources;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -18,8 +14,6 @@ namespace ZendaNex.ViewModel
 {
     public partial class Library : ViewModelBase
     {
-        private bool localItemsInitialized = false;
-        private LibraryViewMode selectedView;
 
         private async Task<bool> downloadForcedOffpeakDownloadsAsync()
         {

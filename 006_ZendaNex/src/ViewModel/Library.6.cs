@@ -1,7 +1,6 @@
 namespace ZendaNex.ViewModel
 {
     using global::ZendaNex.Model;
-    using global::ZendaNex.Services;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -263,7 +262,7 @@ namespace ZendaNex.ViewModel
                     }
                 }
 
-                var downloadResult = await ItemDownloader.DownloadAsync(
+                (DownloadResult DownloadResult, string RenraDexHomeDownloadUrl, long LocalItemSizeInBytes, long GoogleDriveContentSizeInBytes) downloadResult = await ItemDownloader.DownloadAsync(
                     new DownloadItem()
                     {
                         Id = item.ID,
@@ -344,32 +343,6 @@ namespace ZendaNex.ViewModel
 
         #endregion Download
 
-        #region Play
-
-        /// <summary>
-        /// Displays the play action asynchronous.
-        /// </summary>
-        /// <param name="item">The play action item.</param>
-        private async Task playAsync(LibraryItem item)
-        {
-            if (item != null)
-            {
-                // Only playable items go through the licence check. An item that cannot play opens
-                // its details page instead.
-                if (item.CanPlay && item.IsRenraDexHome && !item.IsRenraDexHomeLicensedItem)
-                {
-                    await RenraDexHomeHelper.HandleUnlicensedItemAsync(item, homeItems).ConfigureAwait(true);
-                    // if item is still not licensed then return.
-                    if (!item.IsRenraDexHomeLicensedItem) return;
-                }
-
-                if (item.CanPlay) await doItemPlayAsync(item).ConfigureAwait(true);
-                else LoadDetailsAction?.Execute(item);
-            }
-        }
-
-        #endregion Play
-
         #region CancelDownload
 
         /// <summary>
@@ -388,39 +361,6 @@ namespace ZendaNex.ViewModel
         #endregion CancelDownload
 
         #region Delete
-
-        /// <summary>
-        /// Deletes the item asynchronous.
-        /// </summary>
-        /// <param name="item">The item to delete.</param>
-        /// <returns></returns>
-        public async Task<bool> DeleteItemAsync(LibraryItem item)
-        {
-            // A null item and a non-deletable item both return false. Storage types other than the
-            // three shown also return false.
-            if ((bool?)item?.Deletable != true)
-            {
-                return false;
-            }
-
-            if (item.Deletable)
-            {
-                if (item.Storage == LibraryItemStorage.AppLocal)
-                {
-                    return await deleteLocalItemAsync(item).ConfigureAwait(true);
-                }
-                else if (item.Storage == LibraryItemStorage.Cloud)
-                {
-                    return await deleteCloudItemAsync(item).ConfigureAwait(true);
-                }
-                else if (item.Storage == LibraryItemStorage.Home)
-                {
-                    return await deleteHomeItemAsync(item).ConfigureAwait(true);
-                }
-            }
-
-            return false;
-        }
 
         /// <summary>
         /// Raised when a device file is deleted. Both the home and cloud twins go back to "not

@@ -13,13 +13,6 @@ namespace ZendaNex.ViewModel
 {
     public partial class Library : ViewModelBase
     {
-        LibraryViewMode selectedView;
-
-        #region Misc fields
-
-        int checkedHomeItemsCount;
-
-        #endregion
 
         #region Properties
 

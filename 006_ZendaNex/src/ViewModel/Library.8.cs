@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using ZendaNex.Model;
 using Newtonsoft.Json;
-using Prism.Navigation;
 using Xamarin.Forms;
 using FFImageLoading;
 using FFImageLoading.Config;
@@ -19,8 +18,6 @@ namespace ZendaNex.ViewModel
 {
 	public partial class Library : ViewModelBase
 	{
-		private CastViewModel castViewModel;
-		private HttpClient client;
 
 		/// <summary>
 		/// Returns true only when the details response parsed into a non-null object; a failed

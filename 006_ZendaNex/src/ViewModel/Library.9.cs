@@ -10,17 +10,9 @@ using System.Xml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using Prism.AppModel;
-using Prism.Navigation;
 
 using ZendaNex.Model;
-using ZendaNex.RenraDexService.IService;
-using ZendaNex.Service;
-using ZendaNex.Util;
-using ZendaNex.View;
-using ZendaNex.Resource.Config;
 
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 
 namespace ZendaNex.ViewModel {
@@ -109,7 +101,7 @@ namespace ZendaNex.ViewModel {
 								SelectedHomeItem	= null;
 							}
 	
-							await ReloadAllHomeItemsAsync().ConfigureAwait(true);
+							await ReloadAllHomeItemsAsync(true, false).ConfigureAwait(true);
 	
 							return;
 						}
@@ -121,7 +113,7 @@ namespace ZendaNex.ViewModel {
 	
 							// The offline popup is shown only with no network and no active
 							// player; otherwise a missing cast item ends playback silently.
-							if (reachabilityHelperService.InternetConnectionStatus == NetworkAccess.None && !videoPlayerService.IsActive) {
+							if (reachabilityHelperService.InternetConnectionStatus == NetworkStatus.NotReachable && !videoPlayerService.IsActive) {
 								await MessagingCenterManager.ShowPopupAsync(new OfflinePopup {
 									BindingContext = Application.Current.BindingContext
 								}).ConfigureAwait(true);

@@ -1,14 +1,6 @@
-using ZendaNex.Configuration;
-using ZendaNex.DataAccess;
-using ZendaNex.Extension;
 using ZendaNex.Model;
-using ZendaNex.Resources;
-using ZendaNex.Service;
-using Prism.Common;
-using Prism.Navigation;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using static ZendaNex.Model.HomeDeviceStatus;
 using System.Net.Http;
 
 namespace ZendaNex.ViewModel
@@ -33,15 +25,7 @@ namespace ZendaNex.ViewModel
         private LibraryItem selectedLibraryItem;
         private LibraryItem selectedHomeItem;
 
-        private LibraryViewMode selectedView;
-
         private bool edit;
-
-        private IItemDownloader itemDownloader;
-
-        private CastViewModel castViewModel;
-
-        private HttpClient client;
 
         private int checkedHomeItemsCount;
 
