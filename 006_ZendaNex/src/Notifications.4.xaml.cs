@@ -95,7 +95,7 @@ namespace ZendaNex
                 Margin = new OnIdiom<Thickness> { Default = new Thickness(28, 0, 0, 0), Phone = new Thickness(14, 0, 0, 0) },
                 Transformations =
                 {
-                    new OnPlatform<FFImageLoading.Work.ITransformation>
+                    platformValue(new OnPlatform<FFImageLoading.Work.ITransformation>
                     {
                         // Circle cropping on iOS and Android and rounded corners on UWP and
                         // WinPhone. With TransformPlaceholders set, the placeholder gets the same
@@ -116,7 +116,7 @@ namespace ZendaNex
                                 Value = new RoundedTransformation(60)
                             },
                         }
-                    }
+                    })
                 },
                 HeightRequest = new OnIdiom<double> { Default = 78, Phone = 52 },
                 WidthRequest = new OnIdiom<double> { Default = 78, Phone = 52 },
@@ -412,16 +412,9 @@ namespace ZendaNex
         }
 
         /// <summary>
-        /// Looks up the converter in this view's resources first and then in the application's. If
-        /// the key is in neither, the indexer throws KeyNotFoundException, and if the resource is
-        /// not an IValueConverter, the cast throws.
+        /// The OnPlatform's value for this platform (C# applies no conversion to an interface type
+        /// such as ITransformation, so the OnPlatform can't be added as it is).
         /// </summary>
-        private IValueConverter FindConverter(string key)
-        {
-            if (Resources.TryGetValue(key, out var value))
-                return (IValueConverter)value;
-
-            return (IValueConverter)Application.Current.Resources[key];
-        }
+        private static T platformValue<T>(OnPlatform<T> onPlatform) => onPlatform;
     }
 }

@@ -1,6 +1,10 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using ZendaNex.Model;
+using ZendaNex.ViewModel;
 using Xamarin.CommunityToolkit.Helpers;
 
 namespace ZendaNex
@@ -21,7 +25,7 @@ namespace ZendaNex
                 // scroll below still runs on the UI thread.
                 await Task.Delay(250).ConfigureAwait(true);
 
-                notificationsItemsView?.ScrollTo(e?.SelectedItem, ScrollToPosition.MakeVisible, true, "Notifications");
+                notificationsItemsView?.ScrollTo(e?.SelectedItem, (notificationsItemsView.ItemsSource as IEnumerable<NotificationsGroup>)?.FirstOrDefault(g => g.Contains(e?.SelectedItem as Notification)), ScrollToPosition.MakeVisible, true);
             }).ConfigureAwait(true);
         }
     }

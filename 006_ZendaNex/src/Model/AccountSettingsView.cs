@@ -11,6 +11,7 @@ namespace ZendaNex.Model
 		VideoQuality,
 		Subscription,
 		Messages,
-		AdSkip
+		AdSkip,
+		RemoteSettings
 	}
 }

@@ -3,13 +3,10 @@ using System.Globalization;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using ZendaNex.Model;
-using ZendaNex.ViewModel.Models;
 using Prism.Commands;
-using StringResources = ZendaNex.Resources.Strings.StringResources;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using Microsoft.Extensions.DependencyInjection;
-using ZendaNex.ViewModel.Utilities;
 
 namespace ZendaNex.ViewModel
 {
@@ -501,7 +498,7 @@ namespace ZendaNex.ViewModel
                 // location unchanged.
                 if (LibraryHasRemovableStoragePaths)
                 {
-                    LibraryDownloadLocation = value ? DownloadLocation.SDCard : DownloadLocation.Internal;
+                    LibraryDownloadLocation = value ? DownloadLocation.SDCard : DownloadLocation.InternalStorage;
                     // Raised explicitly because the location setter only announces
                     // LibraryDownloadLocation, and this value is derived from it.
                     OnPropertyChanged(nameof(LibraryIsSDCardSelected));
@@ -757,7 +754,7 @@ namespace ZendaNex.ViewModel
             return string.Format(CultureInfo.CurrentCulture,
                 cost.Value == 1 ? 
                 StringResources.RecordingCreditCostSingularFormat :
-                StringResources.RecordingCreditCostSingularFormat,
+                StringResources.RecordingCreditCostPluralFormat,
                 cost.Value.ToString(CultureInfo.InvariantCulture));
         }
 

@@ -3,8 +3,6 @@ using System.Diagnostics;
 using System.Threading;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using ZendaNex.Constants;
-using ZendaNex.Helper;
 using ZendaNex.Extensions;
 using Microsoft.Extensions.DependencyInjection;
 

@@ -11,9 +11,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 using Newtonsoft.Json.Linq;
 using ZendaNex.Model;
-using ZendaNex.Service;
-using ZendaNex.Store;
-using ZendaNex.UI;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

@@ -73,6 +73,11 @@ namespace ZendaNex.ViewModel
 		public bool IsAndroidTV => deviceInfoService.IsAndroidTV;
 
 		/// <summary>
+		/// The platform the app runs on (Device.RuntimePlatform: "Android", "iOS", ...).
+		/// </summary>
+		public string Platform => Xamarin.Forms.Device.RuntimePlatform;
+
+		/// <summary>
 		/// The screen's orientation, kept up to date from the device's OrientationChanged.
 		/// </summary>
 		public DeviceOrientation DeviceOrientation
