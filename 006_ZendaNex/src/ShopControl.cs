@@ -7,7 +7,7 @@ namespace ZendaNex
 {
     /// <summary>
     /// One offer of the shop: image, title, description and a button (ButtonTitle, in
-    /// ButtonColor) that runs Command.
+    /// ButtonColor) that runs Command with CommandParameter.
     /// </summary>
     [DesignTimeVisible(true)]
     public class ShopControl : ContentView
@@ -72,6 +72,18 @@ namespace ZendaNex
             set { SetValue(CommandProperty, value); }
         }
 
+        public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(
+            propertyName: nameof(CommandParameter),
+            returnType: typeof(object),
+            declaringType: typeof(ShopControl),
+            defaultValue: null);
+
+        public object CommandParameter
+        {
+            get { return GetValue(CommandParameterProperty); }
+            set { SetValue(CommandParameterProperty, value); }
+        }
+
         public static readonly BindableProperty ButtonColorProperty = BindableProperty.Create(
             propertyName: nameof(ButtonColor),
             returnType: typeof(Color),
@@ -103,6 +115,7 @@ namespace ZendaNex
             var button = new RoundButton { HorizontalOptions = LayoutOptions.Center };
             button.SetBinding(Button.TextProperty, new Binding(nameof(ButtonTitle), source: this));
             button.SetBinding(Button.CommandProperty, new Binding(nameof(Command), source: this));
+            button.SetBinding(Button.CommandParameterProperty, new Binding(nameof(CommandParameter), source: this));
             button.SetBinding(BackgroundColorProperty, new Binding(nameof(ButtonColor), source: this));
             layout.Children.Add(button);
 

@@ -411,7 +411,7 @@ namespace ZendaNex.ViewModel
                 // a trial period, revenue is then logged as zero.
                 bool isNewUserWithAvailableTrial = accountService.UserInfo?.Subscription == null;
                 isTrialProduct = isNewUserWithAvailableTrial && !string.IsNullOrEmpty(product.TrialPeriod);
-                analyticsEventTrackerService.LogCheckoutStart(product.Title, product.ProductIdentifier, isTrialProduct ? 0 : product.Price, product.CurrencyCode, isTrialProduct ? 0 : product.PriceUSD, attributionData: attributionData, logBranchEvent: true);
+                analyticsEventTrackerService.LogCheckoutStart(product.Title, product.ProductIdentifier, isTrialProduct ? 0 : product.Price, product.CurrencyCode, isTrialProduct ? 0 : product.PriceUSD, attributionData: attributionData);
 
                 // Stored so the raise methods can tell whether an outcome belongs to this purchase
                 // and log analytics only for it.
@@ -452,7 +452,7 @@ namespace ZendaNex.ViewModel
 
         protected virtual void OnTrackPurchase(Product product, AnalyticsAttributionData attributionData)
         {
-            analyticsEventTrackerService.LogPurchase(product.Title, product.ProductIdentifier, isTrialProduct ? 0 : product.Price, product.CurrencyCode, isTrialProduct ? 0 : product.PriceUSD, attributionData: attributionData, logBranchEvent: true);
+            analyticsEventTrackerService.LogPurchase(product.Title, product.ProductIdentifier, isTrialProduct ? 0 : product.Price, product.CurrencyCode, isTrialProduct ? 0 : product.PriceUSD, attributionData: attributionData);
         }
 
         protected virtual void OnTrackTransactionFailed(Product product, string errorMessage)

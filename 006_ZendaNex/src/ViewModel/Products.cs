@@ -7,8 +7,6 @@ using System.Collections.ObjectModel;
 using Xamarin.Forms;
 using System.Runtime.CompilerServices;
 using ZendaNex.Model;
-using ZendaNex.Service;
-using ZendaNex.View;
 using System.Globalization;
 
 using Microsoft.Extensions.DependencyInjection;

@@ -102,6 +102,23 @@ namespace ZendaNex.ViewModel
 		}
 
 		/// <summary>
+		/// Shows the busy indicator (IsLoading) until the task ends.
+		/// </summary>
+		public async Task AwaitTaskWithActivityIndicatorAsync(Task task)
+		{
+			var wasLoading = IsLoading;
+			IsLoading = true;
+			try
+			{
+				await task.ConfigureAwait(true);
+			}
+			finally
+			{
+				IsLoading = wasLoading;
+			}
+		}
+
+		/// <summary>
 		/// Shows the busy indicator (IsLoading) until the task ends and hands back its result.
 		/// </summary>
 		public async Task<T> AwaitTaskWithActivityIndicatorAsync<T>(Task<T> task)

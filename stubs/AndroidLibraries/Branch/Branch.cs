@@ -63,6 +63,7 @@ namespace BranchXamarinSDK.Droid
         internal static void Complete(IBranchSessionInterface callback)
         {
             var data = new Dictionary<string, object> { ["+clicked_branch_link"] = false, ["+is_first_session"] = false };
+            Branch.OnSessionComplete(data);
             if (Looper.MainLooper == null)
             {
                 callback?.InitSessionComplete(data);
