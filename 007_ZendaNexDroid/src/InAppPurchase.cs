@@ -489,7 +489,7 @@ namespace ZendaNex.Droid
         /// </value>
         public ProductType ProductType
         {
-            get { return ProductType.Consumable; }
+            get { return ProductType.Android; }
         }
 
         /// <summary>

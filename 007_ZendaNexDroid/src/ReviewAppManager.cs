@@ -45,7 +45,7 @@ namespace ZendaNex.Droid
             {
                 Logger.Log("ERROR: ReviewAppManager.RequestAppReview: " + ex.Message);
             }
-            return Task.FromResult<bool>(false);
+            return System.Threading.Tasks.Task.FromResult<bool>(false);
         }
 
         /// <summary>

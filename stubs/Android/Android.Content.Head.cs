@@ -12,7 +12,7 @@ namespace Android.Content
     public enum DialogButtonType { Negative = -2, Neutral = -3, Positive = -1 }
 
     [Flags]
-    public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, SingleTop = 536870912, ClearTask = 32768, NoHistory = 1073741824, GrantReadUriPermission = 1, GrantWriteUriPermission = 2 }
+    public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, SingleTop = 536870912, ClearTask = 32768, NewDocument = 524288, NoHistory = 1073741824, GrantReadUriPermission = 1, GrantWriteUriPermission = 2 }
 
     [Flags]
     public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 32768, MultiProcess = 4 }
