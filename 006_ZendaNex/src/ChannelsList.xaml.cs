@@ -1,12 +1,10 @@
 using ZendaNex.Model;
-using ZendaNex.Resx;
 using System;
 using System.Globalization;
 using System.Text;
 using ZendaNex.ViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using ZendaNex.Model.Responses;
 using FFImageLoading.Forms;
 using Microsoft.Extensions.DependencyInjection;
 

@@ -159,25 +159,25 @@ namespace ZendaNex
 
         public static readonly BindableProperty ImageWidthRequestProperty = BindableProperty.Create(
             propertyName: nameof(ImageWidthRequest),
-            returnType: typeof(double),
+            returnType: typeof(int),
             declaringType: typeof(RegisterButton),
-            defaultValue: -1.0);
+            defaultValue: -1);
 
-        public double ImageWidthRequest
+        public int ImageWidthRequest
         {
-            get { return (double)GetValue(ImageWidthRequestProperty); }
+            get { return (int)GetValue(ImageWidthRequestProperty); }
             set { SetValue(ImageWidthRequestProperty, value); }
         }
 
         public static readonly BindableProperty ImageHeightRequestProperty = BindableProperty.Create(
             propertyName: nameof(ImageHeightRequest),
-            returnType: typeof(double),
+            returnType: typeof(int),
             declaringType: typeof(RegisterButton),
-            defaultValue: -1.0);
+            defaultValue: -1);
 
-        public double ImageHeightRequest
+        public int ImageHeightRequest
         {
-            get { return (double)GetValue(ImageHeightRequestProperty); }
+            get { return (int)GetValue(ImageHeightRequestProperty); }
             set { SetValue(ImageHeightRequestProperty, value); }
         }
 
@@ -207,14 +207,30 @@ namespace ZendaNex
 
         public static readonly BindableProperty BorderWidthProperty = BindableProperty.Create(
             propertyName: nameof(BorderWidth),
-            returnType: typeof(double),
+            returnType: typeof(int),
             declaringType: typeof(RegisterButton),
-            defaultValue: 0.0);
+            defaultValue: 0);
 
-        public double BorderWidth
+        public int BorderWidth
         {
-            get { return (double)GetValue(BorderWidthProperty); }
+            get { return (int)GetValue(BorderWidthProperty); }
             set { SetValue(BorderWidthProperty, value); }
+        }
+
+        /// <summary>
+        /// The frame's corner radius in whole points, as the pages give it.
+        /// </summary>
+        public static new readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(
+            propertyName: nameof(CornerRadius),
+            returnType: typeof(int),
+            declaringType: typeof(RegisterButton),
+            defaultValue: -1,
+            propertyChanged: (b, o, n) => ((Frame)b).CornerRadius = (int)n);
+
+        public new int CornerRadius
+        {
+            get { return (int)GetValue(CornerRadiusProperty); }
+            set { SetValue(CornerRadiusProperty, value); }
         }
 
         public static readonly BindableProperty ButtonCommandProperty = BindableProperty.Create(
