@@ -50,6 +50,20 @@ namespace ZendaNex
             defaultValue: null,
             propertyChanged: (b, o, n) => ((WrapPanel)b).itemsSourceChanged((IEnumerable)o, (IEnumerable)n));
 
+        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(
+            propertyName: nameof(SelectedItem),
+            returnType: typeof(object),
+            declaringType: typeof(WrapPanel),
+            defaultValue: null,
+            propertyChanged: (b, o, n) => ((WrapPanel)b).rebuildItems());
+
+        public static readonly BindableProperty SelectedItemTemplateProperty = BindableProperty.Create(
+            propertyName: nameof(SelectedItemTemplate),
+            returnType: typeof(DataTemplate),
+            declaringType: typeof(WrapPanel),
+            defaultValue: null,
+            propertyChanged: (b, o, n) => ((WrapPanel)b).rebuildItems());
+
         public StackOrientation Orientation
         {
             get { return (StackOrientation)GetValue(OrientationProperty); }
@@ -78,6 +92,21 @@ namespace ZendaNex
         {
             get { return (IEnumerable)GetValue(ItemsSourceProperty); }
             set { SetValue(ItemsSourceProperty, value); }
+        }
+
+        /// <summary>
+        /// The item shown with SelectedItemTemplate (when that is set) instead of ItemTemplate.
+        /// </summary>
+        public object SelectedItem
+        {
+            get { return GetValue(SelectedItemProperty); }
+            set { SetValue(SelectedItemProperty, value); }
+        }
+
+        public DataTemplate SelectedItemTemplate
+        {
+            get { return (DataTemplate)GetValue(SelectedItemTemplateProperty); }
+            set { SetValue(SelectedItemTemplateProperty, value); }
         }
 
         private void itemsSourceChanged(IEnumerable oldValue, IEnumerable newValue)
@@ -114,7 +143,8 @@ namespace ZendaNex
 
             foreach (var item in ItemsSource)
             {
-                var template = ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : ItemTemplate;
+                var itemTemplate = SelectedItemTemplate != null && item != null && item.Equals(SelectedItem) ? SelectedItemTemplate : ItemTemplate;
+                var template = itemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : itemTemplate;
                 var content = template.CreateContent();
                 var view = content is ViewCell cell ? cell.View : content as View;
                 if (view != null)

@@ -1,0 +1,6 @@
+namespace ZendaNex
+{
+    public interface IDetailsPage
+    {
+    }
+}
