@@ -233,22 +233,6 @@ namespace ZendaNex
             set { SetValue(BorderWidthProperty, value); }
         }
 
-        /// <summary>
-        /// The frame's corner radius in whole points, as the pages give it.
-        /// </summary>
-        public static new readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(
-            propertyName: nameof(CornerRadius),
-            returnType: typeof(int),
-            declaringType: typeof(RegisterButton),
-            defaultValue: -1,
-            propertyChanged: (b, o, n) => ((Frame)b).CornerRadius = (int)n);
-
-        public new int CornerRadius
-        {
-            get { return (int)GetValue(CornerRadiusProperty); }
-            set { SetValue(CornerRadiusProperty, value); }
-        }
-
         public static readonly BindableProperty ButtonCommandProperty = BindableProperty.Create(
             propertyName: nameof(ButtonCommand),
             returnType: typeof(ICommand),
