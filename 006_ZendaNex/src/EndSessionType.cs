@@ -6,7 +6,10 @@ namespace ZendaNex
     public enum EndSessionType
     {
         Disconnect = 0,
-        StopCasting = 1
+        StopCasting = 1,
+        StartingNewSession = 2,
+        EndButton = 3,
+        None = 4
     }
 
 }

@@ -12,7 +12,7 @@ namespace ZendaNex
     {
         event EventHandler<LibraryItem> ItemDeleted;
 
-        List<string> GetStoragePaths(StoragePathsType pathsType);
+        List<string> GetStoragePaths(StoragePathsType pathsType = StoragePathsType.All);
         bool CanReadRecordingMetadata(string localFilePath);
         bool SaveThumbnail(byte[] imageData, string thumbnailName, string path);
         bool SaveSubtitle(byte[] subtitleData, string fileName, string path);

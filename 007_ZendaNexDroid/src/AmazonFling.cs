@@ -344,11 +344,11 @@ namespace ZendaNex.Droid
                         task = remoteMediaPlayer.Stop();
                     }
                 }
-                else if (asyncMethodType == AsyncMethodType.Position)
+                else if (asyncMethodType == AsyncMethodType.Postion)
                 {
                     task = remoteMediaPlayer.Position;
                 }
-                else if (asyncMethodType == AsyncMethodType.MediaStatus)
+                else if (asyncMethodType == AsyncMethodType.Status)
                 {
                     task = remoteMediaPlayer.Status;
                 }
@@ -360,11 +360,11 @@ namespace ZendaNex.Droid
                 {
                     task = remoteMediaPlayer.MediaInfo;
                 }
-                else if (asyncMethodType == AsyncMethodType.ResetPlayer)
+                else if (asyncMethodType == AsyncMethodType.EndSession)
                 {
                     task = remoteMediaPlayer.Stop();
                 }
-                else if (asyncMethodType == AsyncMethodType.SetMediaSourceURL)
+                else if (asyncMethodType == AsyncMethodType.SetMediaSourceToURL)
                 {
                     task = remoteMediaPlayer.SetMediaSource(url, metaData, /*playImmediately*/true, /*forceStop*/false);
                 }
@@ -403,7 +403,7 @@ namespace ZendaNex.Droid
                     {
                         // A failure while setting the media source is still reported as success to
                         // the caller, so playback carries on. The error is still logged below.
-                        if (asyncMethodType == AsyncMethodType.SetMediaSourceURL)
+                        if (asyncMethodType == AsyncMethodType.SetMediaSourceToURL)
                         {
                             Logger.Log($"WARNING: AmazonFling.executeTaskAsync({logInfo}): " +
                                 $"SetMediaSourceToURL failed. Ignore it.");

@@ -452,7 +452,7 @@ namespace ZendaNex.Droid
             disposeTimeoutTimer();
             // The service check runs only when the reachability helper does not already report no
             // network. The offline popup is shown only when both checks fail.
-            bool isConnected = reachabilityHelperService.InternetConnectionStatus != ReachabilityStatus.NotReachable &&
+            bool isConnected = reachabilityHelperService.InternetConnectionStatus != NetworkStatus.NotReachable &&
                 await connectivityService.CheckIfConnectedAsync(false, false).ConfigureAwait(true);
 
             string reason = "Unknown";
@@ -976,7 +976,7 @@ namespace ZendaNex.Droid
                     // The codec string is sent in custom data so the receiver can report
                     // VideoFormatNotSupported. FullHd and above go as HEVC, lower qualities as
                     // H.264 with AAC.
-                    if (castItem.Quality >= PlayerQuality.FullHd)
+                    if (castItem.Quality >= (int)VideoQuality.FHD)
                     {
                         castItem.Codec = "hev1.1.6.L150.B0";
                     }

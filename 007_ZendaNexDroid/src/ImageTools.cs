@@ -8,6 +8,7 @@ using Java.Nio;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
+using Rect = Android.Graphics.Rect;
 
 namespace ZendaNex.Droid
 {

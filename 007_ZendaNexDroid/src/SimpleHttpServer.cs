@@ -251,7 +251,7 @@ namespace ZendaNex.Droid
             // storage folders cleared of .png and .vtt files.
             if (!DeviceHelper.IsAndroidTV)
             {
-                List<string>? storagePaths = localLibraryService.GetStoragePaths(StoragePathsType.Preferred);
+                List<string>? storagePaths = localLibraryService.GetStoragePaths(StoragePathsType.All);
                 if (storagePaths is not null && storagePaths.Count > 0)
                 {
                     foreach (string? storagePath in storagePaths)

@@ -23,6 +23,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using AndroidX.Core.App;
+using Notification = Android.App.Notification;
 
 namespace ZendaNex.Droid
 {

@@ -217,13 +217,14 @@ namespace Android.Graphics
         {
             Width = width;
             Height = height;
-            GetConfig = config;
+            this.config = config;
             Pixels = new int[Math.Max(0, width) * Math.Max(0, height)];
         }
 
         public int Width { get; }
         public int Height { get; }
-        public Config GetConfig { get; }
+        private readonly Config config;
+        public Config GetConfig() => config;
         public bool IsRecycled { get; private set; }
         public int ByteCount => Pixels.Length * 4;
         public int AllocationByteCount => ByteCount;
@@ -234,7 +235,7 @@ namespace Android.Graphics
 
         public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height)
         {
-            var bitmap = new Bitmap(width, height, source.GetConfig);
+            var bitmap = new Bitmap(width, height, source.GetConfig());
             for (int row = 0; row < height; row++)
             {
                 Array.Copy(source.Pixels, (y + row) * source.Width + x, bitmap.Pixels, row * width, width);
@@ -250,7 +251,7 @@ namespace Android.Graphics
 
         public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter)
         {
-            var bitmap = new Bitmap(dstWidth, dstHeight, src.GetConfig);
+            var bitmap = new Bitmap(dstWidth, dstHeight, src.GetConfig());
             for (int y = 0; y < dstHeight; y++)
             {
                 for (int x = 0; x < dstWidth; x++)
@@ -427,7 +428,7 @@ namespace Android.Graphics
         }
         public void DrawPath(Path path, Paint paint) { }
         public void DrawText(string text, float x, float y, Paint paint) { }
-        public void DrawBitmap(Bitmap source, float left, float top, Paint paint) => DrawBitmap(source, null, new Rect((int)left, (int)top, (int)left + source.Width, (int)top + source.Height), paint);
+        public void DrawBitmap(Bitmap source, float left, float top, Paint paint) => DrawBitmap(source, null, new Rect((int)left, (int)top, (int)(left + source.Width * (Matrix?.ScaleX ?? 1)), (int)(top + source.Height * (Matrix?.ScaleY ?? 1))), paint);
         public void DrawBitmap(Bitmap source, Rect src, Rect dst, Paint paint) => DrawBitmap(source, src, new RectF(dst), paint);
         public void DrawBitmap(Bitmap source, Rect src, RectF dst, Paint paint)
         {

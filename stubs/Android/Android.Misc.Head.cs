@@ -663,12 +663,12 @@ namespace Android.Renderscripts
         public static Element U8_4(RenderScript rs) => new Element();
     }
 
+    [Flags]
+    public enum AllocationUsage { Script = 1, GraphicsTexture = 2 }
+
     public partial class Allocation : Java.Lang.Object
     {
         public enum MipmapControl { MipmapNone = 0, MipmapFull = 1, MipmapOnSyncToTexture = 2 }
-
-        [Flags]
-        public enum AllocationUsage { Script = 1, GraphicsTexture = 2 }
 
         private Bitmap bitmap;
         public static Allocation CreateFromBitmap(RenderScript rs, Bitmap b) => new Allocation { bitmap = b };

@@ -4,7 +4,7 @@ namespace ZendaNex.Model
 	public enum CastPlayerState
 	{
 		/// <summary>
-		/// Values run from 0 to 6 in order, so inserting a member shifts every later number.
+		/// Values run from 0 to 8 in order, so inserting a member shifts every later number.
 		/// </summary>
 		Unknown = 0,
 		Idle,
@@ -12,6 +12,8 @@ namespace ZendaNex.Model
 		Paused,
 		Buffering,
 		Loading,
-		ErrorCodecNotSupported
+		ErrorCodecNotSupported,
+		Preparing,
+		Seeking
 	}
 }

@@ -7,11 +7,6 @@ using Android.Graphics.Drawables;
 
 namespace AndroidX.Core.App
 {
-    public enum NotificationPriority { Min = -2, Low = -1, Default = 0, High = 1, Max = 2 }
-
-    [Flags]
-    public enum NotificationDefaults { Sound = 1, Vibrate = 2, Lights = 4, All = -1 }
-
     public partial class NotificationCompat : Java.Lang.Object
     {
         public const string CategoryService = "service";

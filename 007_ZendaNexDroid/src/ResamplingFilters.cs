@@ -1,0 +1,10 @@
+namespace ZendaNex.Droid
+{
+    /// <summary>
+    /// The interpolation kernels ResamplingService can resample with.
+    /// </summary>
+    public enum ResamplingFilters
+    {
+        CubicConvolution
+    }
+}

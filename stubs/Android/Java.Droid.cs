@@ -1,0 +1,102 @@
+// Stand-in for the Java.Lang and Java.Util.Concurrent members the head's cast and download services call (futures, time units, number values).
+using System;
+using System.Threading.Tasks;
+
+namespace Java.Lang
+{
+	public partial class Object
+	{
+		// A Java string comes back as its text.
+		public static explicit operator string? (Object? value)
+		{
+			return value?.ToString ();
+		}
+	}
+
+	public partial class Number
+	{
+		// With no Java object behind the peer, the JNI call answers its default.
+		public virtual long LongValue () => 0;
+	}
+}
+
+namespace Java.Util.Concurrent
+{
+	public sealed partial class TimeUnit : Java.Lang.Enum
+	{
+		TimeUnit (string name)
+			: base (IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer)
+		{
+			Name = name;
+		}
+
+		public string Name { get; }
+
+		public static TimeUnit Seconds { get; } = new TimeUnit ("SECONDS");
+
+		public override string ToString () => Name;
+	}
+
+	public partial interface IFuture
+	{
+		// The future of a Java call: with no Java here, none is cancelled and the wait answers null.
+		bool IsCancelled => false;
+
+		Java.Lang.Object? Get (long timeout, TimeUnit? unit) => null;
+	}
+
+	public static partial class FutureExtensions
+	{
+		// Waits for the future off the calling thread.
+		public static Task<Java.Lang.Object?> GetAsync (this IFuture future, long timeout, TimeUnit unit)
+		{
+			return Task.Run (() => future.Get (timeout, unit));
+		}
+	}
+}
+
+namespace Java.Nio
+{
+	public abstract partial class Buffer : Java.Lang.Object
+	{
+		private protected int position;
+
+		private protected int limit;
+
+		public int Remaining () => limit - position;
+
+		public Buffer Rewind ()
+		{
+			position = 0;
+			return this;
+		}
+	}
+
+	// A heap byte buffer: bytes are put and read at its position.
+	public abstract partial class ByteBuffer : Buffer
+	{
+		private byte[] data = System.Array.Empty<byte> ();
+
+		public static ByteBuffer Allocate (int capacity)
+		{
+			return new HeapByteBuffer { data = new byte[capacity], limit = capacity };
+		}
+
+		public ByteBuffer Put (sbyte b)
+		{
+			data[position++] = (byte)b;
+			return this;
+		}
+
+		public ByteBuffer Get (byte[] dst)
+		{
+			System.Array.Copy (data, position, dst, 0, dst.Length);
+			position += dst.Length;
+			return this;
+		}
+
+		private sealed class HeapByteBuffer : ByteBuffer
+		{
+		}
+	}
+}
