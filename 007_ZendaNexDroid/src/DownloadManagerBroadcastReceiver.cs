@@ -187,7 +187,7 @@ namespace ZendaNex.Droid
                                         // When the retry request is not accepted, the next item is
                                         // not started and listeners are told through
                                         // RaiseDownloadRequestFailed.
-                                        downloadNext = downloadResult.downloadResult.HasFlag(DownloadResult.OK);
+                                        downloadNext = downloadResult.Result.HasFlag(DownloadResult.Success);
 
                                         if (downloadNext == false)
                                         {
@@ -231,7 +231,7 @@ namespace ZendaNex.Droid
                                 {
                                     failedDownloadItem.Redownload = false;
                                     var downloadResult = await (itemDownloaderService as ItemDownloader).DoItemDownloadAsync(failedDownloadItem).ConfigureAwait(continueOnCapturedContext: true);
-                                    downloadNext = downloadResult.downloadResult.HasFlag(DownloadResult.OK);
+                                    downloadNext = downloadResult.Result.HasFlag(DownloadResult.Success);
 
                                     if (downloadNext == false)
                                     {

@@ -114,7 +114,7 @@ namespace ZendaNex.Droid
                         // attempt limit; each failed attempt raises a request-failed event.
                         var downloadResult = await (itemDownloaderService as ItemDownloader).DoItemDownloadAsync(Item).ConfigureAwait(false);
 
-                        downloadItemAgain = downloadResult.downloadResult.HasFlag(DownloadResult.Failed);
+                        downloadItemAgain = downloadResult.Result.HasFlag(DownloadResult.Failed);
 
                         if (downloadItemAgain)
                         {
@@ -129,7 +129,7 @@ namespace ZendaNex.Droid
                 {
                     var progress = new ZendaNex.Model.DownloadProgress
                     {
-                        Status = Model.DownloadStatus.NotStarted,
+                        Status = Model.DownloadStatus.Unknown,
                         Id = Item.Id,
                         Title = Item.FileName.Replace(".mp4", string.Empty, StringComparison.Ordinal),
                         Url = Item.Url,
@@ -227,7 +227,7 @@ namespace ZendaNex.Droid
                         var  localFileFullpath = string.Empty;
                         // Takes the first storage path that holds the file; an empty path means no
                         // copy was found in any location.
-                        foreach ( var localStorage in ItemDownloader.GetDownloaderPaths( false, StoragePathsType.Tv ) )
+                        foreach ( var localStorage in ItemDownloader.GetDownloaderPaths( false, StoragePathsType.All ) )
                         {
                             localFileFullpath = localStorage + Path.DirectorySeparatorChar + item.FileName;
                             if ( File.Exists( localFileFullpath ) )
@@ -241,7 +241,7 @@ namespace ZendaNex.Droid
                         {
                             if ( localLibraryService.CanReadRecordingMetadata( localFileFullpath ) )
                             {
-                                var  mediaItem = new Model.LibraryItem { LocalFilePath = localFileFullpath, Storage = Model.LibraryItemStorage.Local, ID = item.Id };
+                                var  mediaItem = new Model.LibraryItem { LocalFilePath = localFileFullpath, Storage = Model.LibraryItemStorage.AppLocal, ID = item.Id };
 
                                 // Add to metadata
                                 if ( localLibraryService.CreateMediaItem( mediaItem, true ) )

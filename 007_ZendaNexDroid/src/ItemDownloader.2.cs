@@ -17,7 +17,6 @@ using Android.OS;
 using AndroidX.Work;
 using Xamarin.Essentials;
 
-using Extensions = Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions;
 using Java.Lang;
 using Android.Provider;
 using Java.IO;
@@ -27,7 +26,6 @@ using Xamarin.Android.Net;
 
 using Com.Ralbevex.Fetch2;
 using Com.Ralbevex.Fetch2core;
-using Com.Ralbevex.Fetch2.Listener;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 using System.Xml.Linq;
@@ -43,7 +41,7 @@ namespace ZendaNex.Droid
     {
         #region Constants
 
-        private static readonly IItemDownloader itemDownloaderService = Extensions.GetRequiredService<IItemDownloader>(Host.Services);
+        private static readonly IItemDownloader itemDownloaderService = Microsoft.Extensions.DependencyInjection.ServiceProviderServiceExtensions.GetRequiredService<IItemDownloader>(Host.Services);
 
         public const string NoStoragePermissionAllowed = "NoStoragePermissionAllowed";
         public const string StorageRequiredUnknown = "StorageRequiredUnknown";
@@ -281,7 +279,7 @@ namespace ZendaNex.Droid
             {
                 Logger.Log($"INFO: {nameof(ItemDownloader)}.{nameof(DownloadNextItemAsync)}: Getting next download item for download: {nextItem.FileName}");                
                 var downloadResult = await ((ItemDownloader)itemDownloaderService).DoItemDownloadAsync(nextItem).ConfigureAwait(true);
-                if (downloadResult.Result == DownloadResult.Succeeded)
+                if (downloadResult.Result == DownloadResult.Success)
                 {
                     break;
                 }
@@ -394,7 +392,7 @@ namespace ZendaNex.Droid
         
         public async Task<(DownloadResult Result, string Url, long TotalLength, long FreeSpace)> DownloadAsync(DownloadItem item)
         {
-            var result = (DownloadResult.Succeeded, item.Url, 0L, 0L);
+            var result = (DownloadResult.Success, item.Url, 0L, 0L);
 
             DownloadItem downloadItem = null;
 
@@ -456,7 +454,7 @@ namespace ZendaNex.Droid
                     {
                         Logger.Log($"INFO: {nameof(ItemDownloader)}.{nameof(DoItemDownloadAsync)}: failed to renew cookies. canStoreOnDevice returned not Ok status code: {statusCode}");
                         DownloadSessionMetadata.SaveDownloadQueue(downloadItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
-                        return (DownloadResult.InternalError, downloadItem.Url, 0, 0);
+                        return (DownloadResult.Failed, downloadItem.Url, 0, 0);
                     }
                     else
                     {
@@ -472,22 +470,22 @@ namespace ZendaNex.Droid
             if (string.IsNullOrEmpty(destinationPath))
             {
                 DownloadSessionMetadata.SaveDownloadQueue(downloadItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
-                return (DownloadResult.NoStorageAvailable, downloadItem.Url, totalSize, freeSpace);
+                return (DownloadResult.Failed, downloadItem.Url, totalSize, freeSpace);
             }
             else if (storage.Equals(StorageRequiredNotEnough, StringComparison.Ordinal))
             {
                 DownloadSessionMetadata.SaveDownloadQueue(downloadItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
-                return (DownloadResult.StorageFull, downloadItem.Url, totalSize, freeSpace);
+                return (DownloadResult.StorageRequiredNotEnough, downloadItem.Url, totalSize, freeSpace);
             }
             else if (storage.Equals(NoStoragePermissionAllowed, StringComparison.Ordinal))
             {
                 DownloadSessionMetadata.SaveDownloadQueue(downloadItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
-                return (DownloadResult.NoStorageAccess, downloadItem.Url, totalSize, freeSpace);
+                return (DownloadResult.StoragePermissionDenied, downloadItem.Url, totalSize, freeSpace);
             }
             else if (storage.Equals(StorageRequiredUnknown, StringComparison.Ordinal))
             {
                 DownloadSessionMetadata.SaveDownloadQueue(downloadItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
-                return (DownloadResult.InternalError, downloadItem.Url, totalSize, freeSpace);
+                return (DownloadResult.Failed, downloadItem.Url, totalSize, freeSpace);
             }
             else if (storage.Equals(FileNotAvailable, StringComparison.Ordinal))
             {
@@ -584,7 +582,7 @@ namespace ZendaNex.Droid
                         }
                     }
                 }
-                return (DownloadResult.Succeeded, downloadItem.Url, 0L, 0L);
+                return (DownloadResult.Success, downloadItem.Url, 0L, 0L);
             }
 
             using (var request = new DownloadManager.Request(Android.Net.Uri.Parse(downloadItem.Url)))
@@ -606,7 +604,7 @@ namespace ZendaNex.Droid
                     {
                         await optionallyShowStorageErrorAsync().ConfigureAwait(true);
                         DownloadSessionMetadata.SaveDownloadQueue(downloadItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
-                        return (DownloadResult.NoStorageAvailable, downloadItem.Url, 0L, 0L);
+                        return (DownloadResult.Failed, downloadItem.Url, 0L, 0L);
                     }
                 }
                 else
@@ -637,7 +635,7 @@ namespace ZendaNex.Droid
                     return (DownloadResult.Failed, downloadItem.Url, 0L, 0L);
                 }
                 reportProgressHandler.PostDelayed(() => reportProgressForDownload(downloadItem.DownloadID.ToString(CultureInfo.InvariantCulture)), 1000);
-                return (DownloadResult.Succeeded, downloadItem.Url, 0L, 0L);
+                return (DownloadResult.Success, downloadItem.Url, 0L, 0L);
             }                
         }
 
@@ -734,7 +732,7 @@ namespace ZendaNex.Droid
                                     {
                                         using (var values = new ContentValues())
                                         {
-                                            values.Put(DownloadManager.ColumnStatus, (int)DownloadStatus.Running);
+                                            values.Put(DownloadManager.ColumnStatus, (int)Android.App.DownloadStatus.Running);
                                             values.Put("control", 0);
                                             AppLaunchHelper.AppContext.ContentResolver.Update(Android.Net.Uri.Parse("content://downloads/my_downloads"), values, getWhereClauseForIds(new long[] { downloadItem.DownloadID }), getWhereArgsForIds(new long[] { downloadItem.DownloadID }));
                                         }
@@ -759,7 +757,7 @@ namespace ZendaNex.Droid
                             var progress = new Model.DownloadProgress 
                                                 {
                                                     Id = downloadItem.Id,
-                                                    Status = DownloadStatus.Running,
+                                                    Status = DownloadStatus.Downloading,
                                                     TotalLength = (long)totalSize,
                                                     DownloadedLength = (long)bytesSoFar,
                                                     Url = downloadItem.Url,
@@ -816,7 +814,7 @@ namespace ZendaNex.Droid
                             {
                                 var download = new Model.DownloadProgress
                                                 {
-                                                    Status = DownloadStatus.Cancelled,
+                                                    Status = DownloadStatus.Canceled,
                                                     Id = item.Id,
                                                     Title = item.FileName.Replace(".mp4", string.Empty, StringComparison.Ordinal),
                                                     Url = item.Url,
@@ -924,7 +922,7 @@ namespace ZendaNex.Droid
                 if ("mounted".Equals(sdCard, System.StringComparison.Ordinal)) 
                 {
                     List<string> downloaderPaths = new List<string>();
-                    if (userStoreService.GetDownloadLocation() == Model.DownloadLocation.Sd)
+                    if (userStoreService.GetDownloadLocation() == Model.DownloadLocation.SDCard)
                     {
                         downloaderPaths = GetDownloaderPaths(true, StoragePathsType.Removable);
                         if (!downloaderPaths.Any())
@@ -1247,7 +1245,7 @@ namespace ZendaNex.Droid
 						//We don't have actual metadata. We can set most of the info in the MediaServerLifecycle
                         var libItem = new LibraryItem {
                             LocalFilePath = filePath,                            
-                            Storage = LibraryItemStorage.Cache
+                            Storage = LibraryItemStorage.AppLocal
                         };
                         libItem.ID = item.Id;
                         remove = localLibraryService.CreateMediaItem(libItem, true);

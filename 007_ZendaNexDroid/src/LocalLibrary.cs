@@ -6,7 +6,6 @@ using System.IO;
 using AndroidX.Work;
 using TagLib;
 using Com.Ralbevex.Fetch2;
-using static ZendaNex.Droid.DownloadsSessionWorker;
 using ZendaNex.Droid;
 using System.Globalization;
 using System.Reflection;
@@ -17,7 +16,6 @@ using Android.Text.Format;
 using Java.IO;
 using Android.Graphics;
 using ZendaNex.Model;
-using static ZendaNex.Const;
 using Microsoft.Extensions.DependencyInjection;
 using Android.App;
 using File = System.IO.File;
@@ -129,7 +127,7 @@ namespace ZendaNex.Droid
                             updateLibraryItemThumbnailsFromDB(libraryItem);
                         }
 
-                        return databaseManager.CreateMediaItem(libraryItem, ItemDownloader.GetDownloaderPaths(storage: StoragePathsType.DefaultIn));
+                        return databaseManager.CreateMediaItem(libraryItem, ItemDownloader.GetDownloaderPaths(storagePathsType: StoragePathsType.All));
                     }
                 }
             }
@@ -253,7 +251,7 @@ namespace ZendaNex.Droid
             {
                 List<string> localItems = new List<string>();
 
-                var downloadPaths = ItemDownloader.GetDownloaderPaths(storage: StoragePathsType.DefaultIn);
+                var downloadPaths = ItemDownloader.GetDownloaderPaths(storagePathsType: StoragePathsType.All);
 
                 string namePattern = "*.mp4";
 
@@ -291,7 +289,7 @@ namespace ZendaNex.Droid
 
             try
             {
-                var downloadPaths = ItemDownloader.GetDownloaderPaths(storage: StoragePathsType.DefaultIn);
+                var downloadPaths = ItemDownloader.GetDownloaderPaths(storagePathsType: StoragePathsType.All);
 
                 string namePattern = "*.mp4";
 
@@ -320,7 +318,7 @@ namespace ZendaNex.Droid
 
                 // The database is synchronised with the full scan result only after every folder
                 // has been read.
-                databaseManager.UpdateLibraryItemsDatabase(libraryItems, ItemDownloader.GetDownloaderPaths(storage: StoragePathsType.DefaultIn));
+                databaseManager.UpdateLibraryItemsDatabase(libraryItems, ItemDownloader.GetDownloaderPaths(storagePathsType: StoragePathsType.All));
             }
             catch (Exception e)
             {
@@ -332,7 +330,7 @@ namespace ZendaNex.Droid
 
         public List<string> GetStoragePaths(StoragePathsType pathsType)
         {
-            return ItemDownloader.GetDownloaderPaths(isExisting: true, storage: pathsType);
+            return ItemDownloader.GetDownloaderPaths(save: true, storagePathsType: pathsType);
         }
 
         /// <summary>
@@ -345,7 +343,7 @@ namespace ZendaNex.Droid
 
             queryApplicationLibraryForNewMediaItems(libraryItems, existing);
             // New items are merged with their stored database state after the scan.
-            databaseManager.UpdateItemsFromDatabase(libraryItems, ItemDownloader.GetDownloaderPaths(storage: StoragePathsType.DefaultIn));
+            databaseManager.UpdateItemsFromDatabase(libraryItems, ItemDownloader.GetDownloaderPaths(storagePathsType: StoragePathsType.All));
 
             return libraryItems;
         }
@@ -362,7 +360,7 @@ namespace ZendaNex.Droid
 
         public bool UpdateMediaItem(LibraryItem libraryItem, bool createIfNotExisting)
         {
-            return databaseManager.UpdateMediaItem(libraryItem, createIfNotExisting, ItemDownloader.GetDownloaderPaths(storage: StoragePathsType.DefaultIn));
+            return databaseManager.UpdateMediaItem(libraryItem, createIfNotExisting, ItemDownloader.GetDownloaderPaths(storagePathsType: StoragePathsType.All));
         }
 
         public bool UpdateHomeItem(LibraryItem homeItem, bool createIfNotExisting)
@@ -383,7 +381,7 @@ namespace ZendaNex.Droid
 	                    if (isRecording(tag))
 	                    {
                             libraryItem = new LibraryItem {
-                                Storage = LibraryItemStorage.CustomStorageLocation,
+                                Storage = LibraryItemStorage.AppLocal,
                                 LocalFilePath = file
                             };
 
@@ -473,13 +471,13 @@ namespace ZendaNex.Droid
                             // Quality is derived from width alone: 1920 and up is 1080p, 1280 to
                             // 1919 is 720p, and anything below is SD.
                             if (tagLibFile.Properties.VideoWidth >= 1920) {
-                                    libraryItem.Quality = VideoQuality.HD1080p;
+                                    libraryItem.Quality = (int)VideoQuality.FHD;
                             }
                             else if (tagLibFile.Properties.VideoWidth >= 1280) {
-                                libraryItem.Quality = VideoQuality.HD720p;
+                                libraryItem.Quality = (int)VideoQuality.HD;
                             }
                             else {
-                                libraryItem.Quality = VideoQuality.SD;
+                                libraryItem.Quality = (int)VideoQuality.SD;
                             }
                         }
                         catch(Exception e) {
@@ -754,7 +752,7 @@ namespace ZendaNex.Droid
                                         result.Add(new Chapter()
                                         {
                                             StartTime = time,
-                                            Type = title == "Video" ? ChapterType.MainPrograming : title == "Advertisement" ? ChapterType.Commercial : ChapterType.Unknown,
+                                            Type = title == "Video" ? ChapterType.Video : title == "Advertisement" ? ChapterType.Advertisement : ChapterType.Unknown,
                                         });
                                     }
                                     reader.Close();
@@ -778,7 +776,7 @@ namespace ZendaNex.Droid
                     try
                     {
 
-                        var downloadPaths = ItemDownloader.GetDownloaderPaths(storage: StoragePathsType.DefaultIn);
+                        var downloadPaths = ItemDownloader.GetDownloaderPaths(storagePathsType: StoragePathsType.All);
                         
                         string namePattern = "*.mp4";
  

@@ -177,7 +177,7 @@ namespace ZendaNex.Droid
 
                             // If the retry could not be added to Fetch's queue, the next item is
                             // started instead so the queue does not stall.
-                            if (downloadResult.downloadResult != DownloadResult.AddToQueueSuccess)
+                            if (downloadResult.Result != DownloadResult.Success)
                             {
                                 await ItemDownloader.DownloadNextItemAsync().ConfigureAwait(false);
                             }
@@ -221,7 +221,7 @@ namespace ZendaNex.Droid
                         var progress = new ZendaNex.Model.DownloadProgress
                         {
                             Id = DownloadItem.Id,
-                            Status = Model.DownloadStatus.Started,
+                            Status = Model.DownloadStatus.Downloading,
                             Title = DownloadItem.FileName.Replace(".mp4", string.Empty, StringComparison.Ordinal),
                             TotalLength = download.Total,
                             DownloadedLength = download.Downloaded,

@@ -41,3 +41,8 @@ namespace Android.App
         public void SetShowBadge(bool showBadge) => CanShowBadge = showBadge;
     }
 }
+
+namespace Android.App
+{
+    public enum DownloadPausedReason { WaitingToRetry = 1, WaitingForNetwork = 2, QueuedForWifi = 3, Unknown = 4 }
+}

@@ -18,6 +18,24 @@ namespace Java.Lang
 		// With no Java object behind the peer, the JNI call answers its default.
 		public virtual long LongValue () => 0;
 	}
+
+	public partial class Long
+	{
+		public static string ToString (long l) => l.ToString (System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	public sealed partial class StringBuilder : Object
+	{
+		private readonly System.Text.StringBuilder text = new System.Text.StringBuilder ();
+
+		public StringBuilder Append (string? str)
+		{
+			text.Append (str ?? "null");
+			return this;
+		}
+
+		public override string ToString () => text.ToString ();
+	}
 }
 
 namespace Java.Util.Concurrent
@@ -51,6 +69,29 @@ namespace Java.Util.Concurrent
 		public static Task<Java.Lang.Object?> GetAsync (this IFuture future, long timeout, TimeUnit unit)
 		{
 			return Task.Run (() => future.Get (timeout, unit));
+		}
+	}
+}
+
+namespace Java.IO
+{
+	public partial class FileOutputStream : Java.Lang.Object
+	{
+		private readonly System.IO.FileStream stream;
+
+		public FileOutputStream (string name)
+		{
+			stream = new System.IO.FileStream (name, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
+		}
+
+		public void Write (byte[] b, int off, int len) => stream.Write (b, off, len);
+
+		protected override void Dispose (bool disposing)
+		{
+			if (disposing) {
+				stream.Dispose ();
+			}
+			base.Dispose (disposing);
 		}
 	}
 }
