@@ -32,12 +32,6 @@ namespace ZendaNex.ViewModel
 			deviceInfoService.OrientationChanged += DeviceInfoService_OrientationChanged;
 		}
 
-		/// <summary>
-		/// Runs the section's background work one task at a time (the Cloud view model waits on
-		/// it before it follows a deep link).
-		/// </summary>
-		public TaskQueue TaskQueue { get; } = new TaskQueue();
-
 		public bool IsLoading
 		{
 			get { return isLoading; }
@@ -73,6 +67,11 @@ namespace ZendaNex.ViewModel
 		public bool IsAndroidTV => deviceInfoService.IsAndroidTV;
 
 		/// <summary>
+		/// The platform the app runs on (Device.RuntimePlatform: "Android", "iOS", ...).
+		/// </summary>
+		public string Platform => Xamarin.Forms.Device.RuntimePlatform;
+
+		/// <summary>
 		/// The screen's orientation, kept up to date from the device's OrientationChanged.
 		/// </summary>
 		public DeviceOrientation DeviceOrientation
@@ -100,6 +99,23 @@ namespace ZendaNex.ViewModel
 			try
 			{
 				await task().ConfigureAwait(true);
+			}
+			finally
+			{
+				IsLoading = wasLoading;
+			}
+		}
+
+		/// <summary>
+		/// Shows the busy indicator (IsLoading) until the task ends.
+		/// </summary>
+		public async Task AwaitTaskWithActivityIndicatorAsync(Task task)
+		{
+			var wasLoading = IsLoading;
+			IsLoading = true;
+			try
+			{
+				await task.ConfigureAwait(true);
 			}
 			finally
 			{
