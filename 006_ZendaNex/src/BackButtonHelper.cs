@@ -92,7 +92,7 @@ namespace ZendaNex
 				// Already at Main: refreshes the content view only when it shows its root item.
 				if( cloud.SelectedItem == CloudItem.Content && cloud.MediaContent.SelectedItemIsRoot)
 				{
-					cloud.MediaContent.Refresh.Execute( null);
+					cloud.MediaContent.RefreshSelected.Execute( null);
 				}
 			}
 

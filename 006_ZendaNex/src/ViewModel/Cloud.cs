@@ -519,7 +519,7 @@ namespace ZendaNex.ViewModel
 
                                         // Here auto download is switched on but not active right
                                         // now; unlike the off case, no offpeak/final is sent.
-                                        if (!libraryViewModel.GetActiveAutoDownload())
+                                        if (!libraryViewModel.GetActiveAutoDownload(false))
                                         {
                                             Logger.Log($"INFO: Cloud.handleNotificationReceived: autodownload is not active");
                                             return;
@@ -564,7 +564,7 @@ namespace ZendaNex.ViewModel
                                             // the already-added branch.
                                             _ = localLibraryService.CreateCloudItemId(rid);
 
-                                            await libraryViewModel.DownloadItemAsync(cloudItem).ConfigureAwait(false);
+                                            await libraryViewModel.DownloadItemAsync(cloudItem, false).ConfigureAwait(false);
                                         }
                                         else
                                         {
@@ -655,7 +655,7 @@ namespace ZendaNex.ViewModel
 
                     // With auto download active no "ready" notification is raised, because the
                     // download starts right away instead.
-                    if (!libraryViewModel.GetActiveAutoDownload())
+                    if (!libraryViewModel.GetActiveAutoDownload(false))
                     {
                         if (shouldSendLocalNotification)
                         {
@@ -700,7 +700,7 @@ namespace ZendaNex.ViewModel
                             {
                                 _ = localLibraryService.CreateCloudItemId(id);
 
-                                await libraryViewModel.DownloadItemAsync(libraryItem).ConfigureAwait(false);
+                                await libraryViewModel.DownloadItemAsync(libraryItem, false).ConfigureAwait(false);
                             }
                             else
                             {
@@ -811,7 +811,7 @@ namespace ZendaNex.ViewModel
                             libraryViewModel.SelectedCloudItem = cloudItem;
                         });
 
-                        if (!libraryViewModel.GetActiveAutoDownload() && cloudItem != null && message.Type == AppNotificationType.RecordingReady)
+                        if (!libraryViewModel.GetActiveAutoDownload(false) && cloudItem != null && message.Type == AppNotificationType.RecordingReady)
                         {
                             // A one-shot timer, since the callback returns false. The 2 second
                             // delay lets the library view settle before the download prompt
@@ -897,7 +897,7 @@ namespace ZendaNex.ViewModel
 
                         if (e.AuthMode == AppNavigationAuthMode.SignUp)
                         {
-                            await RegisterNew.ShowSignUpAsync(offer: RegisterNewContext.Offer).ConfigureAwait(true);
+                            await RegisterNew.ShowSignUpAsync(RegisterNewContext.Offer).ConfigureAwait(true);
                         }
                         else
                         {
