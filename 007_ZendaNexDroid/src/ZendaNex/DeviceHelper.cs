@@ -78,7 +78,7 @@ namespace ZendaNex
         /// Initializes Forms, then turns the Tablet idiom into Phone when the smallest screen width
         /// is under 800 dp, and registers the FFImageLoading renderer.
         /// </summary>
-        public static void FormsInit(Context context, Bundle bundle)
+        public static void FormsInit(Context context, Bundle bundle = null)
         {
             try
             {
