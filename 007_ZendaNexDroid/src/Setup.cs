@@ -47,6 +47,8 @@ namespace ZendaNex.Droid
             serviceCollection.AddSingleton<IImageTools, ImageTools>();
             serviceCollection.AddSingleton<IObjectCache<BitmapDrawable>, ImageCache>();
             serviceCollection.AddSingleton<ICustomBlurredTransformation, CustomBlurredTransformation>();
+            serviceCollection.AddSingleton<ICustomCornersTransformation, CustomCornersTransformation>();
+            serviceCollection.AddSingleton<IAppReview, AppReview>();
             serviceCollection.AddSingleton<IGoogleCast, GoogleCast>();
             serviceCollection.AddSingleton<IAmazonFling, AmazonFling>();
             serviceCollection.AddSingleton(s => Xamarin.Facebook.CallbackManagerFactory.Create());

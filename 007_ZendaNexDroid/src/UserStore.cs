@@ -15,7 +15,7 @@ namespace ZendaNex.Droid
         /// Blocks on the async secure storage read; returns null if the value is missing, empty or
         /// cannot be read.
         /// </summary>
-        private Account getAccount(string serviceId)
+        private Xamarin.Auth.Account getAccount(string serviceId)
 		{
 			try
 			{
@@ -24,7 +24,7 @@ namespace ZendaNex.Droid
 				var accountJson = result.Result;
 				if (!string.IsNullOrWhiteSpace(accountJson))
 				{
-					return Newtonsoft.Json.JsonConvert.DeserializeObject<Account>(accountJson);
+					return Newtonsoft.Json.JsonConvert.DeserializeObject<Xamarin.Auth.Account>(accountJson);
 				}
 			}
 			catch (Exception ex)
@@ -104,7 +104,7 @@ namespace ZendaNex.Droid
 			//Note: since we failed to remove old account store data, we just need to override it, if it exists
 			if (account == null)
 			{ 
-				account = new Account();
+				account = new Xamarin.Auth.Account();
 			}
 			try
 			{

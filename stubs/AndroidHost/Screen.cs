@@ -111,7 +111,14 @@ namespace AndroidHost
             switch (element)
             {
                 case ListView list:
+                    walkHeader(list, list.Header, list.HeaderTemplate, childDepth);
                     walkList(list, childDepth);
+                    walkHeader(list, list.Footer, list.FooterTemplate, childDepth);
+                    return;
+                case StructuredItemsView structured:
+                    walkHeader(structured, structured.Header, structured.HeaderTemplate, childDepth);
+                    walkItems(structured, childDepth);
+                    walkHeader(structured, structured.Footer, structured.FooterTemplate, childDepth);
                     return;
                 case ItemsView items:
                     walkItems(items, childDepth);
@@ -154,6 +161,21 @@ namespace AndroidHost
             for (int i = 0; i < rows.Count; i++)
             {
                 walkCell(list, rows[i], -1, i, depth);
+            }
+        }
+
+        /// <summary>A list's header or footer: a view as it is, else its template made for the data.</summary>
+        private void walkHeader(View list, object header, DataTemplate template, int depth)
+        {
+            if (header is View view)
+            {
+                walk(view, depth, null);
+            }
+            else if (header != null && template?.CreateContent() is View made)
+            {
+                made.Parent = list;
+                made.BindingContext = header;
+                walk(made, depth, null);
             }
         }
 
