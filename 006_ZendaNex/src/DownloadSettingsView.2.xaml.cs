@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using ZendaNex.Services;
 using Xamarin.Essentials;
 
 namespace ZendaNex

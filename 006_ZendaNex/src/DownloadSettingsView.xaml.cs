@@ -6,13 +6,6 @@ namespace ZendaNex
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DownloadSettingsView : ContentView
     {
-        /// <summary>
-        /// Defaults to 0, so BackButtonID reads 0 until it is set or bound.
-        /// </summary>
-        public static readonly BindableProperty
-        BackButtonIDProperty =
-           BindableProperty.Create(nameof(DownloadSettingsView.BackButtonID), typeof(int), typeof(DownloadSettingsView), 0);
-
         public int BackButtonID
         {
             get
