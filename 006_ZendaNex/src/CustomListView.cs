@@ -94,6 +94,22 @@ namespace ZendaNex
         }
 
         /// <summary>
+        /// Scrolls to the item; a failure is logged under the caller's name (context) and not
+        /// thrown, so a list that changed meanwhile does not break the caller.
+        /// </summary>
+        public void ScrollTo(object item, Xamarin.Forms.ScrollToPosition position, bool animated, string context)
+        {
+            try
+            {
+                ScrollTo(item, position, animated);
+            }
+            catch (Exception e)
+            {
+                Logger.Log($"WARNING: {context}.ScrollTo: " + e.Message);
+            }
+        }
+
+        /// <summary>
         /// A MaxHeightRequest of zero or more caps the height the list asks for.
         /// </summary>
         protected override SizeRequest OnMeasure(double widthConstraint, double heightConstraint)

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 
 namespace ZendaNex
@@ -62,6 +63,16 @@ namespace ZendaNex
         {
             get { return (string)GetValue(ScrollToProperty); }
             set { SetValue(ScrollToProperty, value); }
+        }
+
+        /// <summary>
+        /// Scrolls as setting ScrollTo does ("x,y" or "EndHorizontal[, animated]"), also when the
+        /// same position is asked for again.
+        /// </summary>
+        public Task ScrollToEndAsync(string position)
+        {
+            scrollTo(position);
+            return Task.CompletedTask;
         }
 
         private void scrollTo(string position)

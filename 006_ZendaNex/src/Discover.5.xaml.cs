@@ -1,20 +1,18 @@
-using ZendaNex.Core;
-using ZendaNex.Core.ProductManager;
+using System;
 using ZendaNex.ViewModel;
-
-using Prism.Navigation;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace ZendaNex {
-    [XamlCompilation( XamlCompilationOptions.Compile )]
 	public partial class Discover : SlidingContentView {        
 
-        public Discover ()
+        /// <summary>
+        /// The search's part of the constructor (Discover.xaml.cs calls it after
+        /// InitializeComponent): the suggestion rows and the taps that search.
+        /// </summary>
+        private void initializeSearch ()
         {
-            InitializeComponent ();            
-
             // The template calls this factory once per realized row, so each row gets its own
             // cell, grid and label.
             suggestionsListView.ItemTemplate = new DataTemplate( CreateSuggestionCell );
@@ -22,6 +20,24 @@ namespace ZendaNex {
             // listener
             searchLayout.OnClicked += handlerIndexChanged_ProgramListItemTapped;
             suggestionsListView.ItemTapped += handlerIndexChanged_ProgramListItemTapped;
+        }
+
+        /// <summary>
+        /// A tapped suggestion is searched for, through the search frame's command as if typed;
+        /// after the search button (its command has searched already) nothing more is needed. The
+        /// tapped row is not left selected.
+        /// </summary>
+        private void handlerIndexChanged_ProgramListItemTapped ( object sender, EventArgs e )
+        {
+            if ( e is ItemTappedEventArgs tapped && tapped.Item is string suggestion )
+            {
+                suggestionsListView.SelectedItem = null;
+                var command = searchLayout.Command;
+                if ( command != null && command.CanExecute( suggestion ) )
+                {
+                    command.Execute( suggestion );
+                }
+            }
         }
 
         private object CreateSuggestionCell ()

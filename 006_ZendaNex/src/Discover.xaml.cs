@@ -2,12 +2,9 @@ using System;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using ZendaNex.Model;
-using ZendaNex.Service.Repositories.Abstractions;
-using ZendaNex.Service.Services.Abstractions;
 using ZendaNex.ViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using ZendaNex.Service;
 
 namespace ZendaNex
 {
@@ -22,6 +19,7 @@ namespace ZendaNex
         public Discover()
         {
             InitializeComponent();
+            initializeSearch();
 
             keyboardHelperService.Changing += KeyboardHelperService_KeyboardChanging;
             keyboardHelperService.Changed += KeyboardHelperService_KeyboardChanged;

@@ -198,6 +198,11 @@ namespace ZendaNex
 
 		#endregion
 
+		/// <summary>
+		/// Raised when the search button has been clicked (after its command ran).
+		/// </summary>
+		public event EventHandler OnClicked;
+
 		#region Methods
 
 		public void FocusSearchPhraseEntry()
@@ -249,11 +254,12 @@ namespace ZendaNex
 
 		/// <summary>
 		/// The search itself runs through the button's Command. This handler only drops focus from
-		/// the entry.
+		/// the entry and tells OnClicked's listeners.
 		/// </summary>
 		void Search_Clicked(object sender, System.EventArgs e)
 		{
 			SearchPhraseEntry.Unfocus();
+			OnClicked?.Invoke(this, e);
 		}
 
 		#endregion
