@@ -24,12 +24,6 @@ namespace ZendaNex.ViewModel
 		private bool isOnDev;
 		private DeviceOrientation deviceOrientation;
 
-		/// <summary>
-		/// The queue this view model runs its navigation and loading work on, one task at a time;
-		/// others may wait for it to drain (WaitAllAsync).
-		/// </summary>
-		public TaskQueue TaskQueue { get; } = new TaskQueue();
-
 		protected ViewModelBase()
 		{
 			deviceOrientation = deviceInfoService.GetScreenOrientation();
@@ -73,6 +67,11 @@ namespace ZendaNex.ViewModel
 		public bool IsAndroidTV => deviceInfoService.IsAndroidTV;
 
 		/// <summary>
+		/// The platform the app runs on (Device.RuntimePlatform: "Android", "iOS", ...).
+		/// </summary>
+		public string Platform => Xamarin.Forms.Device.RuntimePlatform;
+
+		/// <summary>
 		/// The screen's orientation, kept up to date from the device's OrientationChanged.
 		/// </summary>
 		public DeviceOrientation DeviceOrientation
@@ -100,6 +99,23 @@ namespace ZendaNex.ViewModel
 			try
 			{
 				await task().ConfigureAwait(true);
+			}
+			finally
+			{
+				IsLoading = wasLoading;
+			}
+		}
+
+		/// <summary>
+		/// Shows the busy indicator (IsLoading) until the task ends.
+		/// </summary>
+		public async Task AwaitTaskWithActivityIndicatorAsync(Task task)
+		{
+			var wasLoading = IsLoading;
+			IsLoading = true;
+			try
+			{
+				await task.ConfigureAwait(true);
 			}
 			finally
 			{
