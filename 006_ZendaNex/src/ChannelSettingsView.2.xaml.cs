@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZendaNex
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ChannelSettingsView : ContentView
     {
         /// <summary>

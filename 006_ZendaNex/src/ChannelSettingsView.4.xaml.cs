@@ -66,7 +66,7 @@ namespace ZendaNex
                     {
                         HorizontalOptions = LayoutOptions.FillAndExpand,
                         VerticalOptions = LayoutOptions.Center,
-                        Spacing = (double)Application.Current.Resources["channelTemplateItemsVerticalSpacing"],
+                        Spacing = (double)(OnIdiom<double>)Application.Current.Resources["channelTemplateItemsVerticalSpacing"],
                         Children = {
                                 shortNameLabel,
                                 usernameLabel,

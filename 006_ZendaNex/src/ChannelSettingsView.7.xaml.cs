@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace ZendaNex
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ChannelSettingsView : ContentView
     {
 
@@ -32,7 +31,7 @@ namespace ZendaNex
                 {
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     VerticalOptions = LayoutOptions.Start,
-                    Spacing = (double)GetStaticResource("channelTemplateItemsVerticalSpacing")
+                    Spacing = (double)(OnIdiom<double>)GetStaticResource("channelTemplateItemsVerticalSpacing")
                 };
 
                 var channelNameLabel = new Label

@@ -295,12 +295,12 @@ namespace ZendaNex.ViewModel
 					else
 					{
 						// Every channel must be a ChannelEx, or Cast throws InvalidCastException.
-						// Channels with CredentialsType.None are left out because they need no
+						// Channels with ChannelCredentialsType.Anonymous are left out because they need no
 						// sign-in.
 						this.ChannelsWithLoginOptions =
 							new ObservableCollection<IContentItem>(
 								this.channels.Cast<ChannelEx>()
-									.Where(c => c.CredentialsType != CredentialsType.None));
+									.Where(c => c.CredentialsType != ChannelCredentialsType.Anonymous));
 
 						// Grouping reads ChannelsWithLoginOptions, so it must run after that list
 						// is assigned.
