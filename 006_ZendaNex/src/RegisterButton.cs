@@ -205,6 +205,22 @@ namespace ZendaNex
             set { SetValue(ImageColumnIndexProperty, value); }
         }
 
+        /// <summary>
+        /// The frame's corner radius in whole units, as the pages give it per idiom.
+        /// </summary>
+        public static readonly new BindableProperty CornerRadiusProperty = BindableProperty.Create(
+            propertyName: nameof(CornerRadius),
+            returnType: typeof(int),
+            declaringType: typeof(RegisterButton),
+            defaultValue: -1,
+            propertyChanged: (bindable, oldValue, newValue) => ((Frame)bindable).CornerRadius = (int)newValue);
+
+        public new int CornerRadius
+        {
+            get { return (int)GetValue(CornerRadiusProperty); }
+            set { SetValue(CornerRadiusProperty, value); }
+        }
+
         public static readonly BindableProperty BorderWidthProperty = BindableProperty.Create(
             propertyName: nameof(BorderWidth),
             returnType: typeof(int),
@@ -215,22 +231,6 @@ namespace ZendaNex
         {
             get { return (int)GetValue(BorderWidthProperty); }
             set { SetValue(BorderWidthProperty, value); }
-        }
-
-        /// <summary>
-        /// The frame's corner radius in whole points, as the pages give it.
-        /// </summary>
-        public static new readonly BindableProperty CornerRadiusProperty = BindableProperty.Create(
-            propertyName: nameof(CornerRadius),
-            returnType: typeof(int),
-            declaringType: typeof(RegisterButton),
-            defaultValue: -1,
-            propertyChanged: (b, o, n) => ((Frame)b).CornerRadius = (int)n);
-
-        public new int CornerRadius
-        {
-            get { return (int)GetValue(CornerRadiusProperty); }
-            set { SetValue(CornerRadiusProperty, value); }
         }
 
         public static readonly BindableProperty ButtonCommandProperty = BindableProperty.Create(
