@@ -1,4 +1,3 @@
-using AndroidLogic;
 using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

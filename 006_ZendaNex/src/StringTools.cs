@@ -100,7 +100,7 @@ namespace ZendaNex
         /// <summary>
         /// The url with the parameter name set to value (replaced when present, else added).
         /// </summary>
-        public static string AddOrUpdateUrlQueryStringParameter(string url, string name, string value)
+        public static string AddOrUpdateUrlQueryStringParameter(this string url, string name, string value)
         {
             if (url == null)
             {

@@ -1,7 +1,4 @@
 using Microsoft.Extensions.DependencyInjection;
-using ZendaNex.Common.Helpers;
-using ZendaNex.Common.Services.AlertView;
-using ZendaNex.Common.Services.Reachability;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -56,7 +53,7 @@ namespace ZendaNex
                     {
                         // Alert only while this page is still on top and the device has no
                         // network, so a failure after leaving or while online stays silent.
-                        if (Application.Current.MainPage is NavigationPage navigationPage && navigationPage.CurrentPage is WebViewPage && reachabilityHelperService.InternetConnectionStatus == NetworkAccess.None)
+                        if (Application.Current.MainPage is NavigationPage navigationPage && navigationPage.CurrentPage is WebViewPage && reachabilityHelperService.InternetConnectionStatus == NetworkStatus.NotReachable)
                         {
                             Device.BeginInvokeOnMainThread(async () => {
                                 // ConfigureAwait(true) keeps Reload on the main thread.
