@@ -357,7 +357,8 @@ cds.MapGet("/content/{id}/personal", (HttpContext c, string id) =>
         return Results.NotFound();
     if (!browsable(c, id))
         return Results.Unauthorized();
-    return Results.Json(new JsonArray(), json);
+    var ids = catalog["Personal"][channelOf[id]]?["Anonymous"]?.AsArray().Select(x => (string)x) ?? new string[0];
+    return Results.Json(ids.Select(x => publicItem(items[x])), json);
 });
 cds.MapPost("/content/{id}/personal/{profile}", async (HttpContext c, string id, string profile) =>
 {
