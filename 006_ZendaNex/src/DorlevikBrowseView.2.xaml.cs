@@ -159,7 +159,7 @@ namespace ZendaNex
             // The cast resolves the idiom right away through OnIdiom's implicit conversion,
             // because SetValue needs a real Thickness. The padding is fixed for the device at
             // construction time: 5,0,20,0 on tablet or desktop, 3,0,10,0 on phone.
-            recordFolderCustomButton.SetValue (Layout.PaddingProperty, (Thickness)new OnIdiom<Thickness> { Default = new Thickness (5, 0, 20, 0), Phone = new Thickness (3, 0, 10, 0) });
+            recordFolderCustomButton.SetValue (Xamarin.Forms.Layout.PaddingProperty, (Thickness)new OnIdiom<Thickness> { Default = new Thickness (5, 0, 20, 0), Phone = new Thickness (3, 0, 10, 0) });
             recordFolderButton.Children.Add (recordFolderCustomButton);
 
             // Breadcrumbs scroll view

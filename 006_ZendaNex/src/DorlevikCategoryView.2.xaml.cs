@@ -15,7 +15,7 @@ namespace ZendaNex
         {
             var inverseBoolConverter = new InverseBoolConverter();
             var booleanAndConverter = new BooleanAndConverter();
-            var categoryItemTemplateHorizontal = new DataTemplate(LoadCategoryItemTemplateHorizontal);
+            var categoryItemTemplateHorizontal = new DataTemplate(CreateItemView);
 
             var resources = new ResourceDictionary();
             resources.Add("nullOrWhiteSpaceStringToBoolConverter", new NullOrWhiteSpaceStringToBoolConverter());

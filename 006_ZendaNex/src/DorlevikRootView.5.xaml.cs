@@ -192,13 +192,13 @@ namespace ZendaNex {
             private object FindStaticResource(string key) {
                 foreach (var parent in parentValues)
                 {
-                    if (parent is IResourcesProvider provider && provider.IsResourcesCreated && provider.Resources.TryGetValue(key, out var value))
+                    if (parent is VisualElement provider && provider.Resources.TryGetValue(key, out var value))
                         return value;
                     if (parent is ResourceDictionary dictionary && dictionary.TryGetValue(key, out var dictionaryValue))
                         return dictionaryValue;
                 }
 
-                if (Application.Current is IResourcesProvider application && application.IsResourcesCreated && application.Resources.TryGetValue(key, out var applicationValue))
+                if (Application.Current is Application application && application.Resources.TryGetValue(key, out var applicationValue))
                     return applicationValue;
 
                 throw new KeyNotFoundException($"StaticResource not found for key {key}");

@@ -7,7 +7,7 @@ namespace ZendaNex
         private void __InitComponentRuntime ()
         {
             global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml (this, typeof(global::ZendaNex.DorlevikView));
-            dorlevikView = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.ContentView> (this, "dorlevikView");
+            dorlevikView = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::ZendaNex.DorlevikView> (this, "dorlevikView");
             backButton = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::ZendaNex.ImageButton> (this, "backButton");
             searchFrame = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::ZendaNex.SearchFrame> (this, "searchFrame");
             rootView = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::ZendaNex.DorlevikRootView> (this, "rootView");

@@ -32,6 +32,12 @@ namespace ZendaNex.ViewModel
 			deviceInfoService.OrientationChanged += DeviceInfoService_OrientationChanged;
 		}
 
+		/// <summary>
+		/// Runs the section's background work one task at a time (the Cloud view model waits on
+		/// it before it follows a deep link).
+		/// </summary>
+		public TaskQueue TaskQueue { get; } = new TaskQueue();
+
 		public bool IsLoading
 		{
 			get { return isLoading; }
