@@ -103,7 +103,7 @@ namespace ZendaNex.Droid
                                 if (remoteNotificationsService.RaiseNotificationReceived(new AppNotificationMessage
                                 {
                                     ID = nid,
-                                    Type = AppNotificationType.PnsNotification,
+                                    Type = AppNotificationType.RemoteNotification,
                                     WaitHandle = taskCompletionSource
                                 }))
                                 {
@@ -122,15 +122,15 @@ namespace ZendaNex.Droid
                             AppNotificationType? type;
                             if (subType == "hb")
                             {
-                                type = AppNotificationType.Heartbeat;
+                                type = AppNotificationType.RemoteNotificationSystemHeartbeat;
                             }
                             else if (subType == "sr")
                             {
-                                type = AppNotificationType.SyncRequest;
+                                type = AppNotificationType.RemoteNotificationSystemSupportRequest;
                             }
                             else if (subType == "sd")
                             {
-                                type = AppNotificationType.SyncData;
+                                type = AppNotificationType.RemoteNotificationSystemScheduleDownload;
                             }
                             else
                             {

@@ -19,6 +19,32 @@ namespace Java.Lang
 		public virtual long LongValue () => 0;
 	}
 
+	public partial class Integer
+	{
+		public Integer (int value) => Value = value;
+
+		public int Value { get; }
+
+		public static Class Type { get; } = Class.FromType (typeof (int));
+
+		public override long LongValue () => Value;
+	}
+
+	public sealed partial class Class
+	{
+		// The method of that name declared by the class (the stand-in's own .NET methods); NoSuchMethodException when there is none.
+		public Java.Lang.Reflect.Method GetDeclaredMethod (string name, params Class[] parameterTypes)
+		{
+			var method = Type.GetMethod (name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+			return method == null ? throw new NoSuchMethodException (name) : new Java.Lang.Reflect.Method (method);
+		}
+	}
+
+	public partial class NoSuchMethodException : ReflectiveOperationException
+	{
+		public NoSuchMethodException (string message) : base (message) { }
+	}
+
 	public partial class Long
 	{
 		public static string ToString (long l) => l.ToString (System.Globalization.CultureInfo.InvariantCulture);
@@ -69,6 +95,28 @@ namespace Java.Util.Concurrent
 		public static Task<Java.Lang.Object?> GetAsync (this IFuture future, long timeout, TimeUnit unit)
 		{
 			return Task.Run (() => future.Get (timeout, unit));
+		}
+	}
+}
+
+namespace Java.Lang.Reflect
+{
+	public sealed partial class Method : Java.Lang.Object
+	{
+		private readonly System.Reflection.MethodInfo info;
+
+		internal Method (System.Reflection.MethodInfo info) => this.info = info;
+
+		public bool Accessible { get; set; }
+
+		public Java.Lang.Object? Invoke (Java.Lang.Object? obj, params Java.Lang.Object[] args)
+		{
+			var parameters = info.GetParameters ();
+			var values = new object?[args.Length];
+			for (int i = 0; i < args.Length; i++) {
+				values[i] = args[i] is Java.Lang.Integer number && parameters[i].ParameterType != typeof (Java.Lang.Integer) ? Convert.ChangeType (number.Value, parameters[i].ParameterType) : args[i];
+			}
+			return info.Invoke (obj, values) as Java.Lang.Object;
 		}
 	}
 }

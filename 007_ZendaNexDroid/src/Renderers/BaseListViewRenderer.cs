@@ -9,7 +9,6 @@ using Microsoft.Extensions.DependencyInjection;
 using ZendaNex.Droid.Common;
 using Xamarin.Forms.Platform.Android;
 using static Android.Views.View;
-using static ZendaNex.Droid.DependencyServices.Initialization;
 
 namespace ZendaNex.Droid.Renderers
 {

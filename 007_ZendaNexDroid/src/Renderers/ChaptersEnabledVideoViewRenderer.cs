@@ -455,7 +455,7 @@ namespace ZendaNex.Droid.Renderers
             playerStateChanged(/*Element.IsPlaying = */false, /*isPlayerStartRequested = */false);
         }
 
-        private void theVideoView_Info(object sender, MediaPlayer.InfoEventArgs infoEventArgs)
+        private void theVideoView_Info(object sender, Android.Media.MediaPlayer.InfoEventArgs infoEventArgs)
         {
             if (infoEventArgs.What == MediaInfo.MetadataUpdate)
             {
@@ -716,7 +716,7 @@ namespace ZendaNex.Droid.Renderers
             ClosePlayer(true);
         }
 
-        private void theVideoView_Error(object sender, MediaPlayer.ErrorEventArgs e)
+        private void theVideoView_Error(object sender, Android.Media.MediaPlayer.ErrorEventArgs e)
         {
             // A bookmark of 0 makes the next open start from the beginning.
             video.BookmarkTime = 0;
@@ -833,7 +833,7 @@ namespace ZendaNex.Droid.Renderers
 
             // With subtitles added, the start waits for the metadata update in theVideoView_Info.
             if (!hasSubsToPlay)
-                seekOrStartVideoPlayer(sender as MediaPlayer);//No subs
+                seekOrStartVideoPlayer(sender as Android.Media.MediaPlayer);//No subs
         }
 
         /// <summary>
@@ -841,7 +841,7 @@ namespace ZendaNex.Droid.Renderers
         /// do not play from 0. Without one, it seeks and starts at once. The handler is removed
         /// before it is added, so repeated calls do not stack it.
         /// </summary>
-        private void seekOrStartVideoPlayer(MediaPlayer mediaPlayer)
+        private void seekOrStartVideoPlayer(Android.Media.MediaPlayer mediaPlayer)
         {
             if (initialPlaybackTime != TimeSpan.Zero)
             {
@@ -862,7 +862,7 @@ namespace ZendaNex.Droid.Renderers
 
         private void startTheVideoViewAfterSeek(object sender, EventArgs e)
         {
-            var mediaPlayer = sender as MediaPlayer;
+            var mediaPlayer = sender as Android.Media.MediaPlayer;
             if (mediaPlayer != null)
             {
                 mediaPlayer.SeekComplete -= startTheVideoViewAfterSeek;
@@ -1289,7 +1289,7 @@ namespace ZendaNex.Droid.Renderers
             }
         }
 
-        private MediaPlayer getMediaPlayer()
+        private Android.Media.MediaPlayer getMediaPlayer()
         {
             try
             {   //Get via reflection is allowed
@@ -1297,7 +1297,7 @@ namespace ZendaNex.Droid.Renderers
                 if (playerField != null)
                 {
                     playerField.Accessible = true;
-                    return playerField.Get(theVideoView) as MediaPlayer;
+                    return playerField.Get(theVideoView) as Android.Media.MediaPlayer;
                 }
             }
             catch { }
