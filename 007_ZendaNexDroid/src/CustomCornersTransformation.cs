@@ -20,7 +20,7 @@ namespace ZendaNex.Droid
                 int width = source.Width;
                 int height = source.Height;
                 Color borderColorNativ = borderColor.ToAndroid();
-                bool isLeftMode = style == CornersTransformationStyle.Left;
+                bool isLeftMode = style == CornersTransformationStyle.TopLeft;
 
                 Bitmap result = Bitmap.CreateBitmap(width, height, Bitmap.Config.Argb8888);
                 result.HasAlpha = true;

@@ -1,4 +1,4 @@
-// Stand-in for the Android.Graphics members the head's image tools call: a bitmap's pixel bytes through a buffer, a scale matrix on a canvas.
+// Stand-in for the Android.Graphics members the head's image tools call: a bitmap's pixel bytes through a buffer, a scale matrix on a canvas, arcs in a path, a paint's blend mode.
 using Java.Nio;
 
 namespace Android.Graphics
@@ -45,5 +45,17 @@ namespace Android.Graphics
     {
         // The matrix bitmaps drawn at a point are scaled by.
         public Matrix Matrix { get; set; }
+    }
+
+    public enum BlendMode { Clear = 0, Src = 1, Dst = 2, SrcOver = 3, Modulate = 25, Multiply = 24 }
+
+    public partial class Path
+    {
+        public void ArcTo(float left, float top, float right, float bottom, float startAngle, float sweepAngle, bool forceMoveTo) => include(new RectF(left, top, right, bottom));
+    }
+
+    public partial class Paint
+    {
+        public BlendMode BlendMode { get; set; } = BlendMode.SrcOver;
     }
 }

@@ -229,7 +229,7 @@ namespace Android.Graphics
         public int ByteCount => Pixels.Length * 4;
         public int AllocationByteCount => ByteCount;
         public int Density { get; set; }
-        public bool HasAlpha => true;
+        public bool HasAlpha { get; set; } = true;
 
         public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(width, height, config);
 

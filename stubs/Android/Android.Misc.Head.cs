@@ -577,7 +577,7 @@ namespace Android.Media
 
     public enum MediaError { Unknown = 1, ServerDied = 100 }
 
-    public enum MediaInfo { Unknown = 1, VideoRenderingStart = 3, BufferingStart = 701, BufferingEnd = 702 }
+    public enum MediaInfo { Unknown = 1, VideoRenderingStart = 3, BufferingStart = 701, BufferingEnd = 702, MetadataUpdate = 802 }
 
     public partial class MediaPlayer : Java.Lang.Object
     {

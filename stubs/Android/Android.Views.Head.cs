@@ -10,7 +10,7 @@ namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 
-    public enum Keycode { Unknown = 0, Back = 4, DpadUp = 19, DpadDown = 20, DpadLeft = 21, DpadRight = 22, DpadCenter = 23, Tab = 61, Enter = 66, Del = 67, Menu = 82, Search = 84, MediaPlayPause = 85, MediaStop = 86, MediaNext = 87, MediaPrevious = 88, MediaRewind = 89, MediaFastForward = 90, PageUp = 92, PageDown = 93, ButtonA = 96, ButtonB = 97, ButtonSelect = 109, Escape = 111, MoveHome = 122, MoveEnd = 123, MediaPlay = 126, MediaPause = 127, NumpadEnter = 160, Info = 165, Guide = 172 }
+    public enum Keycode { Unknown = 0, Back = 4, DpadUp = 19, DpadDown = 20, DpadLeft = 21, DpadRight = 22, DpadCenter = 23, Tab = 61, Enter = 66, Del = 67, Menu = 82, Search = 84, MediaPlayPause = 85, MediaStop = 86, MediaNext = 87, MediaPrevious = 88, MediaRewind = 89, MediaFastForward = 90, PageUp = 92, PageDown = 93, ButtonA = 96, ButtonB = 97, ButtonL1 = 102, ButtonR1 = 103, ButtonStart = 108, ButtonSelect = 109, Escape = 111, MoveHome = 122, MoveEnd = 123, Forward = 125, MediaPlay = 126, MediaPause = 127, NumpadEnter = 160, Info = 165, Guide = 172, MediaSkipForward = 272, MediaSkipBackward = 273, MediaStepForward = 274, MediaStepBackward = 275 }
 
     public enum KeyEventActions { Down = 0, Up = 1, Multiple = 2 }
 
@@ -75,7 +75,7 @@ namespace Android.Views
         public void Recycle() { }
     }
 
-    public enum Axis { X = 0, Y = 1, Vscroll = 9, Hscroll = 10 }
+    public enum Axis { X = 0, Y = 1, Vscroll = 9, Hscroll = 10, Ltrigger = 17, Rtrigger = 18, Throttle = 19, Brake = 23 }
 
     [Flags]
     public enum InputSourceType { Unknown = 0, Keyboard = 257, Dpad = 513, Gamepad = 1025, Touchscreen = 4098, Mouse = 8194, ClassPointer = 2, Joystick = 16777232 }

@@ -11,6 +11,12 @@ namespace Java.Lang
 		{
 			return value?.ToString ();
 		}
+
+		// A string given where a Java object is wanted is a java.lang.String.
+		public static implicit operator Object? (string? value)
+		{
+			return value == null ? null : new String (value);
+		}
 	}
 
 	public partial class Number

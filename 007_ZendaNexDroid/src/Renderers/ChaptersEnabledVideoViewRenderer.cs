@@ -437,7 +437,7 @@ namespace ZendaNex.Droid.Renderers
                 }
             }
 
-            exitPlayback(PlaybackExitReason.UserAction);
+            exitPlayback(PlaybackExitReason.Exited);
         }
 
         private void theVideoView_VideoStarted(object sender, EventArgs eventArgs)
@@ -728,7 +728,7 @@ namespace ZendaNex.Droid.Renderers
             // -2 marks the item as watched to the end; on the next open it is treated as "play
             // from start".
             video.BookmarkTime = -2;
-            exitPlayback(PlaybackExitReason.PlaybackCompleted);
+            exitPlayback(PlaybackExitReason.Ended);
         }
 
         private void theVideoView_Prepared(object sender, EventArgs e)
@@ -1093,7 +1093,7 @@ namespace ZendaNex.Droid.Renderers
                             {
                                 if (buttonView.Parent != null)
                                 {
-                                    var imageBtn = buttonView as ImageButton;
+                                    var imageBtn = buttonView as Android.Widget.ImageButton;
                                     if (imageBtn != null)
                                     {
                                         var buttonTop = (buttonView.Parent as View).PaddingTop;
