@@ -534,7 +534,7 @@ wsa.MapPost("/password/reset/request", async (HttpContext c) =>
 });
 wsa.MapGet("/account", (HttpContext c) => signedIn(c, a =>
 {
-    return ok(new Dictionary<string, object>
+    var status = new Dictionary<string, object>
     {
         ["ID"] = a.ID, ["Email"] = a.Email, ["Name"] = a.Name, ["Created"] = a.Created, ["Credits"] = a.Credits,
         ["Account"] = new { Credits = a.Credits },
@@ -543,7 +543,13 @@ wsa.MapGet("/account", (HttpContext c) => signedIn(c, a =>
         ["ProductTypes"] = new { Consumables = (int)catalog["ProductType"], Subscriptions = (int)catalog["ProductType"] },
         ["UsesTrials"] = true, ["UsesSubscriptions"] = true, ["UsesConsumables"] = true, ["PendingEmailVerifyFreeCredits"] = 0,
         ["CreditsPerVideoQuality"] = catalog["CreditsPerVideoQuality"], ["Subscription"] = new JsonObject(), ["Config"] = a.Config,
-    });
+    };
+    // The server's actions (catalog.json "ServerActions", e.g. a dialog) go with an account's first status answer.
+    if (a.ServerActionsSent || catalog["ServerActions"] is not JsonArray actions || actions.Count == 0)
+        return ok(status);
+    a.ServerActionsSent = true;
+    store.Save();
+    return Results.Json(new Dictionary<string, object> { ["success"] = true, ["data"] = status, ["actions"] = actions.DeepClone() }, json);
 }));
 wsa.MapDelete("/account", (HttpContext c) => signedIn(c, a =>
 {

@@ -32,6 +32,7 @@ namespace Server
         public List<string[]> Devices = new List<string[]>();
         public List<JsonObject> Support = new List<JsonObject>();
         public List<JsonObject> Offpeak = new List<JsonObject>();
+        public bool ServerActionsSent;
     }
 
     public class Session
