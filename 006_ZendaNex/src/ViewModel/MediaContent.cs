@@ -340,7 +340,7 @@ namespace ZendaNex.ViewModel
                         break;
                     case FeaturedContentItemExType.FeaturedTrial:
                         analyticsEventTrackerService.LogCustomEvent("Channels_Featured_Trial_Item_Clicked");
-                        AwaitTaskWithActivityIndicatorAsync(RegisterNew.ShowTrialInfoAsync());
+                        AwaitTaskWithActivityIndicatorAsync(RegisterNew.ShowTrialInfoAsync(accountService.SignedIn));
                         break;
                     default:
                         return;
