@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 namespace ZendaNex
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("View\\ContentViews\\AccountDetails.xaml")]
     public partial class AccountDetails : ContentView
     {
         private readonly IDeviceInfo deviceInfoService = Host.Services.GetRequiredService<IDeviceInfo>();

@@ -51,25 +51,25 @@ namespace ZendaNex
 
         public static readonly BindableProperty ImageWidthRequestProperty = BindableProperty.Create(
             propertyName: nameof(ImageWidthRequest),
-            returnType: typeof(double),
+            returnType: typeof(int),
             declaringType: typeof(ImageButton),
-            defaultValue: -1.0);
+            defaultValue: -1);
 
-        public double ImageWidthRequest
+        public int ImageWidthRequest
         {
-            get { return (double)GetValue(ImageWidthRequestProperty); }
+            get { return (int)GetValue(ImageWidthRequestProperty); }
             set { SetValue(ImageWidthRequestProperty, value); }
         }
 
         public static readonly BindableProperty ImageHeightRequestProperty = BindableProperty.Create(
             propertyName: nameof(ImageHeightRequest),
-            returnType: typeof(double),
+            returnType: typeof(int),
             declaringType: typeof(ImageButton),
-            defaultValue: -1.0);
+            defaultValue: -1);
 
-        public double ImageHeightRequest
+        public int ImageHeightRequest
         {
-            get { return (double)GetValue(ImageHeightRequestProperty); }
+            get { return (int)GetValue(ImageHeightRequestProperty); }
             set { SetValue(ImageHeightRequestProperty, value); }
         }
 
