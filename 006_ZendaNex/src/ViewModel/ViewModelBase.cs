@@ -113,6 +113,22 @@ namespace ZendaNex.ViewModel
 		}
 
 		/// <summary>
+		/// Shows the caller's own busy indicator (setBusy true, then false) while the task runs.
+		/// </summary>
+		public async Task AwaitTaskWithActivityIndicatorAsync(Func<Task> task, Action<bool> setBusy)
+		{
+			setBusy(true);
+			try
+			{
+				await task().ConfigureAwait(true);
+			}
+			finally
+			{
+				setBusy(false);
+			}
+		}
+
+		/// <summary>
 		/// Shows the busy indicator (IsLoading) until the task ends.
 		/// </summary>
 		public async Task AwaitTaskWithActivityIndicatorAsync(Task task)
