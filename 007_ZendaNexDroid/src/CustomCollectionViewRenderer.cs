@@ -1,4 +1,5 @@
 using Android.Content;
+using Android.Content.Res;
 using Android.OS;
 using AndroidX.RecyclerView.Widget;
 using Xamarin.Forms;
