@@ -145,6 +145,31 @@ namespace ZendaNex
             set { SetValue(ContentMarginProperty, value); }
         }
 
+        public static readonly BindableProperty ChangeAlphaOnTouchProperty = BindableProperty.Create(
+            propertyName: nameof(ChangeAlphaOnTouch),
+            returnType: typeof(bool),
+            declaringType: typeof(ImageButton),
+            defaultValue: false);
+
+        /// <summary>
+        /// When set, the platform button fades while it is pressed.
+        /// </summary>
+        public bool ChangeAlphaOnTouch
+        {
+            get { return (bool)GetValue(ChangeAlphaOnTouchProperty); }
+            set { SetValue(ChangeAlphaOnTouchProperty, value); }
+        }
+
+        /// <summary>
+        /// Raised by the platform button on every touch.
+        /// </summary>
+        public event EventHandler Touch;
+
+        public void RaiseTouch()
+        {
+            Touch?.Invoke(this, EventArgs.Empty);
+        }
+
         public ImageButton()
         {
             PropertyChanged += (s, e) =>

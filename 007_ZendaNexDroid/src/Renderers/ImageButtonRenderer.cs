@@ -219,9 +219,9 @@ namespace ZendaNex.Droid.Renderers
             try
             {
                 scaleDrawable = getScaleDrawable(drawable,
-                    getWidth(model.ImageWidthRequest), getHeight(model.ImageHeightRequest));
+                    getWidth((int)model.ImageWidthRequest), getHeight((int)model.ImageHeightRequest));
 
-                string colorFilter = model.ColorFilter;
+                string colorFilter = model.ColorFilter == Xamarin.Forms.Color.Default ? null : model.ColorFilter.ToHex();
 
                 if (string.IsNullOrWhiteSpace(colorFilter) == false)
                 {
@@ -245,11 +245,11 @@ namespace ZendaNex.Droid.Renderers
 
                 switch (model.Orientation)
                 {
-                    case ImageOrientation.ImageOnLeft:
+                    case ImageOrientation.ImageToLeft:
                         targetButton.Gravity = GravityFlags.CenterVertical | GravityFlags.Left;
                         left = scaleDrawable;
                         break;
-                    case ImageOrientation.ImageOnRight:
+                    case ImageOrientation.ImageToRight:
                         targetButton.Gravity = GravityFlags.CenterVertical | GravityFlags.Right;
                         right = scaleDrawable;
                         break;
@@ -261,14 +261,14 @@ namespace ZendaNex.Droid.Renderers
                         targetButton.Gravity = GravityFlags.CenterHorizontal | GravityFlags.Bottom;
                         bot = scaleDrawable;
                         break;
-                    case ImageOrientation.ImageFullWidth:
+                    case ImageOrientation.ImageCentered:
                         targetButton.Gravity = GravityFlags.Center;
                         left = scaleDrawable;
                         break;
                 }
 
 
-                if (model.Orientation == ImageOrientation.ImageFullWidth)
+                if (model.Orientation == ImageOrientation.ImageCentered)
                 {
                     double textWidth = 0;
                     double totalWidth = model.Width;
