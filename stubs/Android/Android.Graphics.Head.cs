@@ -12,7 +12,7 @@ namespace Android.Graphics
         private readonly int argb;
 
         public Color(int argb) => this.argb = argb;
-        public Color(int r, int g, int b) : this(255, r, g, b) { }
+        public Color(int r, int g, int b) : this(r, g, b, 255) { }
         public Color(int r, int g, int b, int a) : this((a << 24) | ((r & 255) << 16) | ((g & 255) << 8) | (b & 255)) { }
 
         public byte A => (byte)(argb >> 24);

@@ -1,4 +1,4 @@
-// Stand-in for Google Cast and MediaRouter (Android.Gms.Cast*, AndroidX.MediaRouter): Google Play services are not on this device, so GoogleApiAvailability answers ServiceMissing, CastContext has no shared instance and the router finds no routes.
+// Stand-in for Google Cast and MediaRouter (Android.Gms.Cast*, AndroidX.MediaRouter): a device with Google Play services (GoogleApiAvailability answers Success, CastContext has its shared instance) on a network with no cast devices (the router finds no routes).
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -20,7 +20,7 @@ namespace Android.Gms.Common
     {
         public static GoogleApiAvailability Instance { get; } = new GoogleApiAvailability();
 
-        public int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.ServiceMissing;
+        public int IsGooglePlayServicesAvailable(Context context) => ConnectionResult.Success;
     }
 
     public partial class Api
@@ -242,8 +242,10 @@ namespace Android.Gms.Cast.Framework
 
     public partial class CastContext : Java.Lang.Object
     {
-        /// <summary>Null: the Cast framework needs Google Play services, which this device does not have.</summary>
-        public static CastContext GetSharedInstance(Context context) => null;
+        private static CastContext sharedInstance;
+
+        /// <summary>The one Cast context of the application, made on first use.</summary>
+        public static CastContext GetSharedInstance(Context context) => sharedInstance ??= new CastContext();
 
         public SessionManager SessionManager { get; } = new SessionManager();
         public int CastState => CastStates.NoDevicesAvailable;
