@@ -16,6 +16,7 @@ namespace ZendaNex.ViewModel
 	{
 		private readonly IReachabilityAndConnectivityService reachabilityAndConnectivityService = Host.Services.GetRequiredService<IReachabilityAndConnectivityService>();
 		private readonly IDeviceInfo deviceInfoService = Host.Services.GetRequiredService<IDeviceInfo>();
+		private readonly IRestSettingsService restSettingsService = Host.Services.GetRequiredService<IRestSettingsService>();
 
 		private bool isLoading;
 		private bool isDetailsLoading;
@@ -30,6 +31,9 @@ namespace ZendaNex.ViewModel
 
 			reachabilityAndConnectivityService.StatusChanged += ReachabilityAndConnectivityService_StatusChanged;
 			deviceInfoService.OrientationChanged += DeviceInfoService_OrientationChanged;
+
+			IsOnDev = restSettingsService.IsOnDevDomainPrefix;
+			restSettingsService.DomainPrefixChanged += RestSettingsService_DomainPrefixChanged;
 		}
 
 		/// <summary>
@@ -87,7 +91,8 @@ namespace ZendaNex.ViewModel
 		}
 
 		/// <summary>
-		/// Whether the app talks to the development back end; the settings view model keeps it.
+		/// Whether the app talks to the development back end (the dev domain prefix), kept in step
+		/// with the REST settings.
 		/// </summary>
 		public virtual bool IsOnDev
 		{
@@ -180,6 +185,11 @@ namespace ZendaNex.ViewModel
 			OnPropertyChanged(nameof(CurrentNetworkStatus));
 		}
 
+		private void RestSettingsService_DomainPrefixChanged(object sender, RestDomainPrefixChangedEventArgs e)
+		{
+			IsOnDev = restSettingsService.IsOnDevDomainPrefix;
+		}
+
 		private void DeviceInfoService_OrientationChanged(object sender, DeviceOrientation e)
 		{
 			DeviceOrientation = e;
@@ -201,6 +211,7 @@ namespace ZendaNex.ViewModel
 			{
 				reachabilityAndConnectivityService.StatusChanged -= ReachabilityAndConnectivityService_StatusChanged;
 				deviceInfoService.OrientationChanged -= DeviceInfoService_OrientationChanged;
+				restSettingsService.DomainPrefixChanged -= RestSettingsService_DomainPrefixChanged;
 				TaskQueue.Dispose();
 			}
 		}
