@@ -187,6 +187,7 @@ void advance(Account a)
         {
             ["ID"] = store.NewID(), ["Type"] = 0, ["Status"] = 0, ["Created"] = done, ["Source"] = (string)recording["ProviderName"],
             ["Title"] = "Recording ready", ["Text"] = $"{(string)recording["Title"]} is in your library.", ["RecordingID"] = (string)recording["ID"],
+            ["RecordQueueItem"] = recording.DeepClone(),
         });
         if (a.Queue.Count > 0)
         {
@@ -782,15 +783,24 @@ foreach (var step in new[] { "", "/ack", "/final" })
 }
 
 // Notifications and push devices
+// A message about a recording carries the recording (RecordQueueItem) with its image addresses.
+JsonObject withRecordingUrls(HttpContext c, JsonObject n)
+{
+    if (n["RecordQueueItem"] is not JsonObject recording)
+        return n;
+    var o = n.DeepClone().AsObject();
+    o["RecordQueueItem"] = withUrls(c, recording, "library");
+    return o;
+}
 int notificationStatus(string s) => int.TryParse(s, out var n) ? n : string.Equals(s, "Read", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
 wsa.MapGet("/notification", (HttpContext c) => signedIn(c, a =>
 {
-    return ok(collection(a.Notifications.AsEnumerable().Reverse()));
+    return ok(collection(a.Notifications.AsEnumerable().Reverse().Select(n => withRecordingUrls(c, n))));
 }));
 wsa.MapGet("/notification/{id}", (HttpContext c, string id) => signedIn(c, a =>
 {
     var n = a.Notifications.FirstOrDefault(x => (string)x["ID"] == id);
-    return n == null ? fail(404, "This message is not known.") : ok(n);
+    return n == null ? fail(404, "This message is not known.") : ok(withRecordingUrls(c, n));
 }));
 wsa.MapGet("/notification/{id}/device/{type}/{token}", (string id, string type, string token) =>
 {
