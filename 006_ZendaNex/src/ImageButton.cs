@@ -51,25 +51,25 @@ namespace ZendaNex
 
         public static readonly BindableProperty ImageWidthRequestProperty = BindableProperty.Create(
             propertyName: nameof(ImageWidthRequest),
-            returnType: typeof(double),
+            returnType: typeof(int),
             declaringType: typeof(ImageButton),
-            defaultValue: -1.0);
+            defaultValue: -1);
 
-        public double ImageWidthRequest
+        public int ImageWidthRequest
         {
-            get { return (double)GetValue(ImageWidthRequestProperty); }
+            get { return (int)GetValue(ImageWidthRequestProperty); }
             set { SetValue(ImageWidthRequestProperty, value); }
         }
 
         public static readonly BindableProperty ImageHeightRequestProperty = BindableProperty.Create(
             propertyName: nameof(ImageHeightRequest),
-            returnType: typeof(double),
+            returnType: typeof(int),
             declaringType: typeof(ImageButton),
-            defaultValue: -1.0);
+            defaultValue: -1);
 
-        public double ImageHeightRequest
+        public int ImageHeightRequest
         {
-            get { return (double)GetValue(ImageHeightRequestProperty); }
+            get { return (int)GetValue(ImageHeightRequestProperty); }
             set { SetValue(ImageHeightRequestProperty, value); }
         }
 
@@ -143,6 +143,31 @@ namespace ZendaNex
         {
             get { return (Thickness)GetValue(ContentMarginProperty); }
             set { SetValue(ContentMarginProperty, value); }
+        }
+
+        public static readonly BindableProperty ChangeAlphaOnTouchProperty = BindableProperty.Create(
+            propertyName: nameof(ChangeAlphaOnTouch),
+            returnType: typeof(bool),
+            declaringType: typeof(ImageButton),
+            defaultValue: false);
+
+        /// <summary>
+        /// When set, the platform button fades while it is pressed.
+        /// </summary>
+        public bool ChangeAlphaOnTouch
+        {
+            get { return (bool)GetValue(ChangeAlphaOnTouchProperty); }
+            set { SetValue(ChangeAlphaOnTouchProperty, value); }
+        }
+
+        /// <summary>
+        /// Raised by the platform button on every touch.
+        /// </summary>
+        public event EventHandler Touch;
+
+        public void RaiseTouch()
+        {
+            Touch?.Invoke(this, EventArgs.Empty);
         }
 
         public ImageButton()
