@@ -1,5 +1,7 @@
 // Plays Android's part for the app: starts it as Android does and takes typed touches from stdin (see README).
+using System;
 using System.Collections.Concurrent;
+using Android.Runtime;
 using System.IO;
 using System.Threading;
 
@@ -7,7 +9,10 @@ namespace AndroidHost
 {
     public static class Program
     {
-        public static int Main(string[] args) => 0;
+        public static int Main(string[] args)
+        {
+            return Run(new Driver(() => new ZendaNex.Droid.MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), () => new ZendaNex.Droid.MainActivity()), Console.In, Console.Out);
+        }
 
         /// <summary>
         /// Starts the app on this thread (its main thread), prints the screen, then runs the typed
