@@ -1,0 +1,22 @@
+using Xunit;
+using ZendaNex.Model;
+using ZendaNex.ViewModel;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>Job 1: the app as Android starts it.</summary>
+    [Collection("Phone")]
+    public class StartTests
+    {
+        [Fact]
+        public void TheAppStartsOnMainAndATabShowsItsSection()
+        {
+            Assert.StartsWith("[mainPage] Page ZendaNex.Main", Phone.Do("show"));
+
+            var screen = Phone.Do("tap queueButton");
+
+            Assert.Equal(CloudItem.Queue, Phone.On(_ => ((Cloud)App.Instance.BindingContext).SelectedItem));
+            Assert.Contains("[queueList] CustomListView", screen);
+        }
+    }
+}

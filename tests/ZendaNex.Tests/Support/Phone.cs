@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Runtime;
+using AndroidHost;
+using Microsoft.Extensions.Configuration;
+using ZendaNex.Droid;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>
+    /// The app started once as Android starts it (stubs/AndroidHost's Driver: MainApplication, then
+    /// MainActivity), on a main thread of its own, with its REST URL formats pointed at the in-process
+    /// back end. Everything that touches the app runs on that thread through On.
+    /// </summary>
+    public static class Phone
+    {
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        static readonly Lazy<Driver> driver = new Lazy<Driver>(start);
+
+        static Driver start()
+        {
+            var url = BackEnd.Url;
+            Android.Content.Context.DataRoot = Path.Combine(Path.GetTempPath(), "zendanex-phone-" + Guid.NewGuid().ToString("N"));
+            HostConfigurator.Configure((env, builder) =>
+            {
+                Droid.Setup.ConfigureApp(env, builder);
+                builder.AddInMemoryCollection(new Dictionary<string, string>
+                {
+                    ["App:GlobalRestUrlFormat"] = url + "{0}gbl/",
+                    ["App:WebServicesRestUrlFormat"] = url + "{0}wsa/",
+                    ["App:EcommRestUrlFormat"] = url + "{0}ews/",
+                });
+            }, Droid.Setup.ConfigureServices);
+            var phone = new Driver(() => new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), () => new MainActivity());
+            var started = new TaskCompletionSource<bool>();
+            new Thread(() =>
+            {
+                try
+                {
+                    phone.Start();
+                    started.SetResult(true);
+                }
+                catch (Exception e)
+                {
+                    started.SetException(e);
+                    return;
+                }
+                while (true)
+                {
+                    phone.Pump(20);
+                    if (work.TryTake(out var action))
+                    {
+                        action();
+                    }
+                }
+            }) { IsBackground = true }.Start();
+            started.Task.Wait();
+            return phone;
+        }
+
+        /// <summary>Runs f on the app's main thread and answers its result.</summary>
+        public static T On<T>(Func<Driver, T> f)
+        {
+            var phone = driver.Value;
+            var done = new TaskCompletionSource<T>();
+            work.Add(() =>
+            {
+                try
+                {
+                    done.SetResult(f(phone));
+                }
+                catch (Exception e)
+                {
+                    done.SetException(e);
+                }
+            });
+            return done.Task.Result;
+        }
+
+        /// <summary>Runs a typed line as a user would and answers the screen it leads to.</summary>
+        public static string Do(string line) => On(phone => phone.Execute(line));
+
+        /// <summary>Waits on the main thread, the app running meanwhile, until the screen holds text.</summary>
+        public static string WaitFor(string text, int seconds = 20)
+        {
+            var end = Environment.TickCount64 + seconds * 1000;
+            string screen;
+            while (!(screen = Do("show")).Contains(text) && Environment.TickCount64 < end)
+            {
+                Thread.Sleep(100);
+            }
+            return screen;
+        }
+    }
+}
