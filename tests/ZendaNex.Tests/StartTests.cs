@@ -18,5 +18,6 @@ namespace ZendaNex.Tests
             Assert.Equal(CloudItem.Queue, Phone.On(_ => ((Cloud)App.Instance.BindingContext).SelectedItem));
             Assert.Contains("[queueList] CustomListView", screen);
         }
+    
     }
 }

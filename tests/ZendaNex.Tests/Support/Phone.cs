@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Android.Runtime;
 using AndroidHost;
 using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using ZendaNex.Droid;
 
 namespace ZendaNex.Tests
@@ -79,6 +80,23 @@ namespace ZendaNex.Tests
                 }
             });
             return done.Task.Result;
+        }
+
+        /// <summary>
+        /// Signs the app in, through its own account service, to a new account made on the back end
+        /// (the sign-up and log-in jobs have their own tests through the pages); answers its e-mail.
+        /// </summary>
+        public static string SignIn()
+        {
+            var email = Rest.NewEmail();
+            new SignupClient(Rest.Service()).SignupWithCredentialsAsync("Tess", email, "secret1", null, 0, 0, null).Wait();
+            var signedIn = On(_ => Host.Services.GetRequiredService<IAccountService>().SignInAsync(email, "secret1", null, 0, 0));
+            if (!signedIn.Result)
+            {
+                throw new InvalidOperationException("The app did not sign in as " + email);
+            }
+            On(phone => { phone.Settle(); return 0; });
+            return email;
         }
 
         /// <summary>Runs a typed line as a user would and answers the screen it leads to.</summary>
