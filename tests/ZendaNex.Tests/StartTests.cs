@@ -18,6 +18,5 @@ namespace ZendaNex.Tests
             Assert.Equal(CloudItem.Queue, Phone.On(_ => ((Cloud)App.Instance.BindingContext).SelectedItem));
             Assert.Contains("[queueList] CustomListView", screen);
         }
-    
     }
 }
