@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 using ZendaNex.ViewModel;
 
@@ -36,6 +37,20 @@ namespace ZendaNex
             BindingContext = new Cloud();
 
             MainPage = NavigationExtensions.CreateNavigationPage(new Main());
+        }
+
+        /// <summary>
+        /// The app going to the background and coming back, told to the services that follow it
+        /// (IAppLifecycleService's Sleep and Resumed).
+        /// </summary>
+        protected override void OnSleep()
+        {
+            Host.Services.GetRequiredService<IAppLifecycleService>().RaiseSleep();
+        }
+
+        protected override void OnResume()
+        {
+            Host.Services.GetRequiredService<IAppLifecycleService>().RaiseResumed();
         }
 
         /// <summary>

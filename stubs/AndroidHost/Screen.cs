@@ -24,6 +24,8 @@ namespace AndroidHost
 
         public List<Item> Items { get; } = new List<Item>();
 
+        private int unnamedTaps;
+
         /// <summary>The page in front: the top modal page, else the main page, through navigation, tabbed and flyout pages.</summary>
         public static Page CurrentPage(Application application)
         {
@@ -102,7 +104,17 @@ namespace AndroidHost
                 item.Line ??= element.GetType().Name;
                 if (item.Tap != inheritedTap && !(element is IButtonController))
                 {
-                    item.Line += " (tappable)";
+                    if (item.Names.Count == 0 && item.Line == element.GetType().Name)
+                    {
+                        // Nothing names it (an image tile, say): it answers to its number among such elements.
+                        var number = "#" + (++unnamedTaps);
+                        addName(item, number);
+                        item.Line += " (tappable " + number + ")";
+                    }
+                    else
+                    {
+                        item.Line += " (tappable)";
+                    }
                 }
                 item.Line = nameTag(element) + item.Line;
                 Items.Add(item);
