@@ -1,4 +1,5 @@
-// Stand-in for the Android.App members the start's services call: an activity's window focus (from resume to pause), dialog window features, the UI mode manager.
+// Stand-in for the Android.App members the start's services call: an activity's window focus (from resume to pause), dialog window features and the dialogs on screen, the UI mode manager.
+using System.Collections.Generic;
 using Android.Content;
 
 namespace Android.App
@@ -11,6 +12,26 @@ namespace Android.App
 
     public partial class Dialog
     {
+        private static readonly List<Dialog> showing = new List<Dialog>();
+
+        /// <summary>The dialogs on screen, the top one last (for the host to show them).</summary>
+        public static IReadOnlyList<Dialog> Showing
+        {
+            get { lock (showing) return showing.ToArray(); }
+        }
+
+        private void track(bool shown)
+        {
+            lock (showing)
+            {
+                showing.Remove(this);
+                if (shown)
+                {
+                    showing.Add(this);
+                }
+            }
+        }
+
         /// <summary>The dialog's window takes any feature before it is shown.</summary>
         public bool RequestWindowFeature(int featureId) => !IsShowing;
     }

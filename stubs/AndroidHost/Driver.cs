@@ -78,7 +78,20 @@ namespace AndroidHost
 
         public string Back()
         {
-            activity.OnBackPressed();
+            var dialogs = Dialog.Showing;
+            if (dialogs.Count > 0)
+            {
+                // The back button goes to the dialog on top: it cancels it when it may be cancelled.
+                var top = dialogs[dialogs.Count - 1];
+                if (top.Cancelable)
+                {
+                    top.Cancel();
+                }
+            }
+            else
+            {
+                activity.OnBackPressed();
+            }
             Settle();
             return Show();
         }

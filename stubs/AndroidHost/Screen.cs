@@ -68,7 +68,73 @@ namespace AndroidHost
             {
                 screen.walk(page, 0, null);
             }
+            var dialogs = Android.App.Dialog.Showing;
+            if (dialogs.Count > 0)
+            {
+                // A dialog takes the touches: what is behind it is shown but cannot be tapped.
+                foreach (var item in screen.Items)
+                {
+                    item.Tap = null;
+                    item.Input = null;
+                }
+                foreach (var dialog in dialogs)
+                {
+                    screen.walkDialog(dialog);
+                }
+            }
             return screen;
+        }
+
+        /// <summary>A dialog on top of the page: an alert's title, message and buttons, else the Forms page it holds.</summary>
+        private void walkDialog(Android.App.Dialog dialog)
+        {
+            Items.Add(new Item { Line = "Dialog" });
+            if (dialog is Android.App.AlertDialog alert)
+            {
+                if (!string.IsNullOrEmpty(alert.Title))
+                {
+                    Items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Title + "\"" });
+                }
+                if (!string.IsNullOrEmpty(alert.Message))
+                {
+                    Items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Message + "\"" });
+                }
+                foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
+                {
+                    var button = alert.GetButton((int)which);
+                    if (button != null)
+                    {
+                        var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => alert.Click(which) };
+                        addName(item, button.Text);
+                        Items.Add(item);
+                    }
+                }
+            }
+            var renderer = findRenderer(dialog.ContentView);
+            if (renderer?.Element != null)
+            {
+                walk(renderer.Element, 1, null);
+            }
+        }
+
+        private static Xamarin.Forms.Platform.Android.IVisualElementRenderer findRenderer(Android.Views.View view)
+        {
+            if (view is Xamarin.Forms.Platform.Android.IVisualElementRenderer renderer)
+            {
+                return renderer;
+            }
+            if (view is Android.Views.ViewGroup group)
+            {
+                for (int i = 0; i < group.ChildCount; i++)
+                {
+                    var found = findRenderer(group.GetChildAt(i));
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+            }
+            return null;
         }
 
         public override string ToString()
