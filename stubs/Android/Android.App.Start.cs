@@ -1,4 +1,5 @@
 // Stand-in for the Android.App members the start's services call: an activity's window focus (from resume to pause), dialog window features and the dialogs on screen, the UI mode manager.
+using System;
 using System.Collections.Generic;
 using Android.Content;
 
@@ -34,6 +35,32 @@ namespace Android.App
 
         /// <summary>The dialog's window takes any feature before it is shown.</summary>
         public bool RequestWindowFeature(int featureId) => !IsShowing;
+    }
+
+    public partial class AlertDialog
+    {
+        private string[] items;
+        private Action<int> onItemClick;
+
+        /// <summary>The dialog's list of choices (none when it has no list).</summary>
+        public IReadOnlyList<string> Items => items ?? new string[0];
+
+        /// <summary>Picks a choice of the list, as a user would: the dialog closes.</summary>
+        public void ClickItem(int which)
+        {
+            onItemClick?.Invoke(which);
+            Dismiss();
+        }
+
+        public partial class Builder
+        {
+            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
+            {
+                dialog.items = items;
+                dialog.onItemClick = w => handler?.Invoke(dialog, new DialogClickEventArgs(w));
+                return this;
+            }
+        }
     }
 
     /// <summary>The device's UI mode, from the context's configuration.</summary>

@@ -99,6 +99,13 @@ namespace AndroidHost
                 {
                     Items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Message + "\"" });
                 }
+                for (int i = 0; i < alert.Items.Count; i++)
+                {
+                    int which = i;
+                    var choice = new Item { Depth = 1, Line = "Button \"" + alert.Items[i] + "\"", Tap = () => alert.ClickItem(which) };
+                    addName(choice, alert.Items[i]);
+                    Items.Add(choice);
+                }
                 foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
                 {
                     var button = alert.GetButton((int)which);

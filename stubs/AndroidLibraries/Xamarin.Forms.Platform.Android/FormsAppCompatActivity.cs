@@ -22,6 +22,7 @@ namespace Xamarin.Forms.Platform.Android
         {
             this.application = application ?? throw new ArgumentNullException(nameof(application));
             Xamarin.Forms.Application.SetCurrentApplication(application);
+            subscribeAlerts();
         }
 
         protected override void OnStart()
