@@ -27,7 +27,7 @@ namespace AndroidHost
         /// <summary>How long the main Looper must have nothing to run before the app counts as idle.</summary>
         public int IdleMilliseconds { get; set; } = 300;
 
-        /// <summary>Errors the app raised on the main thread since last asked.</summary>
+        /// <summary>Errors the app raised on the main thread, and toasts it showed, since last asked.</summary>
         public string TakeErrors()
         {
             var text = errors;
@@ -39,6 +39,7 @@ namespace AndroidHost
 
         public void Start()
         {
+            Android.Widget.Toast.Shown += (sender, text) => errors += "Toast \"" + text + "\"\n";
             Looper.PrepareMainLooper();
             SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(Looper.MainLooper));
             application = createApplication();
