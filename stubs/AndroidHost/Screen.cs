@@ -24,6 +24,8 @@ namespace AndroidHost
 
         public List<Item> Items { get; } = new List<Item>();
 
+        private int unnamedTaps;
+
         /// <summary>The page in front: the top modal page, else the main page, through navigation, tabbed and flyout pages.</summary>
         public static Page CurrentPage(Application application)
         {
@@ -66,7 +68,80 @@ namespace AndroidHost
             {
                 screen.walk(page, 0, null);
             }
+            var dialogs = Android.App.Dialog.Showing;
+            if (dialogs.Count > 0)
+            {
+                // A dialog takes the touches: what is behind it is shown but cannot be tapped.
+                foreach (var item in screen.Items)
+                {
+                    item.Tap = null;
+                    item.Input = null;
+                }
+                foreach (var dialog in dialogs)
+                {
+                    screen.walkDialog(dialog);
+                }
+            }
             return screen;
+        }
+
+        /// <summary>A dialog on top of the page: an alert's title, message and buttons, else the Forms page it holds.</summary>
+        private void walkDialog(Android.App.Dialog dialog)
+        {
+            Items.Add(new Item { Line = "Dialog" });
+            if (dialog is Android.App.AlertDialog alert)
+            {
+                if (!string.IsNullOrEmpty(alert.Title))
+                {
+                    Items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Title + "\"" });
+                }
+                if (!string.IsNullOrEmpty(alert.Message))
+                {
+                    Items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Message + "\"" });
+                }
+                for (int i = 0; i < alert.Items.Count; i++)
+                {
+                    int which = i;
+                    var choice = new Item { Depth = 1, Line = "Button \"" + alert.Items[i] + "\"", Tap = () => alert.ClickItem(which) };
+                    addName(choice, alert.Items[i]);
+                    Items.Add(choice);
+                }
+                foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
+                {
+                    var button = alert.GetButton((int)which);
+                    if (button != null)
+                    {
+                        var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => alert.Click(which) };
+                        addName(item, button.Text);
+                        Items.Add(item);
+                    }
+                }
+            }
+            var renderer = findRenderer(dialog.ContentView);
+            if (renderer?.Element != null)
+            {
+                walk(renderer.Element, 1, null);
+            }
+        }
+
+        private static Xamarin.Forms.Platform.Android.IVisualElementRenderer findRenderer(Android.Views.View view)
+        {
+            if (view is Xamarin.Forms.Platform.Android.IVisualElementRenderer renderer)
+            {
+                return renderer;
+            }
+            if (view is Android.Views.ViewGroup group)
+            {
+                for (int i = 0; i < group.ChildCount; i++)
+                {
+                    var found = findRenderer(group.GetChildAt(i));
+                    if (found != null)
+                    {
+                        return found;
+                    }
+                }
+            }
+            return null;
         }
 
         public override string ToString()
@@ -102,7 +177,17 @@ namespace AndroidHost
                 item.Line ??= element.GetType().Name;
                 if (item.Tap != inheritedTap && !(element is IButtonController))
                 {
-                    item.Line += " (tappable)";
+                    if (item.Names.Count == 0 && item.Line == element.GetType().Name)
+                    {
+                        // Nothing names it (an image tile, say): it answers to its number among such elements.
+                        var number = "#" + (++unnamedTaps);
+                        addName(item, number);
+                        item.Line += " (tappable " + number + ")";
+                    }
+                    else
+                    {
+                        item.Line += " (tappable)";
+                    }
                 }
                 item.Line = nameTag(element) + item.Line;
                 Items.Add(item);
