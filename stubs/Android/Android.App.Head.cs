@@ -430,6 +430,7 @@ namespace Android.App
         public virtual void Show()
         {
             IsShowing = true;
+            setShowing(true);
             ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
@@ -438,6 +439,7 @@ namespace Android.App
             if (IsShowing)
             {
                 IsShowing = false;
+                setShowing(false);
                 DismissEvent?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -448,7 +450,11 @@ namespace Android.App
             Dismiss();
         }
 
-        public virtual void Hide() => IsShowing = false;
+        public virtual void Hide()
+        {
+            IsShowing = false;
+            setShowing(false);
+        }
 
         public IDialogInterfaceOnKeyListener OnKeyListener { get; private set; }
 
