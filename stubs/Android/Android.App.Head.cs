@@ -427,9 +427,18 @@ namespace Android.App
         public bool Cancelable { get; private set; } = true;
         public virtual void SetCanceledOnTouchOutside(bool cancel) { }
 
+        private static readonly List<Dialog> showing = new List<Dialog>();
+
+        /// <summary>The dialogs on the screen, the one shown last at the end (what the host shows in front of the page).</summary>
+        public static IReadOnlyList<Dialog> Showing
+        {
+            get { lock (showing) { return showing.ToArray(); } }
+        }
+
         public virtual void Show()
         {
             IsShowing = true;
+            lock (showing) { showing.Remove(this); showing.Add(this); }
             ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
@@ -438,6 +447,7 @@ namespace Android.App
             if (IsShowing)
             {
                 IsShowing = false;
+                lock (showing) { showing.Remove(this); }
                 DismissEvent?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -448,7 +458,11 @@ namespace Android.App
             Dismiss();
         }
 
-        public virtual void Hide() => IsShowing = false;
+        public virtual void Hide()
+        {
+            IsShowing = false;
+            lock (showing) { showing.Remove(this); }
+        }
 
         public IDialogInterfaceOnKeyListener OnKeyListener { get; private set; }
 

@@ -68,7 +68,33 @@ namespace AndroidHost
             {
                 screen.walk(page, 0, null);
             }
+            screen.Items.InsertRange(0, alerts());
             return screen;
+        }
+
+        /// <summary>The alert dialogs on the screen, the front one first: title, message and buttons that a tap presses.</summary>
+        private static List<Item> alerts()
+        {
+            var items = new List<Item>();
+            foreach (var alert in Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().Reverse())
+            {
+                items.Add(new Item { Line = "AlertDialog \"" + alert.Title + "\"" });
+                if (!string.IsNullOrEmpty(alert.Message))
+                {
+                    items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Message + "\"" });
+                }
+                foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
+                {
+                    var button = alert.GetButton((int)which);
+                    if (button != null)
+                    {
+                        var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => alert.Click(which) };
+                        addName(item, button.Text);
+                        items.Add(item);
+                    }
+                }
+            }
+            return items;
         }
 
         public override string ToString()
