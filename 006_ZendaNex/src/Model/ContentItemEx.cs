@@ -188,11 +188,28 @@ namespace ZendaNex.Model
             set { SetField(ref parent, value); }
         }
 
+        /// <summary>
+        /// Items of a newly assigned collection that have no parent yet get this item as parent,
+        /// so they find their channel and content server through it.
+        /// </summary>
         [JsonIgnore]
         public virtual ObservableCollection<IContentItem> Children
         {
             get { return children; }
-            set { SetField(ref children, value); }
+            set
+            {
+                _ = SetField(ref children, value, () =>
+                {
+                    if (children != null)
+                    {
+                        foreach (var item in children)
+                        {
+                            if (item != null && item.Parent == null)
+                                item.Parent = this;
+                        }
+                    }
+                });
+            }
         }
 
         /// <summary>
