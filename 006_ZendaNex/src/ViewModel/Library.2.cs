@@ -512,7 +512,7 @@ namespace ZendaNex.ViewModel
 
                 var message = string.Format(CultureInfo.InvariantCulture, StringResources.LibraryDeleteRecordingsMessageFormat, typeOfOperation);
 
-                if (await alertViewService.ShowAlertAsync(StringResources.LibraryDeleteRecordingsTitle, message, StringResources.YesAction, StringResources.NowAction).ConfigureAwait(true))
+                if (await alertViewService.ShowAlertAsync(StringResources.LibraryDeleteRecordingsTitle, message, StringResources.YesAction, StringResources.NoAction).ConfigureAwait(true))
                 {
                     if (!await deleteMultipleItemsAsync(items.ToList()).ConfigureAwait(true))
                     {
