@@ -192,7 +192,21 @@ namespace ZendaNex.Model
         public virtual ObservableCollection<IContentItem> Children
         {
             get { return children; }
-            set { SetField(ref children, value); }
+            set
+            {
+                // Each item of a newly assigned collection gets this item as its parent (as the
+                // root does), so a loaded folder knows its channel, CDS URL and breadcrumbs.
+                SetField(ref children, value, () =>
+                {
+                    if (children != null)
+                    {
+                        foreach (var item in children)
+                        {
+                            item.Parent = this;
+                        }
+                    }
+                });
+            }
         }
 
         /// <summary>
