@@ -59,6 +59,18 @@ namespace AndroidHost
         public static Screen Of(Application application)
         {
             var screen = new Screen();
+            // The dialogs on the screen stand in front of the page, the front one first.
+            foreach (var dialog in Android.App.Dialog.Showing.Reverse())
+            {
+                if (dialog is Android.App.AlertDialog alert)
+                {
+                    screen.Items.AddRange(alertItems(alert));
+                }
+                else if (popupOf(dialog) is Element popup)
+                {
+                    screen.walk(popup, 0, null);
+                }
+            }
             var page = CurrentPage(application);
             if (page == null)
             {
@@ -68,33 +80,54 @@ namespace AndroidHost
             {
                 screen.walk(page, 0, null);
             }
-            screen.Items.InsertRange(0, alerts());
             return screen;
         }
 
-        /// <summary>The alert dialogs on the screen, the front one first: title, message and buttons that a tap presses.</summary>
-        private static List<Item> alerts()
+        /// <summary>An alert dialog: title, message, and buttons that a tap presses.</summary>
+        private static List<Item> alertItems(Android.App.AlertDialog alert)
         {
-            var items = new List<Item>();
-            foreach (var alert in Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().Reverse())
+            var items = new List<Item> { new Item { Line = "AlertDialog \"" + alert.Title + "\"" } };
+            if (!string.IsNullOrEmpty(alert.Message))
             {
-                items.Add(new Item { Line = "AlertDialog \"" + alert.Title + "\"" });
-                if (!string.IsNullOrEmpty(alert.Message))
+                items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Message + "\"" });
+            }
+            foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
+            {
+                var button = alert.GetButton((int)which);
+                if (button != null)
                 {
-                    items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Message + "\"" });
-                }
-                foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
-                {
-                    var button = alert.GetButton((int)which);
-                    if (button != null)
-                    {
-                        var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => alert.Click(which) };
-                        addName(item, button.Text);
-                        items.Add(item);
-                    }
+                    var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => alert.Click(which) };
+                    addName(item, button.Text);
+                    items.Add(item);
                 }
             }
             return items;
+        }
+
+        /// <summary>The Forms element a dialog shows (a popup's page), found through the renderer among its views.</summary>
+        private static Element popupOf(Android.App.Dialog dialog)
+        {
+            var views = new Stack<Android.Views.View>();
+            if (dialog.ContentView != null)
+            {
+                views.Push(dialog.ContentView);
+            }
+            while (views.Count > 0)
+            {
+                var view = views.Pop();
+                if (view is Xamarin.Forms.Platform.Android.IVisualElementRenderer renderer && renderer.Element != null)
+                {
+                    return renderer.Element;
+                }
+                if (view is Android.Views.ViewGroup group)
+                {
+                    for (int i = group.ChildCount - 1; i >= 0; i--)
+                    {
+                        views.Push(group.GetChildAt(i));
+                    }
+                }
+            }
+            return null;
         }
 
         public override string ToString()
