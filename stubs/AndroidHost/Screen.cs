@@ -245,7 +245,7 @@ namespace AndroidHost
             }
             for (int i = 0; i < rows.Count; i++)
             {
-                walkCell(list, rows[i], -1, i, depth);
+                walkCell(list, rows[i], 0, i, depth);
             }
         }
 
