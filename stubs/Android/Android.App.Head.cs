@@ -427,18 +427,10 @@ namespace Android.App
         public bool Cancelable { get; private set; } = true;
         public virtual void SetCanceledOnTouchOutside(bool cancel) { }
 
-        private static readonly List<Dialog> showing = new List<Dialog>();
-
-        /// <summary>The dialogs on the screen, the one shown last at the end (what the host shows in front of the page).</summary>
-        public static IReadOnlyList<Dialog> Showing
-        {
-            get { lock (showing) { return showing.ToArray(); } }
-        }
-
         public virtual void Show()
         {
             IsShowing = true;
-            lock (showing) { showing.Remove(this); showing.Add(this); }
+            track(true);
             ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
@@ -447,7 +439,7 @@ namespace Android.App
             if (IsShowing)
             {
                 IsShowing = false;
-                lock (showing) { showing.Remove(this); }
+                track(false);
                 DismissEvent?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -461,7 +453,7 @@ namespace Android.App
         public virtual void Hide()
         {
             IsShowing = false;
-            lock (showing) { showing.Remove(this); }
+            track(false);
         }
 
         public IDialogInterfaceOnKeyListener OnKeyListener { get; private set; }

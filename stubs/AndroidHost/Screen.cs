@@ -59,18 +59,7 @@ namespace AndroidHost
         public static Screen Of(Application application)
         {
             var screen = new Screen();
-            // The dialogs on the screen stand in front of the page, the front one first.
-            foreach (var dialog in Android.App.Dialog.Showing.Reverse())
-            {
-                if (dialog is Android.App.AlertDialog alert)
-                {
-                    screen.Items.AddRange(alertItems(alert));
-                }
-                else if (popupOf(dialog) is Element popup)
-                {
-                    screen.walk(popup, 0, null);
-                }
-            }
+            screen.addDialogs();
             var page = CurrentPage(application);
             if (page == null)
             {
@@ -80,50 +69,76 @@ namespace AndroidHost
             {
                 screen.walk(page, 0, null);
             }
+            var dialogs = Android.App.Dialog.Showing;
+            if (dialogs.Count > 0)
+            {
+                // A dialog takes the touches: what is behind it is shown but cannot be tapped.
+                foreach (var item in screen.Items)
+                {
+                    item.Tap = null;
+                    item.Input = null;
+                }
+                foreach (var dialog in dialogs)
+                {
+                    screen.walkDialog(dialog);
+                }
+            }
             return screen;
         }
 
-        /// <summary>An alert dialog: title, message, and buttons that a tap presses.</summary>
-        private static List<Item> alertItems(Android.App.AlertDialog alert)
+        /// <summary>A dialog on top of the page: an alert's title, message and buttons, else the Forms page it holds.</summary>
+        private void walkDialog(Android.App.Dialog dialog)
         {
-            var items = new List<Item> { new Item { Line = "AlertDialog \"" + alert.Title + "\"" } };
-            if (!string.IsNullOrEmpty(alert.Message))
+            Items.Add(new Item { Line = "Dialog" });
+            if (dialog is Android.App.AlertDialog alert)
             {
-                items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Message + "\"" });
-            }
-            foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
-            {
-                var button = alert.GetButton((int)which);
-                if (button != null)
+                if (!string.IsNullOrEmpty(alert.Title))
                 {
-                    var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => alert.Click(which) };
-                    addName(item, button.Text);
-                    items.Add(item);
+                    Items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Title + "\"" });
+                }
+                if (!string.IsNullOrEmpty(alert.Message))
+                {
+                    Items.Add(new Item { Depth = 1, Line = "Label \"" + alert.Message + "\"" });
+                }
+                for (int i = 0; i < alert.Items.Count; i++)
+                {
+                    int which = i;
+                    var choice = new Item { Depth = 1, Line = "Button \"" + alert.Items[i] + "\"", Tap = () => alert.ClickItem(which) };
+                    addName(choice, alert.Items[i]);
+                    Items.Add(choice);
+                }
+                foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
+                {
+                    var button = alert.GetButton((int)which);
+                    if (button != null)
+                    {
+                        var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => alert.Click(which) };
+                        addName(item, button.Text);
+                        Items.Add(item);
+                    }
                 }
             }
-            return items;
+            var renderer = findRenderer(dialog.ContentView);
+            if (renderer?.Element != null)
+            {
+                walk(renderer.Element, 1, null);
+            }
         }
 
-        /// <summary>The Forms element a dialog shows (a popup's page), found through the renderer among its views.</summary>
-        private static Element popupOf(Android.App.Dialog dialog)
+        private static Xamarin.Forms.Platform.Android.IVisualElementRenderer findRenderer(Android.Views.View view)
         {
-            var views = new Stack<Android.Views.View>();
-            if (dialog.ContentView != null)
+            if (view is Xamarin.Forms.Platform.Android.IVisualElementRenderer renderer)
             {
-                views.Push(dialog.ContentView);
+                return renderer;
             }
-            while (views.Count > 0)
+            if (view is Android.Views.ViewGroup group)
             {
-                var view = views.Pop();
-                if (view is Xamarin.Forms.Platform.Android.IVisualElementRenderer renderer && renderer.Element != null)
+                for (int i = 0; i < group.ChildCount; i++)
                 {
-                    return renderer.Element;
-                }
-                if (view is Android.Views.ViewGroup group)
-                {
-                    for (int i = group.ChildCount - 1; i >= 0; i--)
+                    var found = findRenderer(group.GetChildAt(i));
+                    if (found != null)
                     {
-                        views.Push(group.GetChildAt(i));
+                        return found;
                     }
                 }
             }
@@ -145,6 +160,26 @@ namespace AndroidHost
         {
             return Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.Ordinal)))
                 ?? Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)));
+        }
+
+        /// <summary>The alert dialogs in front of the page (the front one first): title, message and the buttons a finger can press.</summary>
+        private void addDialogs()
+        {
+            foreach (var dialog in Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().Reverse())
+            {
+                Items.Add(new Item { Line = "Dialog \"" + dialog.Title + "\" \"" + dialog.Message + "\"" });
+                foreach (var which in new[] { Android.Content.DialogButtonType.Positive, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Negative })
+                {
+                    var button = dialog.GetButton((int)which);
+                    if (button == null)
+                    {
+                        continue;
+                    }
+                    var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => dialog.Click(which) };
+                    addName(item, button.Text);
+                    Items.Add(item);
+                }
+            }
         }
 
         private void walk(Element element, int depth, Action inheritedTap)
