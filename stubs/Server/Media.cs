@@ -85,11 +85,32 @@ namespace Server
         static void box(Stream s, string type, byte[] body)
         {
             writeBE(s, (uint)(8 + body.Length));
-            s.Write(Encoding.ASCII.GetBytes(type));
+            s.Write(Encoding.Latin1.GetBytes(type));
             s.Write(body);
         }
 
-        /// <summary>An MP4 file (ftyp, moov with the movie header of the given length, mdat with the title).</summary>
+        static byte[] boxed(string type, params byte[][] parts)
+        {
+            var body = new MemoryStream();
+            foreach (var part in parts)
+                body.Write(part);
+            var s = new MemoryStream();
+            box(s, type, body.ToArray());
+            return s.ToArray();
+        }
+
+        /// <summary>The recording's tags as its files carry them (udta/meta/ilst): the title, and the PLVF mark of a recording.</summary>
+        static byte[] recordingTags(string title)
+        {
+            static byte[] data(string text) => boxed("data", new byte[] { 0, 0, 0, 1, 0, 0, 0, 0 }, Encoding.UTF8.GetBytes(text));
+            var version = new byte[4];
+            var ilst = boxed("ilst", boxed("\u00A9nam", data(title ?? string.Empty)),
+                boxed("----", boxed("mean", version, Encoding.ASCII.GetBytes("com.apple.iTunes")), boxed("name", version, Encoding.ASCII.GetBytes("PLVF")), data("1")));
+            var hdlr = boxed("hdlr", new byte[8], Encoding.ASCII.GetBytes("mdirappl"), new byte[9]);
+            return boxed("meta", version, hdlr, ilst);
+        }
+
+        /// <summary>An MP4 file (ftyp, moov with the movie header of the given length and the recording's tags, mdat with the title).</summary>
         public static byte[] Mp4(string title, long durationSeconds)
         {
             var ftyp = new MemoryStream();
@@ -111,6 +132,7 @@ namespace Server
             writeBE(mvhd, 1);                                  // next track id
             var moov = new MemoryStream();
             box(moov, "mvhd", mvhd.ToArray());
+            box(moov, "udta", recordingTags(title));
 
             var file = new MemoryStream();
             box(file, "ftyp", ftyp.ToArray());

@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Content;
+using Firebase.Messaging;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using ZendaNex.Droid;
+using ZendaNex.Model;
+using ZendaNex.ViewModel;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>The Android head's jobs (17, 18, 20, 22, 32) on the app as the host starts it.</summary>
+    [Collection("Phone")]
+    public class DeviceJobTests
+    {
+        static T service<T>() => Host.Services.GetRequiredService<T>();
+
+        static Cloud cloud => (Cloud)App.Instance.BindingContext;
+
+        static T until<T>(Func<T> read, Func<T, bool> done, int seconds = 40)
+        {
+            var end = Environment.TickCount64 + seconds * 1000;
+            T value;
+            while (!done(value = read()) && Environment.TickCount64 < end)
+                Thread.Sleep(200);
+            return value;
+        }
+
+        /// <summary>Signs in to a new account and queues a recording; answers it once it is in the library.</summary>
+        static LibraryItem recorded()
+        {
+            Phone.SignIn();
+            var token = Phone.On(_ => service<IContentClient>().GetRecordTokenAsync(Rest.Cds, "kids-1", VideoQuality.HD)).Result;
+            Assert.True(Phone.On(_ => service<IQueueClient>().AddAsync(token, null, null)).Result.Success);
+            return until(() => service<ILibraryClient>().GetAsync().Result?.Entries?.FirstOrDefault(), e => e != null);
+        }
+
+        [Fact]
+        public void ADownloadGoesThroughDownloadManagerAndLandsTheRecording()
+        {
+            var item = recorded();
+            Phone.Do("tap libraryButton");
+            var completed = new TaskCompletionSource<AsyncCompletedEventArgs>();
+            var downloader = service<IItemDownloader>();
+            EventHandler<AsyncCompletedEventArgs> done = (s, e) => completed.TrySetResult(e);
+            downloader.DownloadComplete += done;
+            try
+            {
+                var started = Phone.On(_ => downloader.DownloadAsync(new DownloadItem { Id = item.ID, FileName = item.FullTitle + ".mp4" })).Result;
+
+                Assert.Equal(DownloadResult.Success, started.Result);
+                Assert.Equal(BackEnd.Url + "wsa/library/" + item.ID + "/file", started.Url);
+                Assert.True(completed.Task.Wait(30000));
+                var progress = (DownloadProgress)completed.Task.Result.UserState;
+                Assert.Equal((Model.DownloadStatus.Completed, false, item.ID), (progress.Status, progress.IsCustomError, progress.Id));
+                Assert.Equal(item.ExpectedFileLength, new FileInfo(progress.LocalFilePath).Length);
+            }
+            finally
+            {
+                downloader.DownloadComplete -= done;
+            }
+        }
+
+        [Fact]
+        public void TheAlarmInTheBackgroundPollsTheQueue()
+        {
+            Phone.SignIn();
+            Phone.Do("tap libraryButton");
+            var token = Phone.On(_ => service<IContentClient>().GetRecordTokenAsync(Rest.Cds, "kids-2", VideoQuality.HD)).Result;
+            Assert.True(Phone.On(_ => service<IQueueClient>().AddAsync(token, null, null)).Result.Success);
+            Assert.Null(Phone.On(_ => cloud.Queue.ActiveRecording));
+
+            Phone.On(_ =>
+            {
+                LifeCycleManager.RaisePaused();
+                Android.App.Application.Context.SendBroadcast(new Intent("com.playonrecorder.cloudapp.action.ALARM"));
+                return 0;
+            });
+            var recording = until(() => Phone.On(_ => cloud.Queue.ActiveRecording), r => r != null, 20);
+            Phone.On(_ => { LifeCycleManager.RaiseResumed(); return 0; });
+
+            Assert.Equal("Paper Boats", recording?.Title);
+        }
+
+        [Fact]
+        public void TheTvWebServerServesTheLocalLibrary()
+        {
+            Phone.Do("tap libraryButton");
+            var tv = typeof(DeviceHelper).GetField("isAndroidTV", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            var server = service<ISimpleHttpServer>();
+            try
+            {
+                tv.SetValue(null, true);
+                Phone.On(_ => server.StartAsync()).Wait();
+            }
+            finally
+            {
+                tv.SetValue(null, false);
+            }
+            try
+            {
+                using var http = new HttpClient();
+                var body = until(() => { try { return http.GetStringAsync("http://127.0.0.1:61514/v1/library").Result; } catch (AggregateException) { return null; } }, b => b != null, 10);
+
+                Assert.StartsWith("{\"total_entries\":", body);
+            }
+            finally
+            {
+                Phone.On(_ => server.StopAsync(true)).Wait();
+            }
+        }
+
+        [Fact]
+        public void APushTokenIsRegisteredAndAMessagePushOpensTheMessage()
+        {
+            var item = recorded();
+            var email = Phone.On(_ => service<IAccountService>().UserInfo.Email);
+            Phone.Do("tap libraryButton");
+            var token = Guid.NewGuid().ToString("N");
+            var push = Phone.On(_ => new MyFirebaseMessagingService());
+
+            Phone.On(_ => { push.OnNewToken(token); return 0; });
+            var devices = until(() => BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Devices, d => d.Any(), 10);
+            Assert.Contains(devices, d => d.Contains(token));
+
+            var id = BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Notifications.Select(n => (string)n["ID"]).Single();
+            Phone.On(_ =>
+            {
+                LifeCycleManager.RaisePaused();
+                push.OnMessageReceived(new RemoteMessage(new Dictionary<string, string> { ["nt"] = "n", ["nid"] = id }));
+                return 0;
+            });
+            var notifications = (Android.App.NotificationManager)Android.App.Application.Context.GetSystemService(Context.NotificationService);
+            var shown = until(() => Phone.On(_ => notifications.ActiveNotifications.Values.Select(n => n.ContentText).ToList()), t => t.Any(m => m.Contains(item.Title)), 10);
+            Phone.On(_ => { LifeCycleManager.RaiseResumed(); return 0; });
+
+            Assert.Contains(shown, m => m.Contains(item.Title));
+        }
+
+        [Fact]
+        public void AMountedDriveBringsItsRecordingsIntoTheLibrary()
+        {
+            Phone.Do("tap libraryButton");
+            var title = "Mounted " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            File.WriteAllBytes(Path.Combine(ItemDownloader.GetDownloaderPaths()[0], title + ".mp4"), Server.Media.Mp4(title, 60));
+
+            Phone.On(_ =>
+            {
+                Android.App.Application.Context.SendBroadcast(new Intent("android.intent.action.MEDIA_MOUNTED"));
+                return 0;
+            });
+
+            Assert.Contains(title, until(() => Phone.On(_ => cloud.Library.LocalItems.Select(i => i.Title).ToList()), t => t.Contains(title), 10));
+        }
+    }
+}
