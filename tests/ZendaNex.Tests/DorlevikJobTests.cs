@@ -40,6 +40,7 @@ namespace ZendaNex.Tests
                 Assert.Contains("Label \"Movie Club\"", screen);
                 Assert.Contains("Label \"Staff Picks\"", screen);
                 Assert.DoesNotContain("Kids Corner", screen);
+                Assert.Contains("Label \"Continue Watching\"", screen);
                 Assert.True(screen.IndexOf("Label \"Continue Watching\"") < screen.IndexOf("Label \"For You\""), screen);
             }
             finally
