@@ -1,0 +1,114 @@
+using System;
+using System.Linq;
+using Android.Content;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using ZendaNex.ViewModel;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>The shop's jobs (24 buy, 29 rate the app, 30 server dialogs, 31 developer tools) on the app as the host starts it.</summary>
+    [Collection("Phone")]
+    public class ShopJobTests
+    {
+        static Cloud cloud => (Cloud)App.Instance.BindingContext;
+
+        /// <summary>Taps "Got it" while a dialog (the server's welcome, a walkthrough tip) offers it.</summary>
+        static string closeDialogs(string screen)
+        {
+            for (var i = 0; i < 4 && screen.Contains("Button \"Got it\""); i++)
+                screen = Phone.Do("tap Got it");
+            return screen;
+        }
+
+        static string tab(string name) => closeDialogs(Phone.Do("tap " + name));
+
+        static Server.Account account(string email) => BackEnd.Saved().Data.Accounts.Single(a => a.Email == email);
+
+        [Fact]
+        public void BuyingCreditsWithTheStoreUnpaidEndsInAnErrorAndBuysNothing()
+        {
+            var email = Phone.SignIn();
+            closeDialogs(Phone.WaitFor("Got it"));
+            var credits = account(email).Credits;
+            tab("shopButton");
+
+            Phone.Do("tap See Credit Packs");
+            var screen = Phone.WaitFor("Label \"Error\"");
+
+            Assert.Contains("Label \"An unknown error occurred. Please contact support.\"", screen);
+            Assert.DoesNotContain("Label \"Error\"", Phone.Do("tap OK"));
+            Assert.False(Phone.On(_ => cloud.Products.IsLoading));
+            Assert.Equal(credits, account(email).Credits);
+        }
+
+        [Fact]
+        public void FiveStarsOnTheRateCardOpenTheAppsStorePage()
+        {
+            Phone.SignIn();
+            closeDialogs(Phone.WaitFor("Got it"));
+            Phone.On(_ => cloud.UserMadeFirstRecording = true);
+            Intent started = null;
+            EventHandler<Intent> seen = (s, intent) => started = intent;
+            Context.ActivityStarted += seen;
+            try
+            {
+                Assert.Contains("[rateCloudAppMain] RateApp", tab("discoverButton"));
+
+                // A star is an image button with no text or name, so it is tapped by its place: the card's fifth button.
+                Phone.On(phone =>
+                {
+                    var items = AndroidHost.Screen.Of(App.Instance).Items;
+                    items.Skip(items.FindIndex(i => i.Line.Contains("[rateCloudAppMain] StackLayout"))).Where(i => i.Line == "Button \"\"").ElementAt(4).Tap();
+                    phone.Settle();
+                    return 0;
+                });
+                Phone.WaitFor("We love you too!");
+                var screen = Phone.Do("tap Go to the Google Play Store");
+
+                Assert.Equal((Intent.ActionView, "market://details?id=" + Phone.On(_ => Xamarin.Essentials.AppInfo.PackageName)), (started?.Action, started?.Data?.ToString()));
+                Assert.DoesNotContain("rateCloudAppMain", screen);
+            }
+            finally
+            {
+                Context.ActivityStarted -= seen;
+            }
+        }
+
+        [Fact]
+        public void TheFirstAccountStatusShowsTheServersWelcomeDialogAndGotItClosesIt()
+        {
+            tab("queueButton");
+            Phone.SignIn();
+
+            var screen = Phone.WaitFor("[serverDialogPopup]");
+            Assert.Contains("[headerLabel] Label \"Your cloud recorder is ready\"", screen);
+
+            Assert.DoesNotContain("serverDialogPopup", closeDialogs(screen));
+        }
+
+        [Fact]
+        public void ResetOnTheDevDomainResetsTheAppSettings()
+        {
+            tab("accountButton");
+            var store = Host.Services.GetRequiredService<IUserStoreService>();
+            // The view models' IsOnDev, as a "dev-" domain prefix sets it at their start.
+            Phone.On(_ =>
+            {
+                store.SetIsRestrictedMode(true);
+                store.SetUserRatedApp(true);
+                return cloud.Account.IsOnDev = true;
+            });
+            try
+            {
+                Phone.Do("tap Reset");
+
+                Assert.Equal((false, false), Phone.On(_ => (store.GetIsRestrictedMode(), store.GetUserRatedApp())));
+            }
+            finally
+            {
+                Phone.On(_ => cloud.Account.IsOnDev = false);
+            }
+        }
+    }
+}
