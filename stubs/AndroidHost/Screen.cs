@@ -66,6 +66,12 @@ namespace AndroidHost
             else
             {
                 screen.walk(page, 0, null);
+                foreach (var toolbarItem in page.ToolbarItems.ToList())
+                {
+                    var item = new Item { Depth = 1, Line = "ToolbarItem \"" + toolbarItem.Text + "\"", Tap = () => ((IMenuItemController)toolbarItem).Activate() };
+                    addName(item, toolbarItem.Text);
+                    screen.Items.Add(item);
+                }
             }
             return screen;
         }
