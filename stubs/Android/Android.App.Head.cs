@@ -430,7 +430,6 @@ namespace Android.App
         public virtual void Show()
         {
             IsShowing = true;
-            setShowing(true);
             ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
@@ -439,7 +438,6 @@ namespace Android.App
             if (IsShowing)
             {
                 IsShowing = false;
-                setShowing(false);
                 DismissEvent?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -450,11 +448,7 @@ namespace Android.App
             Dismiss();
         }
 
-        public virtual void Hide()
-        {
-            IsShowing = false;
-            setShowing(false);
-        }
+        public virtual void Hide() => IsShowing = false;
 
         public IDialogInterfaceOnKeyListener OnKeyListener { get; private set; }
 

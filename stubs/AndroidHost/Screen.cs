@@ -57,7 +57,6 @@ namespace AndroidHost
         public static Screen Of(Application application)
         {
             var screen = new Screen();
-            screen.addDialogs();
             var page = CurrentPage(application);
             if (page == null)
             {
@@ -91,26 +90,6 @@ namespace AndroidHost
         {
             return Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.Ordinal)))
                 ?? Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)));
-        }
-
-        /// <summary>The alert dialogs in front of the page (the front one first): title, message and the buttons a finger can press.</summary>
-        private void addDialogs()
-        {
-            foreach (var dialog in Android.App.Dialog.Showing.OfType<Android.App.AlertDialog>().Reverse())
-            {
-                Items.Add(new Item { Line = "Dialog \"" + dialog.Title + "\" \"" + dialog.Message + "\"" });
-                foreach (var which in new[] { Android.Content.DialogButtonType.Positive, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Negative })
-                {
-                    var button = dialog.GetButton((int)which);
-                    if (button == null)
-                    {
-                        continue;
-                    }
-                    var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => dialog.Click(which) };
-                    addName(item, button.Text);
-                    Items.Add(item);
-                }
-            }
         }
 
         private void walk(Element element, int depth, Action inheritedTap)
