@@ -1,4 +1,4 @@
-// Stand-in for Google Cast and MediaRouter (Android.Gms.Cast*, AndroidX.MediaRouter): a device with Google Play services (GoogleApiAvailability answers Success, CastContext has its shared instance) on a network with no cast devices (the router finds no routes).
+// Stand-in for Google Cast and MediaRouter (Android.Gms.Cast*, AndroidX.MediaRouter): a device with Google Play services (GoogleApiAvailability answers Success, CastContext has its shared instance) on a network with one Chromecast (Cast.Network.cs).
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -52,8 +52,6 @@ namespace Android.Gms.Cast
         public string ModelName { get; set; }
         public Java.Net.InetAddress InetAddress { get; set; }
         public bool IsOnLocalNetwork { get; set; }
-
-        public static CastDevice GetFromBundle(Bundle extras) => null;
     }
 
     public partial class CastMediaControlIntent : Java.Lang.Object
@@ -236,8 +234,6 @@ namespace Android.Gms.Cast.Framework
 
         public void AddSessionManagerListener(ISessionManagerListener listener, Java.Lang.Class sessionClass) => listeners.Add(listener);
         public void RemoveSessionManagerListener(ISessionManagerListener listener) => listeners.Remove(listener);
-        public void StartSession(Intent intent) { }
-        public void EndCurrentSession(bool stopCasting) => CurrentCastSession = null;
     }
 
     public partial class CastContext : Java.Lang.Object
@@ -248,7 +244,6 @@ namespace Android.Gms.Cast.Framework
         public static CastContext GetSharedInstance(Context context) => sharedInstance ??= new CastContext();
 
         public SessionManager SessionManager { get; } = new SessionManager();
-        public int CastState => CastStates.NoDevicesAvailable;
         public void AddCastStateListener(ICastStateListener listener) { }
         public void RemoveCastStateListener(ICastStateListener listener) { }
     }
@@ -328,13 +323,6 @@ namespace Android.Gms.Cast.Framework.Media
         public void RegisterCallback(Callback callback) => callbacks.Add(callback);
         public void UnregisterCallback(Callback callback) => callbacks.Remove(callback);
 
-        /// <summary>No receiver is connected: requests answer a failed status.</summary>
-        public Task<IMediaChannelResult> Load(MediaInfo mediaInfo, MediaLoadOptions loadOptions) => Task.FromResult<IMediaChannelResult>(new ChannelResult(new Android.Gms.Common.Api.Status(2100)));
-        public Task<IMediaChannelResult> Play() => Load(null, null);
-        public Task<IMediaChannelResult> Pause() => Load(null, null);
-        public Task<IMediaChannelResult> Stop() => Load(null, null);
-        public Task<IMediaChannelResult> Seek(long position) => Load(null, null);
-        public Task<IMediaChannelResult> RequestStatus() => Load(null, null);
         public Task<IMediaChannelResult> RequestStatusAsync() => RequestStatus();
         public Task<IMediaChannelResult> SetActiveMediaTracks(long[] trackIds) => Load(null, null);
 
@@ -371,7 +359,7 @@ namespace AndroidX.MediaRouter.Media
         }
     }
 
-    /// <summary>The media router: this device finds no remote routes.</summary>
+    /// <summary>The media router; its routes: Cast.Network.cs.</summary>
     public partial class MediaRouter : Java.Lang.Object
     {
         public const int UnselectReasonUnknown = 0;
