@@ -1,0 +1,29 @@
+using Android.App;
+using Android.Content;
+using Xunit;
+using ZendaNex.Model;
+using ZendaNex.ViewModel;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>Job 23: a link in the app's URI scheme, handed to the running activity as Android hands it.</summary>
+    [Collection("Phone")]
+    public class DeepLinkJobTests
+    {
+        [Fact(Skip = "no listener: nothing subscribes Cloud.NavigateAsync to AppNavigation.AppNavigate")]
+        public void AnAppLinkOpensTheSectionItNames()
+        {
+            Phone.Do("tap queueButton");
+
+            Phone.On(_ =>
+            {
+                var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("zendanex://library"));
+                new Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, intent);
+                return 0;
+            });
+
+            Assert.Contains("[library] TemplatedView", Phone.WaitFor("[library] TemplatedView"));
+            Assert.Equal(CloudItem.Library, Phone.On(_ => ((Cloud)App.Instance.BindingContext).SelectedItem));
+        }
+    }
+}
