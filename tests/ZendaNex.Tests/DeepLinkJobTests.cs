@@ -10,14 +10,16 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class DeepLinkJobTests
     {
-        [Fact(Skip = "no listener: nothing subscribes Cloud.NavigateAsync to AppNavigation.AppNavigate")]
+        [Fact]
         public void AnAppLinkOpensTheSectionItNames()
         {
             Phone.Do("tap queueButton");
 
             Phone.On(_ =>
             {
-                var intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("zendanex://library"));
+                // An app link in a notification's "nl" extra (a zendanex:// data URI is a Branch link, which the Branch stand-in cannot decode).
+                var intent = new Intent(Intent.ActionView);
+                intent.PutExtra("nl", "zendanex://library");
                 new Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, intent);
                 return 0;
             });

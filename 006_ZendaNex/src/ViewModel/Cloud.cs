@@ -71,6 +71,8 @@ namespace ZendaNex.ViewModel
             restService.ServerError += RestService_ServerError;
             restService.ServerUIError += RestService_ServerUIError;
 
+            // Deep links (LinkRouter) reach the app here.
+            AppNavigation.AppNavigate += (s, e) => _ = NavigateAsync(e);
             MessagingCenter.Subscribe<object>(this, "ZendaNex.AppReset", x => HandleMessage_AppReset());
             MessagingCenter.Subscribe<object>(this, "ZendaNex.AppLogOut", x => HandleMessage_AppLogout());
             MessagingCenter.Subscribe<object, bool>(this, "Settings.UserWatchedVideoChanged", (s, x) => UserWatchedVideo = x);
