@@ -285,6 +285,13 @@ namespace AndroidHost
             {
                 walk(viewCell.View, depth + 1, item.Tap);
             }
+            // A long press on the row shows its menu items; a tap on one activates it.
+            foreach (var menu in cell.ContextActions)
+            {
+                var action = new Item { Depth = depth + 1, Line = "MenuItem \"" + menu.Text + "\"", Tap = () => ((IMenuItemController)menu).Activate() };
+                addName(action, menu.Text);
+                Items.Add(action);
+            }
         }
 
         /// <summary>With no platform to realize them, the rows of a collection are made from its item template.</summary>
