@@ -99,6 +99,27 @@ namespace ZendaNex.Tests
             return email;
         }
 
+        /// <summary>
+        /// Brings the app back to its tabs, as a user would before another job: every dialog closed,
+        /// every page over Main popped.
+        /// </summary>
+        public static void Home() => On(phone =>
+        {
+            foreach (var dialog in Android.App.Dialog.Showing)
+            {
+                dialog.Dismiss();
+            }
+            var navigation = Xamarin.Forms.Application.Current.MainPage.Navigation;
+            for (var i = 0; i < 5 && navigation.ModalStack.Count > 0; i++)
+            {
+                navigation.PopModalAsync(false);
+                phone.Settle();
+            }
+            navigation.PopToRootAsync(false);
+            phone.Settle();
+            return 0;
+        });
+
         /// <summary>Runs a typed line as a user would and answers the screen it leads to.</summary>
         public static string Do(string line) => On(phone => phone.Execute(line));
 
