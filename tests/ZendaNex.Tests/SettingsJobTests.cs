@@ -1,0 +1,38 @@
+using Xunit;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>The Settings tab's jobs (26 redeem a code, 28 support request, 21 messages) on the app as the host starts it.</summary>
+    [Collection("Phone")]
+    public class SettingsJobTests
+    {
+        static void signIn()
+        {
+            Phone.SignIn();
+            if (Phone.WaitFor("Got it", 3).Contains("Got it"))
+                Phone.Do("tap Got it");
+        }
+
+        [Fact]
+        public void ACodeFromTheCatalogAddsItsCreditsAndAnUnknownCodeIsRefused()
+        {
+            signIn();
+            Phone.Do("tap accountButton");
+            Phone.Do("tap Redeem Code");
+            Phone.Do("type txtRedemptionCode WELCOME10");
+            Phone.Do("tap Redeem");
+            Phone.WaitFor("Cancel");
+            Phone.Do("tap Redeem");
+            Assert.Contains("You now have 15 credits.", Phone.WaitFor("You now have"));
+            Phone.Do("tap OK");
+            Assert.Contains("Credits Available: 15", Phone.WaitFor("Credits Available: 15"));
+            Phone.Do("tap Redeem Code");
+            Phone.Do("type txtRedemptionCode NOSUCHCODE");
+            Phone.Do("tap Redeem");
+            Assert.Contains("This code is not valid.", Phone.WaitFor("Redeem Code Error"));
+            Phone.Do("tap OK");
+            Phone.Do("back");
+            Assert.Contains("Credits Available: 15", Phone.Do("tap accountButton"));
+        }
+    }
+}
