@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace ZendaNex.Tests
@@ -6,17 +7,18 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class SettingsJobTests
     {
-        static void signIn()
+        static string SignIn()
         {
-            Phone.SignIn();
+            var email = Phone.SignIn();
             if (Phone.WaitFor("Got it", 3).Contains("Got it"))
                 Phone.Do("tap Got it");
+            return email;
         }
 
         [Fact]
         public void ACodeFromTheCatalogAddsItsCreditsAndAnUnknownCodeIsRefused()
         {
-            signIn();
+            SignIn();
             Phone.Do("tap accountButton");
             Phone.Do("tap Redeem Code");
             Phone.Do("type txtRedemptionCode WELCOME10");
@@ -33,6 +35,23 @@ namespace ZendaNex.Tests
             Phone.Do("tap OK");
             Phone.Do("back");
             Assert.Contains("Credits Available: 15", Phone.Do("tap accountButton"));
+        }
+
+        [Fact]
+        public void ASupportRequestReachesTheBackEndWithTheAppLog()
+        {
+            var email = SignIn();
+            Phone.Do("tap accountButton");
+            Phone.Do("tap Submit a Support Request");
+            Phone.Do("type SupportRequestContents My recordings stop halfway");
+            Phone.Do("tap Submit");
+            Assert.Contains("Successfully submitted the support request.", Phone.WaitFor("Successfully"));
+            Phone.Do("tap OK");
+            Assert.StartsWith("[mainPage]", Phone.WaitFor("[mainPage]"));
+
+            var sent = BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Support.Single();
+            Assert.Equal("My recordings stop halfway", (string)sent["Description"]);
+            Assert.False(string.IsNullOrEmpty((string)sent["Log"]));
         }
     }
 }
