@@ -1,0 +1,77 @@
+using System.Linq;
+using System.Threading;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using Xamarin.Forms;
+using ZendaNex.Model;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>Jobs 14, 16 and 27: the library list and sort, playing a recording and the settings, through the app.</summary>
+    [Collection("Phone")]
+    public class LibraryJobTests
+    {
+        /// <summary>Signs in, records one video through the back end and shows it in the Cloud library; answers the e-mail.</summary>
+        static string recorded()
+        {
+            var email = Phone.SignIn();
+            Phone.On(_ =>
+            {
+                var rest = Host.Services.GetRequiredService<IRestService>();
+                var token = new ContentClient(rest).GetRecordTokenAsync(Rest.Cds, "kids-1", VideoQuality.HD).Result;
+                return new QueueClient(rest).AddAsync(token, null, null).Result;
+            });
+            if (Phone.Do("show").Contains("\"Got it\""))
+                Phone.Do("tap Got it");
+            Phone.Do("tap libraryButton");
+            Phone.Do("tap Cloud");
+            for (var i = 0; i < 30 && !Phone.Do("tap refreshButton").Contains("Paper Boats"); i++)
+                Thread.Sleep(1000);
+            return email;
+        }
+
+        static IUserStoreService store => Host.Services.GetRequiredService<IUserStoreService>();
+
+        [Fact]
+        public void ARecordingIsListedAndSortedInTheCloudLibrary()
+        {
+            recorded();
+
+            var screen = Phone.Do("tap sortAZButton");
+
+            Assert.Contains("Label \"Paper Boats\"", screen);
+            Assert.Equal("Alphabetical", Phone.On(_ => store.GetLibrarySort()));
+        }
+
+        [Fact]
+        public void PlayHandsTheRecordingsFileToThePlayer()
+        {
+            var email = recorded();
+            var id = (string)BackEnd.Saved().ByEmail(email).Library.Single()["ID"];
+
+            Phone.Do("tap Paper Boats");
+            Phone.Do("tap playButton");
+            var played = Phone.On(_ => Application.Current.MainPage.Navigation.ModalStack.Concat(Application.Current.MainPage.Navigation.NavigationStack).OfType<MediaPlayer>().Single().Cast.url);
+            Phone.On(_ => Application.Current.MainPage.Navigation.PopAsync(false));
+
+            Assert.Equal(BackEnd.Url + "wsa/library/" + id + "/file", played);
+        }
+
+        [Fact]
+        public void SettingsStoreTheChosenVideoQualityAndAdSkip()
+        {
+            Phone.SignIn();
+            if (Phone.Do("show").Contains("\"Got it\""))
+                Phone.Do("tap Got it");
+            Phone.Do("tap accountButton");
+            Phone.Do("tap Video Quality");
+            Phone.Do("tap #4");
+            Phone.Do("back");
+            Phone.Do("tap AdSkip");
+            Phone.Do("tap #3");
+            Phone.Do("back");
+
+            Assert.Equal((VideoQuality.FHD, AdSkipMode.Automatic), Phone.On(_ => (store.GetVideoQuality(), store.GetAdSkipMode())));
+        }
+    }
+}
