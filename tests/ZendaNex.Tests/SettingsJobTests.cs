@@ -1,4 +1,8 @@
+using System;
 using System.Linq;
+using System.Threading;
+using Microsoft.Extensions.DependencyInjection;
+using ZendaNex.Model;
 using Xunit;
 
 namespace ZendaNex.Tests
@@ -52,6 +56,25 @@ namespace ZendaNex.Tests
             var sent = BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Support.Single();
             Assert.Equal("My recordings stop halfway", (string)sent["Description"]);
             Assert.False(string.IsNullOrEmpty((string)sent["Log"]));
+        }
+
+        [Fact(Skip = "Showing a message row throws: the Forms stand-in's Binding.Apply fails (NullReferenceException) on Notifications.4.xaml.cs's empty Binding()")]
+        public void AFinishedRecordingShowsAsAMessage()
+        {
+            var email = SignIn();
+            var token = Phone.On(_ => Host.Services.GetRequiredService<IContentClient>().GetRecordTokenAsync(Rest.Cds, "kids-1", VideoQuality.HD)).Result;
+            Assert.True(Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().AddAsync(token, null, null)).Result.Success);
+            var end = Environment.TickCount64 + 40000;
+            while (Host.Services.GetRequiredService<ILibraryClient>().GetAsync().Result?.Entries?.Any() != true && Environment.TickCount64 < end)
+                Thread.Sleep(200);
+            var text = (string)BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Notifications.Single()["Text"];
+            Phone.Do("tap accountButton");
+            Phone.Do("tap Messages");
+
+            var screen = Phone.WaitFor(text);
+            Phone.Do("back");
+            Assert.Contains("[messagesPage]", screen);
+            Assert.Contains(text, screen);
         }
     }
 }
