@@ -8,6 +8,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class AccountJobTests
     {
+        public AccountJobTests() => Phone.Home();
+
         /// <summary>Opens Settings signed out, signing out through the program if need be.</summary>
         static void signedOut()
         {

@@ -15,6 +15,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class CastJobTests
     {
+        public CastJobTests() => Phone.Home();
+
         static T service<T>() => Host.Services.GetRequiredService<T>();
 
         [Fact]

@@ -10,6 +10,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class ChannelJobTests
     {
+        public ChannelJobTests() => Phone.Home();
+
         [Fact]
         public void AChannelLoginHandsItsSealedCredentialsToTheBackEnd()
         {

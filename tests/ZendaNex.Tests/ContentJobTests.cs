@@ -14,6 +14,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class ContentJobTests
     {
+        public ContentJobTests() => Phone.Home();
+
         /// <summary>Runs a typed line, then dismisses the tips and welcome dialogs ("Got it") it brings up.</summary>
         static string go(string line)
         {

@@ -10,6 +10,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class DeepLinkJobTests
     {
+        public DeepLinkJobTests() => Phone.Home();
+
         [Fact]
         public void AnAppLinkOpensTheSectionItNames()
         {

@@ -20,6 +20,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class DeviceJobTests
     {
+        public DeviceJobTests() => Phone.Home();
+
         static T service<T>() => Host.Services.GetRequiredService<T>();
 
         static Cloud cloud => (Cloud)App.Instance.BindingContext;

@@ -10,6 +10,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class DorlevikJobTests
     {
+        public DorlevikJobTests() => Phone.Home();
+
         static IEnumerable<Element> tree(Element e) =>
             new[] { e }.Concat(((IElementController)e).LogicalChildren.SelectMany(tree));
 

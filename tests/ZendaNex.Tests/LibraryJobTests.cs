@@ -11,6 +11,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class LibraryJobTests
     {
+        public LibraryJobTests() => Phone.Home();
+
         /// <summary>Signs in, records one video through the back end and shows it in the Cloud library; answers the e-mail.</summary>
         static string recorded()
         {

@@ -11,6 +11,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class SettingsJobTests
     {
+        public SettingsJobTests() => Phone.Home();
+
         static string SignIn()
         {
             var email = Phone.SignIn();

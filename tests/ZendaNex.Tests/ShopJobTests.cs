@@ -11,6 +11,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class ShopJobTests
     {
+        public ShopJobTests() => Phone.Home();
+
         static Cloud cloud => (Cloud)App.Instance.BindingContext;
 
         /// <summary>Taps "Got it" while a dialog (the server's welcome, a walkthrough tip) offers it.</summary>

@@ -8,6 +8,8 @@ namespace ZendaNex.Tests
     [Collection("Phone")]
     public class StartTests
     {
+        public StartTests() => Phone.Home();
+
         [Fact]
         public void TheAppStartsOnMainAndATabShowsItsSection()
         {
