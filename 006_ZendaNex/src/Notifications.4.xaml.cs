@@ -33,7 +33,7 @@ namespace ZendaNex
             deleteAction.SetBinding(MenuItem.CommandProperty, new Binding("BindingContext.Notifications.Delete", source: notificationsReference));
             // An empty Binding passes the row's BindingContext itself, the notification item, as
             // the command parameter.
-            deleteAction.SetBinding(MenuItem.CommandParameterProperty, new Binding());
+            deleteAction.SetBinding(MenuItem.CommandParameterProperty, new Binding("."));
             cell.ContextActions.Add(deleteAction);
 
             var itemGrid = new Grid
@@ -346,7 +346,7 @@ namespace ZendaNex
             // One tap triggers the delete right away. No confirmation happens here.
             var deleteTap = new TapGestureRecognizer();
             deleteTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.Notifications.Delete", source: notificationsReference));
-            deleteTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding());
+            deleteTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
             deleteTap.NumberOfTapsRequired = 1;
             deleteButton.GestureRecognizers.Add(deleteTap);
 

@@ -942,8 +942,10 @@ wsa.MapGet("/offer/{id}", (string id) =>
 });
 wsa.MapPost("/receipt", (HttpContext c) =>
     user(c) == null ? invalidToken() : fail(402, "The purchase could not be verified, so nothing was charged or added.", "Purchase"));
-wsa.MapGet("/subscription/{type}/{context?}", (HttpContext c) =>
-    user(c) == null ? invalidToken() : fail(402, "Plans cannot be bought or changed on this server.", "Plans"));
+// A subscription action's web page: the page tells that plans cannot be bought or changed here.
+wsa.MapGet("/subscription/{type}/{context?}", (HttpContext c, string type) =>
+    user(c) == null ? invalidToken() : ok(new { url = $"{baseUrl(c)}/plans/{type}" }));
+app.MapGet("/plans/{type}", () => Results.Content("<html><body>Plans cannot be bought or changed on this server.</body></html>", "text/html"));
 wsa.MapGet("/redeem/{code}", (HttpContext c, string code) => signedIn(c, a =>
 {
     var gift = catalog["RedeemCodes"][code.Trim().ToUpperInvariant()];

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The Settings tab's jobs (26 redeem a code, 28 support request, 21 messages) on the app as the host starts it.</summary>
+    /// <summary>The Settings tab's jobs (26 redeem a code, 28 support request) on the app as the host starts it; 21 messages is in MessagesJobTests.</summary>
     [Collection("Phone")]
     public class SettingsJobTests
     {
@@ -58,25 +58,6 @@ namespace ZendaNex.Tests
             var sent = BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Support.Single();
             Assert.Equal("My recordings stop halfway", (string)sent["Description"]);
             Assert.False(string.IsNullOrEmpty((string)sent["Log"]));
-        }
-
-        [Fact(Skip = "Showing a message row throws: the Forms stand-in's Binding.Apply fails (NullReferenceException) on Notifications.4.xaml.cs's empty Binding()")]
-        public void AFinishedRecordingShowsAsAMessage()
-        {
-            var email = SignIn();
-            var token = Phone.On(_ => Host.Services.GetRequiredService<IContentClient>().GetRecordTokenAsync(Rest.Cds, "kids-1", VideoQuality.HD)).Result;
-            Assert.True(Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().AddAsync(token, null, null)).Result.Success);
-            var end = Environment.TickCount64 + 40000;
-            while (Host.Services.GetRequiredService<ILibraryClient>().GetAsync().Result?.Entries?.Any() != true && Environment.TickCount64 < end)
-                Thread.Sleep(200);
-            var text = (string)BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Notifications.Single()["Text"];
-            Phone.Do("tap accountButton");
-            Phone.Do("tap Messages");
-
-            var screen = Phone.WaitFor(text);
-            Phone.Do("back");
-            Assert.Contains("[messagesPage]", screen);
-            Assert.Contains(text, screen);
         }
     }
 }

@@ -1598,6 +1598,10 @@ namespace ZendaNex.ViewModel
         /// </summary>
         private async Task navigateToRecordingByIDAsync(string id)
         {
+            if (!libraryViewModel.Initialized)
+            {
+                await libraryViewModel.InitAsync().ConfigureAwait(true);
+            }
             await libraryViewModel.PollAsync(false).ConfigureAwait(true);
 
             var libraryItem = libraryViewModel.CloudItems.FirstOrDefault(p => p.ID == id);
