@@ -31,7 +31,7 @@ namespace ZendaNex
             // The swipe action and the tap target further down bind to the same Delete command
             // with the item as parameter, so both routes delete in the same way.
             deleteAction.SetBinding(MenuItem.CommandProperty, new Binding("BindingContext.Notifications.Delete", source: notificationsReference));
-            // An empty Binding passes the row's BindingContext itself, the notification item, as
+            // A "." Binding passes the row's BindingContext itself, the notification item, as
             // the command parameter.
             deleteAction.SetBinding(MenuItem.CommandParameterProperty, new Binding("."));
             cell.ContextActions.Add(deleteAction);
