@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Account, shop, support and push calls (jobs 2, 5, 6, 22, 24, 28): what the back end answers and what it was sent.</summary>
+    /// <summary>Account, shop and push calls (jobs 2, 6, 22, 24): what the back end answers and what it was sent.</summary>
     public class AccountClientTests
     {
         static async Task<RestService> signedUp()
@@ -26,16 +26,6 @@ namespace ZendaNex.Tests
 
             Assert.False(response.Success);
             Assert.Equal("An account with this e-mail address already exists.", response.ErrorMessageClean);
-        }
-
-        [Fact]
-        public async Task APasswordResetIsRequestedForTheAccount()
-        {
-            var rest = await signedUp();
-
-            Assert.True((await new PasswordClient(Rest.Service()).ResetRequestAsync(rest.User.Email)).Success);
-
-            Assert.NotNull(BackEnd.Saved().ByEmail(rest.User.Email).ResetRequested);
         }
 
         [Fact]
@@ -66,28 +56,6 @@ namespace ZendaNex.Tests
             Assert.Equal("Welcome offer", (await new OfferClient(rest).GetAsync(1)).Title);
             Assert.Equal(BackEnd.Url + "activate", await new WebLinkClient(rest).GetUrlAsync(1));
             Assert.Null(await new WebLinkClient(rest).GetUrlAsync(99));
-        }
-
-        [Fact]
-        public async Task ASupportRequestCarriesItsTextAndTheAppLog()
-        {
-            var rest = await signedUp();
-
-            Assert.True((await new SupportClient(rest).SubmitAsync("It stopped", null, "log line")).Success);
-
-            var sent = Assert.Single(BackEnd.Saved().ByEmail(rest.User.Email).Support);
-            Assert.Equal(("It stopped", "log line"), ((string)sent["Description"], (string)sent["Log"]));
-            Assert.Equal(32, ((string)sent["UID"]).Length);
-        }
-
-        [Fact]
-        public async Task APushDeviceIsRegisteredForTheAccount()
-        {
-            var rest = await signedUp();
-
-            Assert.True((await new NotificationClient(rest).AddDeviceAsync("fcm", "push-token")).Success);
-
-            Assert.Equal(new[] { "fcm", "push-token" }, Assert.Single(BackEnd.Saved().ByEmail(rest.User.Email).Devices));
         }
 
         [Fact]

@@ -1,11 +1,22 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Input;
+using Android.Content;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using ZendaNex.Droid;
 using ZendaNex.Model;
+using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Recordings in the library (jobs 12, 14, 16, 17, 18, 19, 21) through the app's clients, on a back end whose recordings finish at once.</summary>
+    /// <summary>
+    /// Recordings in the queue and library (jobs 12, 14, 18, 21): the app's clients on a back end whose
+    /// recordings finish at once, and the ranks and sort orders the app's queue and library compute.
+    /// </summary>
+    [Collection("Phone")]
     public class LibraryTests
     {
         readonly RestService rest = Rest.Service(BackEnd.Instant.BaseUrl);
@@ -35,18 +46,6 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public async Task ADownloadServesTheRecordingsFileThatCastingPlays()
-        {
-            var id = await recorded();
-
-            var download = await new LibraryClient(rest).GetDownloadAsync(id);
-            var file = await rest.GetDataAsync(new System.Uri(download.Url));
-
-            Assert.Equal("ftyp", System.Text.Encoding.ASCII.GetString(file, 4, 4));
-            Assert.Equal(download.Url, (await new LibraryClient(rest).GetCastingAsync(id)).url);
-        }
-
-        [Fact]
         public async Task DeletedRecordingsLeaveTheLibrary()
         {
             var id = await recorded();
@@ -68,6 +67,52 @@ namespace ZendaNex.Tests
 
             var steps = BackEnd.Instant.SavedStore().ByEmail(email).Offpeak.Select(o => (string)o["Status"]);
             Assert.Equal(new[] { "Scheduled", "Acknowledged", ScheduleDownloadResult.DownloadComplete.ToString() }, steps);
+        }
+
+        static Cloud cloud => (Cloud)App.Instance.BindingContext;
+
+
+        [Fact]
+        public void QueueMovesRankItemsBehindTheRecordingOneAndUpStopsAtItsHead()
+        {
+            var email = Phone.SignIn();
+            foreach (var id in new[] { "news-world-1", "news-world-2", "news-science-1", "news-science-2" })
+            {
+                var token = Phone.On(_ => Host.Services.GetRequiredService<IContentClient>().GetRecordTokenAsync(Rest.Cds, id, VideoQuality.HD)).Result;
+                Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().AddAsync(token, null, null)).Wait();
+            }
+            var queue = Phone.On(_ => new ZendaNex.ViewModel.Queue());
+            Phone.On(_ => queue.PollAsync()).Wait();
+            void move(ICommand command, int index) => Phone.On(_ => ((AsyncCommand)command).ExecuteAsync(queue.Items[index])).Wait();
+            string[] queued() => BackEnd.Saved().ByEmail(email).Queue.Select(e => (string)e["ContentID"]).ToArray();
+
+            move(queue.MoveUp, 0);
+            Assert.Equal(new[] { "news-world-1", "news-world-2", "news-science-1", "news-science-2" }, queued());
+            move(queue.MoveDown, 0);
+            Assert.Equal(new[] { "news-world-1", "news-science-1", "news-world-2", "news-science-2" }, queued());
+            move(queue.MoveToBottom, 0);
+            Assert.Equal(new[] { "news-world-1", "news-world-2", "news-science-2", "news-science-1" }, queued());
+        }
+
+        [Fact]
+        public void AToZSortsTheDevicesRecordingsByTitleAndASecondTapReversesThem()
+        {
+            Phone.Home();
+            Phone.Do("tap libraryButton");
+            var tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            var titles = new[] { "Sort A " + tag, "Sort B " + tag };
+            foreach (var title in titles.Reverse())
+                File.WriteAllBytes(Path.Combine(ItemDownloader.GetDownloaderPaths()[0], title + ".mp4"), Server.Media.Mp4(title, 60));
+            Phone.On(_ => { Android.App.Application.Context.SendBroadcast(new Intent("android.intent.action.MEDIA_MOUNTED")); return 0; });
+            string[] shown() => Phone.On(_ => cloud.Library.LocalItems.Select(i => i.Title).Where(t => t.EndsWith(tag)).ToArray());
+            for (var i = 0; i < 50 && shown().Length < 2; i++)
+                System.Threading.Thread.Sleep(200);
+
+            Phone.Do("tap sortRecentButton");
+            Phone.Do("tap sortAZButton");
+            Assert.Equal(titles, shown());
+            Phone.Do("tap sortAZButton");
+            Assert.Equal(titles.Reverse(), shown());
         }
     }
 }

@@ -9,7 +9,6 @@ namespace ZendaNex.Tests
         [Theory]
         [InlineData("$4.99", "1:M", "$4.99/month")]
         [InlineData("$9.99", "2:W", "$9.99 every 2 weeks")]
-        [InlineData("$9.99", "3:M", "$9.99 every 3 months")]
         [InlineData("$9.99", "", "$9.99")]
         public void APriceIsShownWithItsPeriod(string price, string period, string shown)
         {

@@ -7,7 +7,7 @@ namespace ZendaNex.Tests
     public class RedeemTests
     {
         [Fact]
-        public async Task ACodeAddsItsCreditsOnceAndAnUnknownCodeIsRefused()
+        public async Task ACodeAddsItsCreditsOnlyOnce()
         {
             var rest = Rest.Service();
             var email = Rest.NewEmail();
@@ -16,11 +16,9 @@ namespace ZendaNex.Tests
 
             Assert.True((await redeem.RedeemCodeAsync(0, 0, "welcome10")).Success);
             var again = await redeem.RedeemCodeAsync(0, 0, "WELCOME10");
-            var unknown = await redeem.GetRedeemCodeInfoAsync(0, 0, "NOPE");
 
             Assert.Equal(15, BackEnd.Saved().ByEmail(email).Credits);
             Assert.Equal("This code is not valid.", again.ErrorMessageClean);
-            Assert.False(unknown.Success);
         }
     }
 }

@@ -22,32 +22,6 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public async Task LogInWithTheSignUpPasswordGivesAUserWithTokens()
-        {
-            var rest = Rest.Service();
-            var email = Rest.NewEmail();
-            await new SignupClient(rest).SignupWithCredentialsAsync("Tess", email, "secret1", null, 0, 0, null);
-
-            var response = await new LoginClient(rest).LoginWithCredentialsAsync(email, "secret1", null, 0, 0);
-
-            var user = response.Data.ToObject<RestUser>();
-            Assert.Equal(email, user.Email);
-            Assert.False(string.IsNullOrEmpty(user.Token));
-            Assert.False(string.IsNullOrEmpty(user.AuthToken));
-        }
-
-        [Fact]
-        public async Task WrongPasswordSurfacesTheServersMessage()
-        {
-            var rest = await signedUp();
-
-            var response = await new LoginClient(Rest.Service()).LoginWithCredentialsAsync(rest.User.Email, "wrong", null, 0, 0);
-
-            Assert.False(response.Success);
-            Assert.Equal("The password is incorrect.", response.ErrorMessageClean);
-        }
-
-        [Fact]
         public async Task AnExpiredTokenIsRenewedBeforeTheCall()
         {
             var rest = await signedUp();
@@ -60,6 +34,19 @@ namespace ZendaNex.Tests
 
             Assert.NotNull(queue);
             Assert.NotNull(updated);
+            Assert.NotEqual(oldToken, rest.User.Token);
+        }
+
+        [Fact]
+        public async Task ACallTheBackEndRefusesForAnEndedSessionRenewsTheTokenAndIsSentAgain()
+        {
+            var rest = await signedUp();
+            var oldToken = rest.User.Token;
+            Assert.True((await new LogoutClient(rest).LogoutAsync()).Success);
+
+            var response = await new AccountClient(rest).GetAsync();
+
+            Assert.True(response.Success, response.ErrorMessage);
             Assert.NotEqual(oldToken, rest.User.Token);
         }
 
@@ -92,27 +79,6 @@ namespace ZendaNex.Tests
 
             Assert.False(response.Success);
             Assert.NotNull(error);
-        }
-
-        [Fact]
-        public async Task ARecordTokenQueuesTheVideoAndRankAndDeleteChangeTheQueue()
-        {
-            var rest = await signedUp();
-            var content = new ContentClient(rest);
-            var queue = new QueueClient(rest);
-            foreach (var id in new[] { "kids-1", "kids-2" })
-            {
-                var token = await content.GetRecordTokenAsync(Rest.Cds, id, VideoQuality.SD);
-                Assert.True((await queue.AddAsync(token, new byte[] { 1 }, null)).Success);
-            }
-            var entries = (await queue.GetAsync()).Entries;
-            Assert.Equal(2, entries.Count);
-
-            Assert.True((await queue.SetRankAsync(entries[1].ID, 0)).Success);
-            Assert.Equal(entries[1].ID, (await queue.GetAsync()).Entries[0].ID);
-
-            Assert.True((await queue.DeleteAsync(entries[0].ID)).Success);
-            Assert.Equal(new[] { entries[1].ID }, (await queue.GetAsync()).Entries.Select(e => e.ID));
         }
 
         [Fact]

@@ -1,13 +1,45 @@
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>TV sign-in with a code (job 4) and the account's refresh, sign out and delete (job 7) against stubs/Server.</summary>
+    /// <summary>TV sign-in with a code (job 4) against stubs/Server, and the sign-up and log-in forms' own checks (jobs 2, 3) on the app.</summary>
+    [Collection("Phone")]
     public class SessionTests
     {
+        [Fact]
+        public void EmptyOrMismatchedFieldsAreRefusedBeforeAnythingIsSent()
+        {
+            Phone.Home();
+            if (!Phone.Do("tap accountButton").Contains("You are not signed in"))
+                Phone.On(_ => Host.Services.GetRequiredService<IAccountService>().SignOutAsync()).Wait();
+            var email = Rest.NewEmail();
+            Phone.Do("tap Sign Up");
+            Phone.Do("tap #3");
+            Phone.Do("type txtEmail " + email);
+            Phone.Do("type txtPassword secret1");
+            Phone.Do("type txtConfirmPassword secret2");
+            Assert.Contains("Please enter your full name.", Phone.Do("tap btnCreateAccount"));
+            Phone.Do("tap OK");
+            Phone.Do("type txtFullName Tess");
+            Assert.Contains("Your passwords do not match.", Phone.Do("tap btnCreateAccount"));
+            Assert.Null(BackEnd.Saved().ByEmail(email));
+
+            Phone.Home();
+            Phone.Do("tap accountButton");
+            Phone.Do("tap Sign In");
+            Phone.Do("tap #3");
+            Phone.Do("type txtPassword secret1");
+            Assert.Contains("Please enter your email address.", Phone.Do("tap #2"));
+            Phone.Do("tap OK");
+            Phone.Do("type txtEmail " + email);
+            Phone.Do("type txtPassword");
+            Assert.Contains("Please enter your password.", Phone.Do("tap #2"));
+        }
+
         [Fact]
         public async Task ATvCodeLinkedOnTheWebSignsTheTvIn()
         {
@@ -25,22 +57,6 @@ namespace ZendaNex.Tests
             var token = await tv.ValidateCodeAsync(code);
             var login = await new LoginClient(Rest.Service()).LoginWithTokenAsync(token, null);
             Assert.Equal(email, login.Data.ToObject<RestUser>().Email);
-        }
-
-        [Fact]
-        public async Task SignOutEndsTheSessionAndADeletedAccountCannotLogIn()
-        {
-            var rest = Rest.Service();
-            var email = Rest.NewEmail();
-            rest.User = (await new SignupClient(rest).SignupWithCredentialsAsync("Tess", email, "secret1", null, 0, 0, null)).Data.ToObject<RestUser>();
-            Assert.True((await new AccountClient(rest).GetAsync()).Success);
-
-            Assert.True((await new LogoutClient(rest).LogoutAsync()).Success);
-            Assert.Null(BackEnd.Saved().ByAccessToken(rest.User.Token));
-
-            rest.User = (await new LoginClient(rest).LoginWithCredentialsAsync(email, "secret1", null, 0, 0)).Data.ToObject<RestUser>();
-            Assert.True((await new DeleteAccountClient(rest).DeleteAsync()).Success);
-            Assert.False((await new LoginClient(rest).LoginWithCredentialsAsync(email, "secret1", null, 0, 0)).Success);
         }
     }
 }

@@ -1,0 +1,45 @@
+using System.Threading;
+using Android.Content;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using ZendaNex.Model;
+using ZendaNex.ViewModel;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>The offline branch (job 32): with the network lost, the app offers only the recordings on the device until Android reports the network back.</summary>
+    [Collection("Phone")]
+    public class OfflineTests
+    {
+        public OfflineTests() => Phone.Home();
+
+        static Cloud cloud => (Cloud)App.Instance.BindingContext;
+
+        [Fact]
+        public void OfflineOnlyTheDevicesRecordingsOpenUntilTheNetworkIsBack()
+        {
+            Phone.Do("tap accountButton");
+            try
+            {
+                Phone.On(_ => { Host.Services.GetRequiredService<IConnectivityService>().RaiseConnectivityChanged(false); return 0; });
+                Assert.Contains("Cannot Connect to the Web", Phone.WaitFor("Cannot Connect to the Web"));
+                Phone.Do("tap recordingsLabel");
+                Assert.Contains("Cannot Connect to the Web", Phone.Do("tap queueButton"));
+                Phone.Do("back");
+                Assert.Contains("Cannot Connect to the Web", Phone.Do("tap Cloud"));
+                Assert.Equal((CloudItem.Library, LibraryViewMode.Device), Phone.On(_ => (cloud.SelectedItem, cloud.Library.SelectedView)));
+
+                Phone.On(_ => { Android.App.Application.Context.SendBroadcast(new Intent("android.net.conn.CONNECTIVITY_CHANGE")); return 0; });
+                for (var i = 0; i < 50 && Phone.On(_ => cloud.CurrentNetworkStatus) == NetworkStatus.NotReachable; i++)
+                    Thread.Sleep(100);
+                Phone.Home();
+                Assert.Contains("[queue] Queue", Phone.Do("tap queueButton"));
+            }
+            finally
+            {
+                Phone.On(_ => { Host.Services.GetRequiredService<IConnectivityService>().RaiseConnectivityChanged(true); return 0; });
+                Phone.On(_ => cloud.MediaContent.TaskQueue.WaitAllAsync()).Wait(); // the refresh that going back online starts
+            }
+        }
+    }
+}
