@@ -1,12 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.BillingClient.Api;
+using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Account, shop and push calls (jobs 2, 6, 22, 24): what the back end answers and what it was sent.</summary>
+    /// <summary>Account, shop and push calls (jobs 2, 6, 22, 24): what the back end answers and what it was sent; a purchase it cannot verify, on the app.</summary>
+    [Collection("Phone")]
     public class AccountClientTests
     {
         static async Task<RestService> signedUp()
@@ -29,14 +32,37 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public async Task AStoreReceiptIsRefusedAsUnpaid()
+        public void AStorePurchaseTheBackEndCannotVerifyShowsAnErrorAddsNothingAndStaysUnconsumed()
         {
-            var rest = await signedUp();
+            var store = BillingClient.NewBuilder(null).Build(); // a second client of the store, to see what it holds
+            BillingClient.TestStore.IsAvailable = BillingClient.TestStore.CompletesPurchases = true;
+            foreach (var credits in new[] { 10, 30 })
+                BillingClient.TestStore.Products.Add(new SkuDetails("credits_" + credits, BillingClient.SkuType.Inapp, credits + " Credits", "", credits * 500000, "USD"));
+            store.StartConnection(null, null);
+            IList<Purchase> owned() => store.QueryPurchasesAsync(QueryPurchasesParams.NewBuilder().SetProductType(BillingClient.SkuType.Inapp).Build()).Result.Purchases;
+            try
+            {
+                Phone.Home();
+                var email = Phone.SignIn();
+                if (Phone.WaitFor("Got it", 5).Contains("Got it"))
+                    Phone.Do("tap Got it");
+                Phone.Do("tap shopButton");
+                Phone.Do("tap See Credit Packs");
+                Phone.Do("tap #1");
 
-            var response = await new ReceiptClient(rest).AddAsync("receipt");
-
-            Assert.False(response.Success);
-            Assert.Equal(5, BackEnd.Saved().ByEmail(rest.User.Email).Credits);
+                Assert.Contains("Cannot validate your purchase.", Phone.Do("tap continueBtn"));
+                Assert.Equal("credits_10", owned().Single().Skus.Single());
+                Assert.Equal(5, BackEnd.Saved().ByEmail(email).Credits);
+            }
+            finally
+            {
+                foreach (var purchase in owned())
+                    store.ConsumeAsync(ConsumeParams.NewBuilder().SetPurchaseToken(purchase.PurchaseToken).Build()).Wait();
+                BillingClient.TestStore.IsAvailable = BillingClient.TestStore.CompletesPurchases = false;
+                BillingClient.TestStore.Products.Clear();
+                Phone.On(_ => { ((ZendaNex.Droid.InAppPurchase)Host.Services.GetRequiredService<IInAppPurchase>()).Disconnect(); return 0; });
+                Phone.Home();
+            }
         }
 
         [Fact]

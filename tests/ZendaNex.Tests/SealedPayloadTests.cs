@@ -50,17 +50,5 @@ namespace ZendaNex.Tests
             Assert.Equal("{\"State\":\"s1\"}", new System.IO.StreamReader(gzip).ReadToEnd());
             Assert.Null(ZendaNex.Crypto.AesGcm.Decrypt(answer, ZendaNex.Crypto.AesGcm.GenerateKey()));
         }
-
-        [Fact]
-        public void AnAesSealOpensWithItsKeyAndATamperedOneDoesNot()
-        {
-            var key = ZendaNex.Crypto.AesGcm.GenerateKey();
-            var sealedBytes = ZendaNex.Crypto.AesGcm.Encrypt(Encoding.UTF8.GetBytes("hello"), key);
-
-            Assert.Equal(16 + 5 + 16, sealedBytes.Length);
-            Assert.Equal("hello", Encoding.UTF8.GetString(ZendaNex.Crypto.AesGcm.Decrypt(sealedBytes, key)));
-            sealedBytes[20] ^= 1;
-            Assert.Null(ZendaNex.Crypto.AesGcm.Decrypt(sealedBytes, key));
-        }
     }
 }

@@ -4,7 +4,7 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Settings (job 27) kept by UserStoreService: defaults, and values read back after they are set.</summary>
+    /// <summary>Settings (job 27) kept by UserStoreService: the defaults, and the cellular ones read back after they are set (video quality is set by the settings job test).</summary>
     public class UserSettingsTests
     {
         readonly Dictionary<string, string> shared = new Dictionary<string, string>();
@@ -23,19 +23,9 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public void VideoQualityIsHdUntilChanged()
+        public void QualityIsHdCellularDownloadsOffAndAutoDownloadOnUntilChanged()
         {
-            Assert.Equal(VideoQuality.HD, store.GetVideoQuality());
-
-            store.SetVideoQuality(VideoQuality.FHD);
-
-            Assert.Equal(VideoQuality.FHD, store.GetVideoQuality());
-        }
-
-        [Fact]
-        public void CellularDownloadsAreOffAndAutoDownloadOnUntilChanged()
-        {
-            Assert.Equal((false, true), (store.HasCellularAccess(), store.GetAutoDownload()));
+            Assert.Equal((VideoQuality.HD, false, true), (store.GetVideoQuality(), store.HasCellularAccess(), store.GetAutoDownload()));
 
             store.SetCellularAccess(true);
             store.SetAutoDownload(false);
