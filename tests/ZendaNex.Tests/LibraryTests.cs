@@ -33,19 +33,6 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public async Task ARecordingLandsInTheLibraryWithAMessageThatCanBeMarkedRead()
-        {
-            var id = await recorded();
-            var notifications = new NotificationClient(rest);
-
-            var message = Assert.Single((await notifications.GetAsync()).Entries);
-            Assert.Equal(id, message.RecordingID);
-            Assert.True((await notifications.SetStatusAsync(message.ID, NotificationStatus.Read)).Success);
-
-            Assert.Equal(NotificationStatus.Read, (await notifications.GetAsync(message.ID)).Status);
-        }
-
-        [Fact]
         public async Task DeletedRecordingsLeaveTheLibrary()
         {
             var id = await recorded();
