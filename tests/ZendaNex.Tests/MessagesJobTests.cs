@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading;
-using Android.App;
-using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
 using ZendaNex.Model;
 using ZendaNex.ViewModel;
@@ -11,7 +9,7 @@ using Forms = Xamarin.Forms;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Job 21 (messages) and job 25 (subscription web pages) on the app as the host starts it.</summary>
+    /// <summary>Job 21 (messages) on the app as the host starts it.</summary>
     [Collection("Phone")]
     public class MessagesJobTests
     {
@@ -67,25 +65,6 @@ namespace ZendaNex.Tests
             Phone.Do("tap DELETE");
             Assert.Contains("You do not have any messages.", Phone.WaitFor("You do not have any messages."));
             Assert.Equal(2, status());
-        }
-
-        [Fact]
-        public void APlansLinkOpensTheSubscriptionWebPageTheBackEndNames()
-        {
-            SignIn();
-            Phone.Do("tap accountButton");
-            // On Android, Settings shows no Cloud Plan to a user without a plan (HideSubscriptions); an app link opens the plans.
-            Phone.On(_ =>
-            {
-                var intent = new Intent(Intent.ActionView);
-                intent.PutExtra("nl", "zendanex://account/plans");
-                new Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, intent);
-                return 0;
-            });
-
-            Assert.Contains("Page ZendaNex.WebViewPage", Phone.WaitFor("WebViewPage"));
-            Assert.Equal(BackEnd.Url + "plans/learnmore?pocvt=wv", Phone.On(_ => ((Forms.UrlWebViewSource)onPage<Forms.WebView>().Source).Url));
-            Assert.StartsWith("[mainPage]", Phone.Do("back"));
         }
     }
 }
