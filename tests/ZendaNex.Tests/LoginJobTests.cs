@@ -1,0 +1,145 @@
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>Log in (job 3), reset password (job 5) and the account's refresh, sign out and delete (job 7), typed on the app.</summary>
+    [Collection("Phone")]
+    public class LoginJobTests
+    {
+        public LoginJobTests() => Phone.Home();
+
+        /// <summary>The log-in page, from Settings signed out (through the program if need be); answers a new back-end account's e-mail.</summary>
+        static string logInPage()
+        {
+            if (!Phone.Do("tap accountButton").Contains("You are not signed in"))
+            {
+                Phone.Do("tap Sign Out");
+                Phone.Do("tap Sign out");
+                Phone.Home();
+            }
+            Assert.Contains("You are not signed in", Phone.WaitFor("You are not signed in"));
+            var email = Rest.NewEmail();
+            new SignupClient(Rest.Service()).SignupWithCredentialsAsync("Tess", email, "secret1", null, 0, 0, null).Wait();
+            Phone.Do("tap Sign In");
+            Assert.StartsWith("[EmailLoginPage]", Phone.Do("tap #3"));
+            return email;
+        }
+
+        /// <summary>Signed in to a new account, shown on Settings.</summary>
+        static string signedIn()
+        {
+            var email = Phone.SignIn();
+            Phone.WaitFor("Got it");
+            Phone.Do("tap Got it");
+            Assert.Contains("Label \"" + email + "\"", Phone.Do("tap accountButton"));
+            return email;
+        }
+
+        /// <summary>The access token the app signs its calls with, or null when it is signed out.</summary>
+        static string token() => Phone.On(_ => Host.Services.GetRequiredService<IRestService>().User?.Token);
+
+        [Fact]
+        public void LogInByEmailShowsTheAccountSignedIn()
+        {
+            var email = logInPage();
+            Phone.Do("type txtEmail " + email);
+            Phone.Do("type txtPassword secret1");
+            Phone.Do("tap #2");
+            Phone.WaitFor("Got it");
+            Phone.Do("tap Got it");
+
+            Assert.Contains("Label \"" + email + "\"", Phone.Do("tap accountButton"));
+            var saved = BackEnd.Saved();
+            Assert.Equal(email, saved.ByID(saved.Data.Sessions[token()].AccountID).Email);
+        }
+
+        [Fact]
+        public void LogInWithoutAPasswordWithAnUnknownEmailOrAWrongPasswordShowsWhyAndStaysSignedOut()
+        {
+            var email = logInPage();
+            Phone.Do("type txtEmail nobody-" + email);
+            Assert.Contains("Please enter your password.", Phone.Do("tap #2"));
+            Phone.Do("tap OK");
+            Phone.Do("type txtPassword secret1");
+            Assert.Contains("No account uses this e-mail address.", Phone.Do("tap #2"));
+            Phone.Do("tap OK");
+            Phone.Do("type txtEmail " + email);
+            Phone.Do("type txtPassword wrong99");
+            var screen = Phone.Do("tap #2");
+
+            Assert.Contains("Label \"Sign In Error\"", screen);
+            Assert.Contains("The password is incorrect.", screen);
+            Assert.StartsWith("[EmailLoginPage]", Phone.Do("tap OK"));
+            Assert.Null(token());
+        }
+
+        [Fact]
+        public void ResetPasswordAsksTheBackEndAndReturnsToLogIn()
+        {
+            var email = logInPage();
+            Phone.Do("tap #3");
+            Phone.Do("type txtEmail " + email);
+
+            Assert.Contains("An email has been sent to " + email, Phone.Do("tap #1"));
+            Assert.StartsWith("[EmailLoginPage]", Phone.Do("tap OK"));
+            Assert.NotNull(BackEnd.Saved().ByEmail(email).ResetRequested);
+        }
+
+        [Fact]
+        public void ResetPasswordOfNoOrAnUnknownEmailShowsWhyAndStays()
+        {
+            var email = logInPage();
+            Phone.Do("tap #3");
+            Phone.Do("type txtEmail");
+            Assert.Contains("Please enter your email address.", Phone.Do("tap #1"));
+            Phone.Do("tap OK");
+            Phone.Do("type txtEmail nobody-" + email);
+
+            Assert.Contains("No account uses this e-mail address.", Phone.Do("tap #1"));
+            Assert.Contains("RegisterNew_ForgotPassword", Phone.Do("tap OK"));
+        }
+
+        [Fact]
+        public void SignOutEndsTheSessionAndDeleteAccountRemovesIt()
+        {
+            signedIn();
+            var ended = token();
+            Phone.Do("tap Sign Out");
+            Assert.Contains("You are not signed in", Phone.Do("tap Sign out"));
+            Assert.False(BackEnd.Saved().Data.Sessions.ContainsKey(ended));
+            Assert.Null(Phone.On(_ => Host.Services.GetRequiredService<IUserStoreService>().GetUserAccount()));
+
+            var email = signedIn();
+            Phone.Do("tap Delete Account");
+            Assert.Contains("You are not signed in", Phone.Do("tap DELETE"));
+            Assert.Null(BackEnd.Saved().ByEmail(email));
+        }
+
+        [Fact]
+        public void CancellingSignOutOrDeleteKeepsTheAccountSignedIn()
+        {
+            var email = signedIn();
+            Phone.Do("tap Sign Out");
+            Phone.Do("tap Cancel");
+            Phone.Do("tap Delete Account");
+
+            Assert.Contains("Label \"" + email + "\"", Phone.Do("tap Cancel"));
+            Assert.True(BackEnd.Saved().Data.Sessions.ContainsKey(token()));
+        }
+
+        [Fact]
+        public void RefreshAfterTheAccountWasDeletedElsewhereSignsOut()
+        {
+            var email = signedIn();
+            var rest = Rest.Service();
+            rest.User = new LoginClient(rest).LoginWithCredentialsAsync(email, "secret1", null, 0, 0).Result.Data.ToObject<RestUser>();
+            Assert.True(new DeleteAccountClient(rest).DeleteAsync().Result.Success);
+            Phone.Do("tap queueButton");
+            Phone.Do("tap accountButton");
+
+            Assert.Contains("You are not signed in", Phone.WaitFor("You are not signed in"));
+            Assert.Null(token());
+        }
+    }
+}
