@@ -9,8 +9,8 @@ namespace ZendaNex.Tests
     {
         public LoginJobTests() => Phone.Home();
 
-        /// <summary>The log-in page, from Settings signed out (through the program if need be); answers a new back-end account's e-mail.</summary>
-        static string logInPage()
+        /// <summary>Settings signed out, signing out through the program if need be.</summary>
+        static void signedOut()
         {
             if (!Phone.Do("tap accountButton").Contains("You are not signed in"))
             {
@@ -19,8 +19,17 @@ namespace ZendaNex.Tests
                 Phone.Home();
             }
             Assert.Contains("You are not signed in", Phone.WaitFor("You are not signed in"));
-            var email = Rest.NewEmail();
-            new SignupClient(Rest.Service()).SignupWithCredentialsAsync("Tess", email, "secret1", null, 0, 0, null).Wait();
+        }
+
+        /// <summary>A new back-end account (signed up elsewhere); answers its sign-in.</summary>
+        static RestUser account() =>
+            new SignupClient(Rest.Service()).SignupWithCredentialsAsync("Tess", Rest.NewEmail(), "secret1", null, 0, 0, null).Result.Data.ToObject<RestUser>();
+
+        /// <summary>The log-in page, from Settings signed out; answers a new back-end account's e-mail.</summary>
+        static string logInPage()
+        {
+            signedOut();
+            var email = account().Email;
             Phone.Do("tap Sign In");
             Assert.StartsWith("[EmailLoginPage]", Phone.Do("tap #3"));
             return email;
@@ -72,6 +81,23 @@ namespace ZendaNex.Tests
             Assert.Contains("The password is incorrect.", screen);
             Assert.StartsWith("[EmailLoginPage]", Phone.Do("tap OK"));
             Assert.Null(token());
+        }
+
+        /// <summary>An earlier run left its sign-in stored, its access token run out: the log-in page shows its e-mail, and Sign in with the password untouched renews it.</summary>
+        [Fact]
+        public void LogInWithTheStoredAccountUsesItsToken()
+        {
+            signedOut();
+            var user = account();
+            Phone.On(_ => Host.Services.GetRequiredService<IUserStoreService>().SetUserAccount(new UserAccount { ID = user.ID, Email = user.Email, AuthToken = user.AuthToken }));
+            Phone.Do("tap Sign In");
+            Assert.Contains("[txtEmail] Entry \"" + user.Email + "\"", Phone.Do("tap #3"));
+            Phone.Do("tap #2");
+            Phone.WaitFor("Got it");
+            Phone.Do("tap Got it");
+
+            Assert.Contains("Label \"" + user.Email + "\"", Phone.Do("tap accountButton"));
+            Assert.True(BackEnd.Saved().Data.Sessions.ContainsKey(token()));
         }
 
         [Fact]

@@ -610,6 +610,7 @@ namespace ZendaNex.ViewModel
             productClient = Host.Services.GetRequiredService<IProductClient>();
             offerClient = Host.Services.GetRequiredService<IOfferClient>();
             userStoreService = Host.Services.GetRequiredService<IUserStoreService>();
+            UserInfo.Email = userStoreService.GetUserAccount()?.Email;
 
             LoginPopped = new Command(
                 execute: () =>
