@@ -64,7 +64,7 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public void LogInWithoutAPasswordWithAnUnknownEmailOrAWrongPasswordShowsWhyAndStaysSignedOut()
+        public void LogInWithoutAPasswordWithAnUnknownEmailAWrongPasswordOrFacebookShowsWhyAndStaysSignedOut()
         {
             var email = logInPage();
             Phone.Do("type txtEmail nobody-" + email);
@@ -80,6 +80,9 @@ namespace ZendaNex.Tests
             Assert.Contains("Label \"Sign In Error\"", screen);
             Assert.Contains("The password is incorrect.", screen);
             Assert.StartsWith("[EmailLoginPage]", Phone.Do("tap OK"));
+            Phone.Do("back");
+            Assert.Contains("Please check your internet connection", Phone.Do("tap #2"));
+            Assert.Contains("RegisterNew_Login", Phone.Do("tap OK"));
             Assert.Null(token());
         }
 
@@ -155,11 +158,16 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public void RefreshAfterTheAccountWasDeletedElsewhereSignsOut()
+        public void RefreshShowsCreditsGainedElsewhereAndSignsOutOnceTheAccountIsDeletedElsewhere()
         {
             var email = signedIn();
             var rest = Rest.Service();
             rest.User = new LoginClient(rest).LoginWithCredentialsAsync(email, "secret1", null, 0, 0).Result.Data.ToObject<RestUser>();
+            Assert.True(new RedeemClient(rest, Fake<IAnalyticsEventTracker>.Of()).RedeemCodeAsync(0, 0, "WELCOME10").Result.Success);
+            Phone.Do("tap queueButton");
+            Phone.Do("tap accountButton");
+            Assert.Contains("Credits Available: 15", Phone.WaitFor("Credits Available: 15"));
+
             Assert.True(new DeleteAccountClient(rest).DeleteAsync().Result.Success);
             Phone.Do("tap queueButton");
             Phone.Do("tap accountButton");

@@ -7,6 +7,8 @@ using Object = Java.Lang.Object;
 using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Facebook;
 
+[assembly: ExportRenderer(typeof(ZendaNex.FacebookLogin), typeof(ZendaNex.Droid.Renderers.FacebookLoginrenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     public class FacebookLoginrenderer : PageRenderer

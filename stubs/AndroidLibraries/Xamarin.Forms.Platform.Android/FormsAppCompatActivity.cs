@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application and forwards the activity lifecycle to it (start, sleep, resume).
+// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application, forwards the activity lifecycle to it (start, sleep, resume) and gives a page shown modally its registered renderer.
 using System;
 using Android.OS;
 using Android.Runtime;
@@ -23,6 +23,8 @@ namespace Xamarin.Forms.Platform.Android
             this.application = application ?? throw new ArgumentNullException(nameof(application));
             Xamarin.Forms.Application.SetCurrentApplication(application);
             subscribeAlerts();
+            application.ModalPushed += (s, e) => Xamarin.Forms.Internals.Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(e.Modal, this)?.SetElement(e.Modal);
+            application.ModalPopped += (s, e) => Platform.GetRenderer(e.Modal)?.Dispose();
         }
 
         protected override void OnStart()
