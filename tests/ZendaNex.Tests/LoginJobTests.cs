@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using Android.App;
+using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -101,6 +107,36 @@ namespace ZendaNex.Tests
 
             Assert.Contains("Label \"" + user.Email + "\"", Phone.Do("tap accountButton"));
             Assert.True(BackEnd.Saved().Data.Sessions.ContainsKey(token()));
+        }
+
+        /// <summary>Apple on the web: the test is the browser (the app's URL is on the console here) and Android, handing the app the link the page answers.</summary>
+        [Fact]
+        public void LogInWithAppleOnTheWebSignsInWithTheEmailGiven()
+        {
+            signedOut();
+            var email = Rest.NewEmail();
+            Phone.Do("tap Sign In");
+            var console = Console.Out;
+            var opened = new StringWriter();
+            Console.SetOut(opened);
+            Phone.Do("tap #1");
+            for (var i = 0; i < 50 && !opened.ToString().Contains("open "); i++)
+                System.Threading.Thread.Sleep(100);
+            Console.SetOut(console);
+            var page = new Uri(opened.ToString().Split("open ")[1].Split('\n')[0].Trim());
+            var query = System.Web.HttpUtility.ParseQueryString(page.Query);
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["nonce"] = query["nonce"], ["redirect_uri"] = query["redirect_uri"], ["first"] = "Ann", ["email"] = email });
+            var link = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }).PostAsync(page.GetLeftPart(UriPartial.Path), form).Result.Headers.Location;
+            Phone.On(_ =>
+            {
+                new Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(link.ToString())));
+                return 0;
+            });
+            Phone.WaitFor("Got it");
+            Phone.Do("tap Got it");
+
+            Assert.Contains("Label \"" + email + "\"", Phone.Do("tap accountButton"));
+            Assert.Equal("AS", BackEnd.Saved().ByEmail(email).Type);
         }
 
         [Fact]

@@ -34,6 +34,7 @@ namespace ZendaNex.Tests
                     ["App:GlobalRestUrlFormat"] = url + "{0}gbl/",
                     ["App:WebServicesRestUrlFormat"] = url + "{0}wsa/",
                     ["App:EcommRestUrlFormat"] = url + "{0}ews/",
+                    ["App:AppleSignInUrlFormat"] = url + "{0}wsa/apple/signin?nonce={1}&redirect_uri={2}",
                 });
             }, Droid.Setup.ConfigureServices);
             var phone = new Driver(() => new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), () => new MainActivity());
