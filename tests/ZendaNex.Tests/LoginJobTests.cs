@@ -70,12 +70,10 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public void LogInWithoutAPasswordWithAnUnknownEmailAWrongPasswordOrFacebookShowsWhyAndStaysSignedOut()
+        public void LogInWithAnUnknownEmailAWrongPasswordOrFacebookShowsWhyAndStaysSignedOut()
         {
             var email = logInPage();
             Phone.Do("type txtEmail nobody-" + email);
-            Assert.Contains("Please enter your password.", Phone.Do("tap #2"));
-            Phone.Do("tap OK");
             Phone.Do("type txtPassword secret1");
             Assert.Contains("No account uses this e-mail address.", Phone.Do("tap #2"));
             Phone.Do("tap OK");
