@@ -362,11 +362,12 @@ namespace ZendaNex
         #region Account
 
         /// <summary>
-        /// Reads the account from the server into UserInfo (and the settings it carries).
+        /// Reads the account from the server into UserInfo (and the settings it carries), first
+        /// signing in with the stored account when the app has not signed in since its start.
         /// </summary>
         public virtual async Task FetchAccountStatusAsync()
         {
-            if (!SignedIn)
+            if (!await SignInAsNeededAsync().ConfigureAwait(true))
             {
                 return;
             }
