@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms.Platform.Android's alerts: a page's DisplayAlert and DisplayActionSheet become Android alert dialogs, whose choice completes the call.
+// Stand-in for Xamarin.Forms.Platform.Android's alerts: the pages it shows are platform-enabled, and a page's DisplayAlert and DisplayActionSheet become Android alert dialogs, whose choice completes the call.
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
@@ -18,6 +18,22 @@ namespace Xamarin.Forms.Platform.Android
             alertsSubscribed = true;
             MessagingCenter.Subscribe<Page, Xamarin.Forms.Internals.AlertArguments>(this, Page.AlertSignalName, (page, arguments) => showAlert(arguments));
             MessagingCenter.Subscribe<Page, Xamarin.Forms.Internals.ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, arguments) => showActionSheet(arguments));
+        }
+
+        /// <summary>Forms holds a page's alerts back until the platform has enabled the page: the main page, the pages pushed on it and the modal pages.</summary>
+        private void enablePages()
+        {
+            enablePage(application.MainPage);
+            application.DescendantAdded += (s, e) => enablePage(e.Element as Page);
+            application.ModalPushing += (s, e) => enablePage(e.Modal);
+        }
+
+        private static void enablePage(Page page)
+        {
+            if (page != null)
+            {
+                page.IsPlatformEnabled = true;
+            }
         }
 
         private void showAlert(Xamarin.Forms.Internals.AlertArguments arguments)

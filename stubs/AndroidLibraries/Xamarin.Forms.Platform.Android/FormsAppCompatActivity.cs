@@ -23,6 +23,7 @@ namespace Xamarin.Forms.Platform.Android
             this.application = application ?? throw new ArgumentNullException(nameof(application));
             Xamarin.Forms.Application.SetCurrentApplication(application);
             subscribeAlerts();
+            enablePages();
         }
 
         protected override void OnStart()
