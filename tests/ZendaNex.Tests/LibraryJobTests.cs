@@ -54,9 +54,10 @@ namespace ZendaNex.Tests
             Phone.Do("tap Paper Boats");
             Phone.Do("tap playButton");
             var played = Phone.On(_ => Application.Current.MainPage.Navigation.ModalStack.Concat(Application.Current.MainPage.Navigation.NavigationStack).OfType<MediaPlayer>().Single().Cast.url);
-            Phone.On(_ => Application.Current.MainPage.Navigation.PopAsync(false));
+            var left = Phone.Do("back");
 
             Assert.Equal(BackEnd.Url + "wsa/library/" + id + "/file", played);
+            Assert.StartsWith("[detailsPage]", left);
         }
 
         [Fact]

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application and forwards the activity lifecycle to it (start, sleep, resume).
+// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application and forwards the activity lifecycle to it (start, sleep, resume) and the back button to the page in front.
 using System;
 using Android.OS;
 using Android.Runtime;
@@ -59,6 +59,16 @@ namespace Xamarin.Forms.Platform.Android
         public override void OnBackPressed()
         {
             var page = application?.MainPage;
+            // The back button goes to the page in front: a modal page, which is closed when it does not take it.
+            var modals = page?.Navigation.ModalStack;
+            if (modals?.Count > 0)
+            {
+                if (!modals[modals.Count - 1].SendBackButtonPressed())
+                {
+                    page.Navigation.PopModalAsync(false);
+                }
+                return;
+            }
             if (page == null || !page.SendBackButtonPressed())
             {
                 base.OnBackPressed();
