@@ -115,7 +115,8 @@ namespace AndroidHost
                 foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
                 {
                     var button = alert.GetButton((int)which);
-                    if (button != null)
+                    // Android hides an alert's button whose text is empty.
+                    if (button != null && !string.IsNullOrEmpty(button.Text))
                     {
                         var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => alert.Click(which) };
                         addName(item, button.Text);
