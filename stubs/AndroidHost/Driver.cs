@@ -1,5 +1,6 @@
 // Plays Android's part for the app: starts the application and its activity on a main-thread Looper, and does what a finger would.
 using System;
+using System.Linq;
 using System.Threading;
 using Android.App;
 using Android.OS;
@@ -65,6 +66,20 @@ namespace AndroidHost
             return Show();
         }
 
+        /// <summary>Pulls a list down to refresh it: the one named, else the first that can be pulled.</summary>
+        public string Pull(string name)
+        {
+            var screen = Screen.Of(Xamarin.Forms.Application.Current);
+            var item = name == null ? screen.Items.FirstOrDefault(i => i.Pull != null) : screen.Find(name, i => i.Pull != null);
+            if (item == null)
+            {
+                return "No list to pull" + (name == null ? "" : " named \"" + name + "\"") + ".\n";
+            }
+            item.Pull();
+            Settle();
+            return Show();
+        }
+
         public string Type(string name, string text)
         {
             var item = Screen.Of(Xamarin.Forms.Application.Current).Find(name, i => i.Input != null);
@@ -121,6 +136,8 @@ namespace AndroidHost
                 {
                     case "tap" when words.Length > 1:
                         return Tap(line.Trim().Substring(4).Trim());
+                    case "pull":
+                        return Pull(words.Length > 1 ? line.Trim().Substring(5).Trim() : null);
                     case "type" when words.Length > 1:
                         return Type(words[1], words.Length > 2 ? words[2] : "");
                     case "back":
@@ -131,7 +148,7 @@ namespace AndroidHost
                         Quit();
                         return null;
                 }
-                return "Commands: tap NAME, type NAME TEXT, back, show, quit\n";
+                return "Commands: tap NAME, type NAME TEXT, pull [NAME], back, show, quit\n";
             }
             catch (Exception e)
             {

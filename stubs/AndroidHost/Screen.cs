@@ -12,13 +12,14 @@ namespace AndroidHost
 {
     public sealed class Screen
     {
-        /// <summary>One shown element: its line, the names it answers to, its tap and, for an entry, the element typed into.</summary>
+        /// <summary>One shown element: its line, the names it answers to, its tap, its pull (a list's pull to refresh) and, for an entry, the element typed into.</summary>
         public sealed class Item
         {
             public int Depth;
             public string Line;
             public List<string> Names = new List<string>();
             public Action Tap;
+            public Action Pull;
             public InputView Input;
         }
 
@@ -81,6 +82,7 @@ namespace AndroidHost
                 foreach (var item in screen.Items)
                 {
                     item.Tap = null;
+                    item.Pull = null;
                     item.Input = null;
                 }
                 foreach (var dialog in dialogs)
@@ -178,7 +180,12 @@ namespace AndroidHost
             item.Line = describe(element, item);
             addName(item, element.AutomationId);
             addName(item, element.StyleId);
-            bool shown = item.Line != null || (item.Tap != null && item.Tap != inheritedTap) || item.Names.Count > 0;
+            if (element is ListView pulled && pulled.IsPullToRefreshEnabled && pulled.IsEnabled && !pulled.InputTransparent && pulled.RefreshCommand != null)
+            {
+                // A finger pulling the list down, as the platform's list tells it.
+                item.Pull = ((IListViewController)pulled).SendRefreshing;
+            }
+            bool shown = item.Line != null || (item.Tap != null && item.Tap != inheritedTap) || item.Names.Count > 0 || item.Pull != null;
             if (shown)
             {
                 item.Line ??= element.GetType().Name;
@@ -195,6 +202,10 @@ namespace AndroidHost
                     {
                         item.Line += " (tappable)";
                     }
+                }
+                if (item.Pull != null)
+                {
+                    item.Line += " (pull to refresh)";
                 }
                 item.Line = nameTag(element) + item.Line;
                 Items.Add(item);
