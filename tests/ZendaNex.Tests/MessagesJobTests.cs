@@ -49,7 +49,7 @@ namespace ZendaNex.Tests
             Phone.Do("tap accountButton");
             Phone.Do("tap Messages");
             // The list is loaded when Settings is first shown; a user pulls it down for new messages.
-            Phone.On(_ => { onPage<Forms.ListView>().BeginRefresh(); return 0; });
+            Phone.Do("pull");
             var list = Phone.WaitFor("Paper Boats is ready to download.");
             Assert.Contains("Paper Boats is ready to download.", list);
             Assert.DoesNotContain("could not be recorded", list);
