@@ -163,11 +163,29 @@ namespace AndroidHost
             return text.ToString();
         }
 
-        /// <summary>The first shown element answering to the name (AutomationId, StyleId, or its text), among those that take the action.</summary>
+        /// <summary>
+        /// The first shown element answering to the name (AutomationId, StyleId, or its text), among those that take the action;
+        /// a named element that does not take it passes it to the first element within it that does (a finger on it lands there).
+        /// </summary>
         public Item Find(string name, Func<Item, bool> can)
         {
-            return Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.Ordinal)))
-                ?? Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)));
+            foreach (var comparison in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
+            {
+                for (int i = 0; i < Items.Count; i++)
+                {
+                    if (Items[i].Names.Any(n => string.Equals(n, name, comparison)))
+                    {
+                        for (int j = i; j < Items.Count && (j == i || Items[j].Depth > Items[i].Depth); j++)
+                        {
+                            if (can(Items[j]))
+                            {
+                                return Items[j];
+                            }
+                        }
+                    }
+                }
+            }
+            return null;
         }
 
         private void walk(Element element, int depth, Action inheritedTap)
