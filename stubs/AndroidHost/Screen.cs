@@ -12,13 +12,14 @@ namespace AndroidHost
 {
     public sealed class Screen
     {
-        /// <summary>One shown element: its line, the names it answers to, its tap and, for an entry, the element typed into.</summary>
+        /// <summary>One shown element: its line, the names it answers to, its tap, its pull (a list's pull to refresh) and, for an entry, the element typed into.</summary>
         public sealed class Item
         {
             public int Depth;
             public string Line;
             public List<string> Names = new List<string>();
             public Action Tap;
+            public Action Pull;
             public InputView Input;
         }
 
@@ -81,6 +82,7 @@ namespace AndroidHost
                 foreach (var item in screen.Items)
                 {
                     item.Tap = null;
+                    item.Pull = null;
                     item.Input = null;
                 }
                 foreach (var dialog in dialogs)
@@ -115,7 +117,8 @@ namespace AndroidHost
                 foreach (var which in new[] { Android.Content.DialogButtonType.Negative, Android.Content.DialogButtonType.Neutral, Android.Content.DialogButtonType.Positive })
                 {
                     var button = alert.GetButton((int)which);
-                    if (button != null)
+                    // Android hides an alert's button whose text is empty.
+                    if (button != null && !string.IsNullOrEmpty(button.Text))
                     {
                         var item = new Item { Depth = 1, Line = "Button \"" + button.Text + "\"", Tap = () => alert.Click(which) };
                         addName(item, button.Text);
@@ -160,11 +163,29 @@ namespace AndroidHost
             return text.ToString();
         }
 
-        /// <summary>The first shown element answering to the name (AutomationId, StyleId, or its text), among those that take the action.</summary>
+        /// <summary>
+        /// The first shown element answering to the name (AutomationId, StyleId, or its text), among those that take the action;
+        /// a named element that does not take it passes it to the first element within it that does (a finger on it lands there).
+        /// </summary>
         public Item Find(string name, Func<Item, bool> can)
         {
-            return Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.Ordinal)))
-                ?? Items.FirstOrDefault(i => can(i) && i.Names.Any(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase)));
+            foreach (var comparison in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
+            {
+                for (int i = 0; i < Items.Count; i++)
+                {
+                    if (Items[i].Names.Any(n => string.Equals(n, name, comparison)))
+                    {
+                        for (int j = i; j < Items.Count && (j == i || Items[j].Depth > Items[i].Depth); j++)
+                        {
+                            if (can(Items[j]))
+                            {
+                                return Items[j];
+                            }
+                        }
+                    }
+                }
+            }
+            return null;
         }
 
         private void walk(Element element, int depth, Action inheritedTap)
@@ -177,7 +198,12 @@ namespace AndroidHost
             item.Line = describe(element, item);
             addName(item, element.AutomationId);
             addName(item, element.StyleId);
-            bool shown = item.Line != null || (item.Tap != null && item.Tap != inheritedTap) || item.Names.Count > 0;
+            if (element is ListView pulled && pulled.IsPullToRefreshEnabled && pulled.IsEnabled && !pulled.InputTransparent && pulled.RefreshCommand != null)
+            {
+                // A finger pulling the list down, as the platform's list tells it.
+                item.Pull = ((IListViewController)pulled).SendRefreshing;
+            }
+            bool shown = item.Line != null || (item.Tap != null && item.Tap != inheritedTap) || item.Names.Count > 0 || item.Pull != null;
             if (shown)
             {
                 item.Line ??= element.GetType().Name;
@@ -194,6 +220,10 @@ namespace AndroidHost
                     {
                         item.Line += " (tappable)";
                     }
+                }
+                if (item.Pull != null)
+                {
+                    item.Line += " (pull to refresh)";
                 }
                 item.Line = nameTag(element) + item.Line;
                 Items.Add(item);

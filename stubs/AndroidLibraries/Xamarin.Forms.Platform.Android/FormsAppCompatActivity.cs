@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application, forwards the activity lifecycle to it (start, sleep, resume) and gives a page shown modally its registered renderer.
+// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application, forwards the activity lifecycle to it (start, sleep, resume) and the back button to the page in front, and gives a page shown modally its registered renderer.
 using System;
 using Android.OS;
 using Android.Runtime;
@@ -25,6 +25,7 @@ namespace Xamarin.Forms.Platform.Android
             subscribeAlerts();
             application.ModalPushed += (s, e) => Xamarin.Forms.Internals.Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(e.Modal, this)?.SetElement(e.Modal);
             application.ModalPopped += (s, e) => Platform.GetRenderer(e.Modal)?.Dispose();
+            enablePages();
         }
 
         protected override void OnStart()
@@ -60,6 +61,16 @@ namespace Xamarin.Forms.Platform.Android
         public override void OnBackPressed()
         {
             var page = application?.MainPage;
+            // The back button goes to the page in front: a modal page, which is closed when it does not take it.
+            var modals = page?.Navigation.ModalStack;
+            if (modals?.Count > 0)
+            {
+                if (!modals[modals.Count - 1].SendBackButtonPressed())
+                {
+                    page.Navigation.PopModalAsync(false);
+                }
+                return;
+            }
             if (page == null || !page.SendBackButtonPressed())
             {
                 base.OnBackPressed();
