@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Android.BillingClient.Api;
+using Android.Content;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+using ZendaNex.ViewModel;
+
+namespace ZendaNex.Tests
+{
+    /// <summary>TV sign-in with a code (job 4) and onboarding, trial and special offer (job 6) on the app as the host starts it.</summary>
+    [Collection("Phone")]
+    public class OnboardingJobTests
+    {
+        public OnboardingJobTests() => Phone.Home();
+
+        /// <summary>Runs a typed line, then closes the tips and welcome dialogs ("Got it") it brings up.</summary>
+        static string go(string line)
+        {
+            var screen = Phone.Do(line);
+            while (screen.Contains("Button \"Got it\""))
+                screen = Phone.Do("tap Got it");
+            return screen;
+        }
+
+        static string[] queue(string email) => BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Queue.Select(e => (string)e["ContentID"]).ToArray();
+
+        static IAccountService accounts => Host.Services.GetRequiredService<IAccountService>();
+
+        [Fact]
+        public void ACodeLinkedOnTheWebSignsTheTvIn()
+        {
+            var email = Rest.NewEmail();
+            new SignupClient(Rest.Service()).SignupWithCredentialsAsync("Tess", email, "secret1", null, 0, 0, null).Wait();
+            Phone.On(_ => accounts.SignOutAsync()).Wait();
+            // A TV: DeviceHelper keeps the device type it read first (a phone here), so it is set for the tap that signs in.
+            var tv = typeof(DeviceHelper).GetField("isAndroidTV", BindingFlags.NonPublic | BindingFlags.Static);
+            var was = tv.GetValue(null);
+            tv.SetValue(null, true);
+            try
+            {
+                go("tap accountButton");
+                Phone.Do("tap Sign In");
+                Phone.WaitFor("[CodeText]");
+            }
+            finally
+            {
+                tv.SetValue(null, was);
+            }
+            var code = Regex.Match(Phone.Do("show"), "\\[CodeText\\] Label \"(\\w{6})\"").Groups[1].Value;
+
+            // The user enters the code on the page PairingInstructionsTextFormat names, with their login.
+            using var browser = new HttpClient();
+            var linked = browser.PostAsync(BackEnd.Url + "activate", new FormUrlEncodedContent(new Dictionary<string, string> { ["code"] = code, ["email"] = email, ["password"] = "secret1" })).Result;
+            Assert.True(linked.IsSuccessStatusCode);
+
+            Assert.DoesNotContain("PairingPage", Phone.WaitFor("[mainPage] Page ZendaNex.Main"));
+            Assert.Equal(email, Phone.On(_ => accounts.SignedIn ? accounts.UserInfo.Email : null));
+        }
+
+        /// <summary>
+        /// Runs a job with the Play Store (the billing stand-in) listing the given products by their
+        /// back-end ids; it still completes no purchase. Afterwards the store is unavailable again and
+        /// the app's billing connection dropped (InAppPurchase.InitAsync), and the launch data reset.
+        /// </summary>
+        static void withStore(Action job, params SkuDetails[] products)
+        {
+            BillingClient.TestStore.Products.AddRange(products);
+            BillingClient.TestStore.IsAvailable = true;
+            try
+            {
+                job();
+            }
+            finally
+            {
+                BillingClient.TestStore.IsAvailable = false;
+                BillingClient.TestStore.Products.Clear();
+                Phone.On(_ => Host.Services.GetRequiredService<IInAppPurchase>().InitAsync()).Wait();
+                LaunchData.Reset();
+            }
+        }
+
+        /// <summary>A trial link in a notification's "nl" extra, handed to the running activity as Android hands it.</summary>
+        static void trialLink() => Phone.On(_ =>
+        {
+            var intent = new Intent(Intent.ActionView);
+            intent.PutExtra("nl", "zendanex://account/buy/trial");
+            new Android.App.Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, intent);
+            return 0;
+        });
+
+        [Fact]
+        public void ATrialLinkShowsTheTrialTheBackEndServes()
+        {
+            Phone.SignIn();
+            withStore(() =>
+            {
+                trialLink();
+                var screen = Phone.WaitFor("RegisterNew_TrialInfo");
+
+                Assert.Contains("Label \"7-Day Free Trial\"", screen);
+                Assert.Contains("Label \"5 recording credits for any shows or movies.\"", screen);
+                Assert.Contains("you will be billed 7.99 USD/month for 20 Recordings and 50 GB Storage.", screen);
+            }, new SkuDetails("plan_basic_trial", BillingClient.SkuType.Subs, "Basic Plan Trial (ZendaNex)", "", 7990000, "USD"));
+        }
+
+        [Fact]
+        public void WithoutTheStoreATrialLinkSaysTrialsAreUnavailable()
+        {
+            Phone.SignIn();
+            trialLink();
+            var screen = Phone.WaitFor("Trials are currently unavailable.");
+
+            Assert.Contains("Label \"Unable to contact the app store. Trials are currently unavailable.\"", screen);
+            Assert.DoesNotContain("RegisterNew_TrialInfo", screen);
+        }
+
+        [Fact]
+        public void RecordingWithASpecialOfferShowsTheOfferAndSkippingItRecords()
+        {
+            var email = Phone.SignIn();
+            // Nothing in this version sets the launch data (its launch step is not here); set as that step would.
+            LaunchData.SpecialOfferID = 1;
+            LaunchData.HasSpecialOffer = true;
+            withStore(() =>
+            {
+                Phone.WaitFor("Got it");
+                go("show");
+                go("tap discoverButton");
+                var home = go("tap discoverButton");
+                go("tap " + Regex.Match(home.Substring(home.IndexOf("[channelsView]")), "#\\d+").Value);
+                go("tap Science");
+                go("tap Deep Sea");
+                go("tap recordButton");
+                var offer = Phone.WaitFor("RegisterNew_SpecialOffer");
+                Assert.Contains("Label \"Welcome offer\"", offer);
+                Assert.Contains("Label \"Start your plan today.\"", offer);
+                Assert.Contains("Label \"Get 10 Recordings for 4.99 USD\"", offer);
+
+                go("tap Or, skip for now");
+                for (var i = 0; i < 100 && queue(email).Length == 0; i++)
+                {
+                    if (Phone.Do("show").Contains("[legalDisclaimerAccept]"))
+                        Phone.Do("tap legalDisclaimerAccept");
+                    Thread.Sleep(200);
+                }
+                Assert.Equal(new[] { "news-science-1" }, queue(email));
+
+                // Off the queue again, and the app's queue read, so no later test sees this account's recording.
+                var id = (string)BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Queue[0]["ID"];
+                Assert.True(Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().DeleteAsync(id)).Result.Success);
+                Phone.On(_ => ((Cloud)App.Instance.BindingContext).Queue.PollAsync()).Wait();
+            }, new SkuDetails("credits_10", BillingClient.SkuType.Inapp, "10 Credits", "", 4990000, "USD"));
+        }
+    }
+}
