@@ -110,6 +110,33 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
+        public void SignedOutATrialLinkCreatesTheAccountAndTheUnpaidStoreLeavesItWithoutATrial()
+        {
+            Phone.On(_ => accounts.SignOutAsync()).Wait();
+            var email = Rest.NewEmail();
+            withStore(() =>
+            {
+                trialLink();
+                Phone.WaitFor("RegisterNew_TrialInfo");
+                go("show");
+                Phone.Do("tap Continue");
+                Phone.Do("tap #3");
+                Phone.Do("type txtFullName Tess");
+                Phone.Do("type txtEmail " + email);
+                Phone.Do("type txtPassword secret1");
+                Phone.Do("type txtConfirmPassword secret1");
+                Phone.Do("tap btnCreateAccount");
+                Phone.WaitFor("[mainPage] Page ZendaNex.Main");
+            }, new SkuDetails("plan_basic_trial", BillingClient.SkuType.Subs, "Basic Plan Trial (ZendaNex)", "", 7990000, "USD"));
+
+            var saved = BackEnd.Saved().Data;
+            var id = saved.Accounts.Single(a => a.Email == email).ID;
+            var register = saved.Events.Last(e => (string)e["name"] == "register" && (long?)e["account_id"] == id);
+            Assert.Equal("{\"flow\":\"trial\",\"result\":\"account_created\"}", register["data"].ToJsonString());
+            Assert.Equal(email, Phone.On(_ => accounts.UserInfo.Subscription == null ? accounts.UserInfo.Email : null));
+        }
+
+        [Fact]
         public void WithoutTheStoreATrialLinkSaysTrialsAreUnavailable()
         {
             Phone.SignIn();
@@ -129,8 +156,6 @@ namespace ZendaNex.Tests
             LaunchData.HasSpecialOffer = true;
             withStore(() =>
             {
-                Phone.WaitFor("Got it");
-                go("show");
                 go("tap discoverButton");
                 var home = go("tap discoverButton");
                 go("tap " + Regex.Match(home.Substring(home.IndexOf("[channelsView]")), "#\\d+").Value);
@@ -142,10 +167,11 @@ namespace ZendaNex.Tests
                 Assert.Contains("Label \"Start your plan today.\"", offer);
                 Assert.Contains("Label \"Get 10 Recordings for 4.99 USD\"", offer);
 
+                go("show");
                 go("tap Or, skip for now");
                 for (var i = 0; i < 100 && queue(email).Length == 0; i++)
                 {
-                    if (Phone.Do("show").Contains("[legalDisclaimerAccept]"))
+                    if (go("show").Contains("[legalDisclaimerAccept]"))
                         Phone.Do("tap legalDisclaimerAccept");
                     Thread.Sleep(200);
                 }
