@@ -54,7 +54,7 @@ namespace ZendaNex.Tests
             }
             var code = Regex.Match(Phone.Do("show"), "\\[CodeText\\] Label \"(\\w{6})\"").Groups[1].Value;
 
-            // The user enters the code on the page PairingInstructionsTextFormat names, with their login.
+            // On a phone or computer the user enters the code and their login on the linking web page (the back end's /activate here).
             using var browser = new HttpClient();
             var linked = browser.PostAsync(BackEnd.Url + "activate", new FormUrlEncodedContent(new Dictionary<string, string> { ["code"] = code, ["email"] = email, ["password"] = "secret1" })).Result;
             Assert.True(linked.IsSuccessStatusCode);
@@ -85,6 +85,9 @@ namespace ZendaNex.Tests
             }
         }
 
+        /// <summary>The store's listing of the back end's trial plan.</summary>
+        static SkuDetails trial => new SkuDetails("plan_basic_trial", BillingClient.SkuType.Subs, "Basic Plan Trial (ZendaNex)", "", 7990000, "USD");
+
         /// <summary>A trial link in a notification's "nl" extra, handed to the running activity as Android hands it.</summary>
         static void trialLink() => Phone.On(_ =>
         {
@@ -106,7 +109,7 @@ namespace ZendaNex.Tests
                 Assert.Contains("Label \"7-Day Free Trial\"", screen);
                 Assert.Contains("Label \"5 recording credits for any shows or movies.\"", screen);
                 Assert.Contains("you will be billed 7.99 USD/month for 20 Recordings and 50 GB Storage.", screen);
-            }, new SkuDetails("plan_basic_trial", BillingClient.SkuType.Subs, "Basic Plan Trial (ZendaNex)", "", 7990000, "USD"));
+            }, trial);
         }
 
         [Fact]
@@ -127,7 +130,7 @@ namespace ZendaNex.Tests
                 Phone.Do("type txtConfirmPassword secret1");
                 Phone.Do("tap btnCreateAccount");
                 Phone.WaitFor("[mainPage] Page ZendaNex.Main");
-            }, new SkuDetails("plan_basic_trial", BillingClient.SkuType.Subs, "Basic Plan Trial (ZendaNex)", "", 7990000, "USD"));
+            }, trial);
 
             var saved = BackEnd.Saved().Data;
             var id = saved.Accounts.Single(a => a.Email == email).ID;
