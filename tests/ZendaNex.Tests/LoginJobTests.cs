@@ -107,6 +107,20 @@ namespace ZendaNex.Tests
             Assert.True(BackEnd.Saved().Data.Sessions.ContainsKey(token()));
         }
 
+        /// <summary>After a restart the app holds only the stored sign-in: Settings' refresh signs in with it.</summary>
+        [Fact]
+        public void SettingsSignsInWithTheStoredAccountAfterARestart()
+        {
+            signedOut();
+            var user = account();
+            Phone.On(_ => Host.Services.GetRequiredService<IUserStoreService>().SetUserAccount(new UserAccount { ID = user.ID, Email = user.Email, AuthToken = user.AuthToken }));
+            Phone.Do("tap libraryButton");
+            Phone.Home();
+            Phone.Do("tap accountButton");
+
+            Assert.Contains("Label \"" + user.Email + "\"", Phone.WaitFor(user.Email));
+        }
+
         /// <summary>Apple on the web: the test is the browser (the app's URL is on the console here) and Android, handing the app the link the page answers.</summary>
         [Fact]
         public void LogInWithAppleOnTheWebSignsInWithTheEmailGiven()
