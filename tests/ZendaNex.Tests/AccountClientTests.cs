@@ -35,9 +35,7 @@ namespace ZendaNex.Tests
         public void AStorePurchaseTheBackEndCannotVerifyShowsAnErrorAddsNothingAndStaysUnconsumed()
         {
             var store = BillingClient.NewBuilder(null).Build(); // a second client of the store, to see what it holds
-            BillingClient.TestStore.IsAvailable = BillingClient.TestStore.CompletesPurchases = true;
-            foreach (var credits in new[] { 10, 30 })
-                BillingClient.TestStore.Products.Add(new SkuDetails("credits_" + credits, BillingClient.SkuType.Inapp, credits + " Credits", "", credits * 500000, "USD"));
+            BillingClient.TestStore.CompletesPurchases = true;
             store.StartConnection(null, null);
             IList<Purchase> owned() => store.QueryPurchasesAsync(QueryPurchasesParams.NewBuilder().SetProductType(BillingClient.SkuType.Inapp).Build()).Result.Purchases;
             try
@@ -58,9 +56,7 @@ namespace ZendaNex.Tests
             {
                 foreach (var purchase in owned())
                     store.ConsumeAsync(ConsumeParams.NewBuilder().SetPurchaseToken(purchase.PurchaseToken).Build()).Wait();
-                BillingClient.TestStore.IsAvailable = BillingClient.TestStore.CompletesPurchases = false;
-                BillingClient.TestStore.Products.Clear();
-                Phone.On(_ => { ((ZendaNex.Droid.InAppPurchase)Host.Services.GetRequiredService<IInAppPurchase>()).Disconnect(); return 0; });
+                BillingClient.TestStore.CompletesPurchases = false;
                 Phone.Home();
             }
         }

@@ -63,31 +63,6 @@ namespace ZendaNex.Tests
             Assert.Equal(email, Phone.On(_ => accounts.SignedIn ? accounts.UserInfo.Email : null));
         }
 
-        /// <summary>
-        /// Runs a job with the Play Store (the billing stand-in) listing the given products by their
-        /// back-end ids; it still completes no purchase. Afterwards the store is unavailable again and
-        /// the app's billing connection dropped (InAppPurchase.InitAsync), and the launch data reset.
-        /// </summary>
-        static void withStore(Action job, params SkuDetails[] products)
-        {
-            BillingClient.TestStore.Products.AddRange(products);
-            BillingClient.TestStore.IsAvailable = true;
-            try
-            {
-                job();
-            }
-            finally
-            {
-                BillingClient.TestStore.IsAvailable = false;
-                BillingClient.TestStore.Products.Clear();
-                Phone.On(_ => Host.Services.GetRequiredService<IInAppPurchase>().InitAsync()).Wait();
-                LaunchData.Reset();
-            }
-        }
-
-        /// <summary>The store's listing of the back end's trial plan.</summary>
-        static SkuDetails trial => new SkuDetails("plan_basic_trial", BillingClient.SkuType.Subs, "Basic Plan Trial (ZendaNex)", "", 7990000, "USD");
-
         /// <summary>A trial link in a notification's "nl" extra, handed to the running activity as Android hands it.</summary>
         static void trialLink() => Phone.On(_ =>
         {
@@ -101,15 +76,12 @@ namespace ZendaNex.Tests
         public void ATrialLinkShowsTheTrialTheBackEndServes()
         {
             Phone.SignIn();
-            withStore(() =>
-            {
-                trialLink();
-                var screen = Phone.WaitFor("RegisterNew_TrialInfo");
+            trialLink();
+            var screen = Phone.WaitFor("RegisterNew_TrialInfo");
 
-                Assert.Contains("Label \"7-Day Free Trial\"", screen);
-                Assert.Contains("Label \"5 recording credits for any shows or movies.\"", screen);
-                Assert.Contains("you will be billed 7.99 USD/month for 20 Recordings and 50 GB Storage.", screen);
-            }, trial);
+            Assert.Contains("Label \"7-Day Free Trial\"", screen);
+            Assert.Contains("Label \"5 recording credits for any shows or movies.\"", screen);
+            Assert.Contains("you will be billed 7.99 USD/month for 20 Recordings and 50 GB Storage.", screen);
         }
 
         [Fact]
@@ -117,20 +89,17 @@ namespace ZendaNex.Tests
         {
             Phone.On(_ => accounts.SignOutAsync()).Wait();
             var email = Rest.NewEmail();
-            withStore(() =>
-            {
-                trialLink();
-                Phone.WaitFor("RegisterNew_TrialInfo");
-                go("show");
-                Phone.Do("tap Continue");
-                Phone.Do("tap #3");
-                Phone.Do("type txtFullName Tess");
-                Phone.Do("type txtEmail " + email);
-                Phone.Do("type txtPassword secret1");
-                Phone.Do("type txtConfirmPassword secret1");
-                Phone.Do("tap btnCreateAccount");
-                Phone.WaitFor("[mainPage] Page ZendaNex.Main");
-            }, trial);
+            trialLink();
+            Phone.WaitFor("RegisterNew_TrialInfo");
+            go("show");
+            Phone.Do("tap Continue");
+            Phone.Do("tap #3");
+            Phone.Do("type txtFullName Tess");
+            Phone.Do("type txtEmail " + email);
+            Phone.Do("type txtPassword secret1");
+            Phone.Do("type txtConfirmPassword secret1");
+            Phone.Do("tap btnCreateAccount");
+            Phone.WaitFor("[mainPage] Page ZendaNex.Main");
 
             var saved = BackEnd.Saved().Data;
             var id = saved.Accounts.Single(a => a.Email == email).ID;
@@ -140,7 +109,7 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public void WithoutTheStoreATrialLinkSaysTrialsAreUnavailable()
+        public void WithoutTheStoreATrialLinkSaysTrialsAreUnavailable() => Phone.WithoutStore(() =>
         {
             Phone.SignIn();
             trialLink();
@@ -148,7 +117,7 @@ namespace ZendaNex.Tests
 
             Assert.Contains("Label \"Unable to contact the app store. Trials are currently unavailable.\"", screen);
             Assert.DoesNotContain("RegisterNew_TrialInfo", screen);
-        }
+        });
 
         [Fact]
         public void RecordingWithASpecialOfferShowsTheOfferAndSkippingItRecords()
@@ -157,7 +126,10 @@ namespace ZendaNex.Tests
             // Nothing in this version sets the launch data (its launch step is not here); set as that step would.
             LaunchData.SpecialOfferID = 1;
             LaunchData.HasSpecialOffer = true;
-            withStore(() =>
+            // A store without the trial: the offer's other choice is then to skip it.
+            var trial = BillingClient.TestStore.Products.Single(p => p.Sku == "plan_basic_trial");
+            BillingClient.TestStore.Products.Remove(trial);
+            try
             {
                 go("tap discoverButton");
                 var home = go("tap discoverButton");
@@ -184,7 +156,12 @@ namespace ZendaNex.Tests
                 var id = (string)BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Queue[0]["ID"];
                 Assert.True(Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().DeleteAsync(id)).Result.Success);
                 Phone.On(_ => ((Cloud)App.Instance.BindingContext).Queue.PollAsync()).Wait();
-            }, new SkuDetails("credits_10", BillingClient.SkuType.Inapp, "10 Credits", "", 4990000, "USD"));
+            }
+            finally
+            {
+                BillingClient.TestStore.Products.Add(trial);
+                LaunchData.Reset();
+            }
         }
     }
 }

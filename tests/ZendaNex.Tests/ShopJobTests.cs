@@ -28,7 +28,28 @@ namespace ZendaNex.Tests
         static Server.Account account(string email) => BackEnd.Saved().Data.Accounts.Single(a => a.Email == email);
 
         [Fact]
-        public void BuyingCreditsWithTheStoreUnpaidEndsInAnErrorAndBuysNothing()
+        public void TheStoresCreditPacksAreListedAndBuyingOneUnpaidAddsNothing()
+        {
+            var email = Phone.SignIn();
+            closeDialogs(Phone.WaitFor("Got it"));
+            var credits = account(email).Credits;
+            tab("shopButton");
+
+            Phone.Do("tap See Credit Packs");
+            var packs = Phone.WaitFor("[productsList]");
+            Assert.Contains("Label \"10 Credits for 4.99 USD\"", packs);
+            Assert.Contains("Label \"30 Credits for 11.99 USD\"", packs);
+
+            Phone.Do("tap #1");
+            var screen = Phone.Do("tap continueBtn");
+            Assert.DoesNotContain("[productsList]", screen);
+            Assert.DoesNotContain("Label \"Error\"", screen);
+            Assert.False(Phone.On(_ => cloud.Products.IsLoading));
+            Assert.Equal(credits, account(email).Credits);
+        }
+
+        [Fact]
+        public void WithoutTheStoreCreditPacksEndInAnErrorAndBuyNothing() => Phone.WithoutStore(() =>
         {
             var email = Phone.SignIn();
             closeDialogs(Phone.WaitFor("Got it"));
@@ -42,7 +63,7 @@ namespace ZendaNex.Tests
             Assert.DoesNotContain("Label \"Error\"", Phone.Do("tap OK"));
             Assert.False(Phone.On(_ => cloud.Products.IsLoading));
             Assert.Equal(credits, account(email).Credits);
-        }
+        });
 
         [Fact]
         public void FiveStarsOnTheRateCardOpenTheAppsStorePage()

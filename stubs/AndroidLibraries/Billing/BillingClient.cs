@@ -1,4 +1,4 @@
-// Stand-in for the Play Billing client (Android.BillingClient.Api): there is no Play Store here, so the store answers "billing unavailable" and nothing is ever paid; only a test's own call to BillingClient.TestStore may change that.
+// Stand-in for the Play Billing client (Android.BillingClient.Api): a Play Store that lists the products of its catalog (products.json beside this file) and where the user never pays (every purchase ends "user cancelled"); only a test's own call to BillingClient.TestStore may change that.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -147,13 +147,13 @@ namespace Android.BillingClient.Api
         }
 
         /// <summary>
-        /// The store this client talks to. It starts unavailable with no products and never completes a purchase;
-        /// only a test's own call may make it available, list products, or let purchases complete.
+        /// The store this client talks to. It starts available with the products of its catalog and never completes a purchase;
+        /// only a test's own call may make it unavailable, change its products, or let purchases complete.
         /// </summary>
         public static partial class TestStore
         {
-            public static bool IsAvailable { get; set; }
-            public static List<SkuDetails> Products { get; } = new List<SkuDetails>();
+            public static bool IsAvailable { get; set; } = true;
+            public static List<SkuDetails> Products { get; } = System.Text.Json.JsonSerializer.Deserialize<List<SkuDetails>>(typeof(TestStore).Assembly.GetManifestResourceStream("Billing.products.json"));
             public static bool CompletesPurchases { get; set; }
             internal static List<Purchase> Owned { get; } = new List<Purchase>();
         }

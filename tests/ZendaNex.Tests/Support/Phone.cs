@@ -121,6 +121,24 @@ namespace ZendaNex.Tests
             return 0;
         });
 
+        /// <summary>
+        /// Runs a job on a phone whose Play Store is unavailable (the billing stand-in set so, the app's
+        /// billing connection dropped, InAppPurchase.InitAsync); the store is back afterwards.
+        /// </summary>
+        public static void WithoutStore(Action job)
+        {
+            Android.BillingClient.Api.BillingClient.TestStore.IsAvailable = false;
+            On(_ => Host.Services.GetRequiredService<IInAppPurchase>().InitAsync()).Wait();
+            try
+            {
+                job();
+            }
+            finally
+            {
+                Android.BillingClient.Api.BillingClient.TestStore.IsAvailable = true;
+            }
+        }
+
         /// <summary>Runs a typed line as a user would and answers the screen it leads to.</summary>
         public static string Do(string line) => On(phone => phone.Execute(line));
 
