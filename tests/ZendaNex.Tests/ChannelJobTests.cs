@@ -1,4 +1,6 @@
+using Xamarin.Forms;
 using Xunit;
+using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
@@ -26,9 +28,14 @@ namespace ZendaNex.Tests
 
             Phone.Do("type ChannelLoginUsername tess");
             Phone.Do("type ChannelLoginPassword secret");
+            ChannelEx sealedFor = null;
+            MessagingCenter.Subscribe<object, bool>(this, "ZendaNex.ChannelIsLoggingIn", (channel, _) => sealedFor = (ChannelEx)channel);
             Phone.Do("tap ChannelLoginSignIn");
 
             Assert.Contains("Label \"The login could not be read.\"", Phone.WaitFor("The login could not be read."));
+            MessagingCenter.Unsubscribe<object, bool>(this, "ZendaNex.ChannelIsLoggingIn");
+            // What the login sealed for the back end (ChannelLoginInfo.ToCredentials of the channel's login info).
+            Assert.Equal(("movies", "tess", "secret"), (sealedFor?.ID, sealedFor?.LoginInfo.Username, sealedFor?.LoginInfo.Password));
             Phone.Do("tap OK");
             Phone.Do("tap closeBtn");
         }
