@@ -13,21 +13,22 @@ namespace ZendaNex.Tests
     {
         public LibraryJobTests() => Phone.Home();
 
-        /// <summary>Signs in, records one video through the back end and shows it in the Cloud library; answers the e-mail.</summary>
-        static string recorded()
+        /// <summary>Signs in, records the given videos, then Paper Boats, through the back end and shows them in the Cloud library; answers the e-mail.</summary>
+        static string recorded(params string[] first)
         {
             var email = Phone.SignIn();
             Phone.On(_ =>
             {
                 var rest = Host.Services.GetRequiredService<IRestService>();
-                var token = new ContentClient(rest).GetRecordTokenAsync(Rest.Cds, "kids-1", VideoQuality.HD).Result;
-                return new QueueClient(rest).AddAsync(token, null, null).Result;
+                foreach (var id in first.Append("kids-1"))
+                    new QueueClient(rest).AddAsync(new ContentClient(rest).GetRecordTokenAsync(Rest.Cds, id, VideoQuality.HD).Result, null, null).Wait();
+                return 0;
             });
             if (Phone.Do("show").Contains("\"Got it\""))
                 Phone.Do("tap Got it");
             Phone.Do("tap libraryButton");
             Phone.Do("tap Cloud");
-            for (var i = 0; i < 30 && !Phone.Do("tap refreshButton").Contains("Paper Boats"); i++)
+            for (var i = 0; i < 60 && !Phone.Do("tap refreshButton").Contains("Paper Boats"); i++)
                 Thread.Sleep(1000);
             return email;
         }
@@ -37,11 +38,11 @@ namespace ZendaNex.Tests
         [Fact]
         public void ARecordingIsListedAndSortedInTheCloudLibrary()
         {
-            recorded();
+            recorded("news-science-2");
 
             var screen = Phone.Do("tap sortAZButton");
 
-            Assert.Contains("Label \"Paper Boats\"", screen);
+            Assert.Matches("Label \"Night Sky\"[\\s\\S]*Label \"Paper Boats\"", screen);
             Assert.Equal("Alphabetical", Phone.On(_ => store.GetLibrarySort()));
         }
 
