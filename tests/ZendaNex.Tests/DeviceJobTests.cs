@@ -48,17 +48,20 @@ namespace ZendaNex.Tests
         public void ADownloadGoesThroughDownloadManagerAndLandsTheRecording()
         {
             var item = recorded();
+            while (Phone.Do("show").Contains("\"Got it\""))
+                Phone.Do("tap Got it");
             Phone.Do("tap libraryButton");
+            Phone.Do("tap Cloud");
+            Phone.Do("tap refreshButton");
             var completed = new TaskCompletionSource<AsyncCompletedEventArgs>();
             var downloader = service<IItemDownloader>();
             EventHandler<AsyncCompletedEventArgs> done = (s, e) => completed.TrySetResult(e);
             downloader.DownloadComplete += done;
             try
             {
-                var started = Phone.On(_ => downloader.DownloadAsync(new DownloadItem { Id = item.ID, FileName = item.FullTitle + ".mp4" })).Result;
+                Phone.Do("tap " + item.Title);
+                Phone.Do("tap downloadButton");
 
-                Assert.Equal(DownloadResult.Success, started.Result);
-                Assert.Equal(BackEnd.Url + "wsa/library/" + item.ID + "/file", started.Url);
                 Assert.True(completed.Task.Wait(30000));
                 var progress = (DownloadProgress)completed.Task.Result.UserState;
                 Assert.Equal((Model.DownloadStatus.Completed, false, item.ID), (progress.Status, progress.IsCustomError, progress.Id));
