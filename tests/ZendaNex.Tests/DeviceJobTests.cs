@@ -98,6 +98,8 @@ namespace ZendaNex.Tests
         public void TheTvWebServerServesTheLocalLibrary()
         {
             Phone.Do("tap libraryButton");
+            var title = "Served" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            File.WriteAllBytes(Path.Combine(ItemDownloader.GetDownloaderPaths()[0], title + ".mp4"), Server.Media.Mp4(title, 60));
             var tv = typeof(DeviceHelper).GetField("isAndroidTV", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             var server = service<ISimpleHttpServer>();
             try
@@ -115,6 +117,7 @@ namespace ZendaNex.Tests
                 var body = until(() => { try { return http.GetStringAsync("http://127.0.0.1:61514/v1/library").Result; } catch (AggregateException) { return null; } }, b => b != null, 10);
 
                 Assert.StartsWith("{\"total_entries\":", body);
+                Assert.Contains("/" + title + ".mp4\"", body);
             }
             finally
             {
