@@ -57,7 +57,7 @@ namespace ZendaNex.Tests
 
             var sent = BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Support.Single();
             Assert.Equal("My recordings stop halfway", (string)sent["Description"]);
-            Assert.False(string.IsNullOrEmpty((string)sent["Log"]));
+            Assert.StartsWith(Phone.On(_ => Logger.GetLog()).Substring(0, 200), (string)sent["Log"]);
         }
 
         [Fact(Skip = "Showing a message row throws: the Forms stand-in's Binding.Apply fails (NullReferenceException) on Notifications.4.xaml.cs's empty Binding()")]
