@@ -28,13 +28,18 @@ namespace ZendaNex.Tests
             LibraryItem item = null;
             for (var i = 0; i < 200 && item == null; i++, Thread.Sleep(200))
                 item = service<ILibraryClient>().GetAsync().Result?.Entries?.FirstOrDefault();
-            Phone.On(_ => service<ILocalLibrary>().SetBookMarkTimeForCloudId(item.ID, 65));
+            while (Phone.Do("show").Contains("\"Got it\""))
+                Phone.Do("tap Got it");
             Phone.Do("tap libraryButton");
-            var library = Phone.On(_ => ((Cloud)App.Instance.BindingContext).Library);
+            Phone.Do("tap Cloud");
+            Phone.Do("tap refreshButton");
+            Phone.Do("tap Night Sky");
+            Phone.On(_ => service<ILocalLibrary>().SetBookMarkTimeForCloudId(item.ID, 65));
 
-            Phone.On(_ => { library.CastVideoContent.Execute(item); return 0; });
+            Phone.Do("tap castButton");
+            // What a SelectCastDevicePopup row runs (nothing built shows that popup: only CastManager.cs, left out, did).
             var device = Phone.On(_ => (Model.CastDevice)service<IGoogleCast>().GetCastDevices().Single());
-            Phone.On(_ => { library.CastViewModel.CreateSession.Execute(device); return 0; });
+            Phone.On(_ => { ((Cloud)App.Instance.BindingContext).Library.CastViewModel.CreateSession.Execute(device); return 0; });
 
             var session = CastContext.GetSharedInstance(null).SessionManager;
             MediaInfo media = null;
