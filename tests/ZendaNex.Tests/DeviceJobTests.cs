@@ -48,17 +48,20 @@ namespace ZendaNex.Tests
         public void ADownloadGoesThroughDownloadManagerAndLandsTheRecording()
         {
             var item = recorded();
+            while (Phone.Do("show").Contains("\"Got it\""))
+                Phone.Do("tap Got it");
             Phone.Do("tap libraryButton");
+            Phone.Do("tap Cloud");
+            Phone.Do("tap refreshButton");
             var completed = new TaskCompletionSource<AsyncCompletedEventArgs>();
             var downloader = service<IItemDownloader>();
             EventHandler<AsyncCompletedEventArgs> done = (s, e) => completed.TrySetResult(e);
             downloader.DownloadComplete += done;
             try
             {
-                var started = Phone.On(_ => downloader.DownloadAsync(new DownloadItem { Id = item.ID, FileName = item.FullTitle + ".mp4" })).Result;
+                Phone.Do("tap " + item.Title);
+                Phone.Do("tap downloadButton");
 
-                Assert.Equal(DownloadResult.Success, started.Result);
-                Assert.Equal(BackEnd.Url + "wsa/library/" + item.ID + "/file", started.Url);
                 Assert.True(completed.Task.Wait(30000));
                 var progress = (DownloadProgress)completed.Task.Result.UserState;
                 Assert.Equal((Model.DownloadStatus.Completed, false, item.ID), (progress.Status, progress.IsCustomError, progress.Id));
@@ -95,6 +98,8 @@ namespace ZendaNex.Tests
         public void TheTvWebServerServesTheLocalLibrary()
         {
             Phone.Do("tap libraryButton");
+            var title = "Served" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            File.WriteAllBytes(Path.Combine(ItemDownloader.GetDownloaderPaths()[0], title + ".mp4"), Server.Media.Mp4(title, 60));
             var tv = typeof(DeviceHelper).GetField("isAndroidTV", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             var server = service<ISimpleHttpServer>();
             try
@@ -112,6 +117,7 @@ namespace ZendaNex.Tests
                 var body = until(() => { try { return http.GetStringAsync("http://127.0.0.1:61514/v1/library").Result; } catch (AggregateException) { return null; } }, b => b != null, 10);
 
                 Assert.StartsWith("{\"total_entries\":", body);
+                Assert.Contains("/" + title + ".mp4\"", body);
             }
             finally
             {

@@ -57,7 +57,7 @@ namespace ZendaNex.Tests
 
             var sent = BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Support.Single();
             Assert.Equal("My recordings stop halfway", (string)sent["Description"]);
-            Assert.False(string.IsNullOrEmpty((string)sent["Log"]));
+            Assert.StartsWith(Phone.On(_ => Logger.GetLog()).Substring(0, 200), (string)sent["Log"]);
         }
     }
 }
