@@ -36,9 +36,10 @@ namespace ZendaNex.Tests
         }
 
         /// <summary>Signs in to a new account and queues a recording; answers it once it is in the library.</summary>
-        static LibraryItem recorded()
+        static LibraryItem recorded(Action signedIn = null)
         {
             Phone.SignIn();
+            signedIn?.Invoke();
             var token = Phone.On(_ => service<IContentClient>().GetRecordTokenAsync(Rest.Cds, "kids-1", VideoQuality.HD)).Result;
             Assert.True(Phone.On(_ => service<IQueueClient>().AddAsync(token, null, null)).Result.Success);
             return until(() => service<ILibraryClient>().GetAsync().Result?.Entries?.FirstOrDefault(), e => e != null);
@@ -70,6 +71,61 @@ namespace ZendaNex.Tests
             finally
             {
                 downloader.DownloadComplete -= done;
+            }
+        }
+
+        [Fact]
+        public void AnOffPeakRecordingIsDownloadedOnTheSchedulePushAndReportedToTheBackEnd()
+        {
+            var store = service<IUserStoreService>();
+            string email = null;
+            var item = recorded(() =>
+            {
+                // The library is listed once before the recording comes, so it is new to the device.
+                while (Phone.Do("show").Contains("\"Got it\""))
+                    Phone.Do("tap Got it");
+                email = Phone.On(_ => service<IAccountService>().UserInfo.Email);
+                Phone.Do("tap libraryButton");
+                Phone.Do("tap Cloud");
+                Phone.Do("tap refreshButton");
+                Assert.True(until(() => store.GetAutoDownloadDBCreated(email), d => d, 10));
+            });
+            var now = DateTime.Now.TimeOfDay;
+            void window(int from, int to, bool on = true) => Phone.On(_ =>
+            {
+                TimeSpan at(int h) => TimeSpan.FromTicks((now + TimeSpan.FromHours(24 + h)).Ticks % TimeSpan.TicksPerDay);
+                store.SetOffPeakSettings(new OffPeakSettings { IsEnabled = on, Begin = at(from), End = at(to) }, 0);
+                store.SetAutoDownload(on);
+                return 0;
+            });
+            string[] steps() => BackEnd.Saved().ByEmail(email).Offpeak.Select(o => (string)o["Status"]).ToArray();
+            var completed = new TaskCompletionSource<AsyncCompletedEventArgs>();
+            var downloader = service<IItemDownloader>();
+            EventHandler<AsyncCompletedEventArgs> done = (s, e) => completed.TrySetResult(e);
+            downloader.DownloadComplete += done;
+            try
+            {
+                Phone.Do("tap Cloud");
+                Phone.Do("tap refreshButton");
+                window(1, 2);
+                Phone.Do("tap " + item.Title);
+                Phone.Do("tap downloadButton");
+                Phone.Do("tap Off-Peak");
+                Assert.Equal(new[] { "Scheduled" }, until(steps, s => s.Length > 0, 10));
+
+                window(-1, 1);
+                var data = "{\"data\":{\"rid\":\"" + item.ID + "\",\"uid\":\"" + store.GetUniqueDeviceID() + "\"}}";
+                Phone.On(_ => { new MyFirebaseMessagingService().OnMessageReceived(new RemoteMessage(new Dictionary<string, string> { ["nt"] = "s", ["st"] = "sd", ["id"] = "sd-1", ["data"] = data })); return 0; });
+
+                Assert.True(completed.Task.Wait(30000));
+                var progress = (DownloadProgress)completed.Task.Result.UserState;
+                Assert.Equal(item.ExpectedFileLength, new FileInfo(progress.LocalFilePath).Length);
+                Assert.Equal(new[] { "Scheduled", "Acknowledged", nameof(ScheduleDownloadResult.DownloadComplete) }, until(steps, s => s.Length > 2, 10));
+            }
+            finally
+            {
+                downloader.DownloadComplete -= done;
+                window(0, 0, false);
             }
         }
 

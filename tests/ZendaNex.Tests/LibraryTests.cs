@@ -13,7 +13,7 @@ using ZendaNex.ViewModel;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Recordings in the queue and library (jobs 12, 14, 18, 21): the app's clients on a back end whose
+    /// Recordings in the queue and library (jobs 12, 14, 21): the app's clients on a back end whose
     /// recordings finish at once, and the ranks and sort orders the app's queue and library compute.
     /// </summary>
     [Collection("Phone")]
@@ -40,20 +40,6 @@ namespace ZendaNex.Tests
             Assert.True((await new LibraryClient(rest).DeleteAsync(new[] { id })).Success);
 
             Assert.Empty((await new LibraryClient(rest).GetAsync()).Entries);
-        }
-
-        [Fact]
-        public async Task AnOffPeakDownloadIsScheduledAcknowledgedAndFinished()
-        {
-            var id = await recorded();
-            var library = new LibraryClient(rest);
-
-            await library.AddToOffpeakAsync("device-1", id);
-            await library.OffpeakAckAsync("device-1", id);
-            await library.OffpeakFinalAsync("device-1", id, ScheduleDownloadResult.DownloadComplete);
-
-            var steps = BackEnd.Instant.SavedStore().ByEmail(email).Offpeak.Select(o => (string)o["Status"]);
-            Assert.Equal(new[] { "Scheduled", "Acknowledged", ScheduleDownloadResult.DownloadComplete.ToString() }, steps);
         }
 
         static Cloud cloud => (Cloud)App.Instance.BindingContext;
