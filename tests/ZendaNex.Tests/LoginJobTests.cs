@@ -45,7 +45,7 @@ namespace ZendaNex.Tests
         static string signedIn()
         {
             var email = Phone.SignIn();
-            Phone.WaitFor("Got it");
+            Phone.WaitFor("Got it", 5);
             Phone.Do("tap Got it");
             Assert.Contains("Label \"" + email + "\"", Phone.Do("tap accountButton"));
             return email;
@@ -61,7 +61,7 @@ namespace ZendaNex.Tests
             Phone.Do("type txtEmail " + email);
             Phone.Do("type txtPassword secret1");
             Phone.Do("tap #2");
-            Phone.WaitFor("Got it");
+            Phone.WaitFor("Got it", 5);
             Phone.Do("tap Got it");
 
             Assert.Contains("Label \"" + email + "\"", Phone.Do("tap accountButton"));
@@ -100,7 +100,7 @@ namespace ZendaNex.Tests
             Phone.Do("tap Sign In");
             Assert.Contains("[txtEmail] Entry \"" + user.Email + "\"", Phone.Do("tap #3"));
             Phone.Do("tap #2");
-            Phone.WaitFor("Got it");
+            Phone.WaitFor("Got it", 5);
             Phone.Do("tap Got it");
 
             Assert.Contains("Label \"" + user.Email + "\"", Phone.Do("tap accountButton"));
@@ -144,7 +144,7 @@ namespace ZendaNex.Tests
                 new Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(link.ToString())));
                 return 0;
             });
-            Phone.WaitFor("Got it");
+            Phone.WaitFor("Got it", 5);
             Phone.Do("tap Got it");
 
             Assert.Contains("Label \"" + email + "\"", Phone.Do("tap accountButton"));
