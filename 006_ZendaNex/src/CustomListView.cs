@@ -51,16 +51,10 @@ namespace ZendaNex
         }
 
         public static readonly BindableProperty CanEditRowProperty = BindableProperty.Create(
-            propertyName: nameof(CanEditRow),
+            propertyName: "CanEditRow",
             returnType: typeof(bool),
             declaringType: typeof(CustomListView),
             defaultValue: false);
-
-        public bool CanEditRow
-        {
-            get { return (bool)GetValue(CanEditRowProperty); }
-            set { SetValue(CanEditRowProperty, value); }
-        }
 
         public static readonly BindableProperty MaxHeightRequestProperty = BindableProperty.Create(
             propertyName: nameof(MaxHeightRequest),

@@ -5,8 +5,8 @@ using Xamarin.Forms;
 namespace ZendaNex
 {
     /// <summary>
-    /// A view cell whose platform renderer draws the row selection as CellSelectionStyle says,
-    /// marks the row while Checked and lets the user drag it while CanMove.
+    /// A view cell whose platform renderer draws the row selection as CellSelectionStyle says and
+    /// marks the row while Checked.
     /// </summary>
     [DesignTimeVisible(true)]
     public class CustomViewCell : ViewCell
@@ -36,15 +36,9 @@ namespace ZendaNex
         }
 
         public static readonly BindableProperty CanMoveProperty = BindableProperty.Create(
-            propertyName: nameof(CanMove),
+            propertyName: "CanMove",
             returnType: typeof(bool),
             declaringType: typeof(CustomViewCell),
             defaultValue: false);
-
-        public bool CanMove
-        {
-            get { return (bool)GetValue(CanMoveProperty); }
-            set { SetValue(CanMoveProperty, value); }
-        }
     }
 }

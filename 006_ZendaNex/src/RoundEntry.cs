@@ -51,27 +51,15 @@ namespace ZendaNex
         /// Whether the keyboard's return key completes the entry.
         /// </summary>
         public static readonly BindableProperty EnableShouldReturnProperty = BindableProperty.Create(
-            propertyName: nameof(EnableShouldReturn),
+            propertyName: "EnableShouldReturn",
             returnType: typeof(bool),
             declaringType: typeof(RoundEntry),
             defaultValue: true);
 
-        public bool EnableShouldReturn
-        {
-            get { return (bool)GetValue(EnableShouldReturnProperty); }
-            set { SetValue(EnableShouldReturnProperty, value); }
-        }
-
         public static readonly BindableProperty KeyboardTypeProperty = BindableProperty.Create(
-            propertyName: nameof(KeyboardType),
+            propertyName: "KeyboardType",
             returnType: typeof(VirtualKeyboardType),
             declaringType: typeof(RoundEntry),
             defaultValue: VirtualKeyboardType.NotSet);
-
-        public VirtualKeyboardType KeyboardType
-        {
-            get { return (VirtualKeyboardType)GetValue(KeyboardTypeProperty); }
-            set { SetValue(KeyboardTypeProperty, value); }
-        }
     }
 }

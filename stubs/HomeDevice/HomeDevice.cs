@@ -13,8 +13,9 @@ namespace HomeDevice
 {
     /// <summary>
     /// One home device: an HTTP server at its URL (description, /v1/library, its licence, details,
-    /// delete, and the recordings under /playonhome-ID/playonhome-ID) and an SSDP responder that
-    /// answers M-SEARCH requests for its search target with LOCATION: URL/description.xml.
+    /// delete, and the recordings at the paths RenraDexHomeClient.GetDownloadUrl builds: a segment
+    /// ending in -ID, twice) and an SSDP responder that answers M-SEARCH requests for its search
+    /// target with LOCATION: URL/description.xml.
     /// </summary>
     public sealed class Device : IDisposable
     {
@@ -131,7 +132,8 @@ namespace HomeDevice
             using (var response = context.Response)
             {
                 var path = context.Request.Url.AbsolutePath;
-                var file = recording(context.Request.QueryString["id"] ?? path.Split('/').Last().Replace("playonhome-", ""));
+                var segments = path.Trim('/').Split('/');
+                var file = recording(context.Request.QueryString["id"] ?? segments.Last().Split('-').Last());
                 switch (path)
                 {
                     case "/description.xml":
@@ -155,7 +157,7 @@ namespace HomeDevice
                         File.Delete(file);
                         break;
                     default:
-                        if (file != null && path.StartsWith("/playonhome-", StringComparison.Ordinal))
+                        if (file != null && segments.Length == 2 && segments[0] == segments[1])
                         {
                             response.ContentType = "video/mp4";
                             response.ContentLength64 = new FileInfo(file).Length;
