@@ -91,7 +91,12 @@ namespace Android.App
     /// <summary>Drives the lifecycle of activities and applications, as Android's system process does.</summary>
     public partial class Instrumentation : Java.Lang.Object
     {
-        public void CallApplicationOnCreate(Application app) => app.OnCreate();
+        public void CallApplicationOnCreate(Application app)
+        {
+            Android.Content.ContentProvider.CreateDeclared(app);
+            app.OnCreate();
+        }
+
         public void CallActivityOnCreate(Activity activity, Bundle icicle) => activity.OnCreate(icicle);
         public void CallActivityOnStart(Activity activity) => activity.OnStart();
         public void CallActivityOnResume(Activity activity) => activity.OnResume();

@@ -1,4 +1,4 @@
-// Stand-in for the Android.Content API the Android head calls: Context (system services, services, broadcasts, resources, storage), Intent, IntentFilter, BroadcastReceiver, shared preferences.
+// Stand-in for the Android.Content API the Android head calls: Context (system services, services, broadcasts, resources, storage), Intent, IntentFilter, BroadcastReceiver, ContentProvider, shared preferences.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -95,8 +95,14 @@ namespace Android.Content
 
         /// <summary>The receivers the app declares ([BroadcastReceiver] with [IntentFilter]), as its manifest would list them.</summary>
         private static readonly Lazy<List<(Type type, HashSet<string> actions)>> manifestReceivers = new Lazy<List<(Type, HashSet<string>)>>(() =>
+            Declared(typeof(BroadcastReceiver), typeof(BroadcastReceiverAttribute))
+                .Select(t => (t, new HashSet<string>(t.GetCustomAttributes(typeof(Android.App.IntentFilterAttribute), false).Cast<Android.App.IntentFilterAttribute>().SelectMany(a => a.Actions ?? new string[0]))))
+                .Where(r => r.Item2.Count > 0 && r.t.GetConstructor(Type.EmptyTypes) != null)
+                .ToList());
+
+        /// <summary>The classes of a kind that the app and its libraries declare with an attribute (in the loaded assemblies), as its merged manifest would list them.</summary>
+        internal static IEnumerable<Type> Declared(Type kind, Type attribute)
         {
-            var found = new List<(Type, HashSet<string>)>();
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] types;
@@ -104,18 +110,13 @@ namespace Android.Content
                 catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
                 foreach (var t in types)
                 {
-                    if (!t.IsAbstract && typeof(BroadcastReceiver).IsAssignableFrom(t) && t.IsDefined(typeof(BroadcastReceiverAttribute), false))
+                    if (!t.IsAbstract && kind.IsAssignableFrom(t) && t.IsDefined(attribute, false))
                     {
-                        var actions = new HashSet<string>(t.GetCustomAttributes(typeof(Android.App.IntentFilterAttribute), false).Cast<Android.App.IntentFilterAttribute>().SelectMany(a => a.Actions ?? new string[0]));
-                        if (actions.Count > 0 && t.GetConstructor(Type.EmptyTypes) != null)
-                        {
-                            found.Add((t, actions));
-                        }
+                        yield return t;
                     }
                 }
             }
-            return found;
-        });
+        }
 
         /// <summary>The folder that holds the app's data on this machine (files, cache, external storage).</summary>
         public static string DataRoot { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-data");
@@ -338,6 +339,31 @@ namespace Android.Content
         public partial class PendingResult : Java.Lang.Object
         {
             public void Finish() { }
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed partial class ContentProviderAttribute : Attribute
+    {
+        public ContentProviderAttribute(string[] authorities) => Authorities = authorities;
+        public string[] Authorities { get; }
+    }
+
+    /// <summary>Android creates the providers an app declares ([ContentProvider]) when it starts the app, before the application's OnCreate.</summary>
+    public abstract partial class ContentProvider : Java.Lang.Object
+    {
+        public Context Context { get; private set; }
+
+        public abstract bool OnCreate();
+
+        internal static void CreateDeclared(Context context)
+        {
+            foreach (var type in Context.Declared(typeof(ContentProvider), typeof(ContentProviderAttribute)))
+            {
+                var provider = (ContentProvider)Activator.CreateInstance(type);
+                provider.Context = context;
+                provider.OnCreate();
+            }
         }
     }
 

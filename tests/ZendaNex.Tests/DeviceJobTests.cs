@@ -187,10 +187,10 @@ namespace ZendaNex.Tests
             var item = recorded();
             var email = Phone.On(_ => service<IAccountService>().UserInfo.Email);
             Phone.Do("tap libraryButton");
-            var token = Guid.NewGuid().ToString("N");
+            // The installation's token, which Firebase handed to the app's messaging service at its first start.
+            var token = Phone.On(_ => Firebase.Iid.FirebaseInstanceId.Instance.Token);
             var push = Phone.On(_ => new MyFirebaseMessagingService());
 
-            Phone.On(_ => { push.OnNewToken(token); return 0; });
             var devices = until(() => BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Devices, d => d.Any(), 10);
             Assert.Contains(devices, d => d.Contains(token));
 
