@@ -1,4 +1,5 @@
 using System;
+using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 using ZendaNex.Model;
 
@@ -36,6 +37,10 @@ namespace ZendaNex
             grid.Children.Add(indicator);
 
             Content = grid;
+
+            // The player is made to start playing at once: the user has watched a video, which offers
+            // the rate card (Cloud.ShowRateDialog).
+            Host.Services.GetRequiredService<IUserStoreService>().SetUserWatchedVideo(true);
         }
 
         public event EventHandler<PlaybackExitEventArgs> MediaPlayerFinished;

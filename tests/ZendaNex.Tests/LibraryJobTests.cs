@@ -14,7 +14,7 @@ namespace ZendaNex.Tests
         public LibraryJobTests() => Phone.Home();
 
         /// <summary>Signs in, records the given videos, then Paper Boats, through the back end and shows them in the Cloud library; answers the e-mail.</summary>
-        static string recorded(params string[] first)
+        internal static string recorded(params string[] first)
         {
             var email = Phone.SignIn();
             Phone.On(_ =>

@@ -59,5 +59,27 @@ namespace ZendaNex.Tests
             Assert.Equal("My recordings stop halfway", (string)sent["Description"]);
             Assert.StartsWith(Phone.On(_ => Logger.GetLog()).Substring(0, 200), (string)sent["Log"]);
         }
+
+        [Fact]
+        public void TwoStarsOnTheRateCardOpenTheFeedbackPageWhoseFeedbackReachesTheBackEndWithTheAppLog()
+        {
+            Phone.On(_ => ShopJobTests.Unrated());
+            var email = LibraryJobTests.recorded();
+            // Watching a recording offers the card.
+            Phone.Do("tap Paper Boats");
+            Phone.Do("tap playButton");
+            Phone.Do("back");
+            Phone.Do("tap discoverButton");
+            Assert.Contains("[rateCloudAppMain] RateApp", Phone.Do("tap discoverButton"));
+
+            ShopJobTests.Stars(2);
+            Phone.Do("type editField The search could find shows by actor");
+            Phone.Do("tap Send Feedback");
+            Assert.StartsWith("[mainPage]", Phone.WaitFor("[mainPage]"));
+
+            var sent = BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Support.Single();
+            Assert.Equal("[Rate app feedback]\n[Stars = 2]\n\nThe search could find shows by actor", (string)sent["Description"]);
+            Assert.StartsWith(Phone.On(_ => Logger.GetLog()).Substring(0, 200), (string)sent["Log"]);
+        }
     }
 }

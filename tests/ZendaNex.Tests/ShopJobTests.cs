@@ -25,6 +25,23 @@ namespace ZendaNex.Tests
 
         static string tab(string name) => closeDialogs(Phone.Do("tap " + name));
 
+        /// <summary>A user who has not rated the app, made a recording or watched a video (on the phone that other jobs share).</summary>
+        internal static bool Unrated()
+        {
+            Host.Services.GetRequiredService<IUserStoreService>().SetUserRatedApp(false);
+            return cloud.UserMadeFirstRecording = cloud.UserWatchedVideo = cloud.RateViewModel.UserRatedApp = false;
+        }
+
+        /// <summary>Taps the rate card's star for the number given.</summary>
+        internal static void Stars(int number) => Phone.On(phone =>
+        {
+            // A star is an image button with no text or name, so it is tapped by its place in the card.
+            var items = AndroidHost.Screen.Of(App.Instance).Items;
+            items.Skip(items.FindIndex(i => i.Line.Contains("[rateCloudAppMain] StackLayout"))).Where(i => i.Line == "Button \"\"").ElementAt(number - 1).Tap();
+            phone.Settle();
+            return 0;
+        });
+
         static Server.Account account(string email) => BackEnd.Saved().Data.Accounts.Single(a => a.Email == email);
 
         [Fact]
@@ -68,9 +85,20 @@ namespace ZendaNex.Tests
         [Fact]
         public void FiveStarsOnTheRateCardOpenTheAppsStorePage()
         {
-            Phone.SignIn();
+            var email = Phone.SignIn();
             closeDialogs(Phone.WaitFor("Got it"));
-            Phone.On(_ => cloud.UserMadeFirstRecording = true);
+            Phone.On(_ => Unrated());
+            tab("discoverButton");
+            Assert.DoesNotContain("rateCloudAppMain", tab("discoverButton")); // a second tap goes back to the services
+            // The first recording offers the card: Record on the first video of What's Hot (catalog.json's Deep Sea).
+            tab("#1");
+            if (tab("recordButton").Contains("[legalDisclaimerAccept]"))
+                tab("legalDisclaimerAccept");
+            Phone.WaitFor("Added to Queue");
+            // Off the queue again, and the app's queue read, so no later job finds this recording there.
+            var queued = (string)account(email).Queue.Single()["ID"];
+            Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().DeleteAsync(queued)).Wait();
+            Phone.On(_ => cloud.Queue.PollAsync()).Wait();
             Intent started = null;
             EventHandler<Intent> seen = (s, intent) => started = intent;
             Context.ActivityStarted += seen;
@@ -78,14 +106,7 @@ namespace ZendaNex.Tests
             {
                 Assert.Contains("[rateCloudAppMain] RateApp", tab("discoverButton"));
 
-                // A star is an image button with no text or name, so it is tapped by its place: the card's fifth button.
-                Phone.On(phone =>
-                {
-                    var items = AndroidHost.Screen.Of(App.Instance).Items;
-                    items.Skip(items.FindIndex(i => i.Line.Contains("[rateCloudAppMain] StackLayout"))).Where(i => i.Line == "Button \"\"").ElementAt(4).Tap();
-                    phone.Settle();
-                    return 0;
-                });
+                Stars(5);
                 Phone.WaitFor("We love you too!");
                 var screen = Phone.Do("tap Go to the Google Play Store");
 

@@ -219,10 +219,12 @@ namespace ZendaNex.ViewModel
 		}
 
 		/// <summary>
-		/// Reads the queue again after items were added to it.
+		/// Reads the queue again after items were added to it. The user has made a recording, which
+		/// offers the rate card (Cloud.ShowRateDialog).
 		/// </summary>
 		public Task UpdateAsync()
 		{
+			((Cloud)Application.Current.BindingContext).UserMadeFirstRecording = true;
 			return PollAsync();
 		}
 
