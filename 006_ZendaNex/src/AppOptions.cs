@@ -31,6 +31,12 @@ namespace ZendaNex
 
         public string Proxy { get; set; }
 
+        /// <summary>
+        /// The back end's public key (hex, an encoded P-384 point) that channel logins are sealed
+        /// to; when empty, AccessInfoEncryptor's own key.
+        /// </summary>
+        public string AccessInfoPublicKey { get; set; }
+
         public string KochavaAppGUIDDev { get; set; }
 
         public string KochavaAppGUIDPrd { get; set; }

@@ -1,13 +1,10 @@
-using Xamarin.Forms;
 using Xunit;
-using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Job 13: a channel login through its sign-in form. The back end here cannot open what
-    /// AccessInfoEncryptor seals (it seals to the real back end's key), so the login ends in the
-    /// back end's answer to a sealed payload it could not read, shown as an alert.
+    /// Job 13: channel logins. The app seals the credentials to the key of its settings, the back
+    /// end's, which opens them and checks them against the channel's login of its catalog.
     /// </summary>
     [Collection("Phone")]
     public class ChannelJobTests
@@ -15,29 +12,40 @@ namespace ZendaNex.Tests
         public ChannelJobTests() => Phone.Home();
 
         [Fact]
-        public void AChannelLoginHandsItsSealedCredentialsToTheBackEnd()
+        public void AChannelLoginOpensTheChannelsFoldersWithTheRightPasswordOnly()
         {
             Phone.SignIn();
-            GotIt();
-            Phone.Do("tap discoverButton");
-            GotIt();
+            services();
             Phone.Do("tap #5");
             GotIt();
             Phone.Do("tap dropdownBtn");
             Assert.Contains("[ChannelLoginSignIn]", Phone.Do("tap Sign in to Movie Club"));
 
-            Phone.Do("type ChannelLoginUsername tess");
+            Phone.Do("type ChannelLoginUsername member@example.com");
             Phone.Do("type ChannelLoginPassword secret");
-            ChannelEx sealedFor = null;
-            MessagingCenter.Subscribe<object, bool>(this, "ZendaNex.ChannelIsLoggingIn", (channel, _) => sealedFor = (ChannelEx)channel);
+            Phone.Do("tap ChannelLoginSignIn");
+            Assert.Contains("Label \"The user name or password is incorrect.\"", Phone.WaitFor("The user name or password is incorrect."));
+            Phone.Do("tap OK");
+            Phone.Do("type ChannelLoginPassword popcorn");
             Phone.Do("tap ChannelLoginSignIn");
 
-            Assert.Contains("Label \"The login could not be read.\"", Phone.WaitFor("The login could not be read."));
-            MessagingCenter.Unsubscribe<object, bool>(this, "ZendaNex.ChannelIsLoggingIn");
-            // What the login sealed for the back end (ChannelLoginInfo.ToCredentials of the channel's login info).
-            Assert.Equal(("movies", "tess", "secret"), (sealedFor?.ID, sealedFor?.LoginInfo.Username, sealedFor?.LoginInfo.Password));
-            Phone.Do("tap OK");
-            Phone.Do("tap closeBtn");
+            var folders = Phone.WaitFor("Label \"Drama films.\"");
+            GotIt();
+            Phone.Do("tap dropdownBtn");
+            var signedOut = Phone.Do("tap Sign out of Movie Club");
+
+            Assert.Contains("Label \"Drama films.\"", folders);
+            Assert.Contains("Label \"Comedy films.\"", folders);
+            Assert.DoesNotContain("Drama films.", signedOut);
+        }
+
+        /// <summary>Taps Home twice (the second tap goes back from a channel to the services).</summary>
+        static void services()
+        {
+            GotIt();
+            Phone.Do("tap discoverButton");
+            GotIt();
+            Phone.Do("tap discoverButton");
         }
 
         /// <summary>Closes the welcome dialog and walkthrough tips that stand in front.</summary>

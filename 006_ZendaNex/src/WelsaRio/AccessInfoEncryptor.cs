@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Options;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Generators;
 using Org.BouncyCastle.Crypto.Parameters;
@@ -6,15 +8,19 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
+using ZendaNex;
 
 namespace WelsaRio {
     public class AccessInfoEncryptor : AccessInfoCryptoBase {
-        protected static readonly ECPublicKeyParameters publicKey = InitializePublicKey ();
+        // Read at each seal: the key of the app's settings (section App) once the host is up and one
+        // is set there, else this one.
+        protected static ECPublicKeyParameters publicKey => InitializePublicKey ();
 
         private static ECPublicKeyParameters InitializePublicKey () {
+            var settingsKey = Host.Services?.GetService<IOptions<AppOptions>> ()?.Value.AccessInfoPublicKey;
             return new ECPublicKeyParameters (
                 domainParameters.Curve.DecodePoint (
-                    Org.BouncyCastle.Utilities.Encoders.Hex.Decode ("0496099060a1a4b35f753f55bd71d1cb369ce8828af94892235e79565372ef69bb370f78edf81939f6d7db5264ca7b796d09878c5b4a13aaa7c836fe7f5da189dc390e49a99752c6e849481f6ba552dfdc0a72e6f51cd5a14c4419bc640dbf4f95")), domainParameters);
+                    Org.BouncyCastle.Utilities.Encoders.Hex.Decode (string.IsNullOrEmpty (settingsKey) ? "0496099060a1a4b35f753f55bd71d1cb369ce8828af94892235e79565372ef69bb370f78edf81939f6d7db5264ca7b796d09878c5b4a13aaa7c836fe7f5da189dc390e49a99752c6e849481f6ba552dfdc0a72e6f51cd5a14c4419bc640dbf4f95" : settingsKey)), domainParameters);
         }
 
         public static byte [] EncryptBytes (byte [] plaintext) {
