@@ -361,7 +361,7 @@ cds.MapGet("/content/{id}/personal", (HttpContext c, string id) =>
     var ids = catalog["Personal"][channelOf[id]]?["Anonymous"]?.AsArray().Select(x => (string)x) ?? new string[0];
     return Results.Json(ids.Select(x => publicItem(items[x])), json);
 });
-cds.MapPost("/content/{id}/personal/{profile}", async (HttpContext c, string id, string profile) =>
+cds.MapPost("/content/{id}/personal/{profile?}", async (HttpContext c, string id, string profile) =>
 {
     var credentials = openJson(await body(c));
     lock (store.Gate)
@@ -370,6 +370,8 @@ cds.MapPost("/content/{id}/personal/{profile}", async (HttpContext c, string id,
             return Results.NotFound();
         if (credentials == null || !credentialsHold(channelOf[id], credentials))
             return Results.Unauthorized();
+        // No profile chosen yet (the app sends none): the channel's default profile.
+        profile ??= (string)catalog["ChannelLogins"][channelOf[id]]?["Profiles"]?.AsArray().FirstOrDefault(p => (bool)p["IsDefault"])?["ID"];
         var ids = catalog["Personal"][channelOf[id]]?[profile]?.AsArray().Select(x => (string)x) ?? new string[0];
         return Results.Json(new { ContentItems = ids.Select(x => publicItem(items[x])), CredentialsCachedState = channelSession(c, channelOf[id]) }, json);
     }
