@@ -500,7 +500,10 @@ namespace Android.Webkit
         public virtual void OnReceivedSslError(WebView view, SslErrorHandler handler, Android.Net.Http.SslError error) => handler.Cancel();
     }
 
-    public partial class WebChromeClient : Java.Lang.Object { }
+    public partial class WebChromeClient : Java.Lang.Object
+    {
+        public virtual void OnCloseWindow(WebView window) { }
+    }
 
     /// <summary>Keeps the page address and the scripts and interfaces added; no page is loaded or run.</summary>
     public partial class WebView : Android.Widget.FrameLayout
@@ -529,6 +532,7 @@ namespace Android.Webkit
             WebViewClient?.OnPageStarted(this, url, null);
             WebViewClient?.OnPageFinished(this, url);
         }
+        public void LoadUrl(string url, IDictionary<string, string> additionalHttpHeaders) => LoadUrl(url);
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Url = baseUrl;
         public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) => interfaces[interfaceName] = obj;
         public void RemoveJavascriptInterface(string name) => interfaces.Remove(name);

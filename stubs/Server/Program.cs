@@ -384,8 +384,21 @@ cds.MapGet("/image/{id}", (HttpContext c, string id) => Results.File(png(c, id, 
 
 cds.MapGet("/settings/{channel}/providercodes", (string channel) =>
     Results.Json(catalog["ChannelLogins"][channel]?["ProviderCodes"] ?? new JsonArray(), json));
-cds.MapGet("/settings/{channel}/credentials/webview/config", (string channel) =>
-    catalog["ChannelLogins"][channel]?["WebView"] is JsonNode config ? Results.Json(config, json) : Results.NotFound());
+cds.MapGet("/settings/{channel}/credentials/webview/config", (HttpContext c, string channel) =>
+{
+    if (catalog["ChannelLogins"][channel]?["WebView"]?.DeepClone() is not JsonObject config)
+        return Results.NotFound();
+    config["Url"] = baseUrl(c) + (string)config["Url"];
+    return Results.Json(config, json);
+});
+// The own sign-in page of a channel that signs in on the web (its WebView config's Url): the form
+// goes to the done page, whose address the config's DoneExpression matches; the app then sends the
+// fields it collected from the form to credentials/webview/validate.
+app.MapGet("/channels/{channel}/signin", () => Results.Content(
+    "<html><body><form method=\"post\" action=\"signin/done\"><p>E-mail <input id=\"username\" name=\"username\" type=\"email\"></p>" +
+    "<p>Password <input id=\"password\" name=\"password\" type=\"password\"></p><button>Sign in</button></form></body></html>", "text/html"));
+app.MapPost("/channels/{channel}/signin/done", () => Results.Content("<html><body>Signed in.</body></html>", "text/html"));
+
 cds.MapPost("/settings/{channel}/credentials/validate", async (HttpContext c, string channel) =>
 {
     var credentials = openJson(await body(c));

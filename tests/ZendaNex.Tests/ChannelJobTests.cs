@@ -1,4 +1,9 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
+using ZendaNex.Droid.Renderers;
 
 namespace ZendaNex.Tests
 {
@@ -38,6 +43,45 @@ namespace ZendaNex.Tests
             Assert.Contains("Label \"Comedy films.\"", folders);
             Assert.DoesNotContain("Drama films.", signedOut);
         }
+
+        [Fact]
+        public void AWebLoginSendsWhatTheChannelsPageLeftAndOpensTheChannel()
+        {
+            Phone.SignIn();
+            services();
+            // Sports Hub signs in on its own page, shown in the popup's CookieWebView.
+            Assert.Contains("[WebLoginClose]", Phone.Do("tap #9"));
+            GotIt();
+
+            // Android's part, which the host does not play: the popup's page renderer gives the web
+            // view its renderer. Then the page's: the form collector reports the fields typed in,
+            // and the form's submit loads the done page.
+            var page = Phone.On(_ =>
+            {
+                var webView = Android.App.Dialog.Showing.Select(d => ((Android.Views.ViewGroup)d.ContentView).GetChildAt(0))
+                    .OfType<IVisualElementRenderer>().SelectMany(r => tree(r.Element)).OfType<CookieWebView>().Single();
+                var renderer = (CookieWebViewRenderer)Platform.CreateRendererWithContext(webView, Xamarin.Essentials.Platform.CurrentActivity);
+                var signIn = renderer.Control.Url;
+                webView.RaiseFormFieldValueFound(new FormFieldEventArgs
+                {
+                    Fields = new List<WebViewFormFieldData>
+                    {
+                        new WebViewFormFieldData { ID = "username", Name = "username", Type = "email", Value = "fan@example.com" },
+                        new WebViewFormFieldData { ID = "password", Name = "password", Type = "password", Value = "goal" },
+                    },
+                });
+                renderer.Control.LoadUrl(signIn + "/done");
+                return signIn;
+            });
+
+            Assert.EndsWith("/channels/sports/signin", page);
+            var folders = Phone.WaitFor("Label \"Match highlights.\"");
+            Assert.Contains("Label \"Match highlights.\"", folders);
+            Assert.Contains("Label \"Rallies of the week.\"", folders);
+        }
+
+        static IEnumerable<Element> tree(Element e) =>
+            new[] { e }.Concat(((IElementController)e).LogicalChildren.SelectMany(tree));
 
         /// <summary>Taps Home twice (the second tap goes back from a channel to the services).</summary>
         static void services()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using Android.Webkit;
 using Android.Views;
 using Java.Interop;
@@ -7,10 +8,141 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Android.Runtime;
 using Newtonsoft.Json;
-using static ZendaNex.Common.Services.MessageService;
+using AWebView = Android.Webkit.WebView;
+
+[assembly: ExportRenderer(typeof(ZendaNex.CookieWebView), typeof(ZendaNex.Droid.Renderers.CookieWebViewRenderer))]
 
 namespace ZendaNex.Droid.Renderers
 {
+    /// <summary>
+    /// A CookieWebView on Android: its cookies, headers and user agent are set before its page
+    /// loads, the page's JavaScript reaches the app through ZendaNexJSI and ZendaNexJSForm, and each
+    /// page start and finish is raised on the element, a finished page first getting the form
+    /// scripts (field collector, then the kept fields and the e-mail filled in, then the pages
+    /// script). A page that closes its window asks the element to close.
+    /// </summary>
+    public class CookieWebViewRenderer : WebViewRenderer
+    {
+        public CookieWebViewRenderer(Android.Content.Context context) : base(context)
+        {
+        }
+
+        public CookieWebView CookieWebView => Element as CookieWebView;
+
+        /// <summary>
+        /// Set once the page has reported its form fields or set it through ZendaNexJSI; the page's
+        /// scripts read it back.
+        /// </summary>
+        public bool LoginStartLoading { get; set; }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.WebView> e)
+        {
+            base.OnElementChanged(e);
+
+            var webView = CookieWebView;
+            if (webView == null || Control == null)
+            {
+                return;
+            }
+
+            Control.Settings.JavaScriptEnabled = true;
+            Control.Settings.DomStorageEnabled = true;
+            if (!string.IsNullOrEmpty(webView.UserAgent))
+            {
+                Control.Settings.UserAgentString = webView.UserAgent;
+            }
+
+            Control.AddJavascriptInterface(new ZendaNexJSI(this), nameof(ZendaNexJSI));
+            Control.AddJavascriptInterface(new ZendaNexJSForm(this), nameof(ZendaNexJSForm));
+            Control.SetWebChromeClient(new CookieWebChromeClient(this));
+
+            var url = (webView.Source as UrlWebViewSource)?.Url;
+            if (string.IsNullOrEmpty(url))
+            {
+                return;
+            }
+
+            foreach (Cookie cookie in webView.CookiesToSet ?? new CookieCollection())
+            {
+                CookieManager.Instance.SetCookie(url, cookie.Name + "=" + cookie.Value +
+                    (string.IsNullOrEmpty(cookie.Domain) ? "" : "; Domain=" + cookie.Domain) +
+                    (string.IsNullOrEmpty(cookie.Path) ? "" : "; Path=" + cookie.Path) +
+                    (cookie.Secure ? "; Secure" : "") + (cookie.HttpOnly ? "; HttpOnly" : ""));
+            }
+
+            Control.LoadUrl(url, webView.HeadersToSet ?? new Dictionary<string, string>());
+        }
+
+        protected override WebViewClient GetWebViewClient()
+        {
+            return new CookieWebViewClient(this);
+        }
+
+        private class CookieWebViewClient : FormsWebViewClient
+        {
+            readonly CookieWebViewRenderer renderer;
+
+            public CookieWebViewClient(CookieWebViewRenderer renderer) : base(renderer)
+            {
+                this.renderer = renderer;
+            }
+
+            public override void OnPageStarted(AWebView view, string url, Android.Graphics.Bitmap favicon)
+            {
+                base.OnPageStarted(view, url, favicon);
+
+                renderer.CookieWebView?.RaisePageNavigating(new CookieNavigationEventArgs(url));
+            }
+
+            public override void OnPageFinished(AWebView view, string url)
+            {
+                base.OnPageFinished(view, url);
+
+                var webView = renderer.CookieWebView;
+                if (webView == null)
+                {
+                    return;
+                }
+
+                view.ExecuteScript(webView.GetFormFieldCollectorScript());
+
+                var fieldsScript = webView.GetInputFieldsAutoFillScript();
+                if (fieldsScript != null)
+                {
+                    view.ExecuteScript(fieldsScript);
+                }
+
+                // The channel's own fill script is called with the e-mail, as the kept fields are.
+                if (!string.IsNullOrEmpty(webView.AutoFillJavaScript) && !string.IsNullOrEmpty(webView.AutoFillValue))
+                {
+                    view.ExecuteScript(webView.AutoFillJavaScript + "(" + JsonConvert.SerializeObject(webView.AutoFillValue) + ");");
+                }
+
+                if (!string.IsNullOrEmpty(webView.PagesJavaScript))
+                {
+                    view.ExecuteScript(webView.PagesJavaScript);
+                }
+
+                webView.RaisePageNavigated(new CookieNavigatedEventArgs(url));
+            }
+        }
+
+        private class CookieWebChromeClient : WebChromeClient
+        {
+            readonly CookieWebViewRenderer renderer;
+
+            public CookieWebChromeClient(CookieWebViewRenderer renderer)
+            {
+                this.renderer = renderer;
+            }
+
+            public override void OnCloseWindow(AWebView window)
+            {
+                renderer.CookieWebView?.RaiseCloseRequested();
+            }
+        }
+    }
+
     /// <summary>
     /// Object exposed to the page's JavaScript. It reads and writes the element's Extra dictionary
     /// and the renderer's loading flag, with callback versions that report their result back to the
