@@ -65,6 +65,18 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
+        public void APullOnHomeEndsWithTheServicesListBack()
+        {
+            go("tap discoverButton");
+            Assert.Contains("CustomListView (pull to refresh)", go("tap discoverButton"));
+            go("pull");
+
+            // Once the reload has ended the list takes touches again and shows its tiles (both
+            // follow MediaContent.IsRefreshing).
+            Assert.Contains("CustomListView (pull to refresh)", Phone.WaitFor("CustomListView (pull to refresh)"));
+        }
+
+        [Fact]
         public void SearchingAChannelShowsTheItemsThatMatch()
         {
             openNews();

@@ -347,9 +347,16 @@ namespace ZendaNex.ViewModel
                 }
             });
 
-            RefreshSelected = new Xamarin.Forms.Command(() =>
+            RefreshSelected = new Xamarin.Forms.Command(async () =>
             {
-                RefreshSelectedFolderAsync(forceRefresh: true, silent: false);
+                try
+                {
+                    await RefreshSelectedFolderAsync(forceRefresh: true, silent: false).ConfigureAwait(true);
+                }
+                finally
+                {
+                    IsRefreshing = false;
+                }
             });
 
             RecordFolder = new Xamarin.Forms.Command(parameter =>
