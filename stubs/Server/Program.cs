@@ -361,7 +361,7 @@ cds.MapGet("/content/{id}/personal", (HttpContext c, string id) =>
     var ids = catalog["Personal"][channelOf[id]]?["Anonymous"]?.AsArray().Select(x => (string)x) ?? new string[0];
     return Results.Json(ids.Select(x => publicItem(items[x])), json);
 });
-cds.MapPost("/content/{id}/personal/{profile}", async (HttpContext c, string id, string profile) =>
+cds.MapPost("/content/{id}/personal/{profile?}", async (HttpContext c, string id, string profile) =>
 {
     var credentials = openJson(await body(c));
     lock (store.Gate)
@@ -370,6 +370,8 @@ cds.MapPost("/content/{id}/personal/{profile}", async (HttpContext c, string id,
             return Results.NotFound();
         if (credentials == null || !credentialsHold(channelOf[id], credentials))
             return Results.Unauthorized();
+        // No profile chosen yet (the app sends none): the channel's default profile.
+        profile ??= (string)catalog["ChannelLogins"][channelOf[id]]?["Profiles"]?.AsArray().FirstOrDefault(p => (bool)p["IsDefault"])?["ID"];
         var ids = catalog["Personal"][channelOf[id]]?[profile]?.AsArray().Select(x => (string)x) ?? new string[0];
         return Results.Json(new { ContentItems = ids.Select(x => publicItem(items[x])), CredentialsCachedState = channelSession(c, channelOf[id]) }, json);
     }
@@ -382,8 +384,21 @@ cds.MapGet("/image/{id}", (HttpContext c, string id) => Results.File(png(c, id, 
 
 cds.MapGet("/settings/{channel}/providercodes", (string channel) =>
     Results.Json(catalog["ChannelLogins"][channel]?["ProviderCodes"] ?? new JsonArray(), json));
-cds.MapGet("/settings/{channel}/credentials/webview/config", (string channel) =>
-    catalog["ChannelLogins"][channel]?["WebView"] is JsonNode config ? Results.Json(config, json) : Results.NotFound());
+cds.MapGet("/settings/{channel}/credentials/webview/config", (HttpContext c, string channel) =>
+{
+    if (catalog["ChannelLogins"][channel]?["WebView"]?.DeepClone() is not JsonObject config)
+        return Results.NotFound();
+    config["Url"] = baseUrl(c) + (string)config["Url"];
+    return Results.Json(config, json);
+});
+// The own sign-in page of a channel that signs in on the web (its WebView config's Url): the form
+// goes to the done page, whose address the config's DoneExpression matches; the app then sends the
+// fields it collected from the form to credentials/webview/validate.
+app.MapGet("/channels/{channel}/signin", () => Results.Content(
+    "<html><body><form method=\"post\" action=\"signin/done\"><p>E-mail <input id=\"username\" name=\"username\" type=\"email\"></p>" +
+    "<p>Password <input id=\"password\" name=\"password\" type=\"password\"></p><button>Sign in</button></form></body></html>", "text/html"));
+app.MapPost("/channels/{channel}/signin/done", () => Results.Content("<html><body>Signed in.</body></html>", "text/html"));
+
 cds.MapPost("/settings/{channel}/credentials/validate", async (HttpContext c, string channel) =>
 {
     var credentials = openJson(await body(c));

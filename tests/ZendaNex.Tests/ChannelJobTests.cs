@@ -1,13 +1,15 @@
+using System.Collections.Generic;
+using System.Linq;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
-using ZendaNex.Model;
+using ZendaNex.Droid.Renderers;
 
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Job 13: a channel login through its sign-in form. The back end here cannot open what
-    /// AccessInfoEncryptor seals (it seals to the real back end's key), so the login ends in the
-    /// back end's answer to a sealed payload it could not read, shown as an alert.
+    /// Job 13: channel logins. The app seals the credentials to the key of its settings, the back
+    /// end's, which opens them and checks them against the channel's login of its catalog.
     /// </summary>
     [Collection("Phone")]
     public class ChannelJobTests
@@ -15,29 +17,79 @@ namespace ZendaNex.Tests
         public ChannelJobTests() => Phone.Home();
 
         [Fact]
-        public void AChannelLoginHandsItsSealedCredentialsToTheBackEnd()
+        public void AChannelLoginOpensTheChannelsFoldersWithTheRightPasswordOnly()
         {
             Phone.SignIn();
-            GotIt();
-            Phone.Do("tap discoverButton");
-            GotIt();
+            services();
             Phone.Do("tap #5");
             GotIt();
             Phone.Do("tap dropdownBtn");
             Assert.Contains("[ChannelLoginSignIn]", Phone.Do("tap Sign in to Movie Club"));
 
-            Phone.Do("type ChannelLoginUsername tess");
+            Phone.Do("type ChannelLoginUsername member@example.com");
             Phone.Do("type ChannelLoginPassword secret");
-            ChannelEx sealedFor = null;
-            MessagingCenter.Subscribe<object, bool>(this, "ZendaNex.ChannelIsLoggingIn", (channel, _) => sealedFor = (ChannelEx)channel);
+            Phone.Do("tap ChannelLoginSignIn");
+            Assert.Contains("Label \"The user name or password is incorrect.\"", Phone.WaitFor("The user name or password is incorrect."));
+            Phone.Do("tap OK");
+            Phone.Do("type ChannelLoginPassword popcorn");
             Phone.Do("tap ChannelLoginSignIn");
 
-            Assert.Contains("Label \"The login could not be read.\"", Phone.WaitFor("The login could not be read."));
-            MessagingCenter.Unsubscribe<object, bool>(this, "ZendaNex.ChannelIsLoggingIn");
-            // What the login sealed for the back end (ChannelLoginInfo.ToCredentials of the channel's login info).
-            Assert.Equal(("movies", "tess", "secret"), (sealedFor?.ID, sealedFor?.LoginInfo.Username, sealedFor?.LoginInfo.Password));
-            Phone.Do("tap OK");
-            Phone.Do("tap closeBtn");
+            var folders = Phone.WaitFor("Label \"Drama films.\"");
+            GotIt();
+            Phone.Do("tap dropdownBtn");
+            var signedOut = Phone.Do("tap Sign out of Movie Club");
+
+            Assert.Contains("Label \"Drama films.\"", folders);
+            Assert.Contains("Label \"Comedy films.\"", folders);
+            Assert.DoesNotContain("Drama films.", signedOut);
+        }
+
+        [Fact]
+        public void AWebLoginSendsWhatTheChannelsPageLeftAndOpensTheChannel()
+        {
+            Phone.SignIn();
+            services();
+            // Sports Hub signs in on its own page, shown in the popup's CookieWebView.
+            Assert.Contains("[WebLoginClose]", Phone.Do("tap #9"));
+            GotIt();
+
+            // Android's part, which the host does not play: the popup's page renderer gives the web
+            // view its renderer. Then the page's: the form collector reports the fields typed in,
+            // and the form's submit loads the done page.
+            var page = Phone.On(_ =>
+            {
+                var webView = Android.App.Dialog.Showing.Select(d => ((Android.Views.ViewGroup)d.ContentView).GetChildAt(0))
+                    .OfType<IVisualElementRenderer>().SelectMany(r => tree(r.Element)).OfType<CookieWebView>().Single();
+                var renderer = (CookieWebViewRenderer)Platform.CreateRendererWithContext(webView, Xamarin.Essentials.Platform.CurrentActivity);
+                var signIn = renderer.Control.Url;
+                webView.RaiseFormFieldValueFound(new FormFieldEventArgs
+                {
+                    Fields = new List<WebViewFormFieldData>
+                    {
+                        new WebViewFormFieldData { ID = "username", Name = "username", Type = "email", Value = "fan@example.com" },
+                        new WebViewFormFieldData { ID = "password", Name = "password", Type = "password", Value = "goal" },
+                    },
+                });
+                renderer.Control.LoadUrl(signIn + "/done");
+                return signIn;
+            });
+
+            Assert.EndsWith("/channels/sports/signin", page);
+            var folders = Phone.WaitFor("Label \"Match highlights.\"");
+            Assert.Contains("Label \"Match highlights.\"", folders);
+            Assert.Contains("Label \"Rallies of the week.\"", folders);
+        }
+
+        static IEnumerable<Element> tree(Element e) =>
+            new[] { e }.Concat(((IElementController)e).LogicalChildren.SelectMany(tree));
+
+        /// <summary>Taps Home twice (the second tap goes back from a channel to the services).</summary>
+        static void services()
+        {
+            GotIt();
+            Phone.Do("tap discoverButton");
+            GotIt();
+            Phone.Do("tap discoverButton");
         }
 
         /// <summary>Closes the welcome dialog and walkthrough tips that stand in front.</summary>
