@@ -5,6 +5,8 @@ using AndroidX.RecyclerView.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomCollectionView), typeof(ZendaNex.Droid.CustomCollectionViewRenderer))]
+
 namespace ZendaNex.Droid
 {
     /// <summary>

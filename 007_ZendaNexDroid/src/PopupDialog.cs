@@ -4,6 +4,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using AView = Android.Views.View;
 
+[assembly: ExportRenderer(typeof(ZendaNex.Droid.PopupPage), typeof(ZendaNex.Droid.PopupPageRenderer))]
+
 namespace ZendaNex.Droid
 {
     public class PopupPageRenderer : PageRenderer

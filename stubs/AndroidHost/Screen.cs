@@ -391,6 +391,26 @@ namespace AndroidHost
                     return "CheckBox " + (check.IsChecked ? "checked" : "unchecked");
                 case ActivityIndicator busy:
                     return busy.IsRunning ? "ActivityIndicator (running)" : null;
+                case View view when videoOf(Xamarin.Forms.Platform.Android.Platform.GetRenderer(view)?.View) is Android.Widget.VideoView video:
+                    return "VideoView \"" + video.VideoUri + "\"";
+            }
+            return null;
+        }
+
+        /// <summary>The video view among the native views a renderer made (not those of its children's renderers).</summary>
+        private static Android.Widget.VideoView videoOf(Android.Views.View view)
+        {
+            if (view is Android.Widget.VideoView video)
+            {
+                return video;
+            }
+            for (int i = 0; view is Android.Views.ViewGroup group && i < group.ChildCount; i++)
+            {
+                var child = group.GetChildAt(i);
+                if (!(child is Xamarin.Forms.Platform.Android.IVisualElementRenderer) && videoOf(child) is Android.Widget.VideoView found)
+                {
+                    return found;
+                }
             }
             return null;
         }

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Threading;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
-using Xamarin.Forms;
 using ZendaNex.Model;
 
 namespace ZendaNex.Tests
@@ -53,11 +52,11 @@ namespace ZendaNex.Tests
             var id = (string)BackEnd.Saved().ByEmail(email).Library.Single()["ID"];
 
             Phone.Do("tap Paper Boats");
-            Phone.Do("tap playButton");
-            var played = Phone.On(_ => Application.Current.MainPage.Navigation.ModalStack.Concat(Application.Current.MainPage.Navigation.NavigationStack).OfType<MediaPlayer>().Single().Cast.url);
+            var playing = Phone.Do("tap playButton");
             var left = Phone.Do("back");
 
-            Assert.Equal(BackEnd.Url + "wsa/library/" + id + "/file", played);
+            // The player's renderer sets the recording's file on its native video view.
+            Assert.Contains("VideoView \"" + BackEnd.Url + "wsa/library/" + id + "/file\"", playing);
             Assert.StartsWith("[detailsPage]", left);
         }
 

@@ -10,6 +10,8 @@ using Xamarin.Forms.Platform.Android;
 using ZendaNex.Droid.Renderers;
 using static Android.Views.View;
 
+[assembly: ExportRenderer(typeof(ZendaNex.AnimatedImage), typeof(ZendaNex.Droid.Renderers.AnimatedImageRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Microsoft.Extensions.DependencyInjection;
 
+[assembly: ExportRenderer(typeof(ZendaNex.BaseButton), typeof(ZendaNex.Droid.Renderers.BaseButtonRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -6,6 +6,8 @@ using Xamarin.Forms.Platform.Android;
 using ZendaNex.Droid.Renderers;
 using Microsoft.Extensions.DependencyInjection;
 
+[assembly: ExportRenderer(typeof(ZendaNex.BaseEditor), typeof(ZendaNex.Droid.Renderers.BaseEditorRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

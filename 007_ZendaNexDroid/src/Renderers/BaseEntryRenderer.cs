@@ -6,6 +6,8 @@ using Xamarin.Forms.Platform.Android;
 using ZendaNex.Droid.Renderers;
 using Microsoft.Extensions.DependencyInjection;
 
+[assembly: ExportRenderer(typeof(ZendaNex.BaseEntry), typeof(ZendaNex.Droid.Renderers.BaseEntryRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

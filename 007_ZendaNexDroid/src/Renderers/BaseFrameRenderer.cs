@@ -7,6 +7,8 @@ using static Android.Views.View;
 using Xamarin.Forms;
 using Microsoft.Extensions.DependencyInjection;
 
+[assembly: ExportRenderer(typeof(ZendaNex.BaseFrame), typeof(ZendaNex.Droid.Renderers.BaseFrameRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -9,6 +9,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Microsoft.Extensions.DependencyInjection;
 
+[assembly: ExportRenderer(typeof(ZendaNex.BaseGrid), typeof(ZendaNex.Droid.Renderers.BaseGridRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -9,6 +9,8 @@ using Xamarin.Forms.Platform.Android;
 using ZendaNex.Droid.Renderers;
 using Microsoft.Extensions.DependencyInjection;
 
+[assembly: ExportRenderer(typeof(ZendaNex.BaseLabel), typeof(ZendaNex.Droid.Renderers.BaseLabelRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -10,6 +10,8 @@ using ZendaNex.Droid.Common;
 using Xamarin.Forms.Platform.Android;
 using static Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaNex.BaseListView), typeof(ZendaNex.Droid.Renderers.BaseListViewRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -4,6 +4,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Microsoft.Extensions.DependencyInjection;
 
+[assembly: ExportRenderer(typeof(ZendaNex.BaseSwitch), typeof(ZendaNex.Droid.Renderers.BaseSwitchRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

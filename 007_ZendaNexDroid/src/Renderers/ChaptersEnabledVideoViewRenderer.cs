@@ -27,6 +27,8 @@ using View = Android.Views.View;
 using Button = Android.Widget.Button;
 using ImageButton = Android.Widget.ImageButton;
 
+[assembly: ExportRenderer(typeof(ZendaNex.ChaptersEnabledVideoView), typeof(ZendaNex.Droid.Renderers.ChaptersEnabledVideoViewRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     public class ChaptersEnabledVideoViewRenderer : ViewRenderer<ChaptersEnabledVideoView, FitsSystemWindowFrameLayout>, View.IOnFocusChangeListener, View.IOnKeyListener

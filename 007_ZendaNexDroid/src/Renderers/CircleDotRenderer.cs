@@ -3,6 +3,8 @@ using Android.Graphics;
 using Xamarin.Forms.Platform.Android;
 using ZendaNex.Droid.Common;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(ZendaNex.CircleDot), typeof(ZendaNex.Droid.Renderers.CircleDotRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -11,6 +11,8 @@ using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomActivityIndicator), typeof(ZendaNex.Droid.Renderers.CustomActivityIndicatorRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -4,6 +4,8 @@ using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomEditor), typeof(ZendaNex.Droid.Renderers.CustomEditorRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

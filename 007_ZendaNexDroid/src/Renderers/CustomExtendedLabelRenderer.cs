@@ -8,6 +8,8 @@ using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomExtendedLabel), typeof(ZendaNex.Droid.Renderers.CustomExtendedLabelRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

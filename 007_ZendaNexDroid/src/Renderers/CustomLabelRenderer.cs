@@ -8,6 +8,8 @@ using Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomLabel), typeof(ZendaNex.Droid.Renderers.CustomLabelRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

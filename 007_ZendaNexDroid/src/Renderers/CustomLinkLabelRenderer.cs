@@ -8,6 +8,8 @@ using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomLinkLabel), typeof(ZendaNex.Droid.Renderers.CustomLinkLabelRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -4,6 +4,8 @@ using ZendaNex.Droid.Renderers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomListView), typeof(ZendaNex.Droid.Renderers.CustomListViewRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

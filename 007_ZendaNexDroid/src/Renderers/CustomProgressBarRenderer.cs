@@ -4,6 +4,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using ZendaNex.Droid.Renderers;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomProgressBar), typeof(ZendaNex.Droid.Renderers.CustomProgressBarRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

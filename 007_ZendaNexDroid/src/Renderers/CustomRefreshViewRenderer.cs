@@ -2,6 +2,8 @@ using Android.Content;
 using Android.Views;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.RefreshView), typeof(ZendaNex.Droid.Renderers.CustomRefreshViewRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

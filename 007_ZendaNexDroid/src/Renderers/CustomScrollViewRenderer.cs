@@ -3,6 +3,8 @@ using Android.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomScrollView), typeof(ZendaNex.Droid.Renderers.CustomScrollViewRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -11,6 +11,8 @@ using Xamarin.Forms.Platform.Android;
 using ZendaNex.Droid.Renderers;
 using Color = Android.Graphics.Color;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomSwitch), typeof(ZendaNex.Droid.Renderers.CustomSwitchRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

@@ -5,6 +5,8 @@ using System.Reflection;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomViewCell), typeof(ZendaNex.Droid.Renderers.CustomViewCellRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     /// <summary>

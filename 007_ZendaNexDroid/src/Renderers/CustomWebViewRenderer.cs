@@ -14,6 +14,8 @@ using Android.Views;
 using String = System.String;
 using AWebView = Android.Webkit.WebView;
 
+[assembly: ExportRenderer(typeof(ZendaNex.CustomWebView), typeof(ZendaNex.Droid.Renderers.CustomWebViewRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     public class CustomWebViewRenderer : WebViewRenderer

@@ -8,6 +8,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Color = Android.Graphics.Color;
 
+[assembly: ExportRenderer(typeof(Xamarin.Forms.Button), typeof(ZendaNex.Droid.Renderers.GeneralButtonRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     public class GeneralButtonRenderer : ButtonRenderer

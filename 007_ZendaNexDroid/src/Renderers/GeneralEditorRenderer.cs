@@ -5,6 +5,8 @@ using Android.Views;
 using Android.Widget;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Editor), typeof(ZendaNex.Droid.Renderers.GeneralEditorRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     public class GeneralEditorRenderer : EditorRenderer

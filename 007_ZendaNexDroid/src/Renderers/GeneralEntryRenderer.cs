@@ -1,5 +1,7 @@
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Entry), typeof(ZendaNex.Droid.Renderers.GeneralEntryRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     public class GeneralEntryRenderer : EntryRenderer

@@ -12,6 +12,8 @@ using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ZendaNex.ImageButton), typeof(ZendaNex.Droid.Renderers.ImageButtonRenderer))]
+
 namespace ZendaNex.Droid.Renderers
 {
     public class ImageButtonRenderer : BaseButtonRenderer

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application, forwards the activity lifecycle to it (start, sleep, resume) and the back button to the page in front, and gives a page shown modally its registered renderer.
+// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application, forwards the activity lifecycle to it (start, sleep, resume) and the back button to the page in front, and gives a page shown modally its renderer (the registered one, else a plain one).
 using System;
 using Android.OS;
 using Android.Runtime;
@@ -23,7 +23,7 @@ namespace Xamarin.Forms.Platform.Android
             this.application = application ?? throw new ArgumentNullException(nameof(application));
             Xamarin.Forms.Application.SetCurrentApplication(application);
             subscribeAlerts();
-            application.ModalPushed += (s, e) => Xamarin.Forms.Internals.Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(e.Modal, this)?.SetElement(e.Modal);
+            application.ModalPushed += (s, e) => Platform.CreateRendererWithContext(e.Modal, this);
             application.ModalPopped += (s, e) => Platform.GetRenderer(e.Modal)?.Dispose();
             enablePages();
         }

@@ -1,6 +1,7 @@
-// Stand-in for Xamarin.Forms.Platform.Android's renderers: a renderer binds a Forms element to a native view object, forwarding element and property changes; nothing is drawn.
+// Stand-in for Xamarin.Forms.Platform.Android's renderers: a renderer binds a Forms element to a native view object, forwarding element and property changes, and gives the element's children their renderers; nothing is drawn.
 using System;
 using System.ComponentModel;
+using System.Linq;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
@@ -64,6 +65,14 @@ namespace Xamarin.Forms.Platform.Android
             {
                 element.PropertyChanged += OnElementPropertyChanged;
                 Platform.SetRenderer(element, this);
+                if (AutoPackage && old == null)
+                {
+                    // As Forms' packager does: each child element gets its renderer, a child view of this one.
+                    foreach (var child in ((IElementController)element).LogicalChildren.OfType<VisualElement>().ToList())
+                    {
+                        AddView(Platform.CreateRendererWithContext(child, Context).View);
+                    }
+                }
             }
             OnElementChanged(new ElementChangedEventArgs<TElement>(old, element));
             ElementChanged?.Invoke(this, new VisualElementChangedEventArgs(old, element));
@@ -78,6 +87,10 @@ namespace Xamarin.Forms.Platform.Android
             if (disposing && Element != null)
             {
                 Element.PropertyChanged -= OnElementPropertyChanged;
+            }
+            for (int i = ChildCount - 1; disposing && i >= 0; i--)
+            {
+                (GetChildAt(i) as IVisualElementRenderer)?.Dispose();
             }
             base.Dispose(disposing);
         }
