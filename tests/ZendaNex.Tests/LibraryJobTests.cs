@@ -6,7 +6,7 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Jobs 14, 16 and 27: the library list and sort, playing a recording and the settings, through the app.</summary>
+    /// <summary>Jobs 14, 16 and 27: the library list, sort and bulk delete, playing a recording and the settings, through the app.</summary>
     [Collection("Phone")]
     public class LibraryJobTests
     {
@@ -43,6 +43,20 @@ namespace ZendaNex.Tests
 
             Assert.Matches("Label \"Night Sky\"[\\s\\S]*Label \"Paper Boats\"", screen);
             Assert.Equal("Alphabetical", Phone.On(_ => store.GetLibrarySort()));
+        }
+
+        [Fact]
+        public void BulkDeleteRemovesTheCheckedRecordingsFromTheBackEnd()
+        {
+            var email = recorded("news-science-2");
+            Phone.Do("tap manageButton");
+            var screen = Phone.Do("tap ☐");
+            var rows = new[] { "Night Sky", "Paper Boats" }.OrderBy(title => screen.IndexOf("Label \"" + title + "\"")).ToArray();
+            Phone.Do("tap deleteCheckedButton");
+            Phone.Do("tap Yes");
+
+            // The first row's box was ticked: that recording is gone, the other one stays.
+            Assert.Equal(new[] { rows[1] }, BackEnd.Saved().ByEmail(email).Library.Select(r => (string)r["Title"]));
         }
 
         [Fact]
