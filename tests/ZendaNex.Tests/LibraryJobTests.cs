@@ -2,12 +2,11 @@ using System.Linq;
 using System.Threading;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
-using Xamarin.Forms;
 using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Jobs 14, 16 and 27: the library list and sort, playing a recording and the settings, through the app.</summary>
+    /// <summary>Jobs 14, 16 and 27: the library list, sort and bulk delete, playing a recording and the settings, through the app.</summary>
     [Collection("Phone")]
     public class LibraryJobTests
     {
@@ -47,17 +46,31 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
+        public void BulkDeleteRemovesTheCheckedRecordingsFromTheBackEnd()
+        {
+            var email = recorded("news-science-2");
+            Phone.Do("tap manageButton");
+            var screen = Phone.Do("tap ☐");
+            var rows = new[] { "Night Sky", "Paper Boats" }.OrderBy(title => screen.IndexOf("Label \"" + title + "\"")).ToArray();
+            Phone.Do("tap deleteCheckedButton");
+            Phone.Do("tap Yes");
+
+            // The first row's box was ticked: that recording is gone, the other one stays.
+            Assert.Equal(new[] { rows[1] }, BackEnd.Saved().ByEmail(email).Library.Select(r => (string)r["Title"]));
+        }
+
+        [Fact]
         public void PlayHandsTheRecordingsFileToThePlayer()
         {
             var email = recorded();
             var id = (string)BackEnd.Saved().ByEmail(email).Library.Single()["ID"];
 
             Phone.Do("tap Paper Boats");
-            Phone.Do("tap playButton");
-            var played = Phone.On(_ => Application.Current.MainPage.Navigation.ModalStack.Concat(Application.Current.MainPage.Navigation.NavigationStack).OfType<MediaPlayer>().Single().Cast.url);
+            var playing = Phone.Do("tap playButton");
             var left = Phone.Do("back");
 
-            Assert.Equal(BackEnd.Url + "wsa/library/" + id + "/file", played);
+            // The player's renderer sets the recording's file on its native video view.
+            Assert.Contains("VideoView \"" + BackEnd.Url + "wsa/library/" + id + "/file\"", playing);
             Assert.StartsWith("[detailsPage]", left);
         }
 
