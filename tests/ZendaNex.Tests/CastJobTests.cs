@@ -1,13 +1,16 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Threading;
-using MediaInfo = Android.Gms.Cast.MediaInfo;
-using MediaMetadata = Android.Gms.Cast.MediaMetadata;
+using Android.Content;
 using Android.Gms.Cast.Framework;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
+using ZendaNex.Droid;
 using ZendaNex.Model;
-using ZendaNex.ViewModel;
+using MediaMetadata = Android.Gms.Cast.MediaMetadata;
+using RemoteMediaClient = Android.Gms.Cast.Framework.Media.RemoteMediaClient;
 
 namespace ZendaNex.Tests
 {
@@ -18,6 +21,25 @@ namespace ZendaNex.Tests
         public CastJobTests() => Phone.Home();
 
         static T service<T>() => Host.Services.GetRequiredService<T>();
+
+        static SessionManager sessions => CastContext.GetSharedInstance(null).SessionManager;
+
+        /// <summary>
+        /// Taps the recording's 'Cast to' (closing the once-only data-saving popup of a first local
+        /// cast), then the Chromecast in the device list it brings up; answers that list's screen and
+        /// the receiver once it holds media.
+        /// </summary>
+        static (string chooser, RemoteMediaClient receiver) castToTheChromecast()
+        {
+            var chooser = Phone.Do("tap castButton");
+            if (chooser.Contains("[okButton]"))
+                chooser = Phone.Do("tap okButton");
+            Phone.Do("tap Living Room TV");
+            RemoteMediaClient receiver = null;
+            for (var i = 0; i < 100 && receiver?.MediaInfo == null; i++, Thread.Sleep(200))
+                receiver = Phone.On(_ => sessions.CurrentCastSession?.RemoteMediaClient);
+            return (chooser, receiver);
+        }
 
         [Fact]
         public void ACloudRecordingIsCastToTheChromecastPickedFromTheList()
@@ -36,19 +58,39 @@ namespace ZendaNex.Tests
             Phone.Do("tap Night Sky");
             Phone.On(_ => service<ILocalLibrary>().SetBookMarkTimeForCloudId(item.ID, 65));
 
-            Phone.Do("tap castButton");
-            // What a SelectCastDevicePopup row runs (nothing built shows that popup: only CastManager.cs, left out, did).
-            var device = Phone.On(_ => (Model.CastDevice)service<IGoogleCast>().GetCastDevices().Single());
-            Phone.On(_ => { ((Cloud)App.Instance.BindingContext).Library.CastViewModel.CreateSession.Execute(device); return 0; });
-
-            var session = CastContext.GetSharedInstance(null).SessionManager;
-            MediaInfo media = null;
-            for (var i = 0; i < 100 && media == null; i++, Thread.Sleep(200))
-                media = Phone.On(_ => session.CurrentCastSession?.RemoteMediaClient?.MediaInfo);
+            var (chooser, receiver) = castToTheChromecast();
+            var media = receiver?.MediaInfo;
             var casting = service<ILibraryClient>().GetCastingAsync(item.ID).Result;
             Phone.On(_ => service<ICastManagerService>().EndSessionAsync(CastDeviceType.Chromecast, EndSessionType.StopCasting)).Wait();
 
+            Assert.Contains("Label \"Living Room TV\"", chooser);
             Assert.Equal((casting.url, "Night Sky", "60"), (media?.ContentId, media?.Metadata.GetString(MediaMetadata.KeyTitle), media?.CustomData.GetString("startPosition")));
+        }
+
+        [Fact]
+        public void ADownloadedRecordingIsCastFromThePhonesWebServer()
+        {
+            Phone.Do("tap libraryButton");
+            var title = "Cast " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var file = Server.Media.Mp4(title, 60);
+            File.WriteAllBytes(Path.Combine(ItemDownloader.GetDownloaderPaths()[0], title + ".mp4"), file);
+            Phone.On(_ =>
+            {
+                Android.App.Application.Context.SendBroadcast(new Intent("android.intent.action.MEDIA_MOUNTED"));
+                return 0;
+            });
+            Phone.Do("tap Device");
+            Phone.WaitFor(title);
+            Phone.Do("tap " + title);
+
+            var url = castToTheChromecast().receiver?.MediaInfo?.ContentId;
+            byte[] served;
+            using (var http = new HttpClient())
+                served = http.GetByteArrayAsync(url).Result;
+            Phone.On(_ => service<ICastManagerService>().EndSessionAsync(CastDeviceType.Chromecast, EndSessionType.StopCasting)).Wait();
+
+            Assert.StartsWith(service<ISimpleHttpServer>().ServerURL + "/v1/files/", url);
+            Assert.Equal(file, served);
         }
     }
 }

@@ -14,7 +14,8 @@ namespace ZendaNex.ViewModel
 	/// network, whether the device list popup is open, and the "looking for devices" animation.
 	/// StartDialogAnimation asks for the popup as soon as a device turns up; when none turns up
 	/// within the search time the request lapses and DialogAnimationEnded is raised.
-	/// CreateSession casts to the device picked in the popup.
+	/// CreateSession casts to the device picked in the popup. Devices follows the cast manager
+	/// service's device events (UpdateDevices sets the list, DeviceFound and DeviceLost change it).
 	/// </summary>
 	public class CastViewModel : ViewModelBase
 	{
@@ -33,6 +34,13 @@ namespace ZendaNex.ViewModel
 		public CastViewModel()
 		{
 			CreateSession = new AsyncCommand<CastDevice>(device => castManagerService.CreateSessionAsync(device));
+			castManagerService.UpdateDevices += (s, devices) => Device.BeginInvokeOnMainThread(() =>
+			{
+				Devices.Clear();
+				devices.ForEach(deviceFound);
+			});
+			castManagerService.DeviceFound += (s, device) => Device.BeginInvokeOnMainThread(() => deviceFound(device));
+			castManagerService.DeviceLost += (s, device) => Device.BeginInvokeOnMainThread(() => Devices.Remove(device as CastDevice));
 		}
 
 		public event EventHandler DialogAnimationEnded;
@@ -98,6 +106,31 @@ namespace ZendaNex.ViewModel
 
 				DialogAnimationRequested = false;
 			});
+		}
+
+		/// <summary>
+		/// Adds a cast device once; while a search waits for the popup, the first one ends the wait
+		/// and opens it, and later ones show in its list.
+		/// </summary>
+		private async void deviceFound(IDevice device)
+		{
+			if (!(device is CastDevice castDevice))
+			{
+				return;
+			}
+
+			if (!Devices.Contains(castDevice))
+			{
+				Devices.Add(castDevice);
+			}
+
+			if (DialogAnimationRequested && !IsDialogShown)
+			{
+				DialogAnimationRequested = false;
+				IsDialogShown = true;
+				await MessagingCenterManager.ShowPopupAsync(new SelectCastDevicePopup { BindingContext = this }).ConfigureAwait(true);
+				IsDialogShown = false;
+			}
 		}
 
 		protected override void ReachabilityAndConnectivityService_StatusChanged(object sender, NetworkStatusChangedEventArgs e)
