@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using System.Linq;
 
+using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -12,6 +13,13 @@ namespace ZendaNex
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CastVideoControllerPage : ContentPage
     {
+        /// <summary>
+        /// What the rewind and forward buttons skip, as the cast notification does (10 s).
+        /// </summary>
+        private const double skipSeconds = 10;
+
+        private readonly ICastManagerService castManagerService = Host.Services.GetRequiredService<ICastManagerService>();
+
         private bool isCloseRequested = false;
 
         #region Bindable
@@ -52,6 +60,34 @@ namespace ZendaNex
                         .ConfigureAwait(continueOnCapturedContext: false);
                 }
             }
+        }
+
+        async void playPause(object sender, EventArgs e)
+        {
+            await castManagerService.PlayPauseAsync(DeviceType).ConfigureAwait(true);
+        }
+
+        async void rewind(object sender, EventArgs e)
+        {
+            await castManagerService.Rewind(DeviceType, skipSeconds).ConfigureAwait(true);
+        }
+
+        async void fastForward(object sender, EventArgs e)
+        {
+            await castManagerService.FastForward(DeviceType, skipSeconds).ConfigureAwait(true);
+        }
+
+        void mute(object sender, EventArgs e)
+        {
+            castManagerService.SetIsMuted(DeviceType);
+        }
+
+        /// <summary>
+        /// The page closes itself once the session has ended and the cast item is gone.
+        /// </summary>
+        async void stop(object sender, EventArgs e)
+        {
+            await castManagerService.EndSessionAsync(DeviceType, EndSessionType.StopCasting).ConfigureAwait(true);
         }
 
         void onMainImageError(object sender, FFImageLoading.Forms.CachedImageEvents.ErrorEventArgs e)

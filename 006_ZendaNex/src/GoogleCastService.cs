@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+
 namespace ZendaNex
 {
     /// <summary>
@@ -17,15 +19,16 @@ namespace ZendaNex
         {
             get
             {
-                // If DependencyService returns null, the instance stays null and every later call
-                // retries the lookup.
+                // The platform implementation is the one the app's services hold (007 registers it
+                // there, not with DependencyService). If none is there yet, the instance stays null
+                // and every later call retries the lookup.
                 if (instance == null)
                 {
                     lock (syncRoot)
                     {
                         if (instance == null)
                         {
-                            instance = Xamarin.Forms.DependencyService.Get<IGoogleCast>();
+                            instance = Host.Services.GetService<IGoogleCast>();
                         }
 
                     }

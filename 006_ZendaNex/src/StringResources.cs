@@ -345,6 +345,11 @@ namespace ZendaNex {
         public static string CastDeviceTypeChromecast => "Chromecast";
         public static string CastDeviceTypeFireTV => "Amazon Fire TV";
         public static string CastDeviceTypeRoku => "Roku";
+        public static string CastRewindAction => "-10 s";
+        public static string CastPlayPauseAction => "Play/Pause";
+        public static string CastForwardAction => "+10 s";
+        public static string CastMuteAction => "Mute";
+        public static string CastStopAction => "Stop Casting";
 
         public static string CastSkipAdsPromptMessage => "Do you want to automatically skip advertisements?";
         public static string CastGenericErrorMessage => "There was an error casting the selected item.";

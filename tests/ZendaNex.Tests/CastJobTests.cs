@@ -10,6 +10,7 @@ using Xunit;
 using ZendaNex.Droid;
 using ZendaNex.Model;
 using MediaMetadata = Android.Gms.Cast.MediaMetadata;
+using MediaStatus = Android.Gms.Cast.MediaStatus;
 using RemoteMediaClient = Android.Gms.Cast.Framework.Media.RemoteMediaClient;
 
 namespace ZendaNex.Tests
@@ -57,14 +58,32 @@ namespace ZendaNex.Tests
             Phone.Do("tap refreshButton");
             Phone.Do("tap Night Sky");
             Phone.On(_ => service<ILocalLibrary>().SetBookMarkTimeForCloudId(item.ID, 65));
+            Phone.On(phone => phone.TakeErrors());
 
             var (chooser, receiver) = castToTheChromecast();
             var media = receiver?.MediaInfo;
+            var controller = Phone.WaitFor("Label \"Playing\"");
+            var paused = Phone.Do("tap playPauseButton");
+            var state = receiver?.PlayerState;
+            Phone.Do("tap forwardButton");
+            var position = receiver?.MediaStatus?.StreamPosition;
+            Phone.Do("tap rewindButton");
+            var rewound = receiver?.MediaStatus?.StreamPosition;
+            Phone.Do("tap muteButton");
+            var muted = Phone.On(_ => sessions.CurrentCastSession?.Mute);
+            var stopped = Phone.Do("tap stopButton");
+            var errors = Phone.On(phone => phone.TakeErrors());
             var casting = service<ILibraryClient>().GetCastingAsync(item.ID).Result;
-            Phone.On(_ => service<ICastManagerService>().EndSessionAsync(CastDeviceType.Chromecast, EndSessionType.StopCasting)).Wait();
 
             Assert.Contains("Label \"Living Room TV\"", chooser);
             Assert.Equal((casting.url, "Night Sky", "60"), (media?.ContentId, media?.Metadata.GetString(MediaMetadata.KeyTitle), media?.CustomData.GetString("startPosition")));
+            Assert.Contains("Page ZendaNex.CastVideoControllerPage", controller);
+            Assert.Contains("Label \"Playing\"", controller);
+            Assert.Contains("Label \"Paused\"", paused);
+            Assert.Equal<(int?, long?, long?, bool?)>((MediaStatus.PlayerStatePaused, 10000, 0, true), (state, position, rewound, muted));
+            Assert.Equal<(int?, bool)>((MediaStatus.PlayerStateIdle, false), (receiver?.PlayerState, Phone.On(_ => sessions.CurrentCastSession != null)));
+            Assert.DoesNotContain("CastVideoControllerPage", stopped);
+            Assert.Equal("", errors);
         }
 
         [Fact]
@@ -87,7 +106,7 @@ namespace ZendaNex.Tests
             byte[] served;
             using (var http = new HttpClient())
                 served = http.GetByteArrayAsync(url).Result;
-            Phone.On(_ => service<ICastManagerService>().EndSessionAsync(CastDeviceType.Chromecast, EndSessionType.StopCasting)).Wait();
+            Phone.Do("tap stopButton");
 
             Assert.StartsWith(service<ISimpleHttpServer>().ServerURL + "/v1/files/", url);
             Assert.Equal(file, served);

@@ -1,4 +1,4 @@
-// Stand-in for Google Cast and MediaRouter with one Chromecast on the network: the router lists its route, a session started on the selected route connects and calls the session listeners, and the receiver keeps the media it is sent and answers success.
+// Stand-in for Google Cast and MediaRouter with one Chromecast on the network: the router lists its route, a session started on the selected route connects and calls the session listeners, and the receiver keeps the media it is sent, tells the media callbacks its new status and answers success.
 using System;
 using System.Threading.Tasks;
 using Android.Content;
@@ -79,7 +79,7 @@ namespace Android.Gms.Cast.Framework.Media
         public Task<IMediaChannelResult> Load(MediaInfo mediaInfo, MediaLoadOptions loadOptions)
         {
             MediaStatus = new MediaStatus { MediaInfo = mediaInfo, PlayerState = loadOptions.Autoplay ? MediaStatus.PlayerStatePlaying : MediaStatus.PlayerStatePaused, StreamPosition = loadOptions.PlayPosition };
-            return answer();
+            return changed();
         }
 
         public Task<IMediaChannelResult> Play() => setState(MediaStatus.PlayerStatePlaying);
@@ -90,7 +90,7 @@ namespace Android.Gms.Cast.Framework.Media
         {
             if (MediaStatus != null)
                 MediaStatus.StreamPosition = position;
-            return answer();
+            return changed();
         }
 
         public Task<IMediaChannelResult> RequestStatus() => answer();
@@ -99,6 +99,14 @@ namespace Android.Gms.Cast.Framework.Media
         {
             if (MediaStatus != null)
                 MediaStatus.PlayerState = playerState;
+            return changed();
+        }
+
+        /// <summary>The receiver sends its new status to the registered callbacks, then answers.</summary>
+        private Task<IMediaChannelResult> changed()
+        {
+            foreach (var callback in callbacks.ToArray())
+                callback.OnStatusUpdated();
             return answer();
         }
 
