@@ -25,6 +25,12 @@ namespace ZendaNex
         public string EcommRestUrlFormat { get; set; }
 
         /// <summary>
+        /// The address the connectivity check sends its HEAD request to; a 2xx answer (204) means
+        /// the app is online.
+        /// </summary>
+        public string ConnectivityCheckUrl { get; set; }
+
+        /// <summary>
         /// Put before every analytics event name.
         /// </summary>
         public string EventPrefix { get; set; }

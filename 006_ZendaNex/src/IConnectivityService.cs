@@ -2,6 +2,7 @@ using System;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
+using Microsoft.Extensions.Options;
 
 namespace ZendaNex
 {
@@ -17,7 +18,9 @@ namespace ZendaNex
     /// </summary>
     public sealed class ConnectivityService : IConnectivityService
     {
-        const string internetConnectionUrl = "https://connectivitycheck.gstatic.com/generate_204";
+        // The probe's address is the setting App:ConnectivityCheckUrl, read at each probe.
+        readonly IOptions<AppOptions> appOptions;
+        string internetConnectionUrl => appOptions.Value.ConnectivityCheckUrl;
 
         INativeHttpClientHandler httpClientHandler;
 
@@ -37,9 +40,10 @@ namespace ZendaNex
         SemaphoreSlim isConnectedSemaphore = new SemaphoreSlim(1, 1);
         SemaphoreSlim googleConnectedSemaphore = new SemaphoreSlim(1, 1);
 
-        public ConnectivityService(INativeHttpClientHandler httpClientHandler, IUserAgent userAgentService)
+        public ConnectivityService(INativeHttpClientHandler httpClientHandler, IUserAgent userAgentService, IOptions<AppOptions> appOptions)
         {
             this.httpClientHandler = httpClientHandler;
+            this.appOptions = appOptions;
 
             // Two clients share one handler source but use different timeouts: 10 s for normal
             // checks, 5 s for quick ones.

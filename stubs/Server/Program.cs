@@ -298,6 +298,9 @@ app.Use((c, next) =>
 });
 app.UseRouting();
 
+// ---- The connectivity probe (the app's App:ConnectivityCheckUrl): HEAD, answered 204 ----
+app.MapMethods("/generate_204", new[] { "HEAD" }, () => Results.NoContent());
+
 // ---- Global (GBL) ----
 app.MapGet("/gbl/global/config", (HttpContext c) => Results.Json(new { CDSUrls = new[] { baseUrl(c) + "/cds" } }, json));
 app.MapGet("/gbl/content/personal/category", () => Results.Json(catalog["PersonalizedCategories"], json));

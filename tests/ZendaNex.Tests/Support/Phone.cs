@@ -14,8 +14,8 @@ namespace ZendaNex.Tests
 {
     /// <summary>
     /// The app started once as Android starts it (stubs/AndroidHost's Driver: MainApplication, then
-    /// MainActivity), on a main thread of its own, with its REST URL formats pointed at the in-process
-    /// back end. Everything that touches the app runs on that thread through On.
+    /// MainActivity), on a main thread of its own, with its REST URL formats and connectivity probe
+    /// pointed at the in-process back end. Everything that touches the app runs on that thread through On.
     /// </summary>
     public static class Phone
     {
@@ -35,6 +35,7 @@ namespace ZendaNex.Tests
                     ["App:WebServicesRestUrlFormat"] = url + "{0}wsa/",
                     ["App:EcommRestUrlFormat"] = url + "{0}ews/",
                     ["App:AppleSignInUrlFormat"] = url + "{0}wsa/apple/signin?nonce={1}&redirect_uri={2}",
+                    ["App:ConnectivityCheckUrl"] = url + "generate_204",
                 });
             }, Droid.Setup.ConfigureServices);
             var phone = new Driver(() => new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), () => new MainActivity());
