@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
+using ZendaNex.Model;
 using ZendaNex.ViewModel;
 
 namespace ZendaNex
@@ -40,16 +41,31 @@ namespace ZendaNex
         }
 
         /// <summary>
-        /// The app going to the background and coming back, told to the services that follow it
-        /// (IAppLifecycleService's Sleep and Resumed).
+        /// The start: the first section as BackButtonHelper.PopToRoot chooses it (the Library on a
+        /// TV, whose layout has no tab bar; Content, the channels, otherwise), the app awake and
+        /// active for analytics.
+        /// </summary>
+        protected override void OnStart()
+        {
+            ((Cloud)BindingContext).SelectedItem = DeviceInfoService.Instance.IsAndroidTV ? CloudItem.Library : CloudItem.Content;
+            AppState.Sleeping = false;
+            Host.Services.GetRequiredService<IAnalyticsEventTracker>().ActivateApp();
+        }
+
+        /// <summary>
+        /// The app going to the background and coming back (also right after the start, as
+        /// MainActivityBase resumes it then), kept in AppState.Sleeping and told to the services
+        /// that follow it (IAppLifecycleService's Sleep and Resumed).
         /// </summary>
         protected override void OnSleep()
         {
+            AppState.Sleeping = true;
             Host.Services.GetRequiredService<IAppLifecycleService>().RaiseSleep();
         }
 
         protected override void OnResume()
         {
+            AppState.Sleeping = false;
             Host.Services.GetRequiredService<IAppLifecycleService>().RaiseResumed();
         }
 

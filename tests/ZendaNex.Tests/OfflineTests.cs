@@ -1,6 +1,7 @@
 using System.Threading;
 using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Options;
 using Xunit;
 using ZendaNex.Model;
 using ZendaNex.ViewModel;
@@ -39,6 +40,43 @@ namespace ZendaNex.Tests
             {
                 Phone.On(_ => { Host.Services.GetRequiredService<IConnectivityService>().RaiseConnectivityChanged(true); return 0; });
                 Phone.On(_ => cloud.MediaContent.TaskQueue.WaitAllAsync()).Wait(); // the refresh that going back online starts
+            }
+        }
+
+        /// <summary>
+        /// The app coming back to the front probes the address of its setting App:ConnectivityCheckUrl:
+        /// where nothing answers, it is offline (the popup); the popup's Refresh brings it back once the
+        /// probe answers 204 again.
+        /// </summary>
+        [Fact]
+        public void BackInFrontTheAppIsOfflineWhileTheProbeOfItsSettingGoesUnanswered()
+        {
+            var options = Phone.On(_ => Host.Services.GetRequiredService<IOptions<AppOptions>>().Value);
+            var probe = options.ConnectivityCheckUrl;
+            Phone.Do("tap accountButton");
+            try
+            {
+                options.ConnectivityCheckUrl = "http://127.0.0.1:1/generate_204"; // nothing listens there
+                Phone.On(_ =>
+                {
+                    var activity = Xamarin.Essentials.Platform.CurrentActivity;
+                    new Android.App.Instrumentation().CallActivityOnPause(activity);
+                    new Android.App.Instrumentation().CallActivityOnResume(activity);
+                    return 0;
+                });
+                Assert.Contains("Cannot Connect to the Web", Phone.WaitFor("Cannot Connect to the Web"));
+
+                options.ConnectivityCheckUrl = probe;
+                Phone.Do("tap refreshButton");
+                for (var i = 0; i < 50 && Phone.On(_ => cloud.CurrentNetworkStatus) == NetworkStatus.NotReachable; i++)
+                    Thread.Sleep(100);
+                Assert.Contains("[queue] Queue", Phone.Do("tap queueButton"));
+            }
+            finally
+            {
+                options.ConnectivityCheckUrl = probe;
+                Phone.On(_ => { Host.Services.GetRequiredService<IConnectivityService>().RaiseConnectivityChanged(true); return 0; });
+                Phone.On(_ => cloud.MediaContent.TaskQueue.WaitAllAsync()).Wait();
             }
         }
     }

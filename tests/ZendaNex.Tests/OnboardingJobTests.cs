@@ -123,6 +123,8 @@ namespace ZendaNex.Tests
         public void RecordingWithASpecialOfferShowsTheOfferAndSkippingItRecords()
         {
             var email = Phone.SignIn();
+            Phone.WaitFor("Got it", 5); // the back end's welcome to a new account
+            go("show");
             // Nothing in this version sets the launch data (its launch step is not here); set as that step would.
             LaunchData.SpecialOfferID = 1;
             LaunchData.HasSpecialOffer = true;

@@ -11,9 +11,10 @@ namespace ZendaNex.Tests
         public StartTests() => Phone.Home();
 
         [Fact]
-        public void TheAppStartsOnMainAndATabShowsItsSection()
+        public void TheAppStartsOnHomeWithItsChannelsAndATabShowsItsSection()
         {
-            Assert.StartsWith("[mainPage] Page ZendaNex.Main", Phone.Do("show"));
+            Assert.StartsWith("[mainPage] Page ZendaNex.Main", Phone.StartScreen);
+            Assert.Contains("[channelsList] ChannelsList", Phone.StartScreen);
 
             var screen = Phone.Do("tap queueButton");
 

@@ -21,6 +21,10 @@ namespace ZendaNex.Tests
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         static readonly Lazy<Driver> driver = new Lazy<Driver>(start);
+        static string startScreen;
+
+        /// <summary>The screen the app showed once started, before anything touched it.</summary>
+        public static string StartScreen => driver.Value == null ? null : startScreen;
 
         static Driver start()
         {
@@ -45,6 +49,7 @@ namespace ZendaNex.Tests
                 try
                 {
                     phone.Start();
+                    startScreen = phone.Show();
                     started.SetResult(true);
                 }
                 catch (Exception e)
@@ -107,9 +112,17 @@ namespace ZendaNex.Tests
         /// </summary>
         public static void Home() => On(phone =>
         {
+            // Cancelled as the back button cancels them, so that what waits on a dialog (a popup's task) ends.
             foreach (var dialog in Android.App.Dialog.Showing)
             {
-                dialog.Dismiss();
+                if (dialog.Cancelable)
+                {
+                    dialog.Cancel();
+                }
+                else
+                {
+                    dialog.Dismiss();
+                }
             }
             var navigation = Xamarin.Forms.Application.Current.MainPage.Navigation;
             for (var i = 0; i < 5 && navigation.ModalStack.Count > 0; i++)
