@@ -14,6 +14,11 @@ namespace ZendaNex
     /// </summary>
     public class App : Application, IAppBackgroundFetch
     {
+        /// <summary>
+        /// How often the foreground poll runs while the app is awake.
+        /// </summary>
+        private const int ForegroundPollSeconds = 30;
+
         private static App instance;
 
         /// <summary>
@@ -43,19 +48,28 @@ namespace ZendaNex
         /// <summary>
         /// The start: the first section as BackButtonHelper.PopToRoot chooses it (the Library on a
         /// TV, whose layout has no tab bar; Content, the channels, otherwise), the app awake and
-        /// active for analytics.
+        /// active for analytics, and the foreground poll's timer, which polls only while awake.
         /// </summary>
         protected override void OnStart()
         {
             ((Cloud)BindingContext).SelectedItem = DeviceInfoService.Instance.IsAndroidTV ? CloudItem.Library : CloudItem.Content;
             AppState.Sleeping = false;
             Host.Services.GetRequiredService<IAnalyticsEventTracker>().ActivateApp();
+            Device.StartTimer(TimeSpan.FromSeconds(ForegroundPollSeconds), () =>
+            {
+                if (!AppState.Sleeping)
+                {
+                    pollAsync().LogExceptions();
+                }
+
+                return true;
+            });
         }
 
         /// <summary>
         /// The app going to the background and coming back (also right after the start, as
         /// MainActivityBase resumes it then), kept in AppState.Sleeping and told to the services
-        /// that follow it (IAppLifecycleService's Sleep and Resumed).
+        /// that follow it (IAppLifecycleService's Sleep and Resumed); coming back polls at once.
         /// </summary>
         protected override void OnSleep()
         {
@@ -67,6 +81,23 @@ namespace ZendaNex
         {
             AppState.Sleeping = false;
             Host.Services.GetRequiredService<IAppLifecycleService>().RaiseResumed();
+            pollAsync().LogExceptions();
+        }
+
+        /// <summary>
+        /// The foreground poll: every section when a sign-in or a playback asked for it
+        /// (PollingManager.NeedsFullUpdate, cleared here), otherwise the queue and, when it
+        /// changed, what draws on it.
+        /// </summary>
+        private Task pollAsync()
+        {
+            if (PollingManager.NeedsFullUpdate)
+            {
+                PollingManager.NeedsFullUpdate = false;
+                return ((Cloud)BindingContext).PollAsync(false);
+            }
+
+            return ((Cloud)BindingContext).QueuePollAsync();
         }
 
         /// <summary>

@@ -135,17 +135,19 @@ namespace ZendaNex.Tests
             Phone.SignIn();
             Phone.Do("tap libraryButton");
             var token = Phone.On(_ => service<IContentClient>().GetRecordTokenAsync(Rest.Cds, "kids-2", VideoQuality.HD)).Result;
-            Assert.True(Phone.On(_ => service<IQueueClient>().AddAsync(token, null, null)).Result.Success);
-            Assert.Null(Phone.On(_ => cloud.Queue.ActiveRecording));
+            var queued = Phone.On(_ => service<IQueueClient>().AddAsync(token, null, null)).Result;
+            Assert.True(queued.Success);
+            Assert.NotEqual((string)queued.Data["ID"], Phone.On(_ => cloud.Queue.ActiveRecording?.ID));
 
+            // The activity paused puts the app to sleep, which stops its foreground poll.
             Phone.On(_ =>
             {
-                LifeCycleManager.RaisePaused();
+                new Android.App.Instrumentation().CallActivityOnPause(Xamarin.Essentials.Platform.CurrentActivity);
                 Android.App.Application.Context.SendBroadcast(new Intent("com.playonrecorder.cloudapp.action.ALARM"));
                 return 0;
             });
-            var recording = until(() => Phone.On(_ => cloud.Queue.ActiveRecording), r => r != null, 20);
-            Phone.On(_ => { LifeCycleManager.RaiseResumed(); return 0; });
+            var recording = until(() => Phone.On(_ => cloud.Queue.ActiveRecording), r => r?.ID == (string)queued.Data["ID"], 20);
+            Phone.On(_ => { new Android.App.Instrumentation().CallActivityOnResume(Xamarin.Essentials.Platform.CurrentActivity); return 0; });
 
             Assert.Equal("Paper Boats", recording?.Title);
         }
