@@ -14,13 +14,17 @@ namespace ZendaNex.Tests
 {
     /// <summary>
     /// The app started once as Android starts it (stubs/AndroidHost's Driver: MainApplication, then
-    /// MainActivity), on a main thread of its own, with its REST URL formats pointed at the in-process
-    /// back end. Everything that touches the app runs on that thread through On.
+    /// MainActivity), on a main thread of its own, with its REST URL formats and connectivity probe
+    /// pointed at the in-process back end. Everything that touches the app runs on that thread through On.
     /// </summary>
     public static class Phone
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         static readonly Lazy<Driver> driver = new Lazy<Driver>(start);
+        static string startScreen;
+
+        /// <summary>The screen the app showed once started, before anything touched it.</summary>
+        public static string StartScreen => driver.Value == null ? null : startScreen;
 
         static Driver start()
         {
@@ -35,6 +39,7 @@ namespace ZendaNex.Tests
                     ["App:WebServicesRestUrlFormat"] = url + "{0}wsa/",
                     ["App:EcommRestUrlFormat"] = url + "{0}ews/",
                     ["App:AppleSignInUrlFormat"] = url + "{0}wsa/apple/signin?nonce={1}&redirect_uri={2}",
+                    ["App:ConnectivityCheckUrl"] = url + "generate_204",
                 });
             }, Droid.Setup.ConfigureServices);
             var phone = new Driver(() => new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), () => new MainActivity());
@@ -44,6 +49,7 @@ namespace ZendaNex.Tests
                 try
                 {
                     phone.Start();
+                    startScreen = phone.Show();
                     started.SetResult(true);
                 }
                 catch (Exception e)
@@ -106,9 +112,17 @@ namespace ZendaNex.Tests
         /// </summary>
         public static void Home() => On(phone =>
         {
+            // Cancelled as the back button cancels them, so that what waits on a dialog (a popup's task) ends.
             foreach (var dialog in Android.App.Dialog.Showing)
             {
-                dialog.Dismiss();
+                if (dialog.Cancelable)
+                {
+                    dialog.Cancel();
+                }
+                else
+                {
+                    dialog.Dismiss();
+                }
             }
             var navigation = Xamarin.Forms.Application.Current.MainPage.Navigation;
             for (var i = 0; i < 5 && navigation.ModalStack.Count > 0; i++)
