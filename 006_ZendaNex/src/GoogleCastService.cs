@@ -1,5 +1,3 @@
-using Microsoft.Extensions.DependencyInjection;
-
 namespace ZendaNex
 {
     /// <summary>
@@ -19,16 +17,15 @@ namespace ZendaNex
         {
             get
             {
-                // The platform implementation is the one the app's services hold (007 registers it
-                // there, not with DependencyService). If none is there yet, the instance stays null
-                // and every later call retries the lookup.
+                // If DependencyService returns null, the instance stays null and every later call
+                // retries the lookup.
                 if (instance == null)
                 {
                     lock (syncRoot)
                     {
                         if (instance == null)
                         {
-                            instance = Host.Services.GetService<IGoogleCast>();
+                            instance = Xamarin.Forms.DependencyService.Get<IGoogleCast>();
                         }
 
                     }

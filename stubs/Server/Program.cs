@@ -747,7 +747,7 @@ wsa.MapGet("/library/{id}/download", (HttpContext c, string id) => withRecording
 })));
 wsa.MapGet("/library/{id}/cast", (HttpContext c, string id) => withRecording(c, id, (a, e) => ok(new Dictionary<string, object>
 {
-    ["url"] = $"{baseUrl(c)}/wsa/library/{id}/file", ["thumbnail_url"] = $"{baseUrl(c)}/wsa/library/{id}/image/large", ["Id"] = id,
+    ["url"] = $"{baseUrl(c)}/wsa/library/{id}/file", ["thumbnail_url"] = $"{baseUrl(c)}/wsa/library/{id}/image/", ["Id"] = id,
     ["Title"] = e["Title"], ["Description"] = e["Description"], ["Duration"] = e["Duration"], ["Series"] = e["Series"], ["BrowsePath"] = e["BrowsePath"],
     ["ChannelID"] = e["ProviderID"], ["ChannelName"] = e["ProviderName"], ["Codec"] = "avc1", ["Quality"] = e["Quality"], ["HasSubtitles"] = false,
 })));

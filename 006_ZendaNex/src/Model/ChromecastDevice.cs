@@ -1,3 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+
 namespace ZendaNex.Model
 {
     /// <summary>
@@ -23,6 +25,6 @@ namespace ZendaNex.Model
             return (int)(GoogleCast.GetCurrentVolume() * 100);
         }
 
-        private static IGoogleCast GoogleCast => GoogleCastService.Instance;
+        private static IGoogleCast GoogleCast => Host.Services.GetRequiredService<IGoogleCast>();
     }
 }
