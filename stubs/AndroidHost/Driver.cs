@@ -1,9 +1,13 @@
-// Plays Android's part for the app: starts the application and its activity on a main-thread Looper, and does what a finger would.
+// Plays Android's part for the app: starts the application and its activity on a main-thread Looper, does what a finger would, and hands it links, messages and broadcasts.
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
+using Android.Content;
 using Android.OS;
+using Firebase.Messaging;
 
 namespace AndroidHost
 {
@@ -38,9 +42,17 @@ namespace AndroidHost
 
         private string errors = "";
 
+        /// <summary>Starts the app on an Android TV: the configuration's UI mode is television.</summary>
+        public bool Tv { get; set; }
+
         public void Start()
         {
             Android.Widget.Toast.Shown += (sender, text) => errors += "Toast \"" + text + "\"\n";
+            if (Tv)
+            {
+                var configuration = Android.Content.Res.Resources.System.Configuration;
+                configuration.UiMode = configuration.UiMode & ~Android.Content.Res.UiMode.TypeMask | Android.Content.Res.UiMode.TypeTelevision;
+            }
             Looper.PrepareMainLooper();
             SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(Looper.MainLooper));
             application = createApplication();
@@ -88,6 +100,53 @@ namespace AndroidHost
                 return "No entry named \"" + name + "\".\n";
             }
             ((Xamarin.Forms.InputView)item.Input).Text = text;
+            Settle();
+            return Show();
+        }
+
+        /// <summary>A tapped link: a VIEW intent for the URL, handed to the activity in front.</summary>
+        public string Open(string url)
+        {
+            instrumentation.CallActivityOnNewIntent(activity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)));
+            Settle();
+            return Show();
+        }
+
+        /// <summary>
+        /// A Firebase message with the data given (KEY=VALUE pairs, values URL-escaped) to the app's service whose filter
+        /// takes them, on a worker thread as Google Play services delivers it.
+        /// </summary>
+        public string Push(string pairs)
+        {
+            var data = pairs.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2)).ToDictionary(p => p[0], p => Uri.UnescapeDataString(p.Length > 1 ? p[1] : ""));
+            var type = application.GetType().Assembly.GetTypes().Single(t => t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions?.Contains("com.google.firebase.MESSAGING_EVENT") == true));
+            var service = (FirebaseMessagingService)Activator.CreateInstance(type);
+            service.OnCreate();
+            var delivered = Task.Run(() => service.OnMessageReceived(new RemoteMessage(data)));
+            while (!delivered.IsCompleted)
+            {
+                Pump(20);
+            }
+            Settle();
+            return Show();
+        }
+
+        /// <summary>A system broadcast of the action, through the app's context.</summary>
+        public string Broadcast(string action)
+        {
+            application.SendBroadcast(new Intent(action));
+            Settle();
+            return Show();
+        }
+
+        /// <summary>Lets the app run for the given seconds (a network answer, a timer), then shows the screen.</summary>
+        public string Wait(int seconds)
+        {
+            var end = System.Environment.TickCount64 + seconds * 1000L;
+            while (System.Environment.TickCount64 < end)
+            {
+                Pump(50);
+            }
             Settle();
             return Show();
         }
@@ -140,6 +199,14 @@ namespace AndroidHost
                         return Pull(words.Length > 1 ? line.Trim().Substring(5).Trim() : null);
                     case "type" when words.Length > 1:
                         return Type(words[1], words.Length > 2 ? words[2] : "");
+                    case "open" when words.Length > 1:
+                        return Open(words[1]);
+                    case "push" when words.Length > 1:
+                        return Push(line.Trim().Substring(5));
+                    case "broadcast" when words.Length > 1:
+                        return Broadcast(words[1]);
+                    case "wait" when words.Length > 1 && int.TryParse(words[1], out var seconds):
+                        return Wait(seconds);
                     case "back":
                         return Back();
                     case "show":
@@ -148,7 +215,7 @@ namespace AndroidHost
                         Quit();
                         return null;
                 }
-                return "Commands: tap NAME, type NAME TEXT, pull [NAME], back, show, quit\n";
+                return "Commands: tap NAME, type NAME TEXT, pull [NAME], back, open URL, push KEY=VALUE ..., broadcast ACTION, wait N, show, quit\n";
             }
             catch (Exception e)
             {

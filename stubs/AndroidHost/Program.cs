@@ -3,6 +3,7 @@ using System;
 using System.Collections.Concurrent;
 using Android.Runtime;
 using System.IO;
+using System.Linq;
 using System.Threading;
 
 namespace AndroidHost
@@ -11,7 +12,8 @@ namespace AndroidHost
     {
         public static int Main(string[] args)
         {
-            return Run(new Driver(() => new ZendaNex.Droid.MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), () => new ZendaNex.Droid.MainActivity()), Console.In, Console.Out);
+            var driver = new Driver(() => new ZendaNex.Droid.MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), () => new ZendaNex.Droid.MainActivity()) { Tv = args.Contains("--tv") };
+            return Run(driver, Console.In, Console.Out);
         }
 
         /// <summary>

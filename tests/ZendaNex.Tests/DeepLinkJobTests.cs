@@ -1,12 +1,10 @@
-using Android.App;
-using Android.Content;
 using Xunit;
 using ZendaNex.Model;
 using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Job 23: a link in the app's URI scheme, handed to the running activity as Android hands it.</summary>
+    /// <summary>Job 23: a link in the app's URI scheme, tapped: the host hands it to the running activity as Android does.</summary>
     [Collection("Phone")]
     public class DeepLinkJobTests
     {
@@ -17,14 +15,8 @@ namespace ZendaNex.Tests
         {
             Phone.Do("tap queueButton");
 
-            Phone.On(_ =>
-            {
-                // An app link in a notification's "nl" extra (a zendanex:// data URI is a Branch link, which the Branch stand-in cannot decode).
-                var intent = new Intent(Intent.ActionView);
-                intent.PutExtra("nl", "zendanex://library");
-                new Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, intent);
-                return 0;
-            });
+            // A peltarel:// link (a zendanex:// one is a Branch link, which the Branch stand-in cannot decode).
+            Phone.Do("open peltarel://library");
 
             Assert.Contains("[library] TemplatedView", Phone.WaitFor("[library] TemplatedView"));
             Assert.Equal(CloudItem.Library, Phone.On(_ => ((Cloud)App.Instance.BindingContext).SelectedItem));

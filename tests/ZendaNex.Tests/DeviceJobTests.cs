@@ -1,13 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
-using Firebase.Messaging;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using ZendaNex.Droid;
@@ -115,7 +114,7 @@ namespace ZendaNex.Tests
 
                 window(-1, 1);
                 var data = "{\"data\":{\"rid\":\"" + item.ID + "\",\"uid\":\"" + store.GetUniqueDeviceID() + "\"}}";
-                Phone.On(_ => { new MyFirebaseMessagingService().OnMessageReceived(new RemoteMessage(new Dictionary<string, string> { ["nt"] = "s", ["st"] = "sd", ["id"] = "sd-1", ["data"] = data })); return 0; });
+                Phone.Do("push nt=s st=sd id=sd-1 data=" + Uri.EscapeDataString(data));
 
                 Assert.True(completed.Task.Wait(30000));
                 var progress = (DownloadProgress)completed.Task.Result.UserState;
@@ -138,12 +137,8 @@ namespace ZendaNex.Tests
             Assert.True(Phone.On(_ => service<IQueueClient>().AddAsync(token, null, null)).Result.Success);
             Assert.Null(Phone.On(_ => cloud.Queue.ActiveRecording));
 
-            Phone.On(_ =>
-            {
-                LifeCycleManager.RaisePaused();
-                Android.App.Application.Context.SendBroadcast(new Intent("com.playonrecorder.cloudapp.action.ALARM"));
-                return 0;
-            });
+            Phone.On(_ => { LifeCycleManager.RaisePaused(); return 0; });
+            Phone.Do("broadcast com.playonrecorder.cloudapp.action.ALARM");
             var recording = until(() => Phone.On(_ => cloud.Queue.ActiveRecording), r => r != null, 20);
             Phone.On(_ => { LifeCycleManager.RaiseResumed(); return 0; });
 
@@ -153,31 +148,31 @@ namespace ZendaNex.Tests
         [Fact]
         public void TheTvWebServerServesTheLocalLibrary()
         {
-            Phone.Do("tap libraryButton");
+            // A TV: the host started with --tv, in a process of its own on a new phone's folder (TMPDIR), on the
+            // assemblies copied here (this folder's runtime and dependency files).
+            var folder = Path.Combine(Path.GetTempPath(), "zendanex-tv-" + Guid.NewGuid().ToString("N"));
+            var media = Path.Combine(folder, "android-data", Path.GetRelativePath(Context.DataRoot, ItemDownloader.GetDownloaderPaths()[0]));
             var title = "Served" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            File.WriteAllBytes(Path.Combine(ItemDownloader.GetDownloaderPaths()[0], title + ".mp4"), Server.Media.Mp4(title, 60));
-            var tv = typeof(DeviceHelper).GetField("isAndroidTV", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            var server = service<ISimpleHttpServer>();
-            try
-            {
-                tv.SetValue(null, true);
-                Phone.On(_ => server.StartAsync()).Wait();
-            }
-            finally
-            {
-                tv.SetValue(null, false);
-            }
+            Directory.CreateDirectory(media);
+            File.WriteAllBytes(Path.Combine(media, title + ".mp4"), Server.Media.Mp4(title, 60));
+            var start = new ProcessStartInfo("dotnet", "exec --runtimeconfig ZendaNex.Tests.runtimeconfig.json --depsfile ZendaNex.Tests.deps.json AndroidHost.dll --tv") { WorkingDirectory = AppContext.BaseDirectory, RedirectStandardInput = true, RedirectStandardOutput = true };
+            start.Environment["TMPDIR"] = folder;
+            using var tv = Process.Start(start);
+            _ = tv.StandardOutput.ReadToEndAsync();
             try
             {
                 using var http = new HttpClient();
-                var body = until(() => { try { return http.GetStringAsync("http://127.0.0.1:61514/v1/library").Result; } catch (AggregateException) { return null; } }, b => b != null, 10);
+                var body = until(() => { try { return http.GetStringAsync("http://127.0.0.1:61514/v1/library").Result; } catch (AggregateException) { return null; } }, b => b != null, 60);
 
                 Assert.StartsWith("{\"total_entries\":", body);
                 Assert.Contains("/" + title + ".mp4\"", body);
             }
             finally
             {
-                Phone.On(_ => server.StopAsync(true)).Wait();
+                tv.StandardInput.Close();
+                if (!tv.WaitForExit(30000))
+                    tv.Kill(true);
+                Directory.Delete(folder, true);
             }
         }
 
@@ -195,12 +190,8 @@ namespace ZendaNex.Tests
             Assert.Contains(devices, d => d.Contains(token));
 
             var id = BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Notifications.Select(n => (string)n["ID"]).Single();
-            Phone.On(_ =>
-            {
-                LifeCycleManager.RaisePaused();
-                push.OnMessageReceived(new RemoteMessage(new Dictionary<string, string> { ["nt"] = "n", ["nid"] = id }));
-                return 0;
-            });
+            Phone.On(_ => { LifeCycleManager.RaisePaused(); return 0; });
+            Phone.Do("push nt=n nid=" + id);
             var notifications = (Android.App.NotificationManager)Android.App.Application.Context.GetSystemService(Context.NotificationService);
             var shown = until(() => Phone.On(_ => notifications.ActiveNotifications.Values.Select(n => n.ContentText).ToList()), t => t.Any(m => m.Contains(item.Title)), 10);
             Phone.On(_ => { LifeCycleManager.RaiseResumed(); return 0; });
@@ -215,11 +206,7 @@ namespace ZendaNex.Tests
             var title = "Mounted " + Guid.NewGuid().ToString("N").Substring(0, 6);
             File.WriteAllBytes(Path.Combine(ItemDownloader.GetDownloaderPaths()[0], title + ".mp4"), Server.Media.Mp4(title, 60));
 
-            Phone.On(_ =>
-            {
-                Android.App.Application.Context.SendBroadcast(new Intent("android.intent.action.MEDIA_MOUNTED"));
-                return 0;
-            });
+            Phone.Do("broadcast android.intent.action.MEDIA_MOUNTED");
 
             Assert.Contains(title, until(() => Phone.On(_ => cloud.Library.LocalItems.Select(i => i.Title).ToList()), t => t.Contains(title), 10));
         }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using ZendaNex.Droid;
@@ -76,7 +75,7 @@ namespace ZendaNex.Tests
             var titles = new[] { "Sort A " + tag, "Sort B " + tag };
             foreach (var title in titles.Reverse())
                 File.WriteAllBytes(Path.Combine(ItemDownloader.GetDownloaderPaths()[0], title + ".mp4"), Server.Media.Mp4(title, 60));
-            Phone.On(_ => { Android.App.Application.Context.SendBroadcast(new Intent("android.intent.action.MEDIA_MOUNTED")); return 0; });
+            Phone.Do("broadcast android.intent.action.MEDIA_MOUNTED");
             string[] shown() => Phone.On(_ => cloud.Library.LocalItems.Select(i => i.Title).Where(t => t.EndsWith(tag)).ToArray());
             for (var i = 0; i < 50 && shown().Length < 2; i++)
                 System.Threading.Thread.Sleep(200);

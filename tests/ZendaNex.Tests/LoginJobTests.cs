@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
-using Android.App;
-using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -139,11 +137,7 @@ namespace ZendaNex.Tests
             var query = System.Web.HttpUtility.ParseQueryString(page.Query);
             var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["nonce"] = query["nonce"], ["redirect_uri"] = query["redirect_uri"], ["first"] = "Ann", ["email"] = email });
             var link = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }).PostAsync(page.GetLeftPart(UriPartial.Path), form).Result.Headers.Location;
-            Phone.On(_ =>
-            {
-                new Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(link.ToString())));
-                return 0;
-            });
+            Phone.Do("open " + link);
             Phone.WaitFor("Got it", 5);
             Phone.Do("tap Got it");
 

@@ -1,5 +1,4 @@
 using System.Threading;
-using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using ZendaNex.Model;
@@ -29,7 +28,7 @@ namespace ZendaNex.Tests
                 Assert.Contains("Cannot Connect to the Web", Phone.Do("tap Cloud"));
                 Assert.Equal((CloudItem.Library, LibraryViewMode.Device), Phone.On(_ => (cloud.SelectedItem, cloud.Library.SelectedView)));
 
-                Phone.On(_ => { Android.App.Application.Context.SendBroadcast(new Intent("android.net.conn.CONNECTIVITY_CHANGE")); return 0; });
+                Phone.Do("broadcast android.net.conn.CONNECTIVITY_CHANGE");
                 for (var i = 0; i < 50 && Phone.On(_ => cloud.CurrentNetworkStatus) == NetworkStatus.NotReachable; i++)
                     Thread.Sleep(100);
                 Phone.Home();

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Android.BillingClient.Api;
-using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using ZendaNex.ViewModel;
@@ -63,14 +62,8 @@ namespace ZendaNex.Tests
             Assert.Equal(email, Phone.On(_ => accounts.SignedIn ? accounts.UserInfo.Email : null));
         }
 
-        /// <summary>A trial link in a notification's "nl" extra, handed to the running activity as Android hands it.</summary>
-        static void trialLink() => Phone.On(_ =>
-        {
-            var intent = new Intent(Intent.ActionView);
-            intent.PutExtra("nl", "zendanex://account/buy/trial");
-            new Android.App.Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, intent);
-            return 0;
-        });
+        /// <summary>A trial link, tapped: the host hands it to the running activity as Android does.</summary>
+        static void trialLink() => Phone.Do("open peltarel://account/buy/trial");
 
         [Fact]
         public void ATrialLinkShowsTheTrialTheBackEndServes()

@@ -1,5 +1,3 @@
-using Android.App;
-using Android.Content;
 using Xunit;
 using Forms = Xamarin.Forms;
 
@@ -19,13 +17,7 @@ namespace ZendaNex.Tests
                 Phone.Do("tap Got it");
             // On Android, Settings and the Shop show no Cloud Plan to a user without a plan (HideSubscriptions); the storage link opens the page.
             Assert.DoesNotContain("Cloud Plan", Phone.Do("tap accountButton"));
-            Phone.On(_ =>
-            {
-                var intent = new Intent(Intent.ActionView);
-                intent.PutExtra("nl", "zendanex://account/storage");
-                new Instrumentation().CallActivityOnNewIntent(Xamarin.Essentials.Platform.CurrentActivity, intent);
-                return 0;
-            });
+            Phone.Do("open peltarel://account/storage");
 
             var page = Phone.WaitFor("See All Plans");
             Assert.Contains("Button \"Start My Free Trial\"", page);
