@@ -1,5 +1,6 @@
 // Plays Android's part for the app: starts the application and its activity on a main-thread Looper, does what a finger would, and hands it links, messages and broadcasts.
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -92,14 +93,26 @@ namespace AndroidHost
             return Show();
         }
 
+        /// <summary>Sets an entry's text, or a time picker's time (HH:MM).</summary>
         public string Type(string name, string text)
         {
-            var item = Screen.Of(Xamarin.Forms.Application.Current).Find(name, i => i.Input != null);
+            var item = Screen.Of(Xamarin.Forms.Application.Current).Find(name, i => i.Input != null || i.Picker != null);
             if (item == null)
             {
                 return "No entry named \"" + name + "\".\n";
             }
-            ((Xamarin.Forms.InputView)item.Input).Text = text;
+            if (item.Picker == null)
+            {
+                ((Xamarin.Forms.InputView)item.Input).Text = text;
+            }
+            else if (TimeSpan.TryParseExact(text, @"h\:mm", CultureInfo.InvariantCulture, out var time))
+            {
+                item.Picker.Time = time;
+            }
+            else
+            {
+                return "Not a time (HH:MM): \"" + text + "\".\n";
+            }
             Settle();
             return Show();
         }

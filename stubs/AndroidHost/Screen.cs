@@ -12,7 +12,7 @@ namespace AndroidHost
 {
     public sealed class Screen
     {
-        /// <summary>One shown element: its line, the names it answers to, its tap, its pull (a list's pull to refresh) and, for an entry, the element typed into.</summary>
+        /// <summary>One shown element: its line, the names it answers to, its tap, its pull (a list's pull to refresh) and, for an entry or a time picker, the element typed into.</summary>
         public sealed class Item
         {
             public int Depth;
@@ -21,6 +21,7 @@ namespace AndroidHost
             public Action Tap;
             public Action Pull;
             public InputView Input;
+            public TimePicker Picker;
         }
 
         public List<Item> Items { get; } = new List<Item>();
@@ -84,6 +85,7 @@ namespace AndroidHost
                     item.Tap = null;
                     item.Pull = null;
                     item.Input = null;
+                    item.Picker = null;
                 }
                 foreach (var dialog in dialogs)
                 {
@@ -207,16 +209,16 @@ namespace AndroidHost
             if (shown)
             {
                 item.Line ??= element.GetType().Name;
-                if (item.Tap != inheritedTap && !(element is IButtonController))
+                if (item.Tap != inheritedTap)
                 {
-                    if (item.Names.Count == 0 && item.Line == element.GetType().Name)
+                    if (item.Names.Count == 0 && (item.Line == element.GetType().Name || element is IButtonController))
                     {
-                        // Nothing names it (an image tile, say): it answers to its number among such elements.
+                        // Nothing names it (an image tile or a button with no text, say): it answers to its number among such elements.
                         var number = "#" + (++unnamedTaps);
                         addName(item, number);
                         item.Line += " (tappable " + number + ")";
                     }
-                    else
+                    else if (!(element is IButtonController))
                     {
                         item.Line += " (tappable)";
                     }
@@ -386,7 +388,10 @@ namespace AndroidHost
                     item.Input = editor;
                     return "Editor \"" + editor.Text + "\"" + placeholder(editor.Placeholder);
                 case Switch toggle:
-                    return "Switch " + (toggle.IsToggled ? "on" : "off");
+                    return "Switch " + (toggle.IsToggled ? "on" : "off") + (toggle.IsEnabled ? "" : " (disabled)");
+                case TimePicker picker:
+                    item.Picker = picker;
+                    return "TimePicker " + picker.Time.ToString(@"hh\:mm");
                 case CheckBox check:
                     return "CheckBox " + (check.IsChecked ? "checked" : "unchecked");
                 case ActivityIndicator busy:
@@ -411,7 +416,7 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>What a tap on the element itself runs: a button's own command and clicked handlers, else its tap gestures.</summary>
+        /// <summary>What a tap on the element itself runs: a button's own command and clicked handlers, a switch's flip, else its tap gestures.</summary>
         private static Action tapOf(Element element)
         {
             if (element is IButtonController button && element is VisualElement visualButton)
@@ -421,6 +426,16 @@ namespace AndroidHost
                     if (visualButton.IsEnabled)
                     {
                         button.SendClicked();
+                    }
+                };
+            }
+            if (element is Switch toggle)
+            {
+                return () =>
+                {
+                    if (toggle.IsEnabled)
+                    {
+                        toggle.IsToggled = !toggle.IsToggled;
                     }
                 };
             }

@@ -90,13 +90,24 @@ namespace ZendaNex.Tests
                 Assert.True(until(() => store.GetAutoDownloadDBCreated(email), d => d, 10));
             });
             var now = DateTime.Now.TimeOfDay;
-            void window(int from, int to, bool on = true) => Phone.On(_ =>
+            // Off-peak from now + from hours to now + to hours, and auto-download, as the user sets them (Settings > Download Options).
+            void window(int from, int to, bool on = true)
             {
-                TimeSpan at(int h) => TimeSpan.FromTicks((now + TimeSpan.FromHours(24 + h)).Ticks % TimeSpan.TicksPerDay);
-                store.SetOffPeakSettings(new OffPeakSettings { IsEnabled = on, Begin = at(from), End = at(to) }, 0);
-                store.SetAutoDownload(on);
-                return 0;
-            });
+                string at(int h) => (now + TimeSpan.FromHours(24 + h)).ToString(@"hh\:mm");
+                Phone.Home();
+                Phone.Do("tap accountButton");
+                var screen = Phone.Do("tap Download Options");
+                if (!screen.Contains("[offPeakSwitch] Switch " + (on ? "on" : "off")))
+                    screen = Phone.Do("tap offPeakSwitch");
+                if (on)
+                {
+                    Phone.Do("type offPeakBegin " + at(from));
+                    Phone.Do("type offPeakEnd " + at(to));
+                }
+                if (!screen.Contains("[autoDownloadSwitch] Switch " + (on ? "on" : "off")))
+                    Phone.Do("tap autoDownloadSwitch");
+                Phone.Do("back");
+            }
             string[] steps() => BackEnd.Saved().ByEmail(email).Offpeak.Select(o => (string)o["Status"]).ToArray();
             var completed = new TaskCompletionSource<AsyncCompletedEventArgs>();
             var downloader = service<IItemDownloader>();
@@ -107,6 +118,7 @@ namespace ZendaNex.Tests
                 Phone.Do("tap Cloud");
                 Phone.Do("tap refreshButton");
                 window(1, 2);
+                Phone.Do("tap libraryButton");
                 Phone.Do("tap " + item.Title);
                 Phone.Do("tap downloadButton");
                 Phone.Do("tap Off-Peak");

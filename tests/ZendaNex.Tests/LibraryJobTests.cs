@@ -69,10 +69,10 @@ namespace ZendaNex.Tests
                 Phone.Do("tap Got it");
             Phone.Do("tap accountButton");
             Phone.Do("tap Video Quality");
-            Phone.Do("tap #4");
+            Phone.Do("tap #5");
             Phone.Do("back");
             Phone.Do("tap AdSkip");
-            Phone.Do("tap #3");
+            Phone.Do("tap #4");
             Phone.Do("back");
 
             Assert.Equal((VideoQuality.FHD, AdSkipMode.Automatic), Phone.On(_ => (store.GetVideoQuality(), store.GetAdSkipMode())));

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -76,16 +77,12 @@ namespace ZendaNex.Tests
             Context.ActivityStarted += seen;
             try
             {
-                Assert.Contains("[rateCloudAppMain] RateApp", tab("discoverButton"));
+                var home = tab("discoverButton");
+                Assert.Contains("[rateCloudAppMain] RateApp", home);
 
-                // A star is an image button with no text or name, so it is tapped by its place: the card's fifth button.
-                Phone.On(phone =>
-                {
-                    var items = AndroidHost.Screen.Of(App.Instance).Items;
-                    items.Skip(items.FindIndex(i => i.Line.Contains("[rateCloudAppMain] StackLayout"))).Where(i => i.Line == "Button \"\"").ElementAt(4).Tap();
-                    phone.Settle();
-                    return 0;
-                });
+                // A star is an image button with no text or name, so it is tapped by its number as shown: the card's fifth button.
+                var stars = Regex.Matches(home.Substring(home.IndexOf("[rateCloudAppMain] StackLayout")), "Button \"\" \\(tappable (#\\d+)\\)");
+                Phone.Do("tap " + stars[4].Groups[1].Value);
                 Phone.WaitFor("We love you too!");
                 var screen = Phone.Do("tap Go to the Google Play Store");
 
