@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -33,14 +34,13 @@ namespace ZendaNex.Tests
         }
 
         /// <summary>Taps the rate card's star for the number given.</summary>
-        internal static void Stars(int number) => Phone.On(phone =>
+        internal static void Stars(int number)
         {
-            // A star is an image button with no text or name, so it is tapped by its place in the card.
-            var items = AndroidHost.Screen.Of(App.Instance).Items;
-            items.Skip(items.FindIndex(i => i.Line.Contains("[rateCloudAppMain] StackLayout"))).Where(i => i.Line == "Button \"\"").ElementAt(number - 1).Tap();
-            phone.Settle();
-            return 0;
-        });
+            // A star is an image button with no text or name, so it is tapped by its number as shown.
+            var screen = Phone.Do("show");
+            var stars = Regex.Matches(screen.Substring(screen.IndexOf("[rateCloudAppMain] StackLayout")), "Button \"\" \\(tappable (#\\d+)\\)");
+            Phone.Do("tap " + stars[number - 1].Groups[1].Value);
+        }
 
         static Server.Account account(string email) => BackEnd.Saved().Data.Accounts.Single(a => a.Email == email);
 
@@ -104,7 +104,8 @@ namespace ZendaNex.Tests
             Context.ActivityStarted += seen;
             try
             {
-                Assert.Contains("[rateCloudAppMain] RateApp", tab("discoverButton"));
+                var home = tab("discoverButton");
+                Assert.Contains("[rateCloudAppMain] RateApp", home);
 
                 Stars(5);
                 Phone.WaitFor("We love you too!");
