@@ -7,7 +7,7 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Jobs 14, 16 and 27: the library list and sort, playing a recording and the settings, through the app.</summary>
+    /// <summary>Jobs 14, 16 and 27: the library list and sort, resending a recording's e-mail, playing a recording and the settings, through the app.</summary>
     [Collection("Phone")]
     public class LibraryJobTests
     {
@@ -59,6 +59,19 @@ namespace ZendaNex.Tests
 
             Assert.Equal(BackEnd.Url + "wsa/library/" + id + "/file", played);
             Assert.StartsWith("[detailsPage]", left);
+        }
+
+        [Fact]
+        public void ResendEmailNamesTheAccountsAddressAndSendsIt()
+        {
+            var email = recorded();
+            Phone.Do("tap Paper Boats");
+            var asked = Phone.Do("tap resendEmailButton");
+            Phone.Do("tap Yes");
+
+            Assert.Contains("resend an email to " + email + " with a download link", asked);
+            Assert.Contains("Check your inbox", Phone.WaitFor("Check your inbox"));
+            Assert.Contains(BackEnd.Saved().ByEmail(email).Notifications, n => (string)n["Text"] == "The e-mail about Paper Boats was sent to " + email + " again.");
         }
 
         [Fact]

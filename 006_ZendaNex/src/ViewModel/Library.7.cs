@@ -57,7 +57,7 @@ namespace ZendaNex.ViewModel
             }
 
             if (!await alertViewService.ShowAlertAsync(StringResources.ResendDownloadEmailTitle,
-                                                       StringResources.ResendDownloadEmailMessageFormat,
+                                                       string.Format(CultureInfo.CurrentCulture, StringResources.ResendDownloadEmailMessageFormat, email),
                                                        StringResources.YesAction, StringResources.NoAction)
                 .ConfigureAwait(true))
             {
