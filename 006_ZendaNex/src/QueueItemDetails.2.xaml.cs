@@ -28,7 +28,7 @@ namespace ZendaNex
             queueItemDetails = this;
 
             var nameBreadcrumbsConverter = new NameBreadcrumbsConverter();
-            var durationConverter = new DurationConverter();
+            var durationConverter = new DurationConverter { Milliseconds = true };
             var dateConverter = new DateConverter();
             var nullToBoolConverter = new NullToBoolConverter();
             var notNullOrWhiteSpaceStringToBoolConverter = new NotNullOrWhiteSpaceStringToBoolConverter();

@@ -181,7 +181,7 @@ void advance(Account a)
         recording["Updated"] = done;
         recording["Expires"] = done.AddDays(freeStorageDays);
         recording["Deletable"] = true;
-        recording["ExpectedFileLength"] = Media.Mp4((string)recording["Title"], (long)recording["Duration"]).Length;
+        recording["ExpectedFileLength"] = Media.Mp4((string)recording["Title"], (long)recording["Duration"] / 1000).Length;
         a.Library.Add(recording);
         a.Notifications.Add(new JsonObject
         {
@@ -645,12 +645,14 @@ JsonObject queueEntry(Account a, JsonObject node, string quality, out IResult er
         return null;
     }
     a.Credits -= cost;
+    // A recording's Duration counts milliseconds, as the app's recordings and local files do; a
+    // catalog item's counts seconds.
     var entry = new JsonObject
     {
         ["ID"] = store.NewID(), ["ContentID"] = (string)node["ID"], ["Title"] = (string)node["Name"], ["Series"] = (string)node["Series"],
         ["Description"] = (string)node["Description"], ["ProviderID"] = (string)node["ProviderID"], ["ProviderName"] = (string)node["ProviderName"],
-        ["BrowsePath"] = (string)node["BrowsePath"], ["Quality"] = qualityNumber(quality), ["Credits"] = cost, ["Duration"] = node["Duration"]?.DeepClone(),
-        ["EstimatedDuration"] = node["Duration"]?.DeepClone(), ["AirDate"] = node["AirDate"]?.DeepClone(), ["Status"] = 0, ["Created"] = DateTime.UtcNow,
+        ["BrowsePath"] = (string)node["BrowsePath"], ["Quality"] = qualityNumber(quality), ["Credits"] = cost, ["Duration"] = (long?)node["Duration"] * 1000,
+        ["EstimatedDuration"] = (long?)node["Duration"] * 1000, ["AirDate"] = node["AirDate"]?.DeepClone(), ["Status"] = 0, ["Created"] = DateTime.UtcNow,
     };
     a.Queue.Add(entry);
     advance(a);
@@ -747,7 +749,7 @@ wsa.MapGet("/library/{id}/file", (string id) =>
     lock (store.Gate)
     {
         var entry = store.Data.Accounts.Select(a => recording(a, id)).FirstOrDefault(e => e != null);
-        return entry == null ? Results.NotFound() : Results.File(Media.Mp4((string)entry["Title"], (long)entry["Duration"]), "video/mp4", id + ".mp4", enableRangeProcessing: true);
+        return entry == null ? Results.NotFound() : Results.File(Media.Mp4((string)entry["Title"], (long)entry["Duration"] / 1000), "video/mp4", id + ".mp4", enableRangeProcessing: true);
     }
 });
 wsa.MapGet("/library/{id}/image/{size}", (string id, string size) =>

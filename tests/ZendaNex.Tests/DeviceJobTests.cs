@@ -53,7 +53,7 @@ namespace ZendaNex.Tests
                 Phone.Do("tap Got it");
             Phone.Do("tap libraryButton");
             Phone.Do("tap Cloud");
-            Phone.Do("tap refreshButton");
+            var cloud = Phone.Do("tap refreshButton");
             var completed = new TaskCompletionSource<AsyncCompletedEventArgs>();
             var downloader = service<IItemDownloader>();
             EventHandler<AsyncCompletedEventArgs> done = (s, e) => completed.TrySetResult(e);
@@ -67,6 +67,11 @@ namespace ZendaNex.Tests
                 var progress = (DownloadProgress)completed.Task.Result.UserState;
                 Assert.Equal((Model.DownloadStatus.Completed, false, item.ID), (progress.Status, progress.IsCustomError, progress.Id));
                 Assert.Equal(item.ExpectedFileLength, new FileInfo(progress.LocalFilePath).Length);
+                // Paper Boats runs 11 minutes (catalog.json), in the cloud and as its file tells on the device.
+                Phone.Do("back");
+                Phone.Do("tap deviceButton");
+                Assert.Contains("Label \"11:00\"", cloud);
+                Assert.Contains("Label \"11:00\"", Phone.WaitFor("Label \"11:00\"", 10));
             }
             finally
             {

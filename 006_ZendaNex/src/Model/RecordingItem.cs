@@ -104,7 +104,7 @@ namespace ZendaNex.Model
         }
 
         /// <summary>
-        /// Length in seconds, as the server gives it.
+        /// Length in milliseconds, as the server gives it and LocalLibrary reads it from the file.
         /// </summary>
         public long Duration
         {
