@@ -1,4 +1,4 @@
-// Stand-in for Android.App.DownloadManager: downloads over HTTP to the requested file in the background, answers queries through a cursor, and broadcasts ActionDownloadComplete.
+// Stand-in for Android.App.DownloadManager: downloads over HTTP to the requested file in the background, answers queries through a cursor, and broadcasts ActionDownloadComplete; Remove deletes the file and stops a running download, which is then told complete too.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -56,7 +56,13 @@ namespace Android.App
                 {
                     if (rows.Remove(id, out var row))
                     {
+                        // As on Android, the file goes, partial or complete: a finished download's
+                        // here, a running one's when runAsync stops, which then tells it complete.
                         row.Cancellation.Cancel();
+                        if (row.Status == DownloadStatus.Successful || row.Status == DownloadStatus.Failed)
+                        {
+                            deleteFile(row.Request.Destination?.Path);
+                        }
                         removed++;
                     }
                 }
@@ -106,12 +112,16 @@ namespace Android.App
                         row.SoFar += read;
                     }
                     row.Request.Destination ??= Android.Net.Uri.FromFile(new Java.IO.File(target));
-                    row.Status = DownloadStatus.Successful;
+                    lock (rows)
+                    {
+                        row.Cancellation.Token.ThrowIfCancellationRequested();
+                        row.Status = DownloadStatus.Successful;
+                    }
                 }
             }
-            catch (OperationCanceledException)
+            catch (OperationCanceledException) when (row.Cancellation.IsCancellationRequested)
             {
-                return;
+                deleteFile(target);
             }
             catch (Exception)
             {
@@ -121,6 +131,14 @@ namespace Android.App
             var done = new Intent(ActionDownloadComplete);
             done.PutExtra(ExtraDownloadId, row.Id);
             (Application.Context)?.SendBroadcast(done);
+        }
+
+        private static void deleteFile(string path)
+        {
+            if (path != null && File.Exists(path))
+            {
+                File.Delete(path);
+            }
         }
 
         private sealed class Row

@@ -45,15 +45,21 @@ namespace ZendaNex.Tests
             return until(() => service<ILibraryClient>().GetAsync().Result?.Entries?.FirstOrDefault(), e => e != null);
         }
 
-        [Fact]
-        public void ADownloadGoesThroughDownloadManagerAndLandsTheRecording()
+        /// <summary>A recording (see recorded) listed in the Cloud library; answers it and the list as shown.</summary>
+        static (LibraryItem Item, string Screen) listed()
         {
             var item = recorded();
             while (Phone.Do("show").Contains("\"Got it\""))
                 Phone.Do("tap Got it");
             Phone.Do("tap libraryButton");
             Phone.Do("tap Cloud");
-            var cloud = Phone.Do("tap refreshButton");
+            return (item, Phone.Do("tap refreshButton"));
+        }
+
+        [Fact]
+        public void ADownloadGoesThroughDownloadManagerAndLandsTheRecording()
+        {
+            var (item, cloud) = listed();
             var completed = new TaskCompletionSource<AsyncCompletedEventArgs>();
             var downloader = service<IItemDownloader>();
             EventHandler<AsyncCompletedEventArgs> done = (s, e) => completed.TrySetResult(e);
@@ -77,6 +83,46 @@ namespace ZendaNex.Tests
             {
                 downloader.DownloadComplete -= done;
             }
+        }
+
+        /// <summary>Runs an action on each broadcast it is registered for.</summary>
+        sealed class Receiver : BroadcastReceiver
+        {
+            readonly Action action;
+
+            public Receiver(Action action) => this.action = action;
+
+            public override void OnReceive(Context context, Intent intent) => action();
+        }
+
+        [Fact]
+        public void CancelDownloadRemovesTheFileAndTheQueuedItem()
+        {
+            var item = listed().Item;
+            Phone.Do("tap " + item.Title);
+            var folder = ItemDownloader.GetDownloaderPaths()[0];
+            var files = Directory.GetFiles(folder).OrderBy(f => f).ToList();
+            // The user cancels once the file is written, before the app takes it: the download's
+            // broadcast reaches this registered receiver before the app's declared one.
+            string cancelled = null;
+            var receiver = new Receiver(() => cancelled ??= Phone.Do("tap cancelDownloadButton"));
+            var context = Android.App.Application.Context;
+            context.RegisterReceiver(receiver, new IntentFilter(Android.App.DownloadManager.ActionDownloadComplete));
+            try
+            {
+                Phone.Do("tap downloadButton");
+                until(() => cancelled, c => c != null, 30);
+            }
+            finally
+            {
+                context.UnregisterReceiver(receiver);
+            }
+            var screen = Phone.WaitFor("[downloadButton]");
+
+            Assert.DoesNotContain("Nothing to tap", cancelled);
+            Assert.Contains("[downloadButton] Button \"Download\"", screen);
+            Assert.Equal(files, Directory.GetFiles(folder).OrderBy(f => f).ToList());
+            Assert.DoesNotContain(Phone.On(_ => service<IItemDownloader>().GetDownloadItemsAsync()).Result, d => d.Id == item.ID);
         }
 
         [Fact]
