@@ -141,7 +141,6 @@ Account newAccount(string email, string name, string password, IFormCollection f
         ID = store.Data.NextID++, Email = email, Name = string.IsNullOrWhiteSpace(name) ? email.Split('@')[0] : name.Trim(), Salt = salt,
         PasswordHash = password == null ? null : Store.Hash(salt, password), AuthToken = Store.NewToken(64), Created = DateTime.UtcNow,
         PartnerID = number(f["partner_id"]), VariantID = number(f["variant_id"]), Credits = (int)catalog["SignupCredits"],
-        Config = new JsonObject { ["VideoQuality"] = qualityNumber("HD"), ["AutoDownload"] = false, ["OffPeak"] = new JsonObject { ["IsEnabled"] = false, ["Begin"] = "01:00:00", ["End"] = "06:00:00" } },
     };
     store.Data.Accounts.Add(account);
     return account;

@@ -23,7 +23,11 @@ namespace Server
         public long PartnerID;
         public long VariantID;
         public int Credits;
-        public JsonObject Config;
+        /// <summary>
+        /// The account's settings as the back end holds them (VideoQuality, AutoDownload, OffPeak),
+        /// which the app applies at each account refresh: none until set (in the --data file).
+        /// </summary>
+        public JsonObject Config = new JsonObject();
         public DateTime? ResetRequested;
         public List<string> Redeemed = new List<string>();
         public List<JsonObject> Queue = new List<JsonObject>();

@@ -1,9 +1,11 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using Xamarin.Forms;
 using ZendaNex.Model;
+using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
@@ -34,6 +36,15 @@ namespace ZendaNex.Tests
         }
 
         static IUserStoreService store => Host.Services.GetRequiredService<IUserStoreService>();
+
+        /// <summary>Runs a typed line, then closes the tips it brings up ("Got it"); answers the screen.</summary>
+        static string go(string line)
+        {
+            var screen = Phone.Do(line);
+            while (screen.Contains("\"Got it\""))
+                screen = Phone.Do("tap Got it");
+            return screen;
+        }
 
         [Fact]
         public void ARecordingIsListedAndSortedInTheCloudLibrary()
@@ -75,20 +86,32 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public void SettingsStoreTheChosenVideoQualityAndAdSkip()
+        public void SettingsStoreTheChosenVideoQualityAndAdSkipWhichARecordingKeepsAndSends()
         {
-            Phone.SignIn();
-            if (Phone.Do("show").Contains("\"Got it\""))
-                Phone.Do("tap Got it");
+            var email = Phone.SignIn();
+            go("show");
             Phone.Do("tap accountButton");
             Phone.Do("tap Video Quality");
-            Phone.Do("tap #4");
+            Phone.Do("tap #2");
             Phone.Do("back");
             Phone.Do("tap AdSkip");
             Phone.Do("tap #3");
             Phone.Do("back");
+            // Record Now on the first featured item (its credit check refreshes the account).
+            go("tap discoverButton");
+            var home = go("tap discoverButton");
+            go("tap " + Regex.Match(home.Substring(home.IndexOf("[featuresView]")), "#\\d+").Value);
+            if (go("tap recordButton").Contains("[legalDisclaimerAccept]"))
+                Phone.Do("tap legalDisclaimerAccept");
+            var queue = BackEnd.Saved().ByEmail(email).Queue;
+            for (var i = 0; i < 50 && queue.Count == 0; i++, queue = BackEnd.Saved().ByEmail(email).Queue)
+                Thread.Sleep(200);
 
-            Assert.Equal((VideoQuality.FHD, AdSkipMode.Automatic), Phone.On(_ => (store.GetVideoQuality(), store.GetAdSkipMode())));
+            Assert.Equal((VideoQuality.SD, AdSkipMode.Automatic), Phone.On(_ => (store.GetVideoQuality(), store.GetAdSkipMode())));
+            Assert.Equal((int)VideoQuality.SD, (int)queue.Single()["Quality"]);
+            // Off the queue again, and the app's queue read, so no later test sees this recording.
+            Assert.True(Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().DeleteAsync((string)queue[0]["ID"])).Result.Success);
+            Phone.On(_ => ((Cloud)App.Instance.BindingContext).Queue.PollAsync()).Wait();
         }
     }
 }

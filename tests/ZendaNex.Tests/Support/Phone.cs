@@ -44,6 +44,9 @@ namespace ZendaNex.Tests
                 try
                 {
                     phone.Start();
+                    // The phone's user keeps recordings in the cloud (Settings > Download Options:
+                    // auto-download off); a test that wants it on sets it.
+                    Host.Services.GetRequiredService<IUserStoreService>().SetAutoDownload(false);
                     started.SetResult(true);
                 }
                 catch (Exception e)
