@@ -1,12 +1,14 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using ZendaNex.Model;
+using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Jobs 14, 16 and 27: the library list, sort and bulk delete, playing a recording and the settings, through the app.</summary>
+    /// <summary>Jobs 14, 16 and 27: the library list, sort and bulk delete, resending a recording's e-mail, playing a recording and the settings, through the app.</summary>
     [Collection("Phone")]
     public class LibraryJobTests
     {
@@ -33,6 +35,15 @@ namespace ZendaNex.Tests
         }
 
         static IUserStoreService store => Host.Services.GetRequiredService<IUserStoreService>();
+
+        /// <summary>Runs a typed line, then closes the tips it brings up ("Got it"); answers the screen.</summary>
+        static string go(string line)
+        {
+            var screen = Phone.Do(line);
+            while (screen.Contains("\"Got it\""))
+                screen = Phone.Do("tap Got it");
+            return screen;
+        }
 
         [Fact]
         public void ARecordingIsListedAndSortedInTheCloudLibrary()
@@ -75,20 +86,45 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public void SettingsStoreTheChosenVideoQualityAndAdSkip()
+        public void ResendEmailNamesTheAccountsAddressAndSendsIt()
         {
-            Phone.SignIn();
-            if (Phone.Do("show").Contains("\"Got it\""))
-                Phone.Do("tap Got it");
+            var email = recorded();
+            Phone.Do("tap Paper Boats");
+            var asked = Phone.Do("tap resendEmailButton");
+            Phone.Do("tap Yes");
+
+            Assert.Contains("resend an email to " + email + " with a download link", asked);
+            Assert.Contains("Check your inbox", Phone.WaitFor("Check your inbox"));
+            Assert.Contains(BackEnd.Saved().ByEmail(email).Notifications, n => (string)n["Text"] == "The e-mail about Paper Boats was sent to " + email + " again.");
+        }
+
+        [Fact]
+        public void SettingsStoreTheChosenVideoQualityAndAdSkipWhichARecordingKeepsAndSends()
+        {
+            var email = Phone.SignIn();
+            go("show");
             Phone.Do("tap accountButton");
             Phone.Do("tap Video Quality");
-            Phone.Do("tap #5");
+            Phone.Do("tap #3");
             Phone.Do("back");
             Phone.Do("tap AdSkip");
             Phone.Do("tap #4");
             Phone.Do("back");
+            // Record Now on the first featured item (its credit check refreshes the account).
+            go("tap discoverButton");
+            var home = go("tap discoverButton");
+            go("tap " + Regex.Match(home.Substring(home.IndexOf("[featuresView]")), "#\\d+").Value);
+            if (go("tap recordButton").Contains("[legalDisclaimerAccept]"))
+                Phone.Do("tap legalDisclaimerAccept");
+            var queue = BackEnd.Saved().ByEmail(email).Queue;
+            for (var i = 0; i < 50 && queue.Count == 0; i++, queue = BackEnd.Saved().ByEmail(email).Queue)
+                Thread.Sleep(200);
 
-            Assert.Equal((VideoQuality.FHD, AdSkipMode.Automatic), Phone.On(_ => (store.GetVideoQuality(), store.GetAdSkipMode())));
+            Assert.Equal((VideoQuality.SD, AdSkipMode.Automatic), Phone.On(_ => (store.GetVideoQuality(), store.GetAdSkipMode())));
+            Assert.Equal((int)VideoQuality.SD, (int)queue.Single()["Quality"]);
+            // Off the queue again, and the app's queue read, so no later test sees this recording.
+            Assert.True(Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().DeleteAsync((string)queue[0]["ID"])).Result.Success);
+            Phone.On(_ => ((Cloud)App.Instance.BindingContext).Queue.PollAsync()).Wait();
         }
     }
 }
