@@ -6,7 +6,8 @@ namespace ZendaNex
 {
     /// <summary>
     /// A label whose platform renderer draws the occurrences of BoldText in bold (BoldTextColor),
-    /// with a first-line indent and a line limit (LinesCount, -1 for none). With UseShortText set it shows ShortText, otherwise FullText, once either is given.
+    /// with a first-line indent and a line limit (LinesCount, -1 for none). With UseShortText set
+    /// it shows ShortText, otherwise FullText, once either is given.
     /// </summary>
     [DesignTimeVisible(true)]
     public class CustomLabel : BaseLabel

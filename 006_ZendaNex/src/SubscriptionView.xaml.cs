@@ -12,9 +12,10 @@ namespace ZendaNex
             // Builds the XAML-defined children; named elements stay null until this runs.
             InitializeComponent();
 
-            // The plan controls of whoever sells or manages the user's plan, chosen as the shop and the plans link choose:
-            // the in-app ones where this device's store sells new plans (and can) or manages the plan, the web's where the
-            // web does, a message where another device's store or a partner manages it. A later trigger wins.
+            // The plan controls of whoever sells or manages the user's plan, chosen as the shop and
+            // the plans link choose: the in-app ones where this device's store sells new plans (and
+            // can) or manages the plan, the web's where the web does, a message where another
+            // device's store or a partner manages it. A later trigger wins.
             var inApp = new ControlTemplate(() => new kk().LoadDataTemplate());
             var web = new ControlTemplate(CreateSubscriptionActions);
             plans.ControlTemplate = web;

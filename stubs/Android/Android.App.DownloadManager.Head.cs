@@ -1,4 +1,6 @@
-// Stand-in for Android.App.DownloadManager: downloads over HTTP to the requested file in the background, answers queries through a cursor, and broadcasts ActionDownloadComplete; Remove deletes the file and stops a running download, which is then told complete too.
+// Stand-in for Android.App.DownloadManager: downloads over HTTP to the requested file in the
+// background, answers queries through a cursor, and broadcasts ActionDownloadComplete; Remove
+// deletes the file and stops a running download, which is then told complete too.
 using System;
 using System.Collections.Generic;
 using System.IO;

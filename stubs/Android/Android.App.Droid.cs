@@ -1,4 +1,5 @@
-// Stand-in for the Android.App members the head's notification services call: the platform notification builder and its defaults and priorities.
+// Stand-in for the Android.App members the head's notification services call: the platform
+// notification builder and its defaults and priorities.
 using System;
 using Android.Content;
 

@@ -1,4 +1,5 @@
-// Stand-in for the Android.App API the Android head calls (Activity, Application, Service, notifications, dialogs, DownloadManager); Instrumentation lets a host drive the lifecycle.
+// Stand-in for the Android.App API the Android head calls (Activity, Application, Service,
+// notifications, dialogs, DownloadManager); Instrumentation lets a host drive the lifecycle.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -88,7 +89,9 @@ namespace Android.App
         public int Priority { get; set; }
     }
 
-    /// <summary>Drives the lifecycle of activities and applications, as Android's system process does.</summary>
+    /// <summary>
+    /// Drives the lifecycle of activities and applications, as Android's system process does.
+    /// </summary>
     public partial class Instrumentation : Java.Lang.Object
     {
         public void CallApplicationOnCreate(Application app)
@@ -352,7 +355,10 @@ namespace Android.App
         public void Cancel() { }
     }
 
-    /// <summary>Fires each alarm at its time (on the main Looper when there is one), again every interval for repeating alarms.</summary>
+    /// <summary>
+    /// Fires each alarm at its time (on the main Looper when there is one), again every interval
+    /// for repeating alarms.
+    /// </summary>
     public partial class AlarmManager : Java.Lang.Object
     {
         public const long IntervalFifteenMinutes = 900000;
@@ -475,7 +481,10 @@ namespace Android.App
         public string Title { get; private set; }
         public string Message { get; private set; }
 
-        /// <summary>The dialog's button of that kind (a negative, neutral or positive DialogButtonType value); null when it has none.</summary>
+        /// <summary>
+        /// The dialog's button of that kind (a negative, neutral or positive DialogButtonType
+        /// value); null when it has none.
+        /// </summary>
         public Android.Widget.Button GetButton(int whichButton) => buttons.TryGetValue((DialogButtonType)whichButton, out var button) ? button : null;
 
         /// <summary>Presses a button, as a user would.</summary>

@@ -1,4 +1,5 @@
-// Stand-in for the Android.App members the start's services call: an activity's window focus (from resume to pause), dialog window features and the dialogs on screen, the UI mode manager.
+// Stand-in for the Android.App members the start's services call: an activity's window focus (from
+// resume to pause), dialog window features and the dialogs on screen, the UI mode manager.
 using System;
 using System.Collections.Generic;
 using Android.Content;

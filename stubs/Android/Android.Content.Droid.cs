@@ -1,4 +1,6 @@
-// Stand-in for the Android.Content, Android.Database and Android.Provider members the head's library and downloader call: content rows updated or deleted (no content provider holds rows here), a cursor's numbers as doubles, the media store names.
+// Stand-in for the Android.Content, Android.Database and Android.Provider members the head's
+// library and downloader call: content rows updated or deleted (no content provider holds rows
+// here), a cursor's numbers as doubles, the media store names.
 namespace Android.Content
 {
     public abstract partial class ContentResolver

@@ -1,4 +1,6 @@
-// Stand-in for the Android.Content API the Android head calls: Context (system services, services, broadcasts, resources, storage), Intent, IntentFilter, BroadcastReceiver, ContentProvider, shared preferences.
+// Stand-in for the Android.Content API the Android head calls: Context (system services, services,
+// broadcasts, resources, storage), Intent, IntentFilter, BroadcastReceiver, ContentProvider, shared
+// preferences.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -67,7 +69,10 @@ namespace Android.Content
         public Type Type { get; }
     }
 
-    /// <summary>The device's shared state (system services, running services, registered receivers) that every context reaches.</summary>
+    /// <summary>
+    /// The device's shared state (system services, running services, registered receivers) that
+    /// every context reaches.
+    /// </summary>
     public abstract partial class Context : Java.Lang.Object
     {
         public const string AlarmService = "alarm";
@@ -93,14 +98,20 @@ namespace Android.Content
         private static readonly ConcurrentDictionary<string, ISharedPreferences> preferences = new ConcurrentDictionary<string, ISharedPreferences>();
         private static int startId;
 
-        /// <summary>The receivers the app declares ([BroadcastReceiver] with [IntentFilter]), as its manifest would list them.</summary>
+        /// <summary>
+        /// The receivers the app declares ([BroadcastReceiver] with [IntentFilter]), as its
+        /// manifest would list them.
+        /// </summary>
         private static readonly Lazy<List<(Type type, HashSet<string> actions)>> manifestReceivers = new Lazy<List<(Type, HashSet<string>)>>(() =>
             Declared(typeof(BroadcastReceiver), typeof(BroadcastReceiverAttribute))
                 .Select(t => (t, new HashSet<string>(t.GetCustomAttributes(typeof(Android.App.IntentFilterAttribute), false).Cast<Android.App.IntentFilterAttribute>().SelectMany(a => a.Actions ?? new string[0]))))
                 .Where(r => r.Item2.Count > 0 && r.t.GetConstructor(Type.EmptyTypes) != null)
                 .ToList());
 
-        /// <summary>The classes of a kind that the app and its libraries declare with an attribute (in the loaded assemblies), as its merged manifest would list them.</summary>
+        /// <summary>
+        /// The classes of a kind that the app and its libraries declare with an attribute (in the
+        /// loaded assemblies), as its merged manifest would list them.
+        /// </summary>
         internal static IEnumerable<Type> Declared(Type kind, Type attribute)
         {
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
@@ -118,7 +129,9 @@ namespace Android.Content
             }
         }
 
-        /// <summary>The folder that holds the app's data on this machine (files, cache, external storage).</summary>
+        /// <summary>
+        /// The folder that holds the app's data on this machine (files, cache, external storage).
+        /// </summary>
         public static string DataRoot { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-data");
 
         /// <summary>Lets a host supply a system service (for example a device stand-in).</summary>
@@ -187,7 +200,9 @@ namespace Android.Content
 
         public virtual void StartActivity(Intent intent) => ActivityStarted?.Invoke(this, intent);
 
-        /// <summary>Creates the service the intent names (once) and delivers the start command to it.</summary>
+        /// <summary>
+        /// Creates the service the intent names (once) and delivers the start command to it.
+        /// </summary>
         public virtual ComponentName StartService(Intent service)
         {
             var type = service?.Component?.Type;
@@ -254,7 +269,10 @@ namespace Android.Content
             }
         }
 
-        /// <summary>Delivers the intent to every receiver registered for its action, and to the receiver class it names or else to the declared receivers whose filter has its action.</summary>
+        /// <summary>
+        /// Delivers the intent to every receiver registered for its action, and to the receiver
+        /// class it names or else to the declared receivers whose filter has its action.
+        /// </summary>
         public virtual void SendBroadcast(Intent intent)
         {
             List<(BroadcastReceiver receiver, Context context)> targets;
@@ -349,7 +367,10 @@ namespace Android.Content
         public string[] Authorities { get; }
     }
 
-    /// <summary>Android creates the providers an app declares ([ContentProvider]) when it starts the app, before the application's OnCreate.</summary>
+    /// <summary>
+    /// Android creates the providers an app declares ([ContentProvider]) when it starts the app,
+    /// before the application's OnCreate.
+    /// </summary>
     public abstract partial class ContentProvider : Java.Lang.Object
     {
         public Context Context { get; private set; }

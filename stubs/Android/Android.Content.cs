@@ -1,4 +1,5 @@
-// Stand-in for Android.Content (Context and its kin) of Mono.Android: peers whose JNI calls answer their default.
+// Stand-in for Android.Content (Context and its kin) of Mono.Android: peers whose JNI calls answer
+// their default.
 using System;
 using Android.Runtime;
 

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Graphics.Drawables members the Forms renderers call: drawable level, ScaleDrawable.
+// Stand-in for the Android.Graphics.Drawables members the Forms renderers call: drawable level,
+// ScaleDrawable.
 namespace Android.Graphics.Drawables
 {
     public abstract partial class Drawable

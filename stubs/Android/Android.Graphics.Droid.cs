@@ -1,4 +1,5 @@
-// Stand-in for the Android.Graphics members the head's image tools call: a bitmap's pixel bytes through a buffer, a scale matrix on a canvas, arcs in a path, a paint's blend mode.
+// Stand-in for the Android.Graphics members the head's image tools call: a bitmap's pixel bytes
+// through a buffer, a scale matrix on a canvas, arcs in a path, a paint's blend mode.
 using Java.Nio;
 
 namespace Android.Graphics

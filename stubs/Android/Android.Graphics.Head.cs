@@ -1,4 +1,6 @@
-// Stand-in for the Android.Graphics API the Android head calls: Color, Rect, Path, Paint, Typeface, and Bitmap/Canvas as in-memory ARGB pixel buffers (PNG/JPEG/BMP/GIF decoded with StbImageSharp, PNG/JPEG written with StbImageWriteSharp).
+// Stand-in for the Android.Graphics API the Android head calls: Color, Rect, Path, Paint, Typeface,
+// and Bitmap/Canvas as in-memory ARGB pixel buffers (PNG/JPEG/BMP/GIF decoded with StbImageSharp,
+// PNG/JPEG written with StbImageWriteSharp).
 using System;
 using System.IO;
 using System.Threading.Tasks;
@@ -326,7 +328,10 @@ namespace Android.Graphics
         public Task<bool> CompressAsync(CompressFormat format, int quality, Stream stream) => Task.FromResult(Compress(format, quality, stream));
     }
 
-    /// <summary>Decodes PNG, JPEG, BMP and GIF (first frame); null for data it cannot read, as Android answers.</summary>
+    /// <summary>
+    /// Decodes PNG, JPEG, BMP and GIF (first frame); null for data it cannot read, as Android
+    /// answers.
+    /// </summary>
     public partial class BitmapFactory : Java.Lang.Object
     {
         public partial class Options : Java.Lang.Object
@@ -401,7 +406,10 @@ namespace Android.Graphics
         public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => null;
     }
 
-    /// <summary>Draws into a bitmap's pixels: colours, rectangles and bitmaps (nearest-neighbour); text and paths are not rasterised.</summary>
+    /// <summary>
+    /// Draws into a bitmap's pixels: colours, rectangles and bitmaps (nearest-neighbour); text and
+    /// paths are not rasterised.
+    /// </summary>
     public partial class Canvas : Java.Lang.Object
     {
         private readonly Bitmap bitmap;

@@ -1,4 +1,6 @@
-// Stand-in for the Android.Media and Android.Widget members the head's video player calls: a media player's position, seeking and seek completion; the media controller's constructors, whether a view is shown, a text view's minimum height.
+// Stand-in for the Android.Media and Android.Widget members the head's video player calls: a media
+// player's position, seeking and seek completion; the media controller's constructors, whether a
+// view is shown, a text view's minimum height.
 using System;
 using Android.Content;
 using Android.Runtime;

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Media members the Forms renderers call: a metadata retriever reading a content URI.
+// Stand-in for the Android.Media members the Forms renderers call: a metadata retriever reading a
+// content URI.
 using Android.Content;
 
 namespace Android.Media

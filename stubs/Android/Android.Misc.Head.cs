@@ -1,4 +1,6 @@
-// Stand-in for the smaller Android namespaces the Android head calls: Util, Content.Res (resources read from the app's Resources/values files), Content.PM, Net, Webkit, Media, Provider, Telephony, Renderscripts, input methods, accessibility, animations.
+// Stand-in for the smaller Android namespaces the Android head calls: Util, Content.Res (resources
+// read from the app's Resources/values files), Content.PM, Net, Webkit, Media, Provider, Telephony,
+// Renderscripts, input methods, accessibility, animations.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -70,7 +72,9 @@ namespace Android.Runtime
 
     public static partial class ResourceIdManager
     {
-        /// <summary>The ids here are fixed when the designer classes are compiled; nothing is renumbered.</summary>
+        /// <summary>
+        /// The ids here are fixed when the designer classes are compiled; nothing is renumbered.
+        /// </summary>
         public static void UpdateIdValues() { }
     }
 }
@@ -164,8 +168,9 @@ namespace Android.Content.Res
     }
 
     /// <summary>
-    /// The app's resources: ids are matched to names through the app's generated Resource classes, and values are read
-    /// from the XML files under Resources/values beside the program (strings, colors, dimens, integers, bools).
+    /// The app's resources: ids are matched to names through the app's generated Resource classes,
+    /// and values are read from the XML files under Resources/values beside the program (strings,
+    /// colors, dimens, integers, bools).
     /// </summary>
     public partial class Resources : Java.Lang.Object
     {
@@ -214,7 +219,10 @@ namespace Android.Content.Res
             return find(id, out var n) && values.Value.TryGetValue((kind, n.name), out var v) ? v : null;
         }
 
-        /// <summary>Looks the id up, scanning again when it is unknown (the app's assembly may have loaded since).</summary>
+        /// <summary>
+        /// Looks the id up, scanning again when it is unknown (the app's assembly may have loaded
+        /// since).
+        /// </summary>
         private static bool find(int id, out (string kind, string name) entry)
         {
             if (names.TryGetValue(id, out entry))
@@ -505,7 +513,9 @@ namespace Android.Webkit
         public virtual void OnCloseWindow(WebView window) { }
     }
 
-    /// <summary>Keeps the page address and the scripts and interfaces added; no page is loaded or run.</summary>
+    /// <summary>
+    /// Keeps the page address and the scripts and interfaces added; no page is loaded or run.
+    /// </summary>
     public partial class WebView : Android.Widget.FrameLayout
     {
         private readonly Dictionary<string, Java.Lang.Object> interfaces = new Dictionary<string, Java.Lang.Object>();

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Content, Android.Net and autofill members the start's services call: system services by class, the machine's networks, autofill commit.
+// Stand-in for the Android.Content, Android.Net and autofill members the start's services call:
+// system services by class, the machine's networks, autofill commit.
 using System;
 using System.Collections.Concurrent;
 

@@ -1,4 +1,5 @@
-// Stand-in for the Android.OS battery members the head's alarm receiver calls: the battery level read from the machine's power supply, if it has one.
+// Stand-in for the Android.OS battery members the head's alarm receiver calls: the battery level
+// read from the machine's power supply, if it has one.
 using System.IO;
 using System.Linq;
 

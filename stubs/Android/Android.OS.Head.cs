@@ -1,4 +1,5 @@
-// Stand-in for the Android.OS API the Android head calls: Looper/Handler (a working message loop), Bundle, Build, Environment, StatFs, BatteryManager.
+// Stand-in for the Android.OS API the Android head calls: Looper/Handler (a working message loop),
+// Bundle, Build, Environment, StatFs, BatteryManager.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -39,7 +40,10 @@ namespace Android.OS
         public static long UptimeMillis() => ElapsedRealtime();
     }
 
-    /// <summary>A thread's message queue; the main looper is the one prepared by the thread that runs the app.</summary>
+    /// <summary>
+    /// A thread's message queue; the main looper is the one prepared by the thread that runs the
+    /// app.
+    /// </summary>
     public sealed partial class Looper : Java.Lang.Object
     {
         private static readonly ThreadLocal<Looper> current = new ThreadLocal<Looper>();
@@ -84,7 +88,10 @@ namespace Android.OS
             }
         }
 
-        /// <summary>Runs the messages due now, waiting up to <paramref name="timeoutMilliseconds"/> for the first one; returns how many ran.</summary>
+        /// <summary>
+        /// Runs the messages due now, waiting up to <paramref name="timeoutMilliseconds"/> for the
+        /// first one; returns how many ran.
+        /// </summary>
         public int RunPending(int timeoutMilliseconds)
         {
             int ran = 0;

@@ -1,4 +1,5 @@
-// Stand-in for Android.OS (Handler, Parcel, Parcelable, ParcelFileDescriptor, IBinder) of Mono.Android: peers whose JNI calls answer their default.
+// Stand-in for Android.OS (Handler, Parcel, Parcelable, ParcelFileDescriptor, IBinder) of
+// Mono.Android: peers whose JNI calls answer their default.
 using System;
 using Android.Runtime;
 using Java.Interop;

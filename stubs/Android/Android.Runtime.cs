@@ -1,4 +1,5 @@
-// Stand-in for Android.Runtime (Xamarin.Android's JNI runtime): no Java here, a JNI call answers its default (null handle, 0, false).
+// Stand-in for Android.Runtime (Xamarin.Android's JNI runtime): no Java here, a JNI call answers
+// its default (null handle, 0, false).
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Text API the Android head calls: spannable text, spans, input types, text utilities.
+// Stand-in for the Android.Text API the Android head calls: spannable text, spans, input types,
+// text utilities.
 using System;
 using System.Collections.Generic;
 using Android.Graphics;

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Text members the Forms renderers call: the leading margin (first-line indent) span.
+// Stand-in for the Android.Text members the Forms renderers call: the leading margin (first-line
+// indent) span.
 namespace Android.Text.Style
 {
     public partial interface ILeadingMarginSpan : Android.Runtime.IJavaObject

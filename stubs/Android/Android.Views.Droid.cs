@@ -1,4 +1,5 @@
-// Stand-in for the Android.Views members the head's list renderer calls: a key event made with its times and repeat count.
+// Stand-in for the Android.Views members the head's list renderer calls: a key event made with its
+// times and repeat count.
 namespace Android.Views
 {
     public partial class KeyEvent

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Views API the Android head calls: View and ViewGroup as plain in-memory objects (properties, listeners, children), keys, motion events, window.
+// Stand-in for the Android.Views API the Android head calls: View and ViewGroup as plain in-memory
+// objects (properties, listeners, children), keys, motion events, window.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -145,7 +146,9 @@ namespace Android.Views
         public virtual void Finish() { }
     }
 
-    /// <summary>A view as an in-memory object: properties, listeners, layout figures; nothing is drawn.</summary>
+    /// <summary>
+    /// A view as an in-memory object: properties, listeners, layout figures; nothing is drawn.
+    /// </summary>
     public partial class View : Java.Lang.Object
     {
         private IOnKeyListener keyListener;

@@ -1,4 +1,6 @@
-// Stand-in for the Android.Views members the Forms renderers call: view ids, the view's resources and drawing area, insets requests, gesture detector, window manager and display, animation repeat mode.
+// Stand-in for the Android.Views members the Forms renderers call: view ids, the view's resources
+// and drawing area, insets requests, gesture detector, window manager and display, animation repeat
+// mode.
 using System.Threading;
 using Android.Content.Res;
 using Android.Util;

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Views members the start's services call: window features, status bar visibility, a view's window token.
+// Stand-in for the Android.Views members the start's services call: window features, status bar
+// visibility, a view's window token.
 using System;
 
 namespace Android.Views

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Widget API the Android head calls: text, image, button, list, picker and video views as in-memory objects.
+// Stand-in for the Android.Widget API the Android head calls: text, image, button, list, picker and
+// video views as in-memory objects.
 using System;
 using System.Collections.Generic;
 using Android.Content;

@@ -1,4 +1,5 @@
-// Stand-in for the Android.Widget members the Forms renderers call: caps and minimum width of text views, the frame layout's and video view's constructors.
+// Stand-in for the Android.Widget members the Forms renderers call: caps and minimum width of text
+// views, the frame layout's and video view's constructors.
 using System;
 using Android.Content;
 using Android.Runtime;

@@ -1,4 +1,5 @@
-// Stand-in for Android.Widget (RelativeLayout, FrameLayout, Button) of Mono.Android: peers whose JNI calls answer their default.
+// Stand-in for Android.Widget (RelativeLayout, FrameLayout, Button) of Mono.Android: peers whose
+// JNI calls answer their default.
 using System;
 using Android.Runtime;
 using Android.Views;

@@ -1,4 +1,5 @@
-// Stand-in for the Java.Lang and Java.Util.Concurrent members the head's cast and download services call (futures, time units, number values).
+// Stand-in for the Java.Lang and Java.Util.Concurrent members the head's cast and download services
+// call (futures, time units, number values).
 using System;
 using System.Threading.Tasks;
 
@@ -38,7 +39,8 @@ namespace Java.Lang
 
 	public sealed partial class Class
 	{
-		// The method of that name declared by the class (the stand-in's own .NET methods); NoSuchMethodException when there is none.
+		// The method of that name declared by the class (the stand-in's own .NET methods);
+		// NoSuchMethodException when there is none.
 		public Java.Lang.Reflect.Method GetDeclaredMethod (string name, params Class[] parameterTypes)
 		{
 			var method = Type.GetMethod (name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);

@@ -1,4 +1,5 @@
-// Stand-in for the Java.Lang/IO/Util/Math/Net/Nio members the Android head calls, worked in .NET (files, locales, numbers, addresses).
+// Stand-in for the Java.Lang/IO/Util/Math/Net/Nio members the Android head calls, worked in .NET
+// (files, locales, numbers, addresses).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -52,7 +53,10 @@ namespace Java.Lang
 
     public sealed partial class Class : Object
     {
-        /// <summary>The field of that name declared by the class (the stand-in's own .NET fields); NoSuchFieldException when there is none.</summary>
+        /// <summary>
+        /// The field of that name declared by the class (the stand-in's own .NET fields);
+        /// NoSuchFieldException when there is none.
+        /// </summary>
         public Java.Lang.Reflect.Field GetDeclaredField(string name)
         {
             var field = Type.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);

@@ -1,4 +1,5 @@
-// Stand-in for Java.IO (File, FileDescriptor, RandomAccessFile, Serializable, Closeable) of Mono.Android: peers whose JNI calls answer their default.
+// Stand-in for Java.IO (File, FileDescriptor, RandomAccessFile, Serializable, Closeable) of
+// Mono.Android: peers whose JNI calls answer their default.
 using System;
 using Android.Runtime;
 using Java.Interop;

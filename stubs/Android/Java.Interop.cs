@@ -1,4 +1,5 @@
-// Stand-in for Java.Interop (JNI references, argument values, peer members): no Java here, every call answers its default.
+// Stand-in for Java.Interop (JNI references, argument values, peer members): no Java here, every
+// call answers its default.
 using System;
 
 namespace Java.Interop

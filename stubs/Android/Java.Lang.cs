@@ -1,4 +1,5 @@
-// Stand-in for Java.Lang (Object, Throwable, Enum, boxed numbers) of Xamarin.Android: a peer holds a handle, which stays null with no Java here.
+// Stand-in for Java.Lang (Object, Throwable, Enum, boxed numbers) of Xamarin.Android: a peer holds
+// a handle, which stays null with no Java here.
 using System;
 using Android.Runtime;
 using Java.Interop;

@@ -1,4 +1,5 @@
-// Stand-in for Java.Net (Socket, SocketAddress, CookieManager) of Mono.Android: peers whose JNI calls answer their default.
+// Stand-in for Java.Net (Socket, SocketAddress, CookieManager) of Mono.Android: peers whose JNI
+// calls answer their default.
 using System;
 using Android.Runtime;
 

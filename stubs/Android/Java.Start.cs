@@ -1,4 +1,5 @@
-// Stand-in for the java.util.Locale and java.io.File members the start's services call: a language's name in a locale, file permissions.
+// Stand-in for the java.util.Locale and java.io.File members the start's services call: a
+// language's name in a locale, file permissions.
 using System;
 using System.IO;
 
@@ -6,7 +7,10 @@ namespace Java.Util
 {
     public sealed partial class Locale
     {
-        /// <summary>The name in that locale's language when .NET has it (the native or English name), else the current culture's.</summary>
+        /// <summary>
+        /// The name in that locale's language when .NET has it (the native or English name), else
+        /// the current culture's.
+        /// </summary>
         public string GetDisplayName(Locale inLocale)
         {
             if (inLocale?.Language == Language) return culture.NativeName;

@@ -1,4 +1,5 @@
-// Plays Android's part for the app: starts the application and its activity on a main-thread Looper, does what a finger would, and hands it links, messages and broadcasts.
+// Plays Android's part for the app: starts the application and its activity on a main-thread
+// Looper, does what a finger would, and hands it links, messages and broadcasts.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -30,10 +31,14 @@ namespace AndroidHost
             this.createActivity = createActivity;
         }
 
-        /// <summary>How long the main Looper must have nothing to run before the app counts as idle.</summary>
+        /// <summary>
+        /// How long the main Looper must have nothing to run before the app counts as idle.
+        /// </summary>
         public int IdleMilliseconds { get; set; } = 300;
 
-        /// <summary>Errors the app raised on the main thread, and toasts it showed, since last asked.</summary>
+        /// <summary>
+        /// Errors the app raised on the main thread, and toasts it showed, since last asked.
+        /// </summary>
         public string TakeErrors()
         {
             var text = errors;
@@ -79,7 +84,9 @@ namespace AndroidHost
             return Show();
         }
 
-        /// <summary>Pulls a list down to refresh it: the one named, else the first that can be pulled.</summary>
+        /// <summary>
+        /// Pulls a list down to refresh it: the one named, else the first that can be pulled.
+        /// </summary>
         public string Pull(string name)
         {
             var screen = Screen.Of(Xamarin.Forms.Application.Current);
@@ -126,8 +133,9 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// A Firebase message with the data given (KEY=VALUE pairs, values URL-escaped) to the app's service whose filter
-        /// takes them, on a worker thread as Google Play services delivers it.
+        /// A Firebase message with the data given (KEY=VALUE pairs, values URL-escaped) to the
+        /// app's service whose filter takes them, on a worker thread as Google Play services
+        /// delivers it.
         /// </summary>
         public string Push(string pairs)
         {
@@ -152,7 +160,10 @@ namespace AndroidHost
             return Show();
         }
 
-        /// <summary>Lets the app run for the given seconds (a network answer, a timer), then shows the screen.</summary>
+        /// <summary>
+        /// Lets the app run for the given seconds (a network answer, a timer), then shows the
+        /// screen.
+        /// </summary>
         public string Wait(int seconds)
         {
             var end = System.Environment.TickCount64 + seconds * 1000L;

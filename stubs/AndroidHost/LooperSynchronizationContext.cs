@@ -1,4 +1,5 @@
-// Plays the Android runtime's main-thread SynchronizationContext: await continuations of the main thread run on the main Looper.
+// Plays the Android runtime's main-thread SynchronizationContext: await continuations of the main
+// thread run on the main Looper.
 using System.Threading;
 using Android.OS;
 

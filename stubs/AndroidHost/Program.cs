@@ -1,4 +1,5 @@
-// Plays Android's part for the app: starts it as Android does and takes typed touches from stdin (see README).
+// Plays Android's part for the app: starts it as Android does and takes typed touches from stdin
+// (see README).
 using System;
 using System.Collections.Concurrent;
 using Android.Runtime;

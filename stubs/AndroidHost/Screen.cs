@@ -12,7 +12,10 @@ namespace AndroidHost
 {
     public sealed class Screen
     {
-        /// <summary>One shown element: its line, the names it answers to, its tap, its pull (a list's pull to refresh) and, for an entry or a time picker, the element typed into.</summary>
+        /// <summary>
+        /// One shown element: its line, the names it answers to, its tap, its pull (a list's pull
+        /// to refresh) and, for an entry or a time picker, the element typed into.
+        /// </summary>
         public sealed class Item
         {
             public int Depth;
@@ -28,7 +31,10 @@ namespace AndroidHost
 
         private int unnamedTaps;
 
-        /// <summary>The page in front: the top modal page, else the main page, through navigation, tabbed and flyout pages.</summary>
+        /// <summary>
+        /// The page in front: the top modal page, else the main page, through navigation, tabbed
+        /// and flyout pages.
+        /// </summary>
         public static Page CurrentPage(Application application)
         {
             var page = application?.MainPage;
@@ -95,7 +101,10 @@ namespace AndroidHost
             return screen;
         }
 
-        /// <summary>A dialog on top of the page: an alert's title, message and buttons, else the Forms page it holds.</summary>
+        /// <summary>
+        /// A dialog on top of the page: an alert's title, message and buttons, else the Forms page
+        /// it holds.
+        /// </summary>
         private void walkDialog(Android.App.Dialog dialog)
         {
             Items.Add(new Item { Line = "Dialog" });
@@ -166,8 +175,9 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// The first shown element answering to the name (AutomationId, StyleId, or its text), among those that take the action;
-        /// a named element that does not take it passes it to the first element within it that does (a finger on it lands there).
+        /// The first shown element answering to the name (AutomationId, StyleId, or its text),
+        /// among those that take the action; a named element that does not take it passes it to the
+        /// first element within it that does (a finger on it lands there).
         /// </summary>
         public Item Find(string name, Func<Item, bool> can)
         {
@@ -213,7 +223,8 @@ namespace AndroidHost
                 {
                     if (item.Names.Count == 0 && (item.Line == element.GetType().Name || element is IButtonController))
                     {
-                        // Nothing names it (an image tile or a button with no text, say): it answers to its number among such elements.
+                        // Nothing names it (an image tile or a button with no text, say): it
+                        // answers to its number among such elements.
                         var number = "#" + (++unnamedTaps);
                         addName(item, number);
                         item.Line += " (tappable " + number + ")";
@@ -287,7 +298,9 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>A list's header or footer: a view as it is, else its template made for the data.</summary>
+        /// <summary>
+        /// A list's header or footer: a view as it is, else its template made for the data.
+        /// </summary>
         private void walkHeader(View list, object header, DataTemplate template, int depth)
         {
             if (header is View view)
@@ -326,7 +339,10 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>With no platform to realize them, the rows of a collection are made from its item template.</summary>
+        /// <summary>
+        /// With no platform to realize them, the rows of a collection are made from its item
+        /// template.
+        /// </summary>
         private void walkItems(ItemsView items, int depth)
         {
             if (items.ItemsSource == null)
@@ -402,7 +418,10 @@ namespace AndroidHost
             return null;
         }
 
-        /// <summary>The video view among the native views a renderer made (not those of its children's renderers).</summary>
+        /// <summary>
+        /// The video view among the native views a renderer made (not those of its children's
+        /// renderers).
+        /// </summary>
         private static Android.Widget.VideoView videoOf(Android.Views.View view)
         {
             if (view is Android.Widget.VideoView video)
@@ -436,7 +455,10 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>What a tap on the element itself runs: a button's own command and clicked handlers, a switch's flip, else its tap gestures.</summary>
+        /// <summary>
+        /// What a tap on the element itself runs: a button's own command and clicked handlers, a
+        /// switch's flip, else its tap gestures.
+        /// </summary>
         private static Action tapOf(Element element)
         {
             if (element is IButtonController button && element is VisualElement visualButton)

@@ -1,4 +1,5 @@
-// Stand-in for AndroidX.Room (RoomDatabase, InvalidationTracker, DatabaseConfiguration): peers whose JNI calls answer their default.
+// Stand-in for AndroidX.Room (RoomDatabase, InvalidationTracker, DatabaseConfiguration): peers
+// whose JNI calls answer their default.
 using System;
 using Android.Runtime;
 

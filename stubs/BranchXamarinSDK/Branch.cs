@@ -1,4 +1,5 @@
-// Stand-in for the Branch SDK's shared part (BranchXamarinSDK.Branch): the referring data of the sessions the platform part completes.
+// Stand-in for the Branch SDK's shared part (BranchXamarinSDK.Branch): the referring data of the
+// sessions the platform part completes.
 using System.Collections.Generic;
 
 namespace BranchXamarinSDK

@@ -1,4 +1,5 @@
-// Stand-in for EmbedIO's WebServer, WebServerOptions and their state/listener types, on System.Net.HttpListener.
+// Stand-in for EmbedIO's WebServer, WebServerOptions and their state/listener types, on
+// System.Net.HttpListener.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;

@@ -1,4 +1,5 @@
-// Stand-in for FFImageLoading.ImageService: loads images (from a URL, a file or a stream) through the memory and disk caches.
+// Stand-in for FFImageLoading.ImageService: loads images (from a URL, a file or a stream) through
+// the memory and disk caches.
 using System;
 using System.Collections.Concurrent;
 using System.IO;

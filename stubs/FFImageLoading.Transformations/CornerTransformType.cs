@@ -1,4 +1,5 @@
-// Stand-in for FFImageLoading.Transformations.CornerTransformType: which corners CornersTransformation rounds.
+// Stand-in for FFImageLoading.Transformations.CornerTransformType: which corners
+// CornersTransformation rounds.
 using System;
 
 namespace FFImageLoading.Transformations

@@ -1,4 +1,6 @@
-// Stand-in for a RenraDex Home device on the local network (the home recorder on the user's PC): answers the SSDP search for its device type with its description's URL and serves the .mp4 files of a folder as its library.
+// Stand-in for a RenraDex Home device on the local network (the home recorder on the user's PC):
+// answers the SSDP search for its device type with its description's URL and serves the .mp4 files
+// of a folder as its library.
 using System;
 using System.IO;
 using System.Linq;
@@ -29,7 +31,10 @@ namespace HomeDevice
         readonly UdpClient ssdp = new UdpClient(AddressFamily.InterNetwork);
         readonly string url;
 
-        /// <summary>Serves the device at url (e.g. http://127.0.0.1:61600), its library being the .mp4 files in folder.</summary>
+        /// <summary>
+        /// Serves the device at url (e.g. http://127.0.0.1:61600), its library being the .mp4 files
+        /// in folder.
+        /// </summary>
         public Device(string url, string folder, string name, bool licensed)
         {
             this.url = url.TrimEnd('/');
@@ -52,10 +57,16 @@ namespace HomeDevice
 
         public string Udn { get; } = Guid.NewGuid().ToString();
 
-        /// <summary>Whether the user has a RenraDex Home plan on this device (its /v1/library/license answer).</summary>
+        /// <summary>
+        /// Whether the user has a RenraDex Home plan on this device (its /v1/library/license
+        /// answer).
+        /// </summary>
         public bool Licensed { get; set; }
 
-        /// <summary>dotnet run --project stubs/HomeDevice -- --urls http://127.0.0.1:61600 [--library DIR] [--name NAME] [--licensed]</summary>
+        /// <summary>
+        /// dotnet run --project stubs/HomeDevice -- --urls http://127.0.0.1:61600 [--library DIR]
+        /// [--name NAME] [--licensed]
+        /// </summary>
         public static void Main(string[] args)
         {
             string option(string key, string otherwise)

@@ -46,7 +46,10 @@ namespace Server
             writeBE(s, crc(typed, 0, typed.Length));
         }
 
-        /// <summary>An RGB PNG of the given size whose colour comes from the name; the lower third is darker.</summary>
+        /// <summary>
+        /// An RGB PNG of the given size whose colour comes from the name; the lower third is
+        /// darker.
+        /// </summary>
         public static byte[] Png(string name, int width, int height)
         {
             width = Math.Clamp(width, 1, 1280);
@@ -99,7 +102,10 @@ namespace Server
             return s.ToArray();
         }
 
-        /// <summary>The recording's tags as its files carry them (udta/meta/ilst): the title, and the PLVF mark of a recording.</summary>
+        /// <summary>
+        /// The recording's tags as its files carry them (udta/meta/ilst): the title, and the PLVF
+        /// mark of a recording.
+        /// </summary>
         static byte[] recordingTags(string title)
         {
             static byte[] data(string text) => boxed("data", new byte[] { 0, 0, 0, 1, 0, 0, 0, 0 }, Encoding.UTF8.GetBytes(text));
@@ -110,7 +116,10 @@ namespace Server
             return boxed("meta", version, hdlr, ilst);
         }
 
-        /// <summary>An MP4 file (ftyp, moov with the movie header of the given length and the recording's tags, mdat with the title).</summary>
+        /// <summary>
+        /// An MP4 file (ftyp, moov with the movie header of the given length and the recording's
+        /// tags, mdat with the title).
+        /// </summary>
         public static byte[] Mp4(string title, long durationSeconds)
         {
             var ftyp = new MemoryStream();

@@ -563,7 +563,8 @@ wsa.MapGet("/account", (HttpContext c) => signedIn(c, a =>
         ["UsesTrials"] = true, ["UsesSubscriptions"] = true, ["UsesConsumables"] = true, ["PendingEmailVerifyFreeCredits"] = 0,
         ["CreditsPerVideoQuality"] = catalog["CreditsPerVideoQuality"], ["Subscription"] = new JsonObject(), ["Config"] = a.Config,
     };
-    // The server's actions (catalog.json "ServerActions", e.g. a dialog) go with an account's first status answer.
+    // The server's actions (catalog.json "ServerActions", e.g. a dialog) go with an account's first
+    // status answer.
     if (a.ServerActionsSent || catalog["ServerActions"] is not JsonArray actions || actions.Count == 0)
         return ok(status);
     a.ServerActionsSent = true;

@@ -1,4 +1,5 @@
-// Stand-in for the back end's side of the app's sealed payloads (WelsaRio.AccessInfoEncryptor, ZendaNex.Crypto.AesGcm).
+// Stand-in for the back end's side of the app's sealed payloads (WelsaRio.AccessInfoEncryptor,
+// ZendaNex.Crypto.AesGcm).
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -41,7 +42,10 @@ namespace Server
             return new IesEngine(new ECDHBasicAgreement(), new Kdf2BytesGenerator(new Sha256Digest()), new HMac(new Sha256Digest()));
         }
 
-        /// <summary>Returns the plain bytes, or null when the payload cannot be opened with the key held here.</summary>
+        /// <summary>
+        /// Returns the plain bytes, or null when the payload cannot be opened with the key held
+        /// here.
+        /// </summary>
         public static byte[] Open(byte[] sealedBytes)
         {
             try
@@ -75,7 +79,9 @@ namespace Server
             return reader.ReadToEnd();
         }
 
-        /// <summary>Gzips the text and seals it with the app's AES-256 key (nonce, ciphertext, tag).</summary>
+        /// <summary>
+        /// Gzips the text and seals it with the app's AES-256 key (nonce, ciphertext, tag).
+        /// </summary>
         public static byte[] SealCompressedWithKey(string text, byte[] key)
         {
             var packed = new MemoryStream();

@@ -1,4 +1,5 @@
-// Stand-in for the back end's storage: accounts, sessions, queue, library, notifications, devices, support requests and settings.
+// Stand-in for the back end's storage: accounts, sessions, queue, library, notifications, devices,
+// support requests and settings.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -69,7 +70,9 @@ namespace Server
         readonly string path;
         public readonly object Gate = new object();
         public State Data;
-        /// <summary>Thumbnails the app posted with a queued item, by queue item ID; kept in memory only.</summary>
+        /// <summary>
+        /// Thumbnails the app posted with a queued item, by queue item ID; kept in memory only.
+        /// </summary>
         public readonly Dictionary<string, byte[][]> Thumbs = new Dictionary<string, byte[][]>();
 
         public Store(string path)

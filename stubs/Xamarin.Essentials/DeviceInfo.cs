@@ -1,4 +1,5 @@
-// Stand-in for Xamarin.Essentials.DeviceInfo: the platform and idiom, as the Forms platform services report them.
+// Stand-in for Xamarin.Essentials.DeviceInfo: the platform and idiom, as the Forms platform
+// services report them.
 using Xamarin.Forms;
 
 namespace Xamarin.Essentials

@@ -1,4 +1,5 @@
-// Stand-in for Xamarin.Essentials.FileSystem: the app's package files (its Android assets) and its data folder.
+// Stand-in for Xamarin.Essentials.FileSystem: the app's package files (its Android assets) and its
+// data folder.
 using System;
 using System.IO;
 using System.Threading.Tasks;

@@ -1,4 +1,5 @@
-// Stand-in for Xamarin.Essentials.Platform on Android: the application context and the current activity (from the activity lifecycle), and permission results.
+// Stand-in for Xamarin.Essentials.Platform on Android: the application context and the current
+// activity (from the activity lifecycle), and permission results.
 using Android.App;
 using Android.Content;
 using Android.Content.PM;

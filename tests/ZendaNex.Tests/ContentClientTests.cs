@@ -3,7 +3,10 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The content directory's error answers and search suggestions (jobs 8, 10, 13) through ContentClient against stubs/Server.</summary>
+    /// <summary>
+    /// The content directory's error answers and search suggestions (jobs 8, 10, 13) through
+    /// ContentClient against stubs/Server.
+    /// </summary>
     public class ContentClientTests
     {
         readonly ContentClient content = new ContentClient(Rest.Service());

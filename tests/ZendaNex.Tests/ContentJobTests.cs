@@ -10,13 +10,18 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The content jobs (8 browse, 10 search, 11 record, 12 manage the queue) on the app as the host starts it.</summary>
+    /// <summary>
+    /// The content jobs (8 browse, 10 search, 11 record, 12 manage the queue) on the app as the
+    /// host starts it.
+    /// </summary>
     [Collection("Phone")]
     public class ContentJobTests
     {
         public ContentJobTests() => Phone.Home();
 
-        /// <summary>Runs a typed line, then dismisses the tips and welcome dialogs ("Got it") it brings up.</summary>
+        /// <summary>
+        /// Runs a typed line, then dismisses the tips and welcome dialogs ("Got it") it brings up.
+        /// </summary>
         static string go(string line)
         {
             var screen = Phone.Do(line);
@@ -25,7 +30,9 @@ namespace ZendaNex.Tests
             return screen;
         }
 
-        /// <summary>Signs in to a new account and closes the welcome dialog its first status brings.</summary>
+        /// <summary>
+        /// Signs in to a new account and closes the welcome dialog its first status brings.
+        /// </summary>
         static string signIn()
         {
             var email = Phone.SignIn();
@@ -34,7 +41,10 @@ namespace ZendaNex.Tests
             return email;
         }
 
-        /// <summary>Taps Home (a second tap there goes back to the services), then the first streaming service's tile (catalog.json's Daily News).</summary>
+        /// <summary>
+        /// Taps Home (a second tap there goes back to the services), then the first streaming
+        /// service's tile (catalog.json's Daily News).
+        /// </summary>
         static string openNews()
         {
             go("tap discoverButton");
@@ -42,7 +52,10 @@ namespace ZendaNex.Tests
             return go("tap " + Regex.Match(home.Substring(home.IndexOf("[channelsView]")), "#\\d+").Value);
         }
 
-        /// <summary>The content ids of the account's queue on the back end, once they are the expected ones (or after 10 s).</summary>
+        /// <summary>
+        /// The content ids of the account's queue on the back end, once they are the expected ones
+        /// (or after 10 s).
+        /// </summary>
         static List<string> queued(string email, params string[] expected)
         {
             List<string> ids;
@@ -122,7 +135,10 @@ namespace ZendaNex.Tests
             Assert.Equal(new[] { "news-world-1", "news-science-2" }, queued(email, "news-world-1", "news-science-2"));
         }
 
-        /// <summary>Presses a context action of the queue row showing the item, as a long press and a choice would.</summary>
+        /// <summary>
+        /// Presses a context action of the queue row showing the item, as a long press and a choice
+        /// would.
+        /// </summary>
         static void press(string description, string action)
         {
             Phone.On(_ =>

@@ -4,7 +4,10 @@ using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Job 23: a link in the app's URI scheme, tapped: the host hands it to the running activity as Android does.</summary>
+    /// <summary>
+    /// Job 23: a link in the app's URI scheme, tapped: the host hands it to the running activity as
+    /// Android does.
+    /// </summary>
     [Collection("Phone")]
     public class DeepLinkJobTests
     {
@@ -15,7 +18,8 @@ namespace ZendaNex.Tests
         {
             Phone.Do("tap queueButton");
 
-            // A peltarel:// link (a zendanex:// one is a Branch link, which the Branch stand-in cannot decode).
+            // A peltarel:// link (a zendanex:// one is a Branch link, which the Branch stand-in
+            // cannot decode).
             Phone.Do("open peltarel://library");
 
             Assert.Contains("[library] TemplatedView", Phone.WaitFor("[library] TemplatedView"));

@@ -34,7 +34,9 @@ namespace ZendaNex.Tests
             return value;
         }
 
-        /// <summary>Signs in to a new account and queues a recording; answers it once it is in the library.</summary>
+        /// <summary>
+        /// Signs in to a new account and queues a recording; answers it once it is in the library.
+        /// </summary>
         static LibraryItem recorded(Action signedIn = null)
         {
             Phone.SignIn();
@@ -44,7 +46,10 @@ namespace ZendaNex.Tests
             return until(() => service<ILibraryClient>().GetAsync().Result?.Entries?.FirstOrDefault(), e => e != null);
         }
 
-        /// <summary>A recording (see recorded) listed in the Cloud library; answers it and the list as shown.</summary>
+        /// <summary>
+        /// A recording (see recorded) listed in the Cloud library; answers it and the list as
+        /// shown.
+        /// </summary>
         static (LibraryItem Item, string Screen) listed()
         {
             var item = recorded();
@@ -72,7 +77,8 @@ namespace ZendaNex.Tests
                 var progress = (DownloadProgress)completed.Task.Result.UserState;
                 Assert.Equal((Model.DownloadStatus.Completed, false, item.ID), (progress.Status, progress.IsCustomError, progress.Id));
                 Assert.Equal(item.ExpectedFileLength, new FileInfo(progress.LocalFilePath).Length);
-                // Paper Boats runs 11 minutes (catalog.json), in the cloud and as its file tells on the device.
+                // Paper Boats runs 11 minutes (catalog.json), in the cloud and as its file tells on
+                // the device.
                 Phone.Do("back");
                 Phone.Do("tap deviceButton");
                 Assert.Contains("Label \"11:00\"", cloud);
@@ -141,7 +147,8 @@ namespace ZendaNex.Tests
                 Assert.True(until(() => store.GetAutoDownloadDBCreated(email), d => d, 10));
             });
             var now = DateTime.Now.TimeOfDay;
-            // Off-peak from now + from hours to now + to hours, and auto-download, as the user sets them (Settings > Download Options).
+            // Off-peak from now + from hours to now + to hours, and auto-download, as the user sets
+            // them (Settings > Download Options).
             void window(int from, int to, bool on = true)
             {
                 string at(int h) => (now + TimeSpan.FromHours(24 + h)).ToString(@"hh\:mm");
@@ -213,8 +220,8 @@ namespace ZendaNex.Tests
         [Fact]
         public void TheTvWebServerServesTheLocalLibrary()
         {
-            // A TV: the host started with --tv, in a process of its own on a new phone's folder (TMPDIR), on the
-            // assemblies copied here (this folder's runtime and dependency files).
+            // A TV: the host started with --tv, in a process of its own on a new phone's folder
+            // (TMPDIR), on the assemblies copied here (this folder's runtime and dependency files).
             var folder = Path.Combine(Path.GetTempPath(), "zendanex-tv-" + Guid.NewGuid().ToString("N"));
             var media = Path.Combine(folder, "android-data", Path.GetRelativePath(Context.DataRoot, ItemDownloader.GetDownloaderPaths()[0]));
             var title = "Served" + Guid.NewGuid().ToString("N").Substring(0, 6);
@@ -247,7 +254,8 @@ namespace ZendaNex.Tests
             var item = recorded();
             var email = Phone.On(_ => service<IAccountService>().UserInfo.Email);
             Phone.Do("tap libraryButton");
-            // The installation's token, which Firebase handed to the app's messaging service at its first start.
+            // The installation's token, which Firebase handed to the app's messaging service at its
+            // first start.
             var token = Phone.On(_ => Firebase.Iid.FirebaseInstanceId.Instance.Token);
 
             var devices = until(() => BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Devices, d => d.Any(), 10);

@@ -7,13 +7,18 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Job 15: home items on the LAN, from a RenraDex Home device (stubs/HomeDevice) that the app finds by its SSDP search.</summary>
+    /// <summary>
+    /// Job 15: home items on the LAN, from a RenraDex Home device (stubs/HomeDevice) that the app
+    /// finds by its SSDP search.
+    /// </summary>
     [Collection("Phone")]
     public class HomeJobTests
     {
         const string Title = "Garden Party";
 
-        /// <summary>A home device at a free 127.0.0.1 port holding one recording; no RenraDex Home plan.</summary>
+        /// <summary>
+        /// A home device at a free 127.0.0.1 port holding one recording; no RenraDex Home plan.
+        /// </summary>
         static readonly Lazy<HomeDevice.Device> device = new Lazy<HomeDevice.Device>(() =>
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

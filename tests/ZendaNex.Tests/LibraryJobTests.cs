@@ -8,13 +8,19 @@ using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Jobs 14, 16 and 27: the library list, sort and bulk delete, resending a recording's e-mail, playing a recording and the settings, through the app.</summary>
+    /// <summary>
+    /// Jobs 14, 16 and 27: the library list, sort and bulk delete, resending a recording's e-mail,
+    /// playing a recording and the settings, through the app.
+    /// </summary>
     [Collection("Phone")]
     public class LibraryJobTests
     {
         public LibraryJobTests() => Phone.Home();
 
-        /// <summary>Signs in, records the given videos, then Paper Boats, through the back end and shows them in the Cloud library; answers the e-mail.</summary>
+        /// <summary>
+        /// Signs in, records the given videos, then Paper Boats, through the back end and shows
+        /// them in the Cloud library; answers the e-mail.
+        /// </summary>
         internal static string recorded(params string[] first)
         {
             var email = Phone.SignIn();
@@ -36,7 +42,9 @@ namespace ZendaNex.Tests
 
         static IUserStoreService store => Host.Services.GetRequiredService<IUserStoreService>();
 
-        /// <summary>Runs a typed line, then closes the tips it brings up ("Got it"); answers the screen.</summary>
+        /// <summary>
+        /// Runs a typed line, then closes the tips it brings up ("Got it"); answers the screen.
+        /// </summary>
         static string go(string line)
         {
             var screen = Phone.Do(line);

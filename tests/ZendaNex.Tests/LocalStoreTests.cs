@@ -4,7 +4,10 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The local SQLite store of bookmarks and download retries (SQLiteDatabaseManager), jobs 14, 16, 17.</summary>
+    /// <summary>
+    /// The local SQLite store of bookmarks and download retries (SQLiteDatabaseManager), jobs 14,
+    /// 16, 17.
+    /// </summary>
     public sealed class LocalStoreTests : IDisposable
     {
         readonly string path = Path.Combine(Path.GetTempPath(), "zendanex-test-" + Guid.NewGuid().ToString("N") + ".db");

@@ -7,7 +7,10 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Log in (job 3), reset password (job 5) and the account's refresh, sign out and delete (job 7), typed on the app.</summary>
+    /// <summary>
+    /// Log in (job 3), reset password (job 5) and the account's refresh, sign out and delete (job
+    /// 7), typed on the app.
+    /// </summary>
     [Collection("Phone")]
     public class LoginJobTests
     {
@@ -29,7 +32,9 @@ namespace ZendaNex.Tests
         static RestUser account() =>
             new SignupClient(Rest.Service()).SignupWithCredentialsAsync("Tess", Rest.NewEmail(), "secret1", null, 0, 0, null).Result.Data.ToObject<RestUser>();
 
-        /// <summary>The log-in page, from Settings signed out; answers a new back-end account's e-mail.</summary>
+        /// <summary>
+        /// The log-in page, from Settings signed out; answers a new back-end account's e-mail.
+        /// </summary>
         static string logInPage()
         {
             signedOut();
@@ -88,7 +93,10 @@ namespace ZendaNex.Tests
             Assert.Null(token());
         }
 
-        /// <summary>An earlier run left its sign-in stored, its access token run out: the log-in page shows its e-mail, and Sign in with the password untouched renews it.</summary>
+        /// <summary>
+        /// An earlier run left its sign-in stored, its access token run out: the log-in page shows
+        /// its e-mail, and Sign in with the password untouched renews it.
+        /// </summary>
         [Fact]
         public void LogInWithTheStoredAccountUsesItsToken()
         {
@@ -105,7 +113,10 @@ namespace ZendaNex.Tests
             Assert.True(BackEnd.Saved().Data.Sessions.ContainsKey(token()));
         }
 
-        /// <summary>After a restart the app holds only the stored sign-in: Settings' refresh signs in with it.</summary>
+        /// <summary>
+        /// After a restart the app holds only the stored sign-in: Settings' refresh signs in with
+        /// it.
+        /// </summary>
         [Fact]
         public void SettingsSignsInWithTheStoredAccountAfterARestart()
         {
@@ -119,7 +130,10 @@ namespace ZendaNex.Tests
             Assert.Contains("Label \"" + user.Email + "\"", Phone.WaitFor(user.Email));
         }
 
-        /// <summary>Apple on the web: the test is the browser (the app's URL is on the console here) and Android, handing the app the link the page answers.</summary>
+        /// <summary>
+        /// Apple on the web: the test is the browser (the app's URL is on the console here) and
+        /// Android, handing the app the link the page answers.
+        /// </summary>
         [Fact]
         public void LogInWithAppleOnTheWebSignsInWithTheEmailGiven()
         {

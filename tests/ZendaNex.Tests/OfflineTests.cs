@@ -7,7 +7,10 @@ using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The offline branch (job 32): with the network lost, the app offers only the recordings on the device until Android reports the network back.</summary>
+    /// <summary>
+    /// The offline branch (job 32): with the network lost, the app offers only the recordings on
+    /// the device until Android reports the network back.
+    /// </summary>
     [Collection("Phone")]
     public class OfflineTests
     {

@@ -12,13 +12,18 @@ using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>TV sign-in with a code (job 4) and onboarding, trial and special offer (job 6) on the app as the host starts it.</summary>
+    /// <summary>
+    /// TV sign-in with a code (job 4) and onboarding, trial and special offer (job 6) on the app as
+    /// the host starts it.
+    /// </summary>
     [Collection("Phone")]
     public class OnboardingJobTests
     {
         public OnboardingJobTests() => Phone.Home();
 
-        /// <summary>Runs a typed line, then closes the tips and welcome dialogs ("Got it") it brings up.</summary>
+        /// <summary>
+        /// Runs a typed line, then closes the tips and welcome dialogs ("Got it") it brings up.
+        /// </summary>
         static string go(string line)
         {
             var screen = Phone.Do(line);
@@ -37,7 +42,8 @@ namespace ZendaNex.Tests
             var email = Rest.NewEmail();
             new SignupClient(Rest.Service()).SignupWithCredentialsAsync("Tess", email, "secret1", null, 0, 0, null).Wait();
             Phone.On(_ => accounts.SignOutAsync()).Wait();
-            // A TV: DeviceHelper keeps the device type it read first (a phone here), so it is set for the tap that signs in.
+            // A TV: DeviceHelper keeps the device type it read first (a phone here), so it is set
+            // for the tap that signs in.
             var tv = typeof(DeviceHelper).GetField("isAndroidTV", BindingFlags.NonPublic | BindingFlags.Static);
             var was = tv.GetValue(null);
             tv.SetValue(null, true);
@@ -53,7 +59,8 @@ namespace ZendaNex.Tests
             }
             var code = Regex.Match(Phone.Do("show"), "\\[CodeText\\] Label \"(\\w{6})\"").Groups[1].Value;
 
-            // On a phone or computer the user enters the code and their login on the linking web page (the back end's /activate here).
+            // On a phone or computer the user enters the code and their login on the linking web
+            // page (the back end's /activate here).
             using var browser = new HttpClient();
             var linked = browser.PostAsync(BackEnd.Url + "activate", new FormUrlEncodedContent(new Dictionary<string, string> { ["code"] = code, ["email"] = email, ["password"] = "secret1" })).Result;
             Assert.True(linked.IsSuccessStatusCode);
@@ -62,7 +69,9 @@ namespace ZendaNex.Tests
             Assert.Equal(email, Phone.On(_ => accounts.SignedIn ? accounts.UserInfo.Email : null));
         }
 
-        /// <summary>A trial link, tapped: the host hands it to the running activity as Android does.</summary>
+        /// <summary>
+        /// A trial link, tapped: the host hands it to the running activity as Android does.
+        /// </summary>
         static void trialLink() => Phone.Do("open peltarel://account/buy/trial");
 
         [Fact]
@@ -118,7 +127,8 @@ namespace ZendaNex.Tests
             var email = Phone.SignIn();
             Phone.WaitFor("Got it", 5); // the back end's welcome to a new account
             go("show");
-            // Nothing in this version sets the launch data (its launch step is not here); set as that step would.
+            // Nothing in this version sets the launch data (its launch step is not here); set as
+            // that step would.
             LaunchData.SpecialOfferID = 1;
             LaunchData.HasSpecialOffer = true;
             // A store without the trial: the offer's other choice is then to skip it.
@@ -147,7 +157,8 @@ namespace ZendaNex.Tests
                 }
                 Assert.Equal(new[] { "news-science-1" }, queue(email));
 
-                // Off the queue again, and the app's queue read, so no later test sees this account's recording.
+                // Off the queue again, and the app's queue read, so no later test sees this
+                // account's recording.
                 var id = (string)BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Queue[0]["ID"];
                 Assert.True(Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().DeleteAsync(id)).Result.Success);
                 Phone.On(_ => ((Cloud)App.Instance.BindingContext).Queue.PollAsync()).Wait();

@@ -3,7 +3,10 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>When two recordings are the same one (RecordingItemEqualityComparer), the rule the queue and library lists merge by (jobs 12, 14).</summary>
+    /// <summary>
+    /// When two recordings are the same one (RecordingItemEqualityComparer), the rule the queue and
+    /// library lists merge by (jobs 12, 14).
+    /// </summary>
     public class RecordingMatchTests
     {
         [Theory]

@@ -7,7 +7,10 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The REST clients and RestService's envelope, token and failure handling, against stubs/Server.</summary>
+    /// <summary>
+    /// The REST clients and RestService's envelope, token and failure handling, against
+    /// stubs/Server.
+    /// </summary>
     public class RestClientTests
     {
         /// <summary>A new account, signed in on a fresh RestService.</summary>

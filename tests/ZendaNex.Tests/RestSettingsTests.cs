@@ -6,7 +6,10 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The back end URLs RestSettingsService builds from the app's embedded appsettings.json and the saved domain prefix.</summary>
+    /// <summary>
+    /// The back end URLs RestSettingsService builds from the app's embedded appsettings.json and
+    /// the saved domain prefix.
+    /// </summary>
     public class RestSettingsTests
     {
         static RestSettingsService settings(string prefix)

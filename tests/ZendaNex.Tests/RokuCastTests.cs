@@ -5,7 +5,10 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Casting to a Roku (job 19): the framed control messages the app sends and the status it reads back.</summary>
+    /// <summary>
+    /// Casting to a Roku (job 19): the framed control messages the app sends and the status it
+    /// reads back.
+    /// </summary>
     public class RokuCastTests
     {
         static JObject payload(byte[] message)

@@ -7,7 +7,10 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Channel logins (job 13): credentials sealed by WelsaRio.AccessInfoEncryptor, sequence answers opened with Crypto.AesGcm.</summary>
+    /// <summary>
+    /// Channel logins (job 13): credentials sealed by WelsaRio.AccessInfoEncryptor, sequence
+    /// answers opened with Crypto.AesGcm.
+    /// </summary>
     public class SealedPayloadTests : AccessInfoEncryptor
     {
         [Fact]

@@ -7,7 +7,10 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The Settings tab's jobs (26 redeem a code, 28 support request) on the app as the host starts it; 21 messages is in MessagesJobTests.</summary>
+    /// <summary>
+    /// The Settings tab's jobs (26 redeem a code, 28 support request) on the app as the host starts
+    /// it; 21 messages is in MessagesJobTests.
+    /// </summary>
     [Collection("Phone")]
     public class SettingsJobTests
     {

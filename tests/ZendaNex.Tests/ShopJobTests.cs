@@ -8,7 +8,10 @@ using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The shop's jobs (24 buy, 29 rate the app, 30 server dialogs, 31 developer tools) on the app as the host starts it.</summary>
+    /// <summary>
+    /// The shop's jobs (24 buy, 29 rate the app, 30 server dialogs, 31 developer tools) on the app
+    /// as the host starts it.
+    /// </summary>
     [Collection("Phone")]
     public class ShopJobTests
     {
@@ -16,7 +19,9 @@ namespace ZendaNex.Tests
 
         static Cloud cloud => (Cloud)App.Instance.BindingContext;
 
-        /// <summary>Taps "Got it" while a dialog (the server's welcome, a walkthrough tip) offers it.</summary>
+        /// <summary>
+        /// Taps "Got it" while a dialog (the server's welcome, a walkthrough tip) offers it.
+        /// </summary>
         static string closeDialogs(string screen)
         {
             for (var i = 0; i < 4 && screen.Contains("Button \"Got it\""); i++)
@@ -26,7 +31,10 @@ namespace ZendaNex.Tests
 
         static string tab(string name) => closeDialogs(Phone.Do("tap " + name));
 
-        /// <summary>A user who has not rated the app, made a recording or watched a video (on the phone that other jobs share).</summary>
+        /// <summary>
+        /// A user who has not rated the app, made a recording or watched a video (on the phone that
+        /// other jobs share).
+        /// </summary>
         internal static bool Unrated()
         {
             Host.Services.GetRequiredService<IUserStoreService>().SetUserRatedApp(false);
@@ -90,7 +98,8 @@ namespace ZendaNex.Tests
             Phone.On(_ => Unrated());
             tab("discoverButton");
             Assert.DoesNotContain("rateCloudAppMain", tab("discoverButton")); // a second tap goes back to the services
-            // The first recording offers the card: Record on the first video of What's Hot (catalog.json's Deep Sea).
+            // The first recording offers the card: Record on the first video of What's Hot
+            // (catalog.json's Deep Sea).
             tab("#1");
             if (tab("recordButton").Contains("[legalDisclaimerAccept]"))
                 tab("legalDisclaimerAccept");

@@ -15,7 +15,8 @@ namespace ZendaNex.Tests
             Phone.SignIn();
             if (Phone.WaitFor("Got it", 3).Contains("Got it"))
                 Phone.Do("tap Got it");
-            // On Android, Settings and the Shop show no Cloud Plan to a user without a plan (HideSubscriptions); the storage link opens the page.
+            // On Android, Settings and the Shop show no Cloud Plan to a user without a plan
+            // (HideSubscriptions); the storage link opens the page.
             Assert.DoesNotContain("Cloud Plan", Phone.Do("tap accountButton"));
             Phone.Do("open peltarel://account/storage");
 

@@ -4,7 +4,10 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Settings (job 27) kept by UserStoreService: the defaults, and the cellular ones read back after they are set (video quality is set by the settings job test).</summary>
+    /// <summary>
+    /// Settings (job 27) kept by UserStoreService: the defaults, and the cellular ones read back
+    /// after they are set (video quality is set by the settings job test).
+    /// </summary>
     public class UserSettingsTests
     {
         readonly Dictionary<string, string> shared = new Dictionary<string, string>();

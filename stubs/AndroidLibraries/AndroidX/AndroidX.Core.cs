@@ -1,4 +1,5 @@
-// Stand-in for AndroidX.Core: NotificationCompat builder, NotificationManagerCompat, ActivityCompat/ContextCompat permission calls.
+// Stand-in for AndroidX.Core: NotificationCompat builder, NotificationManagerCompat,
+// ActivityCompat/ContextCompat permission calls.
 using System;
 using Android.App;
 using Android.Content;

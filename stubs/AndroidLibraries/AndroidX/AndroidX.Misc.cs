@@ -88,7 +88,10 @@ namespace AndroidX.Browser.CustomTabs
 
 namespace AndroidX.Browser.CustomTabs
 {
-    /// <summary>No browser offers custom tabs on this machine: binding to the service fails, so callers fall back.</summary>
+    /// <summary>
+    /// No browser offers custom tabs on this machine: binding to the service fails, so callers fall
+    /// back.
+    /// </summary>
     public partial class CustomTabsActivityManager : Java.Lang.Object
     {
         public delegate void CustomTabsServiceConnectedDelegate(ComponentName name, CustomTabsClient client);

@@ -1,4 +1,6 @@
-// Stand-in for the RecyclerView members the head's collection view renderer calls: the vertical scrollbar thumb, data observers registered on an adapter (nothing here changes an adapter's data, so none is told of a change).
+// Stand-in for the RecyclerView members the head's collection view renderer calls: the vertical
+// scrollbar thumb, data observers registered on an adapter (nothing here changes an adapter's data,
+// so none is told of a change).
 using System.Collections.Generic;
 
 namespace AndroidX.RecyclerView.Widget

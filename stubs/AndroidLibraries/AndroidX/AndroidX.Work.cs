@@ -1,4 +1,5 @@
-// Stand-in for AndroidX.Work: WorkManager runs each enqueued one-time request's worker on a background thread once its (network) constraint is met here.
+// Stand-in for AndroidX.Work: WorkManager runs each enqueued one-time request's worker on a
+// background thread once its (network) constraint is met here.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

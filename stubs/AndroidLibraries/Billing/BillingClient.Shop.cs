@@ -1,4 +1,6 @@
-// Stand-in for the Play Billing client (Android.BillingClient.Api): acknowledging a subscription purchase with the store, which answers as the rest of this store does (available unless a test made it unavailable).
+// Stand-in for the Play Billing client (Android.BillingClient.Api): acknowledging a subscription
+// purchase with the store, which answers as the rest of this store does (available unless a test
+// made it unavailable).
 using System.Linq;
 using System.Threading.Tasks;
 

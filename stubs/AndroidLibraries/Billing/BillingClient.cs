@@ -1,4 +1,7 @@
-// Stand-in for the Play Billing client (Android.BillingClient.Api): a Play Store that lists the products of its catalog (products.json beside this file) and where the user never pays (every purchase ends "user cancelled"); only a test's own call to BillingClient.TestStore may change that.
+// Stand-in for the Play Billing client (Android.BillingClient.Api): a Play Store that lists the
+// products of its catalog (products.json beside this file) and where the user never pays (every
+// purchase ends "user cancelled"); only a test's own call to BillingClient.TestStore may change
+// that.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -147,8 +150,9 @@ namespace Android.BillingClient.Api
         }
 
         /// <summary>
-        /// The store this client talks to. It starts available with the products of its catalog and never completes a purchase;
-        /// only a test's own call may make it unavailable, change its products, or let purchases complete.
+        /// The store this client talks to. It starts available with the products of its catalog and
+        /// never completes a purchase; only a test's own call may make it unavailable, change its
+        /// products, or let purchases complete.
         /// </summary>
         public static partial class TestStore
         {
@@ -226,7 +230,10 @@ namespace Android.BillingClient.Api
                 }
             }
 
-            /// <summary>The purchase screen: the user does not pay unless a test has set the store to complete purchases.</summary>
+            /// <summary>
+            /// The purchase screen: the user does not pay unless a test has set the store to
+            /// complete purchases.
+            /// </summary>
             public override BillingResult LaunchBillingFlow(Activity activity, BillingFlowParams @params)
             {
                 if (!ready)

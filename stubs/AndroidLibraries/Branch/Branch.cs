@@ -1,4 +1,5 @@
-// Stand-in for the Branch SDK (BranchXamarinSDK, IO.Branch.Referral): with no Branch service here, a session completes with no link data, as Branch answers for an app opened without a Branch link.
+// Stand-in for the Branch SDK (BranchXamarinSDK, IO.Branch.Referral): with no Branch service here,
+// a session completes with no link data, as Branch answers for an app opened without a Branch link.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -30,7 +31,9 @@ namespace BranchXamarinSDK
 
         public static void GetAutoInstance(Context context) { }
 
-        /// <summary>Starts the session; the callback runs on the main thread with the session's data.</summary>
+        /// <summary>
+        /// Starts the session; the callback runs on the main thread with the session's data.
+        /// </summary>
         public static void Init(Context context, string branchKey, IBranchSessionInterface callback)
         {
             BranchKey = branchKey;

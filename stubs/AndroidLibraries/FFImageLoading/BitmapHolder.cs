@@ -1,4 +1,5 @@
-// Stand-in for FFImageLoading's Android BitmapHolder: the IBitmap that wraps an Android bitmap in transformations.
+// Stand-in for FFImageLoading's Android BitmapHolder: the IBitmap that wraps an Android bitmap in
+// transformations.
 using Android.Graphics;
 
 namespace FFImageLoading.Work

@@ -1,4 +1,5 @@
-// Stand-in for the Facebook SDK (Xamarin.Facebook.AppEvents.AppEventsLogger): a push notification's opening, kept with the other app events.
+// Stand-in for the Facebook SDK (Xamarin.Facebook.AppEvents.AppEventsLogger): a push notification's
+// opening, kept with the other app events.
 using Android.OS;
 
 namespace Xamarin.Facebook.AppEvents

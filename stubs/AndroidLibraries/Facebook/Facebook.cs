@@ -1,4 +1,5 @@
-// Stand-in for the Facebook SDK (Xamarin.Facebook): with no Facebook service here, a log-in ends in an error; app events are kept in memory.
+// Stand-in for the Facebook SDK (Xamarin.Facebook): with no Facebook service here, a log-in ends in
+// an error; app events are kept in memory.
 using System;
 using System.Collections.Generic;
 using Android.App;

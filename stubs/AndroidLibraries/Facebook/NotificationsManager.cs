@@ -1,4 +1,7 @@
-// Stand-in for the public entry of the Facebook in-app notification cards SDK (com.facebook.notifications.NotificationsManager), which the 002 binding lacks: a card push becomes a notification whose tap opens the app with the card, and the card is then shown by CardActivity.
+// Stand-in for the public entry of the Facebook in-app notification cards SDK
+// (com.facebook.notifications.NotificationsManager), which the 002 binding lacks: a card push
+// becomes a notification whose tap opens the app with the card, and the card is then shown by
+// CardActivity.
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -13,7 +16,9 @@ namespace Com.Facebook.Notifications
 
         private static int notificationId = 0x0FB0;
 
-        /// <summary>Posts a notification that opens the app (the launch intent) with the card's push fields.</summary>
+        /// <summary>
+        /// Posts a notification that opens the app (the launch intent) with the card's push fields.
+        /// </summary>
         public static void PresentNotification(Context context, Bundle notificationBundle, Intent launchIntent)
         {
             var intent = launchIntent == null ? new Intent() : new Intent(launchIntent);

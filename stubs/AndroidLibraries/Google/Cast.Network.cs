@@ -1,4 +1,7 @@
-// Stand-in for Google Cast and MediaRouter with one Chromecast on the network: the router lists its route, a session started on the selected route connects and calls the session listeners, and the receiver keeps the media it is sent, tells the media callbacks its new status and answers success.
+// Stand-in for Google Cast and MediaRouter with one Chromecast on the network: the router lists its
+// route, a session started on the selected route connects and calls the session listeners, and the
+// receiver keeps the media it is sent, tells the media callbacks its new status and answers
+// success.
 using System;
 using System.Threading.Tasks;
 using Android.Content;

@@ -1,4 +1,6 @@
-// Stand-in for Google Cast and MediaRouter (Android.Gms.Cast*, AndroidX.MediaRouter): a device with Google Play services (GoogleApiAvailability answers Success, CastContext has its shared instance) on a network with one Chromecast (Cast.Network.cs).
+// Stand-in for Google Cast and MediaRouter (Android.Gms.Cast*, AndroidX.MediaRouter): a device with
+// Google Play services (GoogleApiAvailability answers Success, CastContext has its shared instance)
+// on a network with one Chromecast (Cast.Network.cs).
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,4 +1,7 @@
-// Stand-in for Firebase messaging: with no Firebase service here, messages reach the service only when a host calls OnMessageReceived; the instance token is a local id kept in the app's files, which Firebase's start hands to the app's messaging service when it makes it (the app's first start).
+// Stand-in for Firebase messaging: with no Firebase service here, messages reach the service only
+// when a host calls OnMessageReceived; the instance token is a local id kept in the app's files,
+// which Firebase's start hands to the app's messaging service when it makes it (the app's first
+// start).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,7 +28,9 @@ namespace Firebase.Messaging
 
         public override IBinder OnBind(Intent intent) => null;
 
-        /// <summary>Firebase starts the service with a new token (Firebase.Provider.FirebaseInitProvider).</summary>
+        /// <summary>
+        /// Firebase starts the service with a new token (Firebase.Provider.FirebaseInitProvider).
+        /// </summary>
         public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
         {
             if (intent?.Action == "com.google.firebase.messaging.NEW_TOKEN")

@@ -1,4 +1,5 @@
-// Stand-in for the GoogleApiAvailability members the head's push registration calls: with no Play services here, no error is one the user can resolve.
+// Stand-in for the GoogleApiAvailability members the head's push registration calls: with no Play
+// services here, no error is one the user can resolve.
 namespace Android.Gms.Common
 {
     public partial class GoogleApiAvailability

@@ -1,4 +1,5 @@
-// Stand-in for Google Play Core in-app review (Com.Google.Android.Play.Core.* and Xamarin.Google.Android.Play.Core.*): there is no Play Store here, so a review request fails.
+// Stand-in for Google Play Core in-app review (Com.Google.Android.Play.Core.* and
+// Xamarin.Google.Android.Play.Core.*): there is no Play Store here, so a review request fails.
 using System;
 using System.Collections.Generic;
 using Android.App;

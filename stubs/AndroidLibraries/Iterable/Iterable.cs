@@ -1,4 +1,5 @@
-// Stand-in for the Iterable SDK (Com.Iterable.Iterableapi): keeps the user, tracked events and purchases in memory; with no Iterable service here, server calls answer their failure handler.
+// Stand-in for the Iterable SDK (Com.Iterable.Iterableapi): keeps the user, tracked events and
+// purchases in memory; with no Iterable service here, server calls answer their failure handler.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -150,7 +151,9 @@ namespace Com.Iterable.Iterableapi
 
     public partial class IterableFirebaseMessagingService : Firebase.Messaging.FirebaseMessagingService
     {
-        /// <summary>True when the message is an Iterable one (it carries the "itbl" key) and was taken.</summary>
+        /// <summary>
+        /// True when the message is an Iterable one (it carries the "itbl" key) and was taken.
+        /// </summary>
         public static bool HandleMessageReceived(Context context, Firebase.Messaging.RemoteMessage remoteMessage) =>
             remoteMessage?.Data != null && remoteMessage.Data.ContainsKey("itbl");
 

@@ -1,4 +1,5 @@
-// Stand-in for Plugin.CurrentActivity: tracks the activity last created or resumed through the application's lifecycle callbacks.
+// Stand-in for Plugin.CurrentActivity: tracks the activity last created or resumed through the
+// application's lifecycle callbacks.
 using Android.App;
 using Android.OS;
 

@@ -1,4 +1,5 @@
-// Stand-in for Xamarin.Auth's AccountStore: accounts per service kept in a JSON file in the app's files folder.
+// Stand-in for Xamarin.Auth's AccountStore: accounts per service kept in a JSON file in the app's
+// files folder.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,5 @@
-// Stand-in for the export attributes the Android platform assembly of Xamarin.Forms declares: they name the renderer of an element type for Registrar.
+// Stand-in for the export attributes the Android platform assembly of Xamarin.Forms declares: they
+// name the renderer of an element type for Registrar.
 using System;
 
 namespace Xamarin.Forms

@@ -1,4 +1,6 @@
-// Stand-in for Xamarin.Forms.Platform.Android's Forms.Init: sets Device.PlatformServices (main-thread dispatcher on Android's main Looper, timers, named sizes), the device info and idiom, the system resources, and registers the [assembly: Export*/Dependency] attributes.
+// Stand-in for Xamarin.Forms.Platform.Android's Forms.Init: sets Device.PlatformServices
+// (main-thread dispatcher on Android's main Looper, timers, named sizes), the device info and
+// idiom, the system resources, and registers the [assembly: Export*/Dependency] attributes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -95,7 +97,9 @@ namespace Xamarin.Forms
 
             public OSAppTheme RequestedTheme => (context.Resources.Configuration.UiMode & global::Android.Content.Res.UiMode.NightMask) == global::Android.Content.Res.UiMode.NightYes ? OSAppTheme.Dark : OSAppTheme.Light;
 
-            /// <summary>Runs on the main Looper; with no main Looper prepared (no host loop), runs at once.</summary>
+            /// <summary>
+            /// Runs on the main Looper; with no main Looper prepared (no host loop), runs at once.
+            /// </summary>
             public void BeginInvokeOnMainThread(Action action)
             {
                 if (Looper.MainLooper == null)
@@ -144,7 +148,9 @@ namespace Xamarin.Forms
 
             public void OpenUriAction(Uri uri) => context.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(uri.ToString())).AddFlags(ActivityFlags.NewTask));
 
-            /// <summary>Repeats the callback on the main thread every interval while it answers true.</summary>
+            /// <summary>
+            /// Repeats the callback on the main thread every interval while it answers true.
+            /// </summary>
             public void StartTimer(TimeSpan interval, Func<bool> callback)
             {
                 void tick()

@@ -1,4 +1,6 @@
-// Stand-in for Xamarin.Forms.Platform.Android's alerts: the pages it shows are platform-enabled, and a page's DisplayAlert and DisplayActionSheet become Android alert dialogs, whose choice completes the call.
+// Stand-in for Xamarin.Forms.Platform.Android's alerts: the pages it shows are platform-enabled,
+// and a page's DisplayAlert and DisplayActionSheet become Android alert dialogs, whose choice
+// completes the call.
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
@@ -20,7 +22,10 @@ namespace Xamarin.Forms.Platform.Android
             MessagingCenter.Subscribe<Page, Xamarin.Forms.Internals.ActionSheetArguments>(this, Page.ActionSheetSignalName, (page, arguments) => showActionSheet(arguments));
         }
 
-        /// <summary>Forms holds a page's alerts back until the platform has enabled the page: the main page, the pages pushed on it and the modal pages.</summary>
+        /// <summary>
+        /// Forms holds a page's alerts back until the platform has enabled the page: the main page,
+        /// the pages pushed on it and the modal pages.
+        /// </summary>
         private void enablePages()
         {
             enablePage(application.MainPage);

@@ -1,4 +1,7 @@
-// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms application, forwards the activity lifecycle to it (start, sleep, resume) and the back button to the page in front, and gives a page shown modally its renderer (the registered one, else a plain one).
+// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: holds the Forms
+// application, forwards the activity lifecycle to it (start, sleep, resume) and the back button to
+// the page in front, and gives a page shown modally its renderer (the registered one, else a plain
+// one).
 using System;
 using Android.OS;
 using Android.Runtime;
@@ -61,7 +64,8 @@ namespace Xamarin.Forms.Platform.Android
         public override void OnBackPressed()
         {
             var page = application?.MainPage;
-            // The back button goes to the page in front: a modal page, which is closed when it does not take it.
+            // The back button goes to the page in front: a modal page, which is closed when it does
+            // not take it.
             var modals = page?.Navigation.ModalStack;
             if (modals?.Count > 0)
             {

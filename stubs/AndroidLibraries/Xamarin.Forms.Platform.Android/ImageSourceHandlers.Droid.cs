@@ -1,4 +1,5 @@
-// Stand-in for Xamarin.Forms.Platform.Android's image source handlers: an ImageSource (URI, file, stream) loaded into an Android bitmap.
+// Stand-in for Xamarin.Forms.Platform.Android's image source handlers: an ImageSource (URI, file,
+// stream) loaded into an Android bitmap.
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;

@@ -1,4 +1,5 @@
-// Stand-in for Xamarin.Forms.Platform.Android's RefreshViewRenderer members the head's renderers call: the pull distance that starts a refresh.
+// Stand-in for Xamarin.Forms.Platform.Android's RefreshViewRenderer members the head's renderers
+// call: the pull distance that starts a refresh.
 namespace Xamarin.Forms.Platform.Android
 {
     public partial class RefreshViewRenderer

@@ -1,4 +1,5 @@
-// Stand-in for the Xamarin.Forms.Platform.Android renderer member the head's switch renderer sets: whether the base renderer gives the element's children their renderers (Renderers.cs).
+// Stand-in for the Xamarin.Forms.Platform.Android renderer member the head's switch renderer sets:
+// whether the base renderer gives the element's children their renderers (Renderers.cs).
 namespace Xamarin.Forms.Platform.Android
 {
     public abstract partial class VisualElementRenderer<TElement>

@@ -1,4 +1,5 @@
-// Stand-in for Xamarin.Forms.Platform.Android's VisualElementTracker and the renderer members the popup dialogs call: a layout copies the element's bounds to its native view.
+// Stand-in for Xamarin.Forms.Platform.Android's VisualElementTracker and the renderer members the
+// popup dialogs call: a layout copies the element's bounds to its native view.
 using AView = Android.Views.View;
 
 namespace Xamarin.Forms.Platform.Android

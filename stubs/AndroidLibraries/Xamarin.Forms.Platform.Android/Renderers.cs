@@ -1,4 +1,6 @@
-// Stand-in for Xamarin.Forms.Platform.Android's renderers: a renderer binds a Forms element to a native view object, forwarding element and property changes, and gives the element's children their renderers; nothing is drawn.
+// Stand-in for Xamarin.Forms.Platform.Android's renderers: a renderer binds a Forms element to a
+// native view object, forwarding element and property changes, and gives the element's children
+// their renderers; nothing is drawn.
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -67,7 +69,8 @@ namespace Xamarin.Forms.Platform.Android
                 Platform.SetRenderer(element, this);
                 if (AutoPackage && old == null)
                 {
-                    // As Forms' packager does: each child element gets its renderer, a child view of this one.
+                    // As Forms' packager does: each child element gets its renderer, a child view
+                    // of this one.
                     foreach (var child in ((IElementController)element).LogicalChildren.OfType<VisualElement>().ToList())
                     {
                         AddView(Platform.CreateRendererWithContext(child, Context).View);
@@ -282,7 +285,10 @@ namespace Xamarin.Forms.Platform.Android
 
         public static void SetRenderer(VisualElement bindable, IVisualElementRenderer value) => bindable.SetValue(RendererProperty, value);
 
-        /// <summary>Creates the renderer registered for the element's type (a plain view group when none is).</summary>
+        /// <summary>
+        /// Creates the renderer registered for the element's type (a plain view group when none
+        /// is).
+        /// </summary>
         public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
         {
             var renderer = Xamarin.Forms.Internals.Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(element, context)
@@ -317,7 +323,10 @@ namespace Xamarin.Forms.Platform.Android
 
 namespace Xamarin.Forms.Platform.Android
 {
-    /// <summary>A collection view as a recycler view holding the element's items view; the adapter and layout are plain objects.</summary>
+    /// <summary>
+    /// A collection view as a recycler view holding the element's items view; the adapter and
+    /// layout are plain objects.
+    /// </summary>
     public partial class CollectionViewRenderer : AndroidX.RecyclerView.Widget.RecyclerView, IVisualElementRenderer
     {
         public CollectionViewRenderer(Context context) : base(context) { }

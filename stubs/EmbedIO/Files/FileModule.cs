@@ -1,4 +1,5 @@
-// Stand-in for EmbedIO's FileModule and file providers: serves the files of a folder under a base route (GET/HEAD, byte ranges).
+// Stand-in for EmbedIO's FileModule and file providers: serves the files of a folder under a base
+// route (GET/HEAD, byte ranges).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,5 @@
-// Stand-in for FFImageLoading.Cache.DownloadCache: gets an image's bytes from the disk cache or else downloads and stores them.
+// Stand-in for FFImageLoading.Cache.DownloadCache: gets an image's bytes from the disk cache or
+// else downloads and stores them.
 using System;
 using System.IO;
 using System.Net.Http;

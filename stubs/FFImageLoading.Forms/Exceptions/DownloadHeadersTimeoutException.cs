@@ -1,4 +1,5 @@
-// Stand-in for FFImageLoading.Exceptions.DownloadHeadersTimeoutException: the response headers did not come in time.
+// Stand-in for FFImageLoading.Exceptions.DownloadHeadersTimeoutException: the response headers did
+// not come in time.
 using System;
 
 namespace FFImageLoading.Exceptions

@@ -1,4 +1,5 @@
-// Stand-in for FFImageLoading.Exceptions.DownloadReadTimeoutException: the response body did not come in time.
+// Stand-in for FFImageLoading.Exceptions.DownloadReadTimeoutException: the response body did not
+// come in time.
 using System;
 
 namespace FFImageLoading.Exceptions

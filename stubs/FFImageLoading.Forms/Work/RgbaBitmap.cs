@@ -1,4 +1,5 @@
-// Part of the FFImageLoading stand-in: the IBitmap its loader decodes images into (8-bit RGBA pixels, row by row).
+// Part of the FFImageLoading stand-in: the IBitmap its loader decodes images into (8-bit RGBA
+// pixels, row by row).
 using System;
 using StbImageSharp;
 

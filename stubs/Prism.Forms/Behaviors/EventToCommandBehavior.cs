@@ -1,4 +1,5 @@
-// Stand-in for Prism.Behaviors.EventToCommandBehavior (Prism.Forms): runs a command when an event of the element is raised.
+// Stand-in for Prism.Behaviors.EventToCommandBehavior (Prism.Forms): runs a command when an event
+// of the element is raised.
 using System;
 using System.Globalization;
 using System.Reflection;

@@ -1,4 +1,5 @@
-// Stand-in for Prism.Commands.DelegateCommandBase (Prism.Forms): what DelegateCommand and DelegateCommand<T> share.
+// Stand-in for Prism.Commands.DelegateCommandBase (Prism.Forms): what DelegateCommand and
+// DelegateCommand<T> share.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

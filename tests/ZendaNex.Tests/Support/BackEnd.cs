@@ -8,7 +8,10 @@ using System.Threading;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>stubs/Server run in this process on a free 127.0.0.1 port, started once and ending with the process.</summary>
+    /// <summary>
+    /// stubs/Server run in this process on a free 127.0.0.1 port, started once and ending with the
+    /// process.
+    /// </summary>
     public sealed class BackEnd
     {
         static readonly Lazy<BackEnd> standard = new Lazy<BackEnd>(() => new BackEnd(null));

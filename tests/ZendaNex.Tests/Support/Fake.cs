@@ -4,7 +4,10 @@ using System.Reflection;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>An interface whose members answer defaults, or what the test sets by member name ("get_X" for a property).</summary>
+    /// <summary>
+    /// An interface whose members answer defaults, or what the test sets by member name ("get_X"
+    /// for a property).
+    /// </summary>
     public class Fake<T> : DispatchProxy where T : class
     {
         readonly Dictionary<string, Func<object[], object>> answers = new Dictionary<string, Func<object[], object>>();

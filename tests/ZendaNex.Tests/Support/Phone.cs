@@ -115,7 +115,8 @@ namespace ZendaNex.Tests
         /// </summary>
         public static void Home() => On(phone =>
         {
-            // Cancelled as the back button cancels them, so that what waits on a dialog (a popup's task) ends.
+            // Cancelled as the back button cancels them, so that what waits on a dialog (a popup's
+            // task) ends.
             foreach (var dialog in Android.App.Dialog.Showing)
             {
                 if (dialog.Cancelable)
@@ -159,7 +160,9 @@ namespace ZendaNex.Tests
         /// <summary>Runs a typed line as a user would and answers the screen it leads to.</summary>
         public static string Do(string line) => On(phone => phone.Execute(line));
 
-        /// <summary>Waits on the main thread, the app running meanwhile, until the screen holds text.</summary>
+        /// <summary>
+        /// Waits on the main thread, the app running meanwhile, until the screen holds text.
+        /// </summary>
         public static string WaitFor(string text, int seconds = 20)
         {
             var end = Environment.TickCount64 + seconds * 1000;

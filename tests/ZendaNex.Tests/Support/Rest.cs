@@ -5,7 +5,9 @@ using ZendaNex.Droid;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The app's RestService (on 007's NativeHttpClientHandler) pointed at the back end stand-in.</summary>
+    /// <summary>
+    /// The app's RestService (on 007's NativeHttpClientHandler) pointed at the back end stand-in.
+    /// </summary>
     public static class Rest
     {
         public static RestService Service(string baseUrl = null, System.Net.Http.HttpMessageHandler handler = null)
