@@ -102,6 +102,7 @@ namespace Android.App
 
         public void CallActivityOnCreate(Activity activity, Bundle icicle) => activity.OnCreate(icicle);
         public void CallActivityOnStart(Activity activity) => activity.OnStart();
+        public void CallActivityOnRestart(Activity activity) => activity.OnRestart();
         public void CallActivityOnResume(Activity activity) => activity.OnResume();
         public void CallActivityOnPause(Activity activity) => activity.OnPause();
         public void CallActivityOnStop(Activity activity) => activity.OnStop();
@@ -207,6 +208,7 @@ namespace Android.App
 
         protected internal virtual void OnCreate(Bundle savedInstanceState) => Application.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
         protected internal virtual void OnStart() => Application.Dispatch(c => c.OnActivityStarted(this));
+        protected internal virtual void OnRestart() { }
         protected internal virtual void OnResume()
         {
             HasWindowFocus = true;
@@ -295,9 +297,15 @@ namespace Android.App
         public Android.Net.Uri Sound { get; private set; }
     }
 
-    /// <summary>Keeps the channels and the notifications posted, as the status bar would show them.</summary>
+    /// <summary>
+    /// Keeps the channels and the notifications posted, as the status bar would show them, and
+    /// tells the host of each one posted (Posted).
+    /// </summary>
     public partial class NotificationManager : Java.Lang.Object
     {
+        /// <summary>Raised when the app posts a notification, for the host to show it.</summary>
+        public static event EventHandler<Notification> Posted;
+
         private readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
         private readonly Dictionary<int, Notification> notifications = new Dictionary<int, Notification>();
 
@@ -309,7 +317,11 @@ namespace Android.App
 
         public NotificationChannel GetNotificationChannel(string channelId) => channels.TryGetValue(channelId, out var channel) ? channel : null;
 
-        public void Notify(int id, Notification notification) => notifications[id] = notification;
+        public void Notify(int id, Notification notification)
+        {
+            notifications[id] = notification;
+            Posted?.Invoke(this, notification);
+        }
 
         public void Cancel(int id) => notifications.Remove(id);
 

@@ -1,5 +1,6 @@
 // Plays Android's part for the app: starts the application and its activity on a main-thread
-// Looper, does what a finger would, and hands it links, messages and broadcasts.
+// Looper, does what a finger would, sends it to the background and back (the Home button, the
+// launcher), and hands it links, messages, broadcasts and the taps on the notifications it posts.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -24,6 +25,7 @@ namespace AndroidHost
         private readonly Instrumentation instrumentation = new Instrumentation();
         private Android.App.Application application;
         private Activity activity;
+        private bool inFront;
 
         public Driver(Func<Android.App.Application> createApplication, Func<Activity> createActivity)
         {
@@ -37,7 +39,8 @@ namespace AndroidHost
         public int IdleMilliseconds { get; set; } = 300;
 
         /// <summary>
-        /// Errors the app raised on the main thread, and toasts it showed, since last asked.
+        /// Errors the app raised on the main thread, and toasts and notifications it showed, since
+        /// last asked.
         /// </summary>
         public string TakeErrors()
         {
@@ -54,6 +57,15 @@ namespace AndroidHost
         public void Start()
         {
             Android.Widget.Toast.Shown += (sender, text) => errors += "Toast \"" + text + "\"\n";
+            NotificationManager.Posted += (sender, posted) => errors += "Notification \"" + posted.ContentTitle + "\" \"" + posted.ContentText + "\"\n";
+            // An intent for the app's activity (SingleTask) goes to the one running, as a new intent.
+            Context.ActivityStarted += (sender, intent) =>
+            {
+                if (intent?.Component?.Type == activity?.GetType())
+                {
+                    new Handler(Looper.MainLooper).Post(() => deliver(intent));
+                }
+            };
             if (Tv)
             {
                 var configuration = Android.Content.Res.Resources.System.Configuration;
@@ -67,21 +79,51 @@ namespace AndroidHost
             instrumentation.CallActivityOnCreate(activity, null);
             instrumentation.CallActivityOnStart(activity);
             instrumentation.CallActivityOnResume(activity);
+            inFront = true;
             Settle();
         }
 
-        public string Show() => Screen.Of(Xamarin.Forms.Application.Current).ToString();
+        public string Show() => inFront ? current().ToString() : "Home screen (the app in the background)\n";
+
+        /// <summary>The screen a finger reaches: the app's while it is in front, else none of it.</summary>
+        private Screen current() => inFront ? Screen.Of(Xamarin.Forms.Application.Current) : new Screen();
 
         public string Tap(string name)
         {
-            var item = Screen.Of(Xamarin.Forms.Application.Current).Find(name, i => i.Tap != null);
-            if (item == null)
+            var item = current().Find(name, i => i.Tap != null);
+            if (item != null)
+            {
+                item.Tap();
+            }
+            else if (!tapNotification(name))
             {
                 return "Nothing to tap named \"" + name + "\".\n";
             }
-            item.Tap();
             Settle();
             return Show();
+        }
+
+        /// <summary>
+        /// A tap on a posted notification, by its text or title (in the notification shade): its
+        /// content intent sent, extras included, and the notification cleared when it cancels
+        /// itself.
+        /// </summary>
+        private bool tapNotification(string name)
+        {
+            var manager = (NotificationManager)application.GetSystemService(Context.NotificationService);
+            foreach (var (id, posted) in manager.ActiveNotifications.ToList())
+            {
+                if (string.Equals(posted.ContentText, name, StringComparison.OrdinalIgnoreCase) || string.Equals(posted.ContentTitle, name, StringComparison.OrdinalIgnoreCase))
+                {
+                    if (posted.AutoCancel)
+                    {
+                        manager.Cancel(id);
+                    }
+                    posted.ContentIntent?.Send();
+                    return true;
+                }
+            }
+            return false;
         }
 
         /// <summary>
@@ -89,7 +131,7 @@ namespace AndroidHost
         /// </summary>
         public string Pull(string name)
         {
-            var screen = Screen.Of(Xamarin.Forms.Application.Current);
+            var screen = current();
             var item = name == null ? screen.Items.FirstOrDefault(i => i.Pull != null) : screen.Find(name, i => i.Pull != null);
             if (item == null)
             {
@@ -103,7 +145,7 @@ namespace AndroidHost
         /// <summary>Sets an entry's text, or a time picker's time (HH:MM).</summary>
         public string Type(string name, string text)
         {
-            var item = Screen.Of(Xamarin.Forms.Application.Current).Find(name, i => i.Input != null || i.Picker != null);
+            var item = current().Find(name, i => i.Input != null || i.Picker != null);
             if (item == null)
             {
                 return "No entry named \"" + name + "\".\n";
@@ -124,10 +166,57 @@ namespace AndroidHost
             return Show();
         }
 
-        /// <summary>A tapped link: a VIEW intent for the URL, handed to the activity in front.</summary>
+        /// <summary>A tapped link: a VIEW intent for the URL, handed to the activity.</summary>
         public string Open(string url)
         {
-            instrumentation.CallActivityOnNewIntent(activity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)));
+            deliver(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)));
+            Settle();
+            return Show();
+        }
+
+        /// <summary>
+        /// A new intent for the running activity, which comes to the front with it: paused when in
+        /// front, else restarted and started; then the intent; then resumed.
+        /// </summary>
+        private void deliver(Intent intent)
+        {
+            if (inFront)
+            {
+                instrumentation.CallActivityOnPause(activity);
+            }
+            else
+            {
+                instrumentation.CallActivityOnRestart(activity);
+                instrumentation.CallActivityOnStart(activity);
+            }
+            instrumentation.CallActivityOnNewIntent(activity, intent);
+            instrumentation.CallActivityOnResume(activity);
+            inFront = true;
+        }
+
+        /// <summary>The Home button: the activity paused and stopped, the app in the background.</summary>
+        public string Home()
+        {
+            if (inFront)
+            {
+                instrumentation.CallActivityOnPause(activity);
+                instrumentation.CallActivityOnStop(activity);
+                inFront = false;
+            }
+            Settle();
+            return Show();
+        }
+
+        /// <summary>The app's icon in the launcher: the activity restarted, started and resumed.</summary>
+        public string Launch()
+        {
+            if (!inFront)
+            {
+                instrumentation.CallActivityOnRestart(activity);
+                instrumentation.CallActivityOnStart(activity);
+                instrumentation.CallActivityOnResume(activity);
+                inFront = true;
+            }
             Settle();
             return Show();
         }
@@ -177,6 +266,11 @@ namespace AndroidHost
 
         public string Back()
         {
+            if (!inFront)
+            {
+                // The home screen is in front: the app does not get the back button.
+                return Show();
+            }
             var dialogs = Dialog.Showing;
             if (dialogs.Count > 0)
             {
@@ -197,8 +291,11 @@ namespace AndroidHost
 
         public void Quit()
         {
-            instrumentation.CallActivityOnPause(activity);
-            instrumentation.CallActivityOnStop(activity);
+            if (inFront)
+            {
+                instrumentation.CallActivityOnPause(activity);
+                instrumentation.CallActivityOnStop(activity);
+            }
             instrumentation.CallActivityOnDestroy(activity);
             application.OnTerminate();
             Settle();
@@ -233,13 +330,17 @@ namespace AndroidHost
                         return Wait(seconds);
                     case "back":
                         return Back();
+                    case "home":
+                        return Home();
+                    case "launch":
+                        return Launch();
                     case "show":
                         return Show();
                     case "quit":
                         Quit();
                         return null;
                 }
-                return "Commands: tap NAME, type NAME TEXT, pull [NAME], back, open URL, push KEY=VALUE ..., broadcast ACTION, wait N, show, quit\n";
+                return "Commands: tap NAME, type NAME TEXT, pull [NAME], back, open URL, push KEY=VALUE ..., broadcast ACTION, home, launch, wait N, show, quit\n";
             }
             catch (Exception e)
             {

@@ -25,5 +25,27 @@ namespace ZendaNex.Tests
             Assert.Contains("[library] TemplatedView", Phone.WaitFor("[library] TemplatedView"));
             Assert.Equal(CloudItem.Library, Phone.On(_ => ((Cloud)App.Instance.BindingContext).SelectedItem));
         }
+
+        /// <summary>
+        /// Job 22: a link push while the app is in the background posts a notification (its link in
+        /// the content intent's extras); its tap brings the app back on the section the link names.
+        /// </summary>
+        [Fact]
+        public void ALinkPushInTheBackgroundIsANotificationWhoseTapOpensTheLink()
+        {
+            Phone.Do("tap discoverButton");
+            Phone.Do("home");
+            try
+            {
+                Phone.Do("push nt=l lnk=peltarel://queue alert=Queue%20ready");
+                Phone.Do("tap Queue ready");
+
+                Assert.Contains("[queue] TemplatedView", Phone.WaitFor("[queue] TemplatedView"));
+            }
+            finally
+            {
+                Phone.Do("launch");
+            }
+        }
     }
 }

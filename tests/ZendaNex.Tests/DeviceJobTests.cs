@@ -208,11 +208,11 @@ namespace ZendaNex.Tests
             Assert.True(queued.Success);
             Assert.NotEqual((string)queued.Data["ID"], Phone.On(_ => cloud.Queue.ActiveRecording?.ID));
 
-            // The activity paused puts the app to sleep, which stops its foreground poll.
-            Phone.On(_ => { new Android.App.Instrumentation().CallActivityOnPause(Xamarin.Essentials.Platform.CurrentActivity); return 0; });
+            // The Home button puts the app to sleep, which stops its foreground poll.
+            Phone.Do("home");
             Phone.Do("broadcast com.playonrecorder.cloudapp.action.ALARM");
             var recording = until(() => Phone.On(_ => cloud.Queue.ActiveRecording), r => r?.ID == (string)queued.Data["ID"], 20);
-            Phone.On(_ => { new Android.App.Instrumentation().CallActivityOnResume(Xamarin.Essentials.Platform.CurrentActivity); return 0; });
+            Phone.Do("launch");
 
             Assert.Equal("Paper Boats", recording?.Title);
         }
@@ -262,11 +262,11 @@ namespace ZendaNex.Tests
             Assert.Contains(devices, d => d.Contains(token));
 
             var id = BackEnd.Saved().Data.Accounts.Single(a => a.Email == email).Notifications.Select(n => (string)n["ID"]).Single();
-            Phone.On(_ => { LifeCycleManager.RaisePaused(); return 0; });
+            Phone.Do("home");
             Phone.Do("push nt=n nid=" + id);
             var notifications = (Android.App.NotificationManager)Android.App.Application.Context.GetSystemService(Context.NotificationService);
             var shown = until(() => Phone.On(_ => notifications.ActiveNotifications.Values.Select(n => n.ContentText).ToList()), t => t.Any(m => m.Contains(item.Title)), 10);
-            Phone.On(_ => { LifeCycleManager.RaiseResumed(); return 0; });
+            Phone.Do("launch");
 
             Assert.Contains(shown, m => m.Contains(item.Title));
         }

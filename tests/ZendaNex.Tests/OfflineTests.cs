@@ -46,9 +46,9 @@ namespace ZendaNex.Tests
         }
 
         /// <summary>
-        /// The app coming back to the front probes the address of its setting App:ConnectivityCheckUrl:
-        /// where nothing answers, it is offline (the popup); the popup's Refresh brings it back once the
-        /// probe answers 204 again.
+        /// The app coming back to the front (Home, then its icon) probes the address of its setting
+        /// App:ConnectivityCheckUrl: where nothing answers, it is offline (the popup); the popup's Refresh
+        /// brings it back once the probe answers 204 again.
         /// </summary>
         [Fact]
         public void BackInFrontTheAppIsOfflineWhileTheProbeOfItsSettingGoesUnanswered()
@@ -59,13 +59,8 @@ namespace ZendaNex.Tests
             try
             {
                 options.ConnectivityCheckUrl = "http://127.0.0.1:1/generate_204"; // nothing listens there
-                Phone.On(_ =>
-                {
-                    var activity = Xamarin.Essentials.Platform.CurrentActivity;
-                    new Android.App.Instrumentation().CallActivityOnPause(activity);
-                    new Android.App.Instrumentation().CallActivityOnResume(activity);
-                    return 0;
-                });
+                Phone.Do("home");
+                Phone.Do("launch");
                 Assert.Contains("Cannot Connect to the Web", Phone.WaitFor("Cannot Connect to the Web"));
 
                 options.ConnectivityCheckUrl = probe;
@@ -76,6 +71,7 @@ namespace ZendaNex.Tests
             }
             finally
             {
+                Phone.Do("launch");
                 options.ConnectivityCheckUrl = probe;
                 Phone.On(_ => { Host.Services.GetRequiredService<IConnectivityService>().RaiseConnectivityChanged(true); return 0; });
                 Phone.On(_ => cloud.MediaContent.TaskQueue.WaitAllAsync()).Wait();
