@@ -46,12 +46,15 @@ namespace ZendaNex
         }
 
         /// <summary>
-        /// The start: the first section as BackButtonHelper.PopToRoot chooses it (the Library on a
-        /// TV, whose layout has no tab bar; Content, the channels, otherwise), the app awake and
-        /// active for analytics, and the foreground poll's timer, which polls only while awake.
+        /// The start: the stored sign-in and its account first (queued ahead of the first section,
+        /// as the channels' logins are the account e-mail's), then the first section as
+        /// BackButtonHelper.PopToRoot chooses it (the Library on a TV, whose layout has no tab bar;
+        /// Content, the channels, otherwise), the app awake and active for analytics, and the
+        /// foreground poll's timer, which polls only while awake.
         /// </summary>
         protected override void OnStart()
         {
+            ((Cloud)BindingContext).TaskQueue.Enqueue(() => Host.Services.GetRequiredService<IAccountService>().FetchAccountStatusAsync());
             ((Cloud)BindingContext).SelectedItem = DeviceInfoService.Instance.IsAndroidTV ? CloudItem.Library : CloudItem.Content;
             AppState.Sleeping = false;
             Host.Services.GetRequiredService<IAnalyticsEventTracker>().ActivateApp();
@@ -87,7 +90,8 @@ namespace ZendaNex
         /// <summary>
         /// The foreground poll: every section when a sign-in or a playback asked for it
         /// (PollingManager.NeedsFullUpdate, cleared here), otherwise the queue and, when it
-        /// changed, what draws on it.
+        /// changed, what draws on it; signed out nothing, as Cloud.PollAsync polls only Content
+        /// without an account.
         /// </summary>
         private Task pollAsync()
         {
@@ -97,7 +101,7 @@ namespace ZendaNex
                 return ((Cloud)BindingContext).PollAsync(false);
             }
 
-            return ((Cloud)BindingContext).QueuePollAsync();
+            return ((Cloud)BindingContext).Account.SignedIn ? ((Cloud)BindingContext).QueuePollAsync() : Task.CompletedTask;
         }
 
         /// <summary>

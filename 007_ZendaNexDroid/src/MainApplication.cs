@@ -11,7 +11,7 @@ using Xamarin.Forms;
 
 namespace ZendaNex.Droid
 {
-    [Application(Theme = "@style/AppStyle.Dark", Debuggable = false, UsesCleartextTraffic = true, NetworkSecurityConfig = "@xml/network_security_config")]
+    [Application(Label = "RenraDex Cloud", Theme = "@style/AppStyle.Dark", Debuggable = false, UsesCleartextTraffic = true, NetworkSecurityConfig = "@xml/network_security_config")]
     [MetaData("io.branch.sdk.auto_link_disable", Value = "false")] // https://help.branch.io/developers-hub/docs/android-basic-integration#automatic-deep-linking-for-apps-that-use-deferred-deep-links-only
     [MetaData("io.branch.sdk.TestMode", Value = "false")]
     [MetaData("io.branch.sdk.BranchKey", Value = "@string/branch_key")]

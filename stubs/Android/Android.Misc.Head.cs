@@ -340,7 +340,11 @@ namespace Android.Content.PM
 
         public bool HasSystemFeature(string name) => SystemFeatures.Contains(name);
 
-        public PackageInfo GetPackageInfo(string packageName, [GeneratedEnum] PackageInfoFlags flags) => new PackageInfo { PackageName = packageName, ApplicationInfo = new ApplicationInfo { PackageName = packageName, Label = packageName } };
+        /// <summary>
+        /// The app's package; its label is the one its application class declares (the manifest's
+        /// android:label), else the package name.
+        /// </summary>
+        public PackageInfo GetPackageInfo(string packageName, [GeneratedEnum] PackageInfoFlags flags) => new PackageInfo { PackageName = packageName, ApplicationInfo = new ApplicationInfo { PackageName = packageName, Label = Android.App.Application.Context?.GetType().GetCustomAttribute<Android.App.ApplicationAttribute>()?.Label ?? packageName } };
 
         public IList<ApplicationInfo> GetInstalledApplications([GeneratedEnum] PackageInfoFlags flags) => new List<ApplicationInfo> { new ApplicationInfo { PackageName = "com.zendanex.droid", Label = "RenraDex Cloud" } };
 

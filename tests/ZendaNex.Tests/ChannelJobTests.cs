@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -16,11 +17,14 @@ namespace ZendaNex.Tests
     {
         public ChannelJobTests() => Phone.Home();
 
+        /// <summary>
+        /// From a restart with the stored sign-in: the start signs in with it before the channels
+        /// load, so Movie Club's login has the account's record and its popup a form.
+        /// </summary>
         [Fact]
         public void AChannelLoginOpensTheChannelsFoldersWithTheRightPasswordOnly()
         {
-            Phone.SignIn();
-            services();
+            restartedWithTheStoredSignIn();
             Phone.Do("tap #5");
             GotIt();
             Phone.Do("tap dropdownBtn");
@@ -78,6 +82,23 @@ namespace ZendaNex.Tests
             var folders = Phone.WaitFor("Label \"Match highlights.\"");
             Assert.Contains("Label \"Match highlights.\"", folders);
             Assert.Contains("Label \"Rallies of the week.\"", folders);
+        }
+
+        /// <summary>
+        /// The app as a restart leaves it after a sign-in: signed out, the account's sign-in stored
+        /// (its auth token), and the app's start run again over another section.
+        /// </summary>
+        static void restartedWithTheStoredSignIn()
+        {
+            Phone.SignIn();
+            var store = Host.Services.GetRequiredService<IUserStoreService>();
+            var stored = Phone.On(_ => store.GetUserAccount());
+            Phone.On(_ => Host.Services.GetRequiredService<IAccountService>().SignOutAsync()).Wait();
+            Phone.On(_ => { store.SetUserAccount(new UserAccount { ID = stored.ID, Email = stored.Email, AuthToken = stored.AuthToken }); return 0; });
+            services();
+            Phone.Do("tap libraryButton");
+            Phone.On(phone => { App.Instance.SendStart(); phone.Settle(); return 0; });
+            GotIt();
         }
 
         static IEnumerable<Element> tree(Element e) =>
