@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
@@ -31,6 +33,11 @@ namespace ZendaNex.Droid
                 return false;
             }
 
+            if (DeepLinkHelper.IsAppScheme(uri.Scheme) || DeepLinkHelper.IsBranchHost(uri.Host))
+            {
+                SetLaunchData(url, StringTools.UrlQueryStringToDictionary(uri.Query));
+            }
+
             if (DeepLinkHelper.IsAppScheme(uri.Scheme))
             {
                 // The host of an app link is its first path segment.
@@ -61,6 +68,23 @@ namespace ZendaNex.Droid
 
             Logger.Log("WARNING: LinkRouter.OpenUrl: Unknown link: " + url);
             return false;
+        }
+
+        /// <summary>
+        /// Keeps the link that opened the app in LaunchData, with its partner_id, variant_id and
+        /// offer_id values (an app link's query or Branch's link data): sign-up, the product lists
+        /// and the special offer at the next Record read them.
+        /// </summary>
+        public static void SetLaunchData<T>(string url, IDictionary<string, T> values)
+        {
+            long? number(string name) => values.TryGetValue(name, out T value)
+                && long.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), out long n) ? n : (long?)null;
+
+            LaunchData.LaunchUrl = url;
+            LaunchData.PartnerID = number("partner_id") ?? LaunchData.PartnerID;
+            LaunchData.VariantID = number("variant_id") ?? LaunchData.VariantID;
+            LaunchData.SpecialOfferID = number("offer_id") ?? LaunchData.SpecialOfferID;
+            LaunchData.HasSpecialOffer |= number("offer_id").HasValue;
         }
 
         /// <summary>

@@ -411,6 +411,11 @@ namespace ZendaNex.Droid
 
                 if (data != null)
                 {
+                    if (data.TryGetValue("~referring_link", out object link))
+                    {
+                        LinkRouter.SetLaunchData(link?.ToString(), data);
+                    }
+
                     // Because of short-circuiting, $android_deeplink_path wins when present.
                     // $deeplink_path is read only when that key is absent, not when it holds null
                     // or an empty string.

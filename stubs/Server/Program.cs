@@ -140,7 +140,7 @@ Account newAccount(string email, string name, string password, IFormCollection f
     {
         ID = store.Data.NextID++, Email = email, Name = string.IsNullOrWhiteSpace(name) ? email.Split('@')[0] : name.Trim(), Salt = salt,
         PasswordHash = password == null ? null : Store.Hash(salt, password), AuthToken = Store.NewToken(64), Created = DateTime.UtcNow,
-        PartnerID = number(f["partner_id"]), VariantID = number(f["variant_id"]), Credits = (int)catalog["SignupCredits"],
+        PartnerID = number(f["partner_id"]), VariantID = number(f["variant_id"]), LaunchUrl = f["launch_url"], Credits = (int)catalog["SignupCredits"],
     };
     store.Data.Accounts.Add(account);
     return account;

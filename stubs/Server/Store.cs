@@ -23,6 +23,7 @@ namespace Server
         public DateTime Created;
         public long PartnerID;
         public long VariantID;
+        public string LaunchUrl;
         public int Credits;
         /// <summary>
         /// The account's settings as the back end holds them (VideoQuality, AutoDownload, OffPeak),

@@ -122,15 +122,11 @@ namespace ZendaNex.Tests
         });
 
         [Fact]
-        public void RecordingWithASpecialOfferShowsTheOfferAndSkippingItRecords()
+        public void RecordingAfterASpecialOfferLinkShowsTheOfferAndSkippingItRecords()
         {
             var email = Phone.SignIn();
             Phone.WaitFor("Got it", 5); // the back end's welcome to a new account
-            go("show");
-            // Nothing in this version sets the launch data (its launch step is not here); set as
-            // that step would.
-            LaunchData.SpecialOfferID = 1;
-            LaunchData.HasSpecialOffer = true;
+            go("open peltarel://home?offer_id=1");
             // A store without the trial: the offer's other choice is then to skip it.
             var trial = BillingClient.TestStore.Products.Single(p => p.Sku == "plan_basic_trial");
             BillingClient.TestStore.Products.Remove(trial);
