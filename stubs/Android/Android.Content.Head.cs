@@ -170,9 +170,13 @@ namespace Android.Content
 
         public virtual Java.IO.File GetExternalFilesDir(string type) => directory(type == null ? "external/files" : "external/files/" + type);
 
-        public virtual Java.IO.File[] GetExternalFilesDirs(string type) => new[] { GetExternalFilesDir(type) };
+        public virtual Java.IO.File[] GetExternalFilesDirs(string type) => withSdCard(GetExternalFilesDir(type), type == null ? "files" : "files/" + type);
 
-        public virtual Java.IO.File[] GetExternalMediaDirs() => new[] { directory("external/media") };
+        public virtual Java.IO.File[] GetExternalMediaDirs() => withSdCard(directory("external/media"), "media");
+
+        /// <summary>A folder on the phone, then its twin on the SD card while the card is in.</summary>
+        private static Java.IO.File[] withSdCard(Java.IO.File phone, string relative) =>
+            Android.OS.Environment.SdCardMounted ? new[] { phone, directory("sdcard/" + relative) } : new[] { phone };
 
         public virtual Java.IO.File GetDir(string name, FileCreationMode mode) => directory("app_" + name);
 
@@ -275,6 +279,11 @@ namespace Android.Content
         /// </summary>
         public virtual void SendBroadcast(Intent intent)
         {
+            // The system's storage broadcasts tell of the SD card going in or coming out.
+            if (intent.Action == Intent.ActionMediaMounted || intent.Action == Intent.ActionMediaUnmounted)
+            {
+                Android.OS.Environment.SdCardMounted = intent.Action == Intent.ActionMediaMounted;
+            }
             List<(BroadcastReceiver receiver, Context context)> targets;
             lock (receivers)
             {

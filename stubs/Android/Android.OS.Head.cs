@@ -1,5 +1,5 @@
 // Stand-in for the Android.OS API the Android head calls: Looper/Handler (a working message loop),
-// Bundle, Build, Environment, StatFs, BatteryManager.
+// Bundle, Build, Environment (with an SD card that goes in and out), StatFs, BatteryManager.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -245,7 +245,18 @@ namespace Android.OS
 
         public static string GetExternalStorageState(Java.IO.File path) => path != null && Directory.Exists(path.AbsolutePath) ? MediaMounted : MediaRemoved;
 
-        public static bool InvokeIsExternalStorageRemovable(Java.IO.File path) => false;
+        /// <summary>
+        /// Whether the SD card is in: the system's MEDIA_MOUNTED broadcast puts it in and
+        /// MEDIA_UNMOUNTED takes it out (Context.SendBroadcast). While it is in, the app's external
+        /// files and media folders have a second, removable one on it (Context); its files stay in
+        /// SdCardRoot when it is out.
+        /// </summary>
+        public static bool SdCardMounted { get; set; }
+
+        public static string SdCardRoot => Path.GetFullPath(Path.Combine(Android.Content.Context.DataRoot, "sdcard"));
+
+        public static bool InvokeIsExternalStorageRemovable(Java.IO.File path) =>
+            path != null && Path.GetFullPath(path.AbsolutePath + "/").StartsWith(SdCardRoot + "/", StringComparison.Ordinal);
 
         public static bool IsExternalStorageRemovable => false;
 

@@ -1,5 +1,7 @@
 // Stand-in for the back end's image and recording files: tiny PNGs and MP4 files made on request.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -103,15 +105,33 @@ namespace Server
         }
 
         /// <summary>
-        /// The recording's tags as its files carry them (udta/meta/ilst): the title, and the PLVF
-        /// mark of a recording.
+        /// The recording's tags as its files carry them (udta/meta/ilst): the title, the PLVF mark
+        /// of a recording and its own tags by name: an item's four letters (the season and episode,
+        /// tvsn and tves, as numbers) or the name of a com.apple.iTunes "----" box.
         /// </summary>
-        static byte[] recordingTags(string title)
+        static byte[] recordingTags(string title, IDictionary<string, string> tags)
         {
             static byte[] data(string text) => boxed("data", new byte[] { 0, 0, 0, 1, 0, 0, 0, 0 }, Encoding.UTF8.GetBytes(text));
             var version = new byte[4];
-            var ilst = boxed("ilst", boxed("\u00A9nam", data(title ?? string.Empty)),
-                boxed("----", boxed("mean", version, Encoding.ASCII.GetBytes("com.apple.iTunes")), boxed("name", version, Encoding.ASCII.GetBytes("PLVF")), data("1")));
+            byte[] dash(string name, string value) => boxed("----", boxed("mean", version, Encoding.ASCII.GetBytes("com.apple.iTunes")),
+                boxed("name", version, Encoding.ASCII.GetBytes(name)), data(value));
+            var items = new MemoryStream();
+            items.Write(boxed("\u00A9nam", data(title ?? string.Empty)));
+            items.Write(dash("PLVF", "1"));
+            foreach (var tag in tags ?? new Dictionary<string, string>())
+            {
+                if (tag.Value == null)
+                    continue;
+                if (tag.Key == "tvsn" || tag.Key == "tves")
+                {
+                    var number = new MemoryStream();
+                    writeBE(number, uint.Parse(tag.Value, CultureInfo.InvariantCulture));
+                    items.Write(boxed(tag.Key, boxed("data", new byte[] { 0, 0, 0, 0x15, 0, 0, 0, 0 }, number.ToArray())));
+                }
+                else
+                    items.Write(tag.Key.Length == 4 ? boxed(tag.Key, data(tag.Value)) : dash(tag.Key, tag.Value));
+            }
+            var ilst = boxed("ilst", items.ToArray());
             var hdlr = boxed("hdlr", new byte[8], Encoding.ASCII.GetBytes("mdirappl"), new byte[9]);
             return boxed("meta", version, hdlr, ilst);
         }
@@ -120,7 +140,7 @@ namespace Server
         /// An MP4 file (ftyp, moov with the movie header of the given length and the recording's
         /// tags, mdat with the title).
         /// </summary>
-        public static byte[] Mp4(string title, long durationSeconds)
+        public static byte[] Mp4(string title, long durationSeconds, IDictionary<string, string> tags = null)
         {
             var ftyp = new MemoryStream();
             ftyp.Write(Encoding.ASCII.GetBytes("isom"));
@@ -141,7 +161,7 @@ namespace Server
             writeBE(mvhd, 1);                                  // next track id
             var moov = new MemoryStream();
             box(moov, "mvhd", mvhd.ToArray());
-            box(moov, "udta", recordingTags(title));
+            box(moov, "udta", recordingTags(title, tags));
 
             var file = new MemoryStream();
             box(file, "ftyp", ftyp.ToArray());

@@ -153,6 +153,18 @@ IResult signIn(Account a)
     return ok(restUser(a, token, session.Expires));
 }
 
+// A recording's MP4 file, tagged with its own details (from its library item and its catalog entry)
+// as the app reads them from a download.
+byte[] recordingFile(JsonObject e)
+{
+    var node = items.GetValueOrDefault((string)e["ContentID"] ?? string.Empty);
+    return Media.Mp4((string)e["Title"], (long)e["Duration"] / 1000, new Dictionary<string, string>
+    {
+        ["\u00A9cmt"] = (string)e["Description"], ["tvsh"] = (string)e["Series"], ["tvsn"] = (string)node?["Season"], ["tves"] = (string)node?["Episode"],
+        ["Browsepath"] = (string)e["BrowsePath"], ["AirDate"] = (string)e["AirDate"], ["RecordingTimestamp"] = e["Recorded"].GetValue<DateTime>().ToString("o"),
+    });
+}
+
 // Recording: the head of an account's queue records for RecordSeconds, then moves to the library
 // and a notification tells of it.
 void advance(Account a)
@@ -180,7 +192,7 @@ void advance(Account a)
         recording["Updated"] = done;
         recording["Expires"] = done.AddDays(freeStorageDays);
         recording["Deletable"] = true;
-        recording["ExpectedFileLength"] = Media.Mp4((string)recording["Title"], (long)recording["Duration"] / 1000).Length;
+        recording["ExpectedFileLength"] = recordingFile(recording).Length;
         a.Library.Add(recording);
         a.Notifications.Add(new JsonObject
         {
@@ -560,7 +572,7 @@ wsa.MapGet("/account", (HttpContext c) => signedIn(c, a =>
         ["Globals"] = new { FreeStorageDays = freeStorageDays, CapacityWarn = 80, MaxCapacity = 100 },
         ["Partner"] = new { ID = a.PartnerID, Name = (string)catalog["PartnerNames"][a.PartnerID.ToString(CultureInfo.InvariantCulture)] },
         ["ProductTypes"] = new { Consumables = (int)catalog["ProductType"], Subscriptions = (int)catalog["ProductType"] },
-        ["UsesTrials"] = true, ["UsesSubscriptions"] = true, ["UsesConsumables"] = true, ["PendingEmailVerifyFreeCredits"] = 0,
+        ["UsesTrials"] = true, ["UsesSubscriptions"] = true, ["UsesConsumables"] = true, ["PendingEmailVerifyFreeCredits"] = a.PendingEmailVerifyFreeCredits,
         ["CreditsPerVideoQuality"] = catalog["CreditsPerVideoQuality"], ["Subscription"] = new JsonObject(), ["Config"] = a.Config,
     };
     // The server's actions (catalog.json "ServerActions", e.g. a dialog) go with an account's first
@@ -767,7 +779,7 @@ wsa.MapGet("/library/{id}/file", (string id) =>
     lock (store.Gate)
     {
         var entry = store.Data.Accounts.Select(a => recording(a, id)).FirstOrDefault(e => e != null);
-        return entry == null ? Results.NotFound() : Results.File(Media.Mp4((string)entry["Title"], (long)entry["Duration"] / 1000), "video/mp4", id + ".mp4", enableRangeProcessing: true);
+        return entry == null ? Results.NotFound() : Results.File(recordingFile(entry), "video/mp4", id + ".mp4", enableRangeProcessing: true);
     }
 });
 wsa.MapGet("/library/{id}/image/{size}", (string id, string size) =>

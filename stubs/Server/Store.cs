@@ -29,6 +29,11 @@ namespace Server
         /// which the app applies at each account refresh: none until set (in the --data file).
         /// </summary>
         public JsonObject Config = new JsonObject();
+        /// <summary>
+        /// The free credits the account gets once it verifies its e-mail (0 unless set in the --data
+        /// file): the app offers the verification when it has too few credits to record.
+        /// </summary>
+        public int PendingEmailVerifyFreeCredits;
         public DateTime? ResetRequested;
         public List<string> Redeemed = new List<string>();
         public List<JsonObject> Queue = new List<JsonObject>();

@@ -83,6 +83,9 @@ namespace ZendaNex.Tests
                 Phone.Do("tap deviceButton");
                 Assert.Contains("Label \"11:00\"", cloud);
                 Assert.Contains("Label \"11:00\"", Phone.WaitFor("Label \"11:00\"", 10));
+                // Its details there tell the day it was recorded, as the file's tags do.
+                var recorded = "Recorded: " + item.Recorded.ToLocalTime().ToString("d");
+                Assert.Contains(recorded, Phone.Do("tap " + item.Title));
             }
             finally
             {
@@ -281,6 +284,22 @@ namespace ZendaNex.Tests
             Phone.Do("broadcast android.intent.action.MEDIA_MOUNTED");
 
             Assert.Contains(title, until(() => Phone.On(_ => cloud.Library.LocalItems.Select(i => i.Title).ToList()), t => t.Contains(title), 10));
+            // The card that went in is removable storage: Settings > Download Options offers it
+            // (job 27), and its choice stands until the card is out.
+            Phone.Do("tap accountButton");
+            Assert.Contains("[sdCardSwitch] Switch off", Phone.Do("tap Download Options"));
+            try
+            {
+                Phone.Do("tap sdCardSwitch");
+                Phone.Do("back");
+                Assert.Contains("[sdCardSwitch] Switch on", Phone.Do("tap Download Options"));
+                Assert.Equal(DownloadLocation.SDCard, service<IUserStoreService>().GetDownloadLocation());
+            }
+            finally
+            {
+                Phone.Do("tap sdCardSwitch");
+                Phone.Do("broadcast android.intent.action.MEDIA_UNMOUNTED");
+            }
         }
     }
 }

@@ -101,6 +101,9 @@ namespace ZendaNex.Tests
             Phone.Do("type txtPassword secret1");
             Phone.Do("type txtConfirmPassword secret1");
             Phone.Do("tap btnCreateAccount");
+            // The store's purchase sheet for the trial: the user closes it without paying.
+            Assert.Contains("Label \"7.99 USD\"", Phone.WaitFor("Label \"Basic Plan Trial\""));
+            Phone.Do("tap Cancel");
             Phone.WaitFor("[mainPage] Page ZendaNex.Main");
 
             var saved = BackEnd.Saved().Data;
@@ -121,6 +124,30 @@ namespace ZendaNex.Tests
             Assert.DoesNotContain("RegisterNew_TrialInfo", screen);
         });
 
+        /// <summary>Opens Science's Deep Sea and taps Record.</summary>
+        static void recordDeepSea()
+        {
+            go("tap discoverButton");
+            var home = go("tap discoverButton");
+            go("tap " + Regex.Match(home.Substring(home.IndexOf("[channelsView]")), "#\\d+").Value);
+            go("tap Science");
+            go("tap Deep Sea");
+            go("tap recordButton");
+        }
+
+        [Fact]
+        public void RecordingWithNoCreditsAndAnUnverifiedEmailOffersTheVerificationsCredits()
+        {
+            Assert.True(Phone.On(_ => accounts.SignInAsync(BackEnd.Unverified, "secret1", null, 0, 0)).Result);
+            Phone.WaitFor("Got it", 5);
+            go("show");
+            recordDeepSea();
+
+            var offer = Phone.WaitFor("RegisterNew_VerifyEmail");
+            Assert.Contains("click the verify link to redeem your 3 free recording credits.", offer);
+            Assert.Empty(queue(BackEnd.Unverified));
+        }
+
         [Fact]
         public void RecordingWithASpecialOfferShowsTheOfferAndSkippingItRecords()
         {
@@ -136,12 +163,7 @@ namespace ZendaNex.Tests
             BillingClient.TestStore.Products.Remove(trial);
             try
             {
-                go("tap discoverButton");
-                var home = go("tap discoverButton");
-                go("tap " + Regex.Match(home.Substring(home.IndexOf("[channelsView]")), "#\\d+").Value);
-                go("tap Science");
-                go("tap Deep Sea");
-                go("tap recordButton");
+                recordDeepSea();
                 var offer = Phone.WaitFor("RegisterNew_SpecialOffer");
                 Assert.Contains("Label \"Welcome offer\"", offer);
                 Assert.Contains("Label \"Start your plan today.\"", offer);

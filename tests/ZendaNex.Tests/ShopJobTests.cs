@@ -66,7 +66,10 @@ namespace ZendaNex.Tests
             Assert.Contains("Label \"30 Credits for 11.99 USD\"", packs);
 
             Phone.Do("tap #1");
-            var screen = Phone.Do("tap continueBtn");
+            // The store's purchase sheet: the user closes it without paying.
+            var sheet = Phone.Do("tap continueBtn");
+            Assert.Contains("Dialog\n  Label \"10 Credits\"\n  Label \"4.99 USD\"\n  Button \"Cancel\"", sheet);
+            var screen = Phone.Do("tap Cancel");
             Assert.DoesNotContain("[productsList]", screen);
             Assert.DoesNotContain("Label \"Error\"", screen);
             Assert.False(Phone.On(_ => cloud.Products.IsLoading));
@@ -139,6 +142,29 @@ namespace ZendaNex.Tests
             Assert.Contains("[headerLabel] Label \"Your cloud recorder is ready\"", screen);
 
             Assert.DoesNotContain("serverDialogPopup", closeDialogs(screen));
+        }
+
+        [Fact]
+        public void AServerDialogsBuyShowsTheStoresSheetAndCancelEndsThePurchase()
+        {
+            Phone.SignIn();
+            closeDialogs(Phone.WaitFor("Got it", 5));
+            var dialog = Phone.On(_ => ActivatorUtilities.CreateInstance<ServerDialog>(Host.Services));
+            var logged = Phone.On(_ => Logger.GetLog()).Length;
+            try
+            {
+                Phone.On(_ => { dialog.Show("{\"title\":\"Credits\",\"buttons\":[{\"text\":\"Buy 10\",\"type\":\"BuyPID\",\"data\":\"credits_10\"}]}"); return 0; });
+                Phone.WaitFor("Buy 10");
+                Assert.Contains("Label \"4.99 USD\"", Phone.Do("tap Buy 10"));
+
+                var screen = Phone.Do("tap Cancel");
+                Assert.DoesNotContain("Dialog", screen);
+                Assert.DoesNotContain("Exception", Phone.On(_ => Logger.GetLog()).Substring(logged));
+            }
+            finally
+            {
+                Phone.On(_ => { dialog.Dispose(); return 0; });
+            }
         }
 
         [Fact]

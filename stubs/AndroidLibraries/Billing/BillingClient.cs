@@ -1,7 +1,7 @@
 // Stand-in for the Play Billing client (Android.BillingClient.Api): a Play Store that lists the
-// products of its catalog (products.json beside this file) and where the user never pays (every
-// purchase ends "user cancelled"); only a test's own call to BillingClient.TestStore may change
-// that.
+// products of its catalog (products.json beside this file) and where the user never pays (its
+// purchase sheet only closes: "user cancelled"); only a test's own call to BillingClient.TestStore
+// may change that.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -231,8 +231,10 @@ namespace Android.BillingClient.Api
             }
 
             /// <summary>
-            /// The purchase screen: the user does not pay unless a test has set the store to
-            /// complete purchases.
+            /// The purchase screen: the Play Store's sheet over the activity (the product, its price,
+            /// Cancel); the user does not pay, so closing it (Cancel or back) answers "user
+            /// cancelled". A test that set the store to complete purchases gets the purchase
+            /// instead. Either answer comes after the launch has returned, as the store's does.
             /// </summary>
             public override BillingResult LaunchBillingFlow(Activity activity, BillingFlowParams @params)
             {
@@ -247,11 +249,19 @@ namespace Android.BillingClient.Api
                     {
                         TestStore.Owned.Add(purchase);
                     }
-                    listener?.Invoke(new BillingResult(BillingResponseCode.Ok, string.Empty), new List<Purchase> { purchase });
+                    new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
+                        listener?.Invoke(new BillingResult(BillingResponseCode.Ok, string.Empty), new List<Purchase> { purchase }));
                 }
                 else
                 {
-                    listener?.Invoke(new BillingResult(BillingResponseCode.UserCancelled, "The purchase was not completed"), null);
+                    var sheet = new AlertDialog.Builder(activity)
+                        .SetTitle(@params.SkuDetails.Title)
+                        .SetMessage(@params.SkuDetails.Price)
+                        .SetNegativeButton("Cancel", (s, e) => { })
+                        .Create();
+                    sheet.DismissEvent += (s, e) =>
+                        listener?.Invoke(new BillingResult(BillingResponseCode.UserCancelled, "The purchase was not completed"), null);
+                    sheet.Show();
                 }
                 return new BillingResult(BillingResponseCode.Ok, string.Empty);
             }

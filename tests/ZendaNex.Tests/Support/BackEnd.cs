@@ -25,6 +25,12 @@ namespace ZendaNex.Tests
         /// <summary>A server whose recordings finish as soon as they are queued.</summary>
         public static BackEnd Instant => instant.Value;
 
+        /// <summary>
+        /// An account (password secret1) the servers start with in their --data file: no credits,
+        /// and free credits waiting for its e-mail's verification.
+        /// </summary>
+        public const string Unverified = "unverified@example.com";
+
         /// <summary>The standard server's base URL, ending in "/".</summary>
         public static string Url => Standard.BaseUrl;
 
@@ -67,6 +73,13 @@ namespace ZendaNex.Tests
                 File.Delete(dataFile);
                 File.Delete(dataFile + ".catalog");
             };
+            var seeded = new Server.Store(dataFile);
+            seeded.Data.Accounts.Add(new Server.Account
+            {
+                ID = seeded.Data.NextID++, Email = Unverified, Name = "Uma", Salt = "salt", PasswordHash = Server.Store.Hash("salt", "secret1"),
+                AuthToken = Server.Store.NewToken(64), Created = DateTime.UtcNow, PendingEmailVerifyFreeCredits = 3,
+            });
+            seeded.Save();
             var entry = typeof(Server.Store).Assembly.EntryPoint;
             new Thread(() => entry.Invoke(null, new object[] { args })) { IsBackground = true }.Start();
             using var http = new HttpClient();
