@@ -1,8 +1,10 @@
-// Stand-in for Android.Runtime (Xamarin.Android's JNI runtime): no Java here, a JNI call answers
-// its default (null handle, 0, false).
+// Stand-in for Android.Runtime (Xamarin.Android's JNI runtime): no Java here; a JNI call on a
+// class or object of a replaced Java library reaches its replacement (Java.Interop.JniObjects), any
+// other answers its default (null handle, 0, false).
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using Java.Interop;
 
 namespace Android.Runtime
@@ -54,8 +56,8 @@ namespace Android.Runtime
 
 	public partial struct JValue
 	{
-		readonly long value;
-		readonly double real;
+		internal readonly long value;
+		internal readonly double real;
 
 		public JValue (IntPtr value) { this.value = (long) value; real = 0; }
 		public JValue (bool value) { this.value = value ? 1 : 0; real = 0; }
@@ -76,31 +78,37 @@ namespace Android.Runtime
 
 	public static partial class JNIEnv
 	{
-		public static IntPtr FindClass (string classname) => IntPtr.Zero;
-		public static IntPtr FindClass (string classname, ref IntPtr cachedJniClassHandle) => cachedJniClassHandle;
-		public static IntPtr GetObjectClass (IntPtr jobject) => IntPtr.Zero;
-		public static string? GetClassNameFromInstance (IntPtr jobject) => null;
-		public static bool IsInstanceOf (IntPtr jobject, IntPtr jclass) => false;
+		public static IntPtr FindClass (string classname) => JniObjects.ToHandle (JniObjects.FindClass (classname));
+		public static IntPtr FindClass (string classname, ref IntPtr cachedJniClassHandle) => cachedJniClassHandle != IntPtr.Zero ? cachedJniClassHandle : (cachedJniClassHandle = FindClass (classname));
+		public static IntPtr GetObjectClass (IntPtr jobject) => JniObjects.FromHandle (jobject) is object o && !(o is Java.Lang.Object) ? JniObjects.ToHandle (o.GetType ()) : IntPtr.Zero;
+		public static string? GetClassNameFromInstance (IntPtr jobject) => JniObjects.FromHandle (jobject)?.GetType ().GetCustomAttribute<JavaClassAttribute> ()?.Name;
+		public static bool IsInstanceOf (IntPtr jobject, IntPtr jclass) => JniObjects.FromHandle (jclass) is Type type && type.IsInstanceOfType (JniObjects.FromHandle (jobject));
 
 		public static IntPtr NewGlobalRef (IntPtr jobject) => jobject;
 		public static void DeleteGlobalRef (IntPtr jobject) { }
-		public static void DeleteLocalRef (IntPtr jobject) { }
+		public static void DeleteLocalRef (IntPtr jobject) => JniObjects.Release (jobject);
 
-		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => IntPtr.Zero;
-		public static IntPtr GetStaticMethodID (IntPtr jclass, string name, string signature) => IntPtr.Zero;
-		public static IntPtr GetStaticFieldID (IntPtr jclass, string name, string signature) => IntPtr.Zero;
-		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) => IntPtr.Zero;
+		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => JniObjects.GetMethodID (name, signature);
+		public static IntPtr GetStaticMethodID (IntPtr jclass, string name, string signature) => JniObjects.GetMethodID (name, signature);
+		public static IntPtr GetStaticFieldID (IntPtr jclass, string name, string signature) => JniObjects.GetMethodID (name, signature);
+		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) => JniObjects.GetStaticField (JniObjects.FromHandle (jclass) as Type, JniObjects.Method (jfieldID).Name);
 
 		public static IntPtr ToLocalJniHandle (IJavaObject? value) => value == null ? IntPtr.Zero : value.Handle;
 
-		public static IntPtr NewString (string? text) => IntPtr.Zero;
+		public static IntPtr NewString (string? text) => JniObjects.ToHandle (text);
 
-		// The handle of a Java string; with no Java here none holds text.
-		public static string? GetString (IntPtr value, JniHandleOwnership transfer) => null;
+		// The text of a Java string's handle (a replaced library's); no other handle holds text.
+		public static string? GetString (IntPtr value, JniHandleOwnership transfer)
+		{
+			var text = JniObjects.FromHandle (value) as string;
+			if (transfer == JniHandleOwnership.TransferLocalRef)
+				JniObjects.Release (value);
+			return text;
+		}
 
-		public static IntPtr StartCreateInstance (string jniClassName, string constructorSignature, params JValue [] constructorParameters) => IntPtr.Zero;
-		public static IntPtr StartCreateInstance (IntPtr jclass, IntPtr constructorId, params JValue [] constructorParameters) => IntPtr.Zero;
-		public static unsafe IntPtr StartCreateInstance (IntPtr jclass, IntPtr constructorId, JValue* constructorParameters) => IntPtr.Zero;
+		public static IntPtr StartCreateInstance (string jniClassName, string constructorSignature, params JValue [] constructorParameters) => create (JniObjects.FindClass (jniClassName), constructorSignature, constructorParameters);
+		public static IntPtr StartCreateInstance (IntPtr jclass, IntPtr constructorId, params JValue [] constructorParameters) => create (JniObjects.FromHandle (jclass) as Type, JniObjects.Method (constructorId).Signature, constructorParameters);
+		public static unsafe IntPtr StartCreateInstance (IntPtr jclass, IntPtr constructorId, JValue* constructorParameters) => JniObjects.Create (JniObjects.FromHandle (jclass) as Type, JniObjects.Method (constructorId).Signature, (JniArgumentValue*) constructorParameters);
 		public static IntPtr StartCreateInstance (Type type, string jniCtorSignature, params JValue [] constructorParameters) => IntPtr.Zero;
 		public static unsafe IntPtr StartCreateInstance (Type type, string jniCtorSignature, JValue* constructorParameters) => IntPtr.Zero;
 		public static void FinishCreateInstance (IntPtr instance, string jniCtorSignature, params JValue [] constructorParameters) { }
@@ -108,29 +116,48 @@ namespace Android.Runtime
 		public static void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr constructorId, params JValue [] constructorParameters) { }
 		public static unsafe void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr constructorId, JValue* constructorParameters) { }
 
-		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod) { }
-		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { }
-		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { }
-		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) => false;
-		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => false;
-		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod) => 0;
-		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
-		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod) => 0;
-		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
+		static unsafe IntPtr create (Type? type, string signature, JValue [] parameters)
+		{
+			fixed (JValue* p = parameters)
+				return JniObjects.Create (type, signature, (JniArgumentValue*) p);
+		}
+
+		// A call by method id: the method of the object's (or, static, the class's) replacement.
+		static unsafe long call (IntPtr target, bool isStatic, IntPtr jmethod, JValue* parms)
+		{
+			var (name, signature) = JniObjects.Method (jmethod);
+			return JniObjects.Result (JniObjects.Call (target, isStatic, name, signature, (JniArgumentValue*) parms));
+		}
+
+		static unsafe long call (IntPtr target, IntPtr jmethod, JValue [] parms)
+		{
+			fixed (JValue* p = parms)
+				return call (target, false, jmethod, p);
+		}
+
+		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod) => call (jobject, false, jmethod, null);
+		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => call (jobject, false, jmethod, parms);
+		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => call (jobject, jmethod, parms);
+		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) => call (jobject, false, jmethod, null) != 0;
+		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => call (jobject, false, jmethod, parms) != 0;
+		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod) => (int) call (jobject, false, jmethod, null);
+		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => (int) call (jobject, false, jmethod, parms);
+		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod) => call (jobject, false, jmethod, null);
+		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => call (jobject, false, jmethod, parms);
 		public static float CallFloatMethod (IntPtr jobject, IntPtr jmethod) => 0;
 		public static double CallDoubleMethod (IntPtr jobject, IntPtr jmethod) => 0;
-		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) => IntPtr.Zero;
-		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
-		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => IntPtr.Zero;
+		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) => new IntPtr (call (jobject, false, jmethod, null));
+		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => new IntPtr (call (jobject, false, jmethod, parms));
+		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => new IntPtr (call (jobject, jmethod, parms));
 
-		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) { }
-		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { }
-		public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => 0;
+		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => call (jobject, false, jmethod, null);
+		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => call (jobject, false, jmethod, parms);
+		public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => (int) call (jobject, false, jmethod, null);
 		public static float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => 0;
-		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => IntPtr.Zero;
+		public static unsafe IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => new IntPtr (call (jobject, false, jmethod, null));
 
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod) => IntPtr.Zero;
-		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
+		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod) => new IntPtr (call (jclass, true, jmethod, null));
+		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => new IntPtr (call (jclass, true, jmethod, parms));
 
 		// Arrays: a managed array goes to Java as a null handle, and a null handle comes back as no array.
 		public static IntPtr NewArray<T> (T []? array) => IntPtr.Zero;

@@ -1,5 +1,6 @@
-// Stand-in for Java.Interop (JNI references, argument values, peer members): no Java here, every
-// call answers its default.
+// Stand-in for Java.Interop (JNI references, argument values, peer members): no Java here; a call
+// on a class or object of a replaced Java library reaches its replacement (JniObjects), any other
+// answers its default.
 using System;
 
 namespace Java.Interop
@@ -17,8 +18,8 @@ namespace Java.Interop
 
 	public partial struct JniArgumentValue
 	{
-		readonly long value;
-		readonly double real;
+		internal readonly long value;
+		internal readonly double real;
 
 		public JniArgumentValue (IntPtr value) { this.value = (long) value; real = 0; }
 		public JniArgumentValue (bool value) { this.value = value ? 1 : 0; real = 0; }
@@ -35,12 +36,17 @@ namespace Java.Interop
 
 	public partial class JniType
 	{
+		readonly string name;
+
 		public JniType (string name)
 		{
+			this.name = name;
 		}
 
-		// No Java class is loaded here, so the class reference stays null.
-		public JniObjectReference PeerReference => default;
+		// Only a replaced Java library's classes are loaded here; any other class reference stays null.
+		public JniObjectReference PeerReference => new JniObjectReference (JniObjects.ToHandle (JniObjects.FindClass (name)));
+
+		internal Type? Class => JniObjects.FindClass (name);
 	}
 
 	public partial class JniPeerMembers
@@ -64,40 +70,56 @@ namespace Java.Interop
 
 		public partial class JniInstanceMethods
 		{
-			internal JniInstanceMethods (JniPeerMembers members) { }
+			readonly JniPeerMembers members;
 
-			public unsafe JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters) => default;
+			internal JniInstanceMethods (JniPeerMembers members) { this.members = members; }
+
+			public unsafe JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters) => new JniObjectReference (JniObjects.Create (members.JniPeerType.Class, constructorSignature, parameters));
 			public unsafe void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) { }
 
-			public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-			public unsafe bool InvokeVirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe int InvokeVirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			unsafe long call (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+			{
+				var (name, signature) = JniObjects.Member (encodedMember);
+				return JniObjects.Result (JniObjects.Call (self.PeerReference.Handle, false, name, signature, parameters));
+			}
+
+			public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => call (encodedMember, self, parameters);
+			public unsafe bool InvokeVirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => call (encodedMember, self, parameters) != 0;
+			public unsafe int InvokeVirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (int) call (encodedMember, self, parameters);
+			public unsafe long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => call (encodedMember, self, parameters);
 			public unsafe double InvokeVirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => new JniObjectReference (new IntPtr (call (encodedMember, self, parameters)));
 
-			public unsafe void InvokeAbstractVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-			public unsafe bool InvokeAbstractBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe int InvokeAbstractInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe long InvokeAbstractInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe void InvokeAbstractVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => call (encodedMember, self, parameters);
+			public unsafe bool InvokeAbstractBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => call (encodedMember, self, parameters) != 0;
+			public unsafe int InvokeAbstractInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (int) call (encodedMember, self, parameters);
+			public unsafe long InvokeAbstractInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => call (encodedMember, self, parameters);
+			public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => new JniObjectReference (new IntPtr (call (encodedMember, self, parameters)));
 
-			public unsafe void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-			public unsafe bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe int InvokeNonvirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe long InvokeNonvirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
-			public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => default;
+			public unsafe void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => call (encodedMember, self, parameters);
+			public unsafe bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => call (encodedMember, self, parameters) != 0;
+			public unsafe int InvokeNonvirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (int) call (encodedMember, self, parameters);
+			public unsafe long InvokeNonvirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => call (encodedMember, self, parameters);
+			public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => new JniObjectReference (new IntPtr (call (encodedMember, self, parameters)));
 		}
 
 		public partial class JniStaticMethods
 		{
-			internal JniStaticMethods (JniPeerMembers members) { }
+			readonly JniPeerMembers members;
 
-			public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) { }
-			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) => default;
-			public unsafe int InvokeInt32Method (string encodedMember, JniArgumentValue* parameters) => default;
-			public unsafe long InvokeInt64Method (string encodedMember, JniArgumentValue* parameters) => default;
-			public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => default;
+			internal JniStaticMethods (JniPeerMembers members) { this.members = members; }
+
+			unsafe long call (string encodedMember, JniArgumentValue* parameters)
+			{
+				var (name, signature) = JniObjects.Member (encodedMember);
+				return JniObjects.Result (JniObjects.Call (members.JniPeerType.PeerReference.Handle, true, name, signature, parameters));
+			}
+
+			public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) => call (encodedMember, parameters);
+			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) => call (encodedMember, parameters) != 0;
+			public unsafe int InvokeInt32Method (string encodedMember, JniArgumentValue* parameters) => (int) call (encodedMember, parameters);
+			public unsafe long InvokeInt64Method (string encodedMember, JniArgumentValue* parameters) => call (encodedMember, parameters);
+			public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => new JniObjectReference (new IntPtr (call (encodedMember, parameters)));
 		}
 
 		public partial class JniInstanceFields
@@ -112,9 +134,11 @@ namespace Java.Interop
 
 		public partial class JniStaticFields
 		{
-			internal JniStaticFields (JniPeerMembers members) { }
+			readonly JniPeerMembers members;
 
-			public JniObjectReference GetObjectValue (string encodedMember) => default;
+			internal JniStaticFields (JniPeerMembers members) { this.members = members; }
+
+			public JniObjectReference GetObjectValue (string encodedMember) => new JniObjectReference (JniObjects.GetStaticField (members.JniPeerType.Class, JniObjects.Member (encodedMember).Name));
 		}
 	}
 

@@ -1,5 +1,6 @@
 // Stand-in for Java.Lang (Object, Throwable, Enum, boxed numbers) of Xamarin.Android: a peer holds
-// a handle, which stays null with no Java here.
+// a handle, which stays null with no Java here, but for the objects of a replaced Java library and
+// the managed peers handed to it (Java.Interop.JniObjects).
 using System;
 using Android.Runtime;
 using Java.Interop;
@@ -11,9 +12,12 @@ namespace Java.Lang
 		static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Object", typeof (Object));
 
 		IntPtr handle;
+		// Made in managed code (not a peer of a handle), so it gets a handle of its own when read.
+		readonly bool managed;
 
 		public Object ()
 		{
+			managed = true;
 		}
 
 		public Object (IntPtr handle, JniHandleOwnership transfer)
@@ -21,9 +25,9 @@ namespace Java.Lang
 			SetHandle (handle, transfer);
 		}
 
-		public IntPtr Handle => handle;
+		public IntPtr Handle => handle != IntPtr.Zero || !managed ? handle : (handle = JniObjects.PeerHandle (this));
 
-		public JniObjectReference PeerReference => new JniObjectReference (handle);
+		public JniObjectReference PeerReference => new JniObjectReference (Handle);
 
 		public virtual JniPeerMembers JniPeerMembers => _members;
 
@@ -36,11 +40,12 @@ namespace Java.Lang
 			handle = value;
 		}
 
-		// Every handle here is null (no Java objects exist), and a null handle is no object.
+		// Only a replaced Java library's objects and the peers handed to it have handles; a null
+		// handle is no object.
 		public static T? GetObject<T> (IntPtr handle, JniHandleOwnership transfer)
 			where T : class
 		{
-			return null;
+			return JniObjects.GetObject (handle, typeof (T)) as T;
 		}
 
 		public static T? GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer)

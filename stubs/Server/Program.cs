@@ -23,6 +23,8 @@ var store = new Store(builder.Configuration["data"]);
 Sealed.PrivateKeyHex = (string)catalog["AccessInfoPrivateKey"];
 int recordSeconds = (int)catalog["RecordSeconds"];
 int freeStorageDays = (int)catalog["FreeStorageDays"];
+// --file-rate N: a recording's file goes out at N bytes a second (a slow line), else at once.
+int fileRate = int.TryParse(builder.Configuration["file-rate"], out var rate) ? rate : 0;
 
 // Every catalog entry by ID, with its channel and browse path filled in.
 var items = new Dictionary<string, JsonObject>();
@@ -762,13 +764,29 @@ wsa.MapDelete("/library/{ids}", (HttpContext c, string ids) => signedIn(c, a =>
     store.Save();
     return ok();
 }));
-wsa.MapGet("/library/{id}/file", (string id) =>
+wsa.MapGet("/library/{id}/file", (HttpContext c, string id) =>
 {
+    byte[] file;
     lock (store.Gate)
     {
         var entry = store.Data.Accounts.Select(a => recording(a, id)).FirstOrDefault(e => e != null);
-        return entry == null ? Results.NotFound() : Results.File(Media.Mp4((string)entry["Title"], (long)entry["Duration"] / 1000), "video/mp4", id + ".mp4", enableRangeProcessing: true);
+        if (entry == null)
+            return Results.NotFound();
+        file = Media.Mp4((string)entry["Title"], (long)entry["Duration"] / 1000);
     }
+    if (fileRate <= 0)
+        return Results.File(file, "video/mp4", id + ".mp4", enableRangeProcessing: true);
+    c.Response.ContentLength = file.Length;
+    return Results.Stream(async body =>
+    {
+        for (var sent = 0; sent < file.Length; sent += fileRate)
+        {
+            await body.WriteAsync(file.AsMemory(sent, Math.Min(fileRate, file.Length - sent)));
+            await body.FlushAsync();
+            if (sent + fileRate < file.Length)
+                await Task.Delay(1000);
+        }
+    }, "video/mp4");
 });
 wsa.MapGet("/library/{id}/image/{size}", (string id, string size) =>
 {

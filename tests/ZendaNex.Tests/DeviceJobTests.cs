@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
@@ -217,34 +220,134 @@ namespace ZendaNex.Tests
             Assert.Equal("Paper Boats", recording?.Title);
         }
 
+        /// <summary>
+        /// A TV: the host started with --tv, in a process of its own on a new phone's folder
+        /// (TMPDIR), on the assemblies copied here (this folder's runtime and dependency files);
+        /// what it prints is added to screen.
+        /// </summary>
+        static Process tv(string folder, StringBuilder screen)
+        {
+            var start = new ProcessStartInfo("dotnet", "exec --runtimeconfig ZendaNex.Tests.runtimeconfig.json --depsfile ZendaNex.Tests.deps.json AndroidHost.dll --tv") { WorkingDirectory = AppContext.BaseDirectory, RedirectStandardInput = true, RedirectStandardOutput = true };
+            start.Environment["TMPDIR"] = folder;
+            var process = Process.Start(start);
+            process.OutputDataReceived += (s, e) => { lock (screen) screen.AppendLine(e.Data); };
+            process.BeginOutputReadLine();
+            return process;
+        }
+
+        static void quit(Process tv, string folder)
+        {
+            tv.StandardInput.Close();
+            if (!tv.WaitForExit(30000))
+                tv.Kill(true);
+            Directory.Delete(folder, true);
+        }
+
+        static string tvMedia(string folder) => Path.Combine(folder, "android-data", Path.GetRelativePath(Context.DataRoot, ItemDownloader.GetDownloaderPaths()[0]));
+
+        static string tvLibrary(HttpClient http) => until(() => { try { return http.GetStringAsync("http://127.0.0.1:61514/v1/library").Result; } catch (AggregateException) { return null; } }, b => b != null, 60);
+
         [Fact]
         public void TheTvWebServerServesTheLocalLibrary()
         {
-            // A TV: the host started with --tv, in a process of its own on a new phone's folder
-            // (TMPDIR), on the assemblies copied here (this folder's runtime and dependency files).
             var folder = Path.Combine(Path.GetTempPath(), "zendanex-tv-" + Guid.NewGuid().ToString("N"));
-            var media = Path.Combine(folder, "android-data", Path.GetRelativePath(Context.DataRoot, ItemDownloader.GetDownloaderPaths()[0]));
             var title = "Served" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            Directory.CreateDirectory(media);
-            File.WriteAllBytes(Path.Combine(media, title + ".mp4"), Server.Media.Mp4(title, 60));
-            var start = new ProcessStartInfo("dotnet", "exec --runtimeconfig ZendaNex.Tests.runtimeconfig.json --depsfile ZendaNex.Tests.deps.json AndroidHost.dll --tv") { WorkingDirectory = AppContext.BaseDirectory, RedirectStandardInput = true, RedirectStandardOutput = true };
-            start.Environment["TMPDIR"] = folder;
-            using var tv = Process.Start(start);
-            _ = tv.StandardOutput.ReadToEndAsync();
+            Directory.CreateDirectory(tvMedia(folder));
+            File.WriteAllBytes(Path.Combine(tvMedia(folder), title + ".mp4"), Server.Media.Mp4(title, 60));
+            using var tv = DeviceJobTests.tv(folder, new StringBuilder());
             try
             {
                 using var http = new HttpClient();
-                var body = until(() => { try { return http.GetStringAsync("http://127.0.0.1:61514/v1/library").Result; } catch (AggregateException) { return null; } }, b => b != null, 60);
+                var body = tvLibrary(http);
 
                 Assert.StartsWith("{\"total_entries\":", body);
                 Assert.Contains("/" + title + ".mp4\"", body);
             }
             finally
             {
-                tv.StandardInput.Close();
-                if (!tv.WaitForExit(30000))
-                    tv.Kill(true);
-                Directory.Delete(folder, true);
+                quit(tv, folder);
+            }
+        }
+
+        [Fact]
+        public void OnATvDownloadsGoThroughFetchAndCancelDownloadDeletesThePartialFile()
+        {
+            // The TV signs in with a code to an account with three recordings, on a back end at the
+            // app's setting whose files come slowly.
+            var back = BackEnd.AtAppSetting;
+            var rest = Rest.Service(back.BaseUrl);
+            var email = Rest.NewEmail();
+            rest.User = new SignupClient(rest).SignupWithCredentialsAsync("Tess", email, "secret1", null, 0, 0, null).Result.Data.ToObject<RestUser>();
+            foreach (var video in new[] { "news-science-1", "kids-1", "news-science-2" })
+                new QueueClient(rest).AddAsync(new ContentClient(rest).GetRecordTokenAsync(back.BaseUrl + "cds/api/v10/", video, VideoQuality.HD).Result, null, null).Wait();
+            until(() => new LibraryClient(rest).GetAsync().Result.Entries.Count, n => n == 3);
+            var folder = Path.Combine(Path.GetTempPath(), "zendanex-tv-" + Guid.NewGuid().ToString("N"));
+            var screen = new StringBuilder();
+            using var tv = DeviceJobTests.tv(folder, screen);
+            // Types a line and answers what the TV printed after it, once that holds text.
+            string line(string text, string shows = "Page ")
+            {
+                int from;
+                lock (screen)
+                    from = screen.Length;
+                tv.StandardInput.WriteLine(text);
+                string after() { lock (screen) return screen.ToString(from, screen.Length - from); }
+                var said = until(after, s => s.Contains(shows), 60);
+                // The page is whole once nothing more comes for a moment.
+                do
+                    Thread.Sleep(300);
+                while (said != (said = after()));
+                return said;
+            }
+            var media = tvMedia(folder);
+            try
+            {
+                until(() => { lock (screen) return screen.ToString(); }, s => s.Contains("[settingsIcon]"), 60);
+                line("tap settingsIcon");
+                line("tap Sign In");
+                var code = until(() => Regex.Match(line("show"), @"\[CodeText\] Label ""(\w+)""").Groups[1].Value, c => c != "");
+                using var http = new HttpClient();
+                http.PostAsync(back.BaseUrl + "activate", new FormUrlEncodedContent(new Dictionary<string, string> { ["code"] = code, ["email"] = email, ["password"] = "secret1" })).Result.EnsureSuccessStatusCode();
+                until(() => line("wait 1"), s => !s.Contains("PairingPage"));
+                line("back");
+                while (line("show").Contains("\"Got it\""))
+                    line("tap Got it");
+                line("tap Cloud");
+                until(() => line("tap refreshButton"), s => s.Contains("Deep Sea"));
+
+                line("tap Deep Sea");
+                line("tap downloadButton", "Now");
+                line("tap Now");
+                line("tap Deep Sea");
+                until(() => line("show"), s => s.Contains("[cancelDownloadButton]"));
+                var partial = File.Exists(Path.Combine(media, "Deep Sea.mp4"));
+                line("tap cancelDownloadButton");
+                var cancelled = until(() => line("show"), s => s.Contains("[downloadButton]"), 10);
+                line("back");
+                foreach (var title in new[] { "Paper Boats", "Night Sky" })
+                {
+                    line("tap " + title);
+                    line("tap downloadButton", "Now");
+                    line("tap Now");
+                }
+                line("tap Device");
+                // The Device tab's rows: title, then duration.
+                string rows(string shown) => shown.Contains("[localItemsView]") ? shown.Substring(shown.IndexOf("[localItemsView]")) : "";
+                var device = rows(until(() => line("show"), s => rows(s).Contains("Night Sky") && rows(s).Contains("Paper Boats")));
+                var library = tvLibrary(http);
+
+                Assert.True(partial);
+                Assert.Contains("[downloadButton] Button \"Download\"", cancelled);
+                Assert.False(File.Exists(Path.Combine(media, "Deep Sea.mp4")));
+                Assert.Contains("Label \"Paper Boats\"\n                  Label \"11:00\"", device);
+                Assert.Contains("Label \"Night Sky\"\n                  Label \"25:00\"", device);
+                Assert.Contains("/Paper%20Boats.mp4\"", library);
+                Assert.Contains("/Night%20Sky.mp4\"", library);
+                Assert.DoesNotContain("Deep", library);
+            }
+            finally
+            {
+                quit(tv, folder);
             }
         }
 

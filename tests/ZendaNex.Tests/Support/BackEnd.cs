@@ -16,6 +16,7 @@ namespace ZendaNex.Tests
     {
         static readonly Lazy<BackEnd> standard = new Lazy<BackEnd>(() => new BackEnd(null));
         static readonly Lazy<BackEnd> instant = new Lazy<BackEnd>(() => new BackEnd(0));
+        static readonly Lazy<BackEnd> appSetting = new Lazy<BackEnd>(() => new BackEnd(0, 5080, 50));
 
         readonly string dataFile = Path.Combine(Path.GetTempPath(), "zendanex-server-" + Guid.NewGuid().ToString("N") + ".json");
 
@@ -24,6 +25,13 @@ namespace ZendaNex.Tests
 
         /// <summary>A server whose recordings finish as soon as they are queued.</summary>
         public static BackEnd Instant => instant.Value;
+
+        /// <summary>
+        /// A server at the app's own setting (appsettings.json: 127.0.0.1:5080), for the app started
+        /// in a process of its own: its recordings finish at once, their files go out at 50 bytes a
+        /// second.
+        /// </summary>
+        public static BackEnd AtAppSetting => appSetting.Value;
 
         /// <summary>The standard server's base URL, ending in "/".</summary>
         public static string Url => Standard.BaseUrl;
@@ -48,13 +56,13 @@ namespace ZendaNex.Tests
             }
         }
 
-        BackEnd(int? recordSeconds)
+        BackEnd(int? recordSeconds, int port = 0, int fileRate = 0)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
+            var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             var address = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            var args = new[] { "--urls", address, "--data", dataFile, "--catalog", Path.Combine(AppContext.BaseDirectory, "catalog.json") };
+            var args = new[] { "--urls", address, "--data", dataFile, "--catalog", Path.Combine(AppContext.BaseDirectory, "catalog.json"), "--file-rate", fileRate.ToString() };
             if (recordSeconds != null)
             {
                 var catalog = JsonNode.Parse(File.ReadAllText(args[5]));
