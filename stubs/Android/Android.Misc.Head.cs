@@ -346,7 +346,8 @@ namespace Android.Content.PM
         /// </summary>
         public PackageInfo GetPackageInfo(string packageName, [GeneratedEnum] PackageInfoFlags flags) => new PackageInfo { PackageName = packageName, ApplicationInfo = new ApplicationInfo { PackageName = packageName, Label = Android.App.Application.Context?.GetType().GetCustomAttribute<Android.App.ApplicationAttribute>()?.Label ?? packageName } };
 
-        public IList<ApplicationInfo> GetInstalledApplications([GeneratedEnum] PackageInfoFlags flags) => new List<ApplicationInfo> { new ApplicationInfo { PackageName = "com.zendanex.droid", Label = "RenraDex Cloud" } };
+        /// <summary>The apps installed on this device: the app alone.</summary>
+        public IList<ApplicationInfo> GetInstalledApplications([GeneratedEnum] PackageInfoFlags flags) => new List<ApplicationInfo> { GetPackageInfo(Android.App.Application.Context?.PackageName, flags).ApplicationInfo };
 
         public Java.Lang.ICharSequence GetApplicationLabelFormatted(ApplicationInfo info) => new Java.Lang.String(info.Label);
 
