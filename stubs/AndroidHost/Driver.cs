@@ -39,8 +39,8 @@ namespace AndroidHost
         public int IdleMilliseconds { get; set; } = 300;
 
         /// <summary>
-        /// Errors the app raised on the main thread, and toasts and notifications it showed, since
-        /// last asked.
+        /// Errors the app raised on the main thread, toasts and notifications it showed, and intents
+        /// it started for other apps, since last asked.
         /// </summary>
         public string TakeErrors()
         {
@@ -58,12 +58,18 @@ namespace AndroidHost
         {
             Android.Widget.Toast.Shown += (sender, text) => errors += "Toast \"" + text + "\"\n";
             NotificationManager.Posted += (sender, posted) => errors += "Notification \"" + posted.ContentTitle + "\" \"" + posted.ContentText + "\"\n";
-            // An intent for the app's activity (SingleTask) goes to the one running, as a new intent.
+            // An intent for the app's activity (SingleTask) goes to the one running, as a new intent;
+            // one for another app (no component: a store page, the system's settings) is shown as the
+            // Essentials stand-in shows a link it cannot open: its data, else its action.
             Context.ActivityStarted += (sender, intent) =>
             {
                 if (intent?.Component?.Type == activity?.GetType())
                 {
                     new Handler(Looper.MainLooper).Post(() => deliver(intent));
+                }
+                else if (intent != null && intent.Component == null)
+                {
+                    errors += "open " + (intent.Data?.ToString() ?? intent.Action) + "\n";
                 }
             };
             if (Tv)

@@ -315,6 +315,10 @@ namespace ZendaNex.Tests
                 line("back");
                 while (line("show").Contains("\"Got it\""))
                     line("tap Got it");
+                // The signed-in Settings (job 27) open the system's captions settings, whose language the TV takes.
+                line("tap settingsIcon");
+                var captions = line("tap Closed Captioning");
+                line("back");
                 line("tap Cloud");
                 until(() => line("tap refreshButton"), s => s.Contains("Deep Sea"));
 
@@ -339,6 +343,7 @@ namespace ZendaNex.Tests
                 var device = rows(until(() => line("show"), s => rows(s).Contains("Night Sky") && rows(s).Contains("Paper Boats")));
                 var library = tvLibrary(http);
 
+                Assert.Contains("open android.settings.CAPTIONING_SETTINGS\n", captions);
                 Assert.True(partial);
                 Assert.Contains("[downloadButton] Button \"Download\"", cancelled);
                 Assert.False(File.Exists(Path.Combine(media, "Deep Sea.mp4")));

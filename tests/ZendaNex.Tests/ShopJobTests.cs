@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Android.Content;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 using ZendaNex.ViewModel;
@@ -111,25 +110,17 @@ namespace ZendaNex.Tests
             var queued = (string)account(email).Queue.Single()["ID"];
             Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().DeleteAsync(queued)).Wait();
             Phone.On(_ => cloud.Queue.PollAsync()).Wait();
-            Intent started = null;
-            EventHandler<Intent> seen = (s, intent) => started = intent;
-            Context.ActivityStarted += seen;
-            try
-            {
-                var home = tab("discoverButton");
-                Assert.Contains("[rateCloudAppMain] RateApp", home);
+            var home = tab("discoverButton");
+            Assert.Contains("[rateCloudAppMain] RateApp", home);
 
-                Stars(5);
-                Phone.WaitFor("We love you too!");
-                var screen = Phone.Do("tap Go to the Google Play Store");
+            Stars(5);
+            Phone.WaitFor("We love you too!");
+            Phone.On(phone => phone.TakeErrors());
+            var screen = Phone.Do("tap Go to the Google Play Store");
 
-                Assert.Equal((Intent.ActionView, "market://details?id=" + Phone.On(_ => Xamarin.Essentials.AppInfo.PackageName)), (started?.Action, started?.Data?.ToString()));
-                Assert.DoesNotContain("rateCloudAppMain", screen);
-            }
-            finally
-            {
-                Context.ActivityStarted -= seen;
-            }
+            // The store's page is another app's: the host shows its link.
+            Assert.Contains("open market://details?id=" + Phone.On(_ => Xamarin.Essentials.AppInfo.PackageName) + "\n", Phone.On(phone => phone.TakeErrors()));
+            Assert.DoesNotContain("rateCloudAppMain", screen);
         }
 
         [Fact]
