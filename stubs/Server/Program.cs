@@ -26,25 +26,27 @@ int freeStorageDays = (int)catalog["FreeStorageDays"];
 // --file-rate N: a recording's file goes out at N bytes a second (a slow line), else at once.
 int fileRate = int.TryParse(builder.Configuration["file-rate"], out var rate) ? rate : 0;
 
-// Every catalog entry by ID, with its channel and browse path filled in.
+// Every catalog entry by ID, with its channel and browse path filled in: a folder's path is its own,
+// a video's the folder it is in (ContentItem.BrowsePath: a folder the app can browse by).
 var items = new Dictionary<string, JsonObject>();
 var channelOf = new Dictionary<string, string>();
-void index(JsonObject node, string channel, string path)
+void index(JsonObject node, string channel, string folder)
 {
     var id = (string)node["ID"];
     var children = node["Children"] as JsonArray;
+    var path = folder == null ? (string)node["Name"] : folder + " | " + (string)node["Name"];
     node["Type"] = children != null ? "Folder" : "Video";
     node["ProviderID"] = channel;
     node["ProviderName"] = (string)items.GetValueOrDefault(channel)?["Name"] ?? (string)node["Name"];
-    node["BrowsePath"] = path;
+    node["BrowsePath"] = children != null ? path : folder;
     node["EstimatedDuration"] = node["Duration"]?.DeepClone() ?? 0;
     items[id] = node;
     channelOf[id] = channel;
     foreach (var child in children ?? new JsonArray())
-        index(child.AsObject(), channel, path + " | " + (string)child["Name"]);
+        index(child.AsObject(), channel, path);
 }
 foreach (var channel in catalog["Channels"].AsArray())
-    index(channel.AsObject(), (string)channel["ID"], (string)channel["Name"]);
+    index(channel.AsObject(), (string)channel["ID"], null);
 
 string baseUrl(HttpContext c) => $"{c.Request.Scheme}://{c.Request.Host}";
 string cdsUrl(HttpContext c) => baseUrl(c) + "/cds/api/v10/";
@@ -321,7 +323,14 @@ app.MapGet("/gbl/content/personal/category", () => Results.Json(catalog["Persona
 // ---- Content directory (CDS): plain JSON ----
 var cds = app.MapGroup("/cds/api/v10");
 cds.MapGet("/content", (HttpContext c) => Results.Json(catalog["Channels"].AsArray().Select(ch => channelOut(c, ch.AsObject())), json));
-cds.MapGet("/content/featured", () => Results.Json(catalog["Featured"].AsArray().Select(id => publicItem(items[(string)id])), json));
+// A featured video's BrowsePath leads down to the video itself, which the app opens by walking it.
+cds.MapGet("/content/featured", () => Results.Json(catalog["Featured"].AsArray().Select(id =>
+{
+    var o = publicItem(items[(string)id]);
+    if ((string)o["Type"] == "Video")
+        o["BrowsePath"] = (string)o["BrowsePath"] + " | " + (string)o["Name"];
+    return o;
+}), json));
 cds.MapGet("/content/{id}", (HttpContext c, string id) =>
 {
     if (!items.TryGetValue(id, out var node))
@@ -682,6 +691,7 @@ JsonObject queueEntry(Account a, JsonObject node, string quality, out IResult er
     var entry = new JsonObject
     {
         ["ID"] = store.NewID(), ["ContentID"] = (string)node["ID"], ["Title"] = (string)node["Name"], ["Series"] = (string)node["Series"],
+        ["Season"] = (string)node["Season"], ["Episode"] = (string)node["Episode"],
         ["Description"] = (string)node["Description"], ["ProviderID"] = (string)node["ProviderID"], ["ProviderName"] = (string)node["ProviderName"],
         ["BrowsePath"] = (string)node["BrowsePath"], ["Quality"] = qualityNumber(quality), ["Credits"] = cost, ["Duration"] = (long?)node["Duration"] * 1000,
         ["EstimatedDuration"] = (long?)node["Duration"] * 1000, ["AirDate"] = node["AirDate"]?.DeepClone(), ["Status"] = 0, ["Created"] = DateTime.UtcNow,
@@ -776,7 +786,8 @@ wsa.MapDelete("/library/{ids}", (HttpContext c, string ids) => signedIn(c, a =>
     store.Save();
     return ok();
 }));
-wsa.MapGet("/library/{id}/file", (HttpContext c, string id) =>
+// HEAD (the download's size check) is answered as GET, with the file's length and no body.
+wsa.MapMethods("/library/{id}/file", new[] { "GET", "HEAD" }, (HttpContext c, string id) =>
 {
     byte[] file;
     lock (store.Gate)
@@ -786,7 +797,7 @@ wsa.MapGet("/library/{id}/file", (HttpContext c, string id) =>
             return Results.NotFound();
         file = recordingFile(entry);
     }
-    if (fileRate <= 0)
+    if (fileRate <= 0 || HttpMethods.IsHead(c.Request.Method))
         return Results.File(file, "video/mp4", id + ".mp4", enableRangeProcessing: true);
     c.Response.ContentLength = file.Length;
     return Results.Stream(async body =>

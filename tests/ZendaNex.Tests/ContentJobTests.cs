@@ -115,6 +115,31 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
+        public void RecordAllAfterRecordNowLeavesTheRecordedItemOut()
+        {
+            var email = signIn();
+            go("tap discoverButton");
+            var home = go("tap discoverButton");
+            // Staff Picks (the fourth service), whose For You no other job records from.
+            go("tap " + Regex.Matches(home.Substring(home.IndexOf("[channelsView]")), "#\\d+")[3].Value);
+            go("tap For You");
+            go("tap Salt and Stone");
+            if (go("tap recordButton").Contains("[legalDisclaimerAccept]"))
+                go("tap legalDisclaimerAccept");
+            Phone.WaitFor("Label \"Added to Queue\"");
+            go("back");
+            go("tap Staff Picks");
+            go("tap For You");
+            Phone.WaitFor("[recordAllButton]");
+
+            Assert.Contains("You are about to add 1 video to your queue.", Phone.Do("tap recordAllButton"));
+            go("tap OK");
+            Phone.WaitFor("1 video has been added to your Queue.");
+            var account = BackEnd.Saved().ByEmail(email);
+            Assert.Equal(new[] { "picks-foryou-1", "picks-foryou-2" }, account.Queue.Concat(account.Library).Select(e => (string)e["ContentID"]).OrderBy(id => id));
+        }
+
+        [Fact]
         public void TheQueuesRowActionsMoveAndDeleteItems()
         {
             var email = signIn();
