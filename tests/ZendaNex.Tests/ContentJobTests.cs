@@ -135,6 +135,7 @@ namespace ZendaNex.Tests
             Assert.Contains("You are about to add 1 video to your queue.", Phone.Do("tap recordAllButton"));
             go("tap OK");
             Phone.WaitFor("1 video has been added to your Queue.");
+            go("tap OK");
             var account = BackEnd.Saved().ByEmail(email);
             Assert.Equal(new[] { "picks-foryou-1", "picks-foryou-2" }, account.Queue.Concat(account.Library).Select(e => (string)e["ContentID"]).OrderBy(id => id));
         }
