@@ -220,7 +220,7 @@ namespace ZendaNex.Tests
             var recording = until(() => Phone.On(_ => cloud.Queue.ActiveRecording), r => r?.ID == (string)queued.Data["ID"], 20);
             Phone.Do("launch");
 
-            Assert.Equal("Paper Boats", recording?.Title);
+            Assert.Equal("The Storm", recording?.Title);
         }
 
         /// <summary>
