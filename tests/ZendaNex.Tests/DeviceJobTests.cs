@@ -318,6 +318,9 @@ namespace ZendaNex.Tests
                 // The signed-in Settings (job 27) open the system's captions settings, whose language the TV takes.
                 line("tap settingsIcon");
                 var captions = line("tap Closed Captioning");
+                // Recording Credits (job 24) list the store's credit packs.
+                var packs = line("tap Recording Credits", "[productsList]");
+                line("back");
                 line("back");
                 line("tap Cloud");
                 until(() => line("tap refreshButton"), s => s.Contains("Deep Sea"));
@@ -344,6 +347,7 @@ namespace ZendaNex.Tests
                 var library = tvLibrary(http);
 
                 Assert.Contains("open android.settings.CAPTIONING_SETTINGS\n", captions);
+                Assert.Contains("Label \"10 Credits for 4.99 USD\"", packs);
                 Assert.True(partial);
                 Assert.Contains("[downloadButton] Button \"Download\"", cancelled);
                 Assert.False(File.Exists(Path.Combine(media, "Deep Sea.mp4")));

@@ -134,6 +134,16 @@ namespace ZendaNex.ViewModel
 
                     await App.Current.MainPage.Navigation.PushAsync(new AccountPage() { BindingContext = this }, false).ConfigureAwait(true);
 
+                    if (!notificationsViewModel.Initialized)
+                    {
+                        TaskQueue.Enqueue(() => notificationsViewModel.InitAsync());
+                    }
+
+                    if (!productsViewModel.Initialized)
+                    {
+                        TaskQueue.Enqueue(() => productsViewModel.InitAsync());
+                    }
+
                     if (!accountViewModel.Initialized)
                     {
                         TaskQueue.Enqueue(() => accountViewModel.InitAsync());
