@@ -355,6 +355,7 @@ namespace ZendaNex
             restService.User = null;
             userStoreService.DeleteUserAccount();
             UserInfo = null;
+            Device.BeginInvokeOnMainThread(() => MessagingCenter.Send<object>(this, Messages.AppLogout));
         }
 
         #endregion

@@ -188,16 +188,20 @@ namespace ZendaNex.Tests
         [Fact]
         public void SignOutEndsTheSessionAndDeleteAccountRemovesIt()
         {
-            signedIn();
+            LibraryJobTests.recorded();
+            Phone.Do("tap accountButton");
             var ended = token();
             Phone.Do("tap Sign Out");
-            Assert.Contains("You are not signed in", Phone.Do("tap Sign out"));
+            Assert.StartsWith("Page ZendaNex.RegisterNew_Login", Phone.Do("tap Sign out"));
+            Assert.Contains("You are not signed in", Phone.Do("back"));
+            Assert.Contains("You Have No Cloud Recordings", Phone.Do("tap libraryButton"));
             Assert.False(BackEnd.Saved().Data.Sessions.ContainsKey(ended));
             Assert.Null(Phone.On(_ => Host.Services.GetRequiredService<IUserStoreService>().GetUserAccount()));
 
             var email = signedIn();
             Phone.Do("tap Delete Account");
-            Assert.Contains("You are not signed in", Phone.Do("tap DELETE"));
+            Phone.Do("tap DELETE");
+            Assert.Contains("You are not signed in", Phone.Do("back"));
             Assert.Null(BackEnd.Saved().ByEmail(email));
         }
 
@@ -227,8 +231,9 @@ namespace ZendaNex.Tests
             Assert.True(new DeleteAccountClient(rest).DeleteAsync().Result.Success);
             Phone.Do("tap queueButton");
             Phone.Do("tap accountButton");
+            Phone.WaitFor("RegisterNew_Login");
 
-            Assert.Contains("You are not signed in", Phone.WaitFor("You are not signed in"));
+            Assert.Contains("You are not signed in", Phone.Do("back"));
             Assert.Null(token());
         }
     }
