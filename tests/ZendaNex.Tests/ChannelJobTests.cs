@@ -94,6 +94,8 @@ namespace ZendaNex.Tests
             var store = Host.Services.GetRequiredService<IUserStoreService>();
             var stored = Phone.On(_ => store.GetUserAccount());
             Phone.On(_ => Host.Services.GetRequiredService<IAccountService>().SignOutAsync()).Wait();
+            Phone.WaitFor("RegisterNew_Login");
+            Phone.Home();
             Phone.On(_ => { store.SetUserAccount(new UserAccount { ID = stored.ID, Email = stored.Email, AuthToken = stored.AuthToken }); return 0; });
             services();
             Phone.Do("tap libraryButton");

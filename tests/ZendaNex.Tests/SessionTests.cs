@@ -18,7 +18,11 @@ namespace ZendaNex.Tests
         {
             Phone.Home();
             if (!Phone.Do("tap accountButton").Contains("You are not signed in"))
+            {
                 Phone.On(_ => Host.Services.GetRequiredService<IAccountService>().SignOutAsync()).Wait();
+                Phone.WaitFor("RegisterNew_Login");
+                Phone.Home();
+            }
             var email = Rest.NewEmail();
             Phone.Do("tap Sign Up");
             Phone.Do("tap #3");
