@@ -307,6 +307,23 @@ namespace ZendaNex.Tests
             {
                 until(() => { lock (screen) return screen.ToString(); }, s => s.Contains("[settingsIcon]"), 60);
                 line("tap settingsIcon");
+                // Off-peak from an hour after now to two (Settings > Download Options), so the TV
+                // neither downloads by itself nor skips the Now / Off-Peak sheet, as it would
+                // inside its default window (02:00 to 07:00).
+                line("tap Download Options");
+                var now = DateTime.Now.TimeOfDay;
+                line("type offPeakBegin " + (now + TimeSpan.FromHours(25)).ToString(@"hh\:mm"));
+                line("type offPeakEnd " + (now + TimeSpan.FromHours(26)).ToString(@"hh\:mm"));
+                line("back");
+                // A pairing page left with back polls its code no more (job 4).
+                line("tap Sign In");
+                until(() => line("show"), s => Regex.IsMatch(s, @"\[CodeText\] Label ""\w+"""));
+                line("back");
+                var log = Path.Combine(folder, "android-data", Path.GetRelativePath(Context.DataRoot, new LoggerService().LogPath), "log.log");
+                int polls() => Regex.Matches(File.ReadAllText(log), "PairingPage.initCodeTimer").Count;
+                var left = polls();
+                line("wait 7");
+                var polledAfterBack = polls() - left;
                 line("tap Sign In");
                 var code = until(() => Regex.Match(line("show"), @"\[CodeText\] Label ""(\w+)""").Groups[1].Value, c => c != "");
                 using var http = new HttpClient();
@@ -346,6 +363,7 @@ namespace ZendaNex.Tests
                 var device = rows(until(() => line("show"), s => rows(s).Contains("Night Sky") && rows(s).Contains("Paper Boats")));
                 var library = tvLibrary(http);
 
+                Assert.Equal(0, polledAfterBack);
                 Assert.Contains("open android.settings.CAPTIONING_SETTINGS\n", captions);
                 Assert.Contains("Label \"10 Credits for 4.99 USD\"", packs);
                 Assert.True(partial);
