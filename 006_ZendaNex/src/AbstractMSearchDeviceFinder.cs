@@ -631,7 +631,7 @@ namespace ZendaNex
                 var udn = string.Empty;
                 var manufacturer = DefaultManufacturer;
 
-                foreach (XmlElement deviceNode in deviceElements[0].ChildNodes)
+                foreach (var deviceNode in deviceElements[0].ChildNodes.OfType<XmlElement>())
                 {
                     // Names are matched case-insensitively; a later duplicate element overwrites
                     // an earlier one.
