@@ -1142,6 +1142,8 @@ namespace ZendaNex
                 return;
             }
 
+            var originalDuration = castItem.Duration;
+
             try
             {
                 // A new load, with codec check, bookmark of the old item and possible replace,
@@ -1211,6 +1213,7 @@ namespace ZendaNex
                         else
                         {
                             Logger.Log("WARNING: AmazonFlingBase.playMediaOnDeviceAsync: Set media result task is not completed");
+                            castItem.Duration = originalDuration;
                             await raiseCastSessionCreatedAsync(false).ConfigureAwait(true);
                         }
                     }
@@ -1236,6 +1239,10 @@ namespace ZendaNex
             catch (Exception e)
             {
                 Logger.Log($"ERROR: AmazonFlingBase.playMediaOnDeviceAsync: {e.Message}");
+                if (!ReferenceEquals(currentItem, castItem))
+                {
+                    castItem.Duration = originalDuration;
+                }
                 await raiseCastSessionCreatedAsync(false).ConfigureAwait(true);
             }
         }
