@@ -101,9 +101,11 @@ namespace ZendaNex
             BindableProperty.Create(nameof(Sources), typeof(IList), typeof(AnimatedImage), null, BindingMode.OneWay, null, (bindable, oldValue, newValue) =>
                 {
                     // Setting Running to the value it already has fires no change. So this only
-                    // (re)starts the animation when Running was false.
+                    // starts the animation when Running was false; a running animation is restarted directly.
                     var animatedImageView = (AnimatedImage)bindable;
-                    if (animatedImageView.Running || animatedImageView.AutoPlay)
+                    if (animatedImageView.Running)
+                        animatedImageView.startAnimationInternal();
+                    else if (animatedImageView.AutoPlay)
                         animatedImageView.StartAnimation();
                     else
                         animatedImageView.StopAnimation();
