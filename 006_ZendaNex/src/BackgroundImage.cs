@@ -95,7 +95,7 @@ namespace ZendaNex
                             var w = rs.Width;
                             // For example, a full-screen height of 2000 passes the 1792 threshold
                             // and gives "{s}-Portrait-896h@2x.{ext}".
-                            if (Device.Idiom == TargetIdiom.Tablet)
+                            if (Device.Idiom == TargetIdiom.Phone)
                             { 
                                 if (h >= 2688) return $"{s}-Portrait-896h@3x.{ext}";
                                 if (h >= 2436) return $"{s}-Portrait-812h@3x.{ext}";
