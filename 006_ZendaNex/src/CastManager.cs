@@ -442,8 +442,8 @@ namespace ZendaNex
 			else
 			{
 				Logger.Log("INFO: CastManager.showCastVideoControllerPage: Cast device name and type=" + currentDevice?.FriendlyName + "/" + currentDevice?.DeviceType);
-				using (var page = new CastVideoControllerPage { BindingContext = CastVideoViewModel })
-					await Application.Current.MainPage.Navigation.PushAsync(page, false).ConfigureAwait(true);
+				var page = new CastVideoControllerPage { BindingContext = CastVideoViewModel };
+				await Application.Current.MainPage.Navigation.PushAsync(page, false).ConfigureAwait(true);
 			}
 		}
 
