@@ -62,7 +62,7 @@ namespace ZendaNex
         protected override async void OnAttachedTo(VisualElement bindable)
         {
             visualElement = bindable;            
-            await startAnimation().ConfigureAwait(true);
+            if (!StopAnimation) await startAnimation().ConfigureAwait(true);
             base.OnAttachedTo(bindable);
         }
         protected override void OnDetachingFrom(VisualElement bindable)
