@@ -69,7 +69,7 @@ namespace ZendaNex
 
         public Task<SearchResultsEx> SearchAsync(string cdsUrl, string id, string terms)
         {
-            return restService.GetContentDirectoryJsonDataAsync<SearchResultsEx>(cdsUrl + $"content/{id}/search/{terms}",
+            return restService.GetContentDirectoryJsonDataAsync<SearchResultsEx>(cdsUrl + $"content/{id}/search/{Uri.EscapeDataString(terms)}",
                 null, requiresDeviceID: false, requiresLocalhost: true);
         }
 
