@@ -205,7 +205,7 @@ namespace ZendaNex
                 var token = path[i];
                 // Match is by exact name, first hit wins; duplicate names always resolve to the
                 // first.
-                var item = items.FirstOrDefault(c => c.Name == token);
+                var item = items?.FirstOrDefault(c => c.Name == token);
                 // An unmatched element stops the walk and returns the last item found, not null.
                 if (item == null) break;
 
