@@ -47,13 +47,13 @@ namespace ZendaNex
         }
 
         /// <summary>
-        /// Offsets add up while the keyboard stays visible, so each Changing event lifts the back
-        /// button further; hiding resets it to zero.
+        /// Each Changing event sets the back button to the offset needed while the keyboard
+        /// stays visible; hiding resets it to zero.
         /// </summary>
         private void KeyboardHelperService_KeyboardChanging(object sender, KeyboardHelperEventArgs e)
         {
             if (e.Visible)
-                backButton.TranslationY += e.NeededOffset;
+                backButton.TranslationY = e.NeededOffset;
             else
                 backButton.TranslationY = 0;
         }
