@@ -102,9 +102,10 @@ namespace ZendaNex
             // not a subclass, and its Tag equals the item's LocalPath.
             var isFound = this.groupCollectionView.SelectedChangeItems.IsNotDefault() && this.groupCollectionView.SelectedChangeItems.GetType() == typeof(AVSCategoryTypeGroup) ? (this.groupCollectionView.SelectedChangeItems as AVSCategoryTypeGroup).Tag == item.LocalPath : false;
 
-            // The match is computed once, so the predicate returns the same value for every index
-            // in the loop.
-            this.SeachFromList(this.CategoryList, () => isFound);
+            // The predicate is called once per index in loop order, so the counter tracks the
+            // group being checked against the item's path.
+            var index = 0;
+            this.SeachFromList(this.CategoryList, () => isFound && this.CategoryList[index++].Tag == item.LocalPath);
         }
 
         private void SeachFromList(List<AVSCategoryTypeGroup> itemSourceList, Func<bool> result)
