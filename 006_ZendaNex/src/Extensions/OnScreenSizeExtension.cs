@@ -296,8 +296,8 @@ namespace ZendaNex.Extensions
         {
 			var displayInfo = DeviceDisplay.MainDisplayInfo;
 
-			var width = displayInfo.Width;
-			var height = displayInfo.Height;
+			var width = Math.Min(displayInfo.Width, displayInfo.Height);
+			var height = Math.Max(displayInfo.Width, displayInfo.Height);
 
             // on devices other than phones, the screen size is based on the largest side of the resolution
             if (DeviceInfo.Idiom != DeviceIdiom.Phone)
