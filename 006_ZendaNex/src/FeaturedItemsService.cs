@@ -66,7 +66,7 @@ namespace ZendaNex
                 var featuredLists = await Task.WhenAll(featuredTasks).ConfigureAwait(false);
 
                 // Ensure we have at least one element in the list and that all list results were not null
-                if (!featuredLists.All(x => x != null))
+                if (!featuredLists.Any() || !featuredLists.All(x => x != null))
                 {
                     throw new ApplicationException("One or more featured lists are null");
                 }
