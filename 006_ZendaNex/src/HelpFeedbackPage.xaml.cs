@@ -44,11 +44,16 @@ namespace ZendaNex
 
         async void sendFeedback(object sender, EventArgs e)
         {
+            if (!this.allowSupportRequest)
+            {
+                return;
+            }
+
             try
             {
-                // Does nothing when no stars were rated, a send is already under way, or the
-                // comment is null, empty or whitespace only; the page then stays open.
-                if (this.mRatedStarsCount <= 0 || !this.allowSupportRequest || String.IsNullOrWhiteSpace(this.editField.Text))
+                // Sends nothing when no stars were rated or the comment is null, empty or
+                // whitespace only.
+                if (this.mRatedStarsCount <= 0 || String.IsNullOrWhiteSpace(this.editField.Text))
                 {
                     return;
                 }
