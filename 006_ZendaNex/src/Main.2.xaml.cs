@@ -173,7 +173,7 @@ namespace ZendaNex
                 CreateCondition("MediaContent.IsRefreshing", "False")));
             mainGrid.Children.Add(channelsListView);
 
-            discover = new TemplatedView { IsVisible = false };
+            discover = new TemplatedView { IsVisible = false, ControlTemplate = discoverControlTemplate };
             discover.Triggers.Add(CreateMultiTrigger(typeof(TemplatedView),
                 new Setter { Property = VisualElement.IsVisibleProperty, Value = true },
                 CreateCondition("SelectedItem", CloudItem.Content),
@@ -181,15 +181,19 @@ namespace ZendaNex
             mainGrid.Children.Add(discover);
 
             queue = CreateSectionView(isEQConverter, CloudItem.Queue);
+            queue.ControlTemplate = queueControlTemplate;
             mainGrid.Children.Add(queue);
 
             library = CreateSectionView(isEQConverter, CloudItem.Library);
+            library.ControlTemplate = libraryControlTemplate;
             mainGrid.Children.Add(library);
 
             account = CreateSectionView(isEQConverter, CloudItem.Account);
+            account.ControlTemplate = accountControlTemplate;
             mainGrid.Children.Add(account);
 
             shop = CreateSectionView(isEQConverter, CloudItem.Shop);
+            shop.ControlTemplate = shopControlTemplate;
             mainGrid.Children.Add(shop);
 
             rootGrid.Children.Add(mainGrid);
