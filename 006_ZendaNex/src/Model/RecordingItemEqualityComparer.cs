@@ -33,20 +33,16 @@ namespace ZendaNex.Model
         }
 
         /// <summary>
-        /// Hashes follow the same order of precedence: ID, then title plus path, then the object's
-        /// own hash.
+        /// Equals can match items by ID or by title plus path, so no single field is shared by every
+        /// matching pair; items with an ID or with a title and path share one hash and Equals
+        /// decides. Any other item keeps the object's own hash.
         /// </summary>
         public int GetHashCode(RecordingItem obj)
         {
             if (obj != null)
             {
-                if (!string.IsNullOrEmpty(obj.ID))
-                    return obj.ID.GetHashCode();
-
-                if (!string.IsNullOrWhiteSpace(obj.FullTitle) && !string.IsNullOrWhiteSpace(obj.BrowsePath))
-                {
-                    return (obj.FullTitle + obj.BrowsePath).GetHashCode();
-                }
+                if (!string.IsNullOrEmpty(obj.ID) || (!string.IsNullOrWhiteSpace(obj.FullTitle) && !string.IsNullOrWhiteSpace(obj.BrowsePath)))
+                    return 1;
 
                 return obj.GetHashCode();
             }
