@@ -291,8 +291,7 @@ namespace ZendaNex
             readyTitle.SetValue(CustomLabel.LinesCountProperty, (int)new OnIdiom<int> { Default = 2, Phone = 1 });
             detailsGrid.Children.Add(readyTitle);
 
-            // This title sets no Grid.Row or ColumnSpan, so it sits in row 0, column 0, where the
-            // status labels are, and not in row 1 like readyTitle.
+            // Like readyTitle, this title spans all three columns of row 1, below the status labels.
             var expiringTitle = new CustomLabel
             {
                 Triggers =
@@ -308,6 +307,8 @@ namespace ZendaNex
                     },
                 },
             };
+            Grid.SetColumnSpan(expiringTitle, 3);
+            Grid.SetRow(expiringTitle, 1);
             expiringTitle.SetBinding(Label.TextProperty, new Binding("FullTitle", stringFormat: StringResources.NotificationsRecordingExpiringFormat));
             expiringTitle.SetDynamicResource(VisualElement.StyleProperty, "ItemTitleLabel");
             detailsGrid.Children.Add(expiringTitle);
@@ -327,6 +328,8 @@ namespace ZendaNex
                     },
                 },
             };
+            Grid.SetColumnSpan(failedTitle, 3);
+            Grid.SetRow(failedTitle, 1);
             failedTitle.SetBinding(Label.TextProperty, new Binding("FullTitle", stringFormat: StringResources.NotificationsRecordingFailedFormat));
             failedTitle.SetDynamicResource(VisualElement.StyleProperty, "ItemTitleLabel");
             detailsGrid.Children.Add(failedTitle);
