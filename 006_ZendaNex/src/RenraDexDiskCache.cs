@@ -230,7 +230,7 @@ namespace ZendaNex
         {
             await tryToInitEntriesIfNeeded("GetCacheEntryAsync").ConfigureAwait(false);
 
-            if(this._entries.ContainsKey(key))
+            if(this._entries.ContainsKey(key.ToSanitizedKey()))
             {
                 var cacheEntry = this._entries[key.ToSanitizedKey()];
                 return cacheEntry;
