@@ -62,7 +62,8 @@ namespace ZendaNex
 
                 var filename = (isKeySpecified ? MD5Helper.MD5(parameters.CustomCacheKey) : MD5Helper.MD5(url))?.ToSanitizedKey();
 
-                AllowDiskCaching(parameters.CacheType);
+                if (!AllowDiskCaching(parameters.CacheType))
+                    return await base.DownloadAndCacheIfNeededAsync(url, parameters, configuration, token).ConfigureAwait(false);
 
                 // A cache duration of zero or none falls back to the configured disk cache
                 // duration.
