@@ -353,6 +353,8 @@ namespace ZendaNex
 
 				if (castItem == null)
 					throw new ApplicationException("Failed to get/convert media status to cast item");
+
+				return castItem;
 			}
 
 			return null;
