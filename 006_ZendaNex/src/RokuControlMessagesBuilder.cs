@@ -89,7 +89,7 @@ namespace ZendaNex
             if (string.IsNullOrWhiteSpace (value)) {
                 return string.Empty;
             }
-            return value.Replace ("\"", string.Empty).Trim ();
+            return value.Replace ("\"", string.Empty).Trim ().Replace ("\\", "\\\\").Replace ("\r", "\\r").Replace ("\n", "\\n").Replace ("\t", "\\t");
         }
 
         static byte[] buildMessage (string jsonStatusString)
