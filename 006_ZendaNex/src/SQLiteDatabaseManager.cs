@@ -437,8 +437,7 @@ namespace ZendaNex
 
                         foreach (var orphanProperty in orphanProperies)
                         {
-                            // Deletes by storage kind and id, not by path, so every row that
-                            // shares that kind and id goes, including rows whose item was matched.
+                            // Id is the primary key, so this removes only the orphan row.
                             conn.Table<LibraryItemProperties>().Delete(item => orphanProperty.Storage == item.Storage && orphanProperty.Id == item.Id);
                         }
                     }
@@ -446,10 +445,16 @@ namespace ZendaNex
 
                 // Runs after the connection is closed. DeleteLibraryItemThumbnails opens its own
                 // connection, and the lock is re-entrant on this thread. Cover images are keyed by
-                // the stored Path, which for app-local rows is the relative path.
+                // the full local path, so app-local rows are joined with each download root.
                 foreach (var orphanProperty in orphanProperies)
                 {
-                    DeleteLibraryItemThumbnails(orphanProperty.Path);
+                    if (orphanProperty.Storage == LibraryItemStorage.AppLocal)
+                    {
+                        foreach (var downloadPath in downloadPaths)
+                            DeleteLibraryItemThumbnails(downloadPath + orphanProperty.Path);
+                    }
+                    else
+                        DeleteLibraryItemThumbnails(orphanProperty.Path);
                 }
 
             }
@@ -494,10 +499,9 @@ namespace ZendaNex
                             {
                                 var relativePath = libraryItem.LocalFilePath.Substring(rootPath.Length);
 
-                                // Matches on storage kind and relative path for every kind. An
-                                // iTunes row stores a full path, so it matches here only if that
-                                // path happens to equal the computed relative one.
-                                var itemProperties = properties.FirstOrDefault(i => i.Storage == libraryItem.Storage && i.Path == relativePath);
+                                // Matches on storage kind, then by id for iTunes rows, which store
+                                // a full path, and by relative path for other kinds.
+                                var itemProperties = properties.FirstOrDefault(i => i.Storage == libraryItem.Storage && (libraryItem.Storage == LibraryItemStorage.iTunes ? i.Id == libraryItem.ID : i.Path == relativePath));
                                 if (itemProperties != null)
                                 {
                                     // All four fields come from the stored row, including the id,
