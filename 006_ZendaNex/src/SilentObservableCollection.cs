@@ -26,6 +26,8 @@ namespace ZendaNex
         {
             if (_suppressNotifications == 0)
                 base.OnCollectionChanged (e);
+            else
+                _pendingNotifications = true;
         }
 
         public void DisableNotifications ()
