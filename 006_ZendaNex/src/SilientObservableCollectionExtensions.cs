@@ -187,7 +187,7 @@ namespace ZendaNex
                     var sortedItems = collection.OrderBy(keySelector).ToList();
                     for (var i = 0; i < sortedItems.Count; i++)
                     {
-                        var oldIndex = collection.IndexOf(sortedItems[i]);
+                        var oldIndex = IndexOfFrom(collection, sortedItems[i], i);
                         if (oldIndex != i)
                         {
                             collection.Move(oldIndex, i);
@@ -226,7 +226,7 @@ namespace ZendaNex
                     var sortedItems = collection.OrderByDescending(keySelector).ToList();
                     for (var i = 0; i < sortedItems.Count; i++)
                     {
-                        var oldIndex = collection.IndexOf(sortedItems[i]);
+                        var oldIndex = IndexOfFrom(collection, sortedItems[i], i);
                         if (oldIndex != i)
                         {
                             collection.Move(oldIndex, i);
@@ -249,6 +249,17 @@ namespace ZendaNex
         public static Task<bool> SortByDescendingAsync<T, TKey>(this SilentObservableCollection<T> collection, Func<T, TKey> keySelector)
         {
             return Device.InvokeOnMainThreadAsync(() => collection.SortByDescending(keySelector));
+        }
+
+        private static int IndexOfFrom<T>(SilentObservableCollection<T> collection, T item, int startIndex)
+        {
+            var comparer = EqualityComparer<T>.Default;
+            for (var j = startIndex; j < collection.Count; j++)
+            {
+                if (comparer.Equals(collection[j], item))
+                    return j;
+            }
+            return -1;
         }
 
         public static bool Batch<T>(this SilentObservableCollection<T> collection, Func<bool> batch)
