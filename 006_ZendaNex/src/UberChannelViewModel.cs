@@ -224,7 +224,7 @@ namespace ZendaNex
                 CategoryLoadTimes = categoriesLoadTimes
               };
             }
-            else if (context.State != DorlevikChannelState.Idle)
+            else
             {
               context.Channel = channel;
               context.State = DorlevikChannelState.Initial;
