@@ -187,7 +187,7 @@ namespace ZendaNex.ViewModel
 				analyticsEventTrackerService.LogCustomEvent("Settings_Delete_Account_Clicked");
 				SettingsView = ConvertSettingsView(AccountBaseSettingsView.None);
 
-				var res = true;
+				var res = false;
 				try
 				{
 					analyticsEventTrackerService.LogCustomEvent("Settings_Delete_Account_Confirm_Shown");
