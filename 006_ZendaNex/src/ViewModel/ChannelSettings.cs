@@ -391,8 +391,13 @@ namespace ZendaNex.ViewModel
 
 		public void RefreshGroupedChannels()
 		{
-			// ChannelsWithLoginOptions must be non-null here, or Cast throws
+			// Nothing is regrouped while ChannelsWithLoginOptions is null, since Cast would throw
 			// ArgumentNullException.
+			if (this.ChannelsWithLoginOptions == null)
+			{
+				return;
+			}
+
 			ChannelGroups groups = ChannelStateManager.GroupChannels(this.ChannelsWithLoginOptions.Cast<ChannelEx>());
 
 			// Remove Empty Groups
