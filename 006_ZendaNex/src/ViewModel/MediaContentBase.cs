@@ -310,6 +310,10 @@ namespace ZendaNex.ViewModel
                 await LoadContentItemDetailsAsync(item).ConfigureAwait(true);
                 OpenContentItemDetails(item);
             }
+            catch (Exception e)
+            {
+                Logger.Log($"ERROR: {nameof(MediaContentBase)}.{nameof(LoadAndOpenContentItemDetails)}(Exception): " + e.Message);
+            }
             finally
             {
                 IsDetailsLoading = false;
