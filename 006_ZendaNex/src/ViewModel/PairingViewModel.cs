@@ -26,6 +26,7 @@ namespace ZendaNex.ViewModel
         private string linkingCode;
         private string codeText;
         private Timer codeTimer;
+        private bool isDisposed;
         private Stopwatch stopwatch = new Stopwatch();
 
         public AsyncCommand RequestCodeCommand { get; protected set; }
@@ -41,6 +42,7 @@ namespace ZendaNex.ViewModel
         {
             if (disposing)
             {
+                isDisposed = true;
                 disposeCodeTimer();
             }
             base.Dispose(disposing);
@@ -108,6 +110,11 @@ namespace ZendaNex.ViewModel
 
         private void initCodeTimer()
         {
+            if (isDisposed)
+            {
+                return;
+            }
+
             Logger.Log($"INFO: {nameof(PairingPage)}.{nameof(initCodeTimer)}");
             disposeCodeTimer();
 
@@ -136,6 +143,10 @@ namespace ZendaNex.ViewModel
                             }
 
                             string accessTokenResponse = await pairingClient.ValidateCodeAsync(linkingCode).ConfigureAwait(true);
+                            if (isDisposed)
+                            {
+                                return;
+                            }
                             // A blank token means the code is not yet confirmed, so control falls
                             // through to re-arm the timer.
                             if (!string.IsNullOrWhiteSpace(accessTokenResponse))
@@ -186,7 +197,7 @@ namespace ZendaNex.ViewModel
             if (codeTimer != null)
             {
                 // The timer is stopped before disposal so a queued tick does not fire again. A
-                // callback already running can still re-arm it.
+                // callback already running re-arms it only until the view model is disposed.
                 codeTimer.Change(Timeout.Infinite, Timeout.Infinite);
                 codeTimer.Dispose();
                 codeTimer = null;
