@@ -43,6 +43,11 @@ namespace ZendaNex
                                 FindVisualChildren(parentElement, contentElement, containsStringName, result, onlyVisibleElements);
                             }
                         }
+
+                        if (contentElement is T && (string.IsNullOrEmpty(containsStringName) || parentElement.GetType().GetRuntimeFields().Any(f => f.Name.ToLowerInvariant().Contains(containsStringName.ToLowerInvariant()) && ReferenceEquals(f.GetValue(parentElement), contentElement))))
+                        {
+                            result.Add((T)(object)contentElement);
+                        }
                     }
 
                     return result;
