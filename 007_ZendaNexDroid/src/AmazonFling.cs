@@ -199,6 +199,8 @@ namespace ZendaNex.Droid
                 {
                     return false;
                 }
+
+                return true;
             }
             catch (Exception exp)
             {
