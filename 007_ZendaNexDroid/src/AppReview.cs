@@ -16,8 +16,8 @@ namespace ZendaNex.Droid
     public class AppReview : IAppReview
     {
         /// <summary>
-        /// Always completes with false, even when the review flow ran; callers cannot tell a shown
-        /// review from a failed one.
+        /// Completes with true when the review flow ran to completion, and false when it could not
+        /// be started or failed.
         /// </summary>
         public async Task<bool> RequestAutomaticReviewAsync()
         {
@@ -73,6 +73,7 @@ namespace ZendaNex.Droid
                                 // Completion does not show that a review was actually shown or
                                 // submitted.
                                 await reviewTask.ConfigureAwait(true);
+                                return true;
                             }
                         }
                     }
