@@ -52,7 +52,8 @@ namespace ZendaNex.Droid
                     paint.Color = borderColorNativ;
                     // The shader is cleared so the border is drawn in the plain border colour
                     // instead of the image.
-                    paint.BlendMode = BlendMode.Modulate;
+                    if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
+                        paint.BlendMode = BlendMode.SrcOver;
                     paint.SetShader(null);
 
                     Path border = isLeftMode
