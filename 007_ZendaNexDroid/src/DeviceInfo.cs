@@ -87,7 +87,7 @@ namespace ZendaNex.Droid
 
         public double GetScreenScale()
         {
-            return Android.Content.Res.Resources.System.DisplayMetrics.ScaledDensity;
+            return Android.Content.Res.Resources.System.DisplayMetrics.Density;
         }
 
         /// <summary>
