@@ -108,10 +108,10 @@ namespace ZendaNex.Droid
                 if (Again)
                 {
                     // Try to download the item again if required
-                    while (downloadItemAgain)
+                    if (downloadItemAgain)
                     {
-                        // Loops until a download attempt no longer has the Failed flag, with no
-                        // attempt limit; each failed attempt raises a request-failed event.
+                        // Makes one more download attempt; a failed attempt raises a
+                        // request-failed event.
                         var downloadResult = await (itemDownloaderService as ItemDownloader).DoItemDownloadAsync(Item).ConfigureAwait(false);
 
                         downloadItemAgain = downloadResult.Result.HasFlag(DownloadResult.Failed);
@@ -142,8 +142,8 @@ namespace ZendaNex.Droid
                     });
                 }
 
-                // After the retry loop this is always false, so only the non-retry path removes
-                // the item and advances the queue.
+                // After the retry this is true only when the attempt failed, so a failed retry or
+                // the non-retry path removes the item and advances the queue.
                 if (downloadItemAgain)
                 {
                     DownloadSessionMetadata.SaveDownloadQueue(Item, DownloadSessionMetadata.DownloadQueueOpp.Remove);
