@@ -433,10 +433,14 @@ namespace ZendaNex.Droid
                         // With no item, OnSessionStarted passes null to playMediaOnDeviceAsync,
                         // which only reattaches to whatever the receiver is still playing.
                         itemToCast = null;
-                        CreateSession(this.CurrentCastDevice);
-                        // Returns before raiseCastSessionEnded, so listeners never see the dropped
-                        // session end while a recovery is under way.
-                        return;
+                        var recoverDevice = this.CurrentCastDevice;
+                        CreateSession(recoverDevice);
+                        // Returns before raiseCastSessionEnded when a recovery session was started,
+                        // so listeners never see the dropped session end while it is under way.
+                        if (this.CurrentCastDevice != null)
+                            return;
+                        ignoreMessage = false;
+                        this.CurrentCastDevice = recoverDevice;
                     }
                     break;
             }
@@ -687,7 +691,7 @@ namespace ZendaNex.Droid
 
                             if (long.TryParse(getValueFromCustomData(jsonCustomData, "expectedDuration"), out long expectedDuration))
                             {
-                                castItem.Duration = expectedDuration;
+                                castItem.Duration = expectedDuration * 1000;
                             }
 
                             this.CurrentCastItem = castItem;
@@ -850,10 +854,11 @@ namespace ZendaNex.Droid
                             {
                                 // Keeps the content id only up to and including the first ".mp4",
                                 // so query or fragment parts do not stop a match with
-                                // castItem.url. If ".mp4" is absent, IndexOf gives -1 and the
-                                // prefix becomes the first three characters, so almost any url of
-                                // the same scheme matches and the load is skipped.
-                                url = url.Substring(0, url.IndexOf(".mp4", StringComparison.OrdinalIgnoreCase) + ".mp4".Length);
+                                // castItem.url. If ".mp4" is absent, the whole content id is
+                                // compared.
+                                var mp4Index = url.IndexOf(".mp4", StringComparison.OrdinalIgnoreCase);
+                                if (mp4Index >= 0)
+                                    url = url.Substring(0, mp4Index + ".mp4".Length);
                                 // When the receiver already plays this url, newLoad is cleared and
                                 // the session is only reattached through connectToDevice, so
                                 // playback is not restarted from zero.
@@ -1011,9 +1016,12 @@ namespace ZendaNex.Droid
                         metadata.PutString(MediaMetadata.KeyTitle, currentItem.Title);
                         metadata.PutString(MediaMetadata.KeySeriesTitle, currentItem.Series);
                         metadata.PutString(MediaMetadata.KeySubtitle, currentItem.Description);
-                        using (var image = new Android.Gms.Common.Images.WebImage(Android.Net.Uri.Parse(currentItem.thumbnail_url)))
+                        if (!string.IsNullOrWhiteSpace(currentItem.thumbnail_url))
                         {
-                            metadata.AddImage(image);
+                            using (var image = new Android.Gms.Common.Images.WebImage(Android.Net.Uri.Parse(currentItem.thumbnail_url)))
+                            {
+                                metadata.AddImage(image);
+                            }
                         }
                         using (var mediaInfoBuilder = new MediaInfo.Builder(currentItem.url))
                         {
@@ -1062,8 +1070,8 @@ namespace ZendaNex.Droid
 
                                     var result = await remoteMediaClient.Load(mediaInfo, mediaLoadOptions);
                                     // Success events are raised only after the receiver accepts
-                                    // the load. On failure nothing is raised here, and the
-                                    // buffering timeout reports failure instead.
+                                    // the load. On failure a failed session creation is raised
+                                    // here.
                                     if (result != null && result.Status.IsSuccess)
                                     {
                                         raiseStartCastItem(castItem, this.CurrentCastDevice);
@@ -1073,6 +1081,10 @@ namespace ZendaNex.Droid
                                         if (session != null)
                                             raiseDeviceVolumeChanged((float)session.Volume, session.Mute);
                                         this.OnMediaStatusUpdate();
+                                    }
+                                    else
+                                    {
+                                        raiseCastSessionCreated(false);
                                     }
                                 }
                             });
