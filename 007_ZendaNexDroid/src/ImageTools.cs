@@ -208,7 +208,7 @@ namespace ZendaNex.Droid
         {
             try
             {
-                int R = 0, G = 0, B = 0;
+                long R = 0, G = 0, B = 0;
                 int height = bitmap.Height;
                 int width = bitmap.Width;
                 int n = 0;
@@ -223,7 +223,7 @@ namespace ZendaNex.Droid
                     n++;
                 }
 
-                return Color.Rgb(R / n, G / n, B / n);
+                return Color.Rgb((int)(R / n), (int)(G / n), (int)(B / n));
             }
             catch
             {
