@@ -106,9 +106,9 @@ namespace ZendaNex.Droid
         }
         private void AndroidEnvironment_UnhandledExceptionRaiser(object? sender, Android.Runtime.RaiseThrowableEventArgs e)
         {
-            // Marking the exception handled stops the runtime from raising it further after it is
-            // logged as fatal.
-            e.Handled = true;
+            // The exception is logged as fatal and left unhandled, so the runtime still raises it
+            // and the app terminates.
+            e.Handled = false;
             HandleException(e?.Exception);
         }
 
