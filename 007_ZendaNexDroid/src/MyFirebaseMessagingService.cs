@@ -117,7 +117,7 @@ namespace ZendaNex.Droid
                         {
                             var subType = data["st"]?.ToString(CultureInfo.InvariantCulture);
                             var id = data["id"]?.ToString(CultureInfo.InvariantCulture);
-                            var dataString = data["data"];
+                            data.TryGetValue("data", out string dataString);
 
                             AppNotificationType? type;
                             if (subType == "hb")
@@ -192,7 +192,7 @@ namespace ZendaNex.Droid
 
                             if (notificationType == "l")
                             {
-                                link = data["lnk"]?.ToString(CultureInfo.InvariantCulture);
+                                data.TryGetValue("lnk", out link);
                             }
                             else if (notificationType == "k")
                             {
@@ -218,7 +218,7 @@ namespace ZendaNex.Droid
                                         AndroidAnalyticsEventTrackerService.LogKochavaPushOpen(pushOpenExtras);
                                     }
 
-                                    link = data["link"]?.ToString(CultureInfo.InvariantCulture);
+                                    data.TryGetValue("link", out link);
 
                                     var userInfo = JsonConvert.SerializeObject(data);
 
@@ -231,7 +231,7 @@ namespace ZendaNex.Droid
                             // "kochava" ends here.
                             if (!string.IsNullOrEmpty(link))
                             {
-                                var alert = data["alert"];
+                                data.TryGetValue("alert", out string alert);
 
                                 var title = StringResources.NotificationDefaultTitle;
                                 var msg = string.Empty;
@@ -252,12 +252,11 @@ namespace ZendaNex.Droid
 
                                     if (notification != null)
                                     {
-                                        // All three keys must exist in the alert object. A missing
-                                        // one throws KeyNotFoundException, which the outer catch
-                                        // logs.
-                                        var apsTitle = notification["title"]?.ToString(CultureInfo.InvariantCulture);
-                                        var apsBody = notification["body"]?.ToString(CultureInfo.InvariantCulture);
-                                        var apsActionLocKey = notification["action-loc-key"]?.ToString(CultureInfo.InvariantCulture);
+                                        // Any of the three keys may be absent from the alert
+                                        // object; a missing one keeps its default.
+                                        notification.TryGetValue("title", out string apsTitle);
+                                        notification.TryGetValue("body", out string apsBody);
+                                        notification.TryGetValue("action-loc-key", out string apsActionLocKey);
 
                                         if (!string.IsNullOrEmpty(apsTitle))
                                         {
@@ -281,8 +280,8 @@ namespace ZendaNex.Droid
                                 }
                                 else if (notificationType == "k")
                                 {
-                                    title = data["title"]?.ToString(CultureInfo.InvariantCulture);
-                                    msg = data["message"]?.ToString(CultureInfo.InvariantCulture);
+                                    data.TryGetValue("title", out title);
+                                    data.TryGetValue("message", out msg);
                                 }
                                 else
                                 {
@@ -319,11 +318,10 @@ namespace ZendaNex.Droid
                                                 notifyIntent.PutExtras(bundle);
                                             }
 
-                                            // Request code 0 with UpdateCurrent means every such
-                                            // PendingIntent matches the same one, so the latest
-                                            // link's extras apply to all of them. Apps targeting
+                                            // A fresh request code per notification keeps each
+                                            // PendingIntent's own link extras. Apps targeting
                                             // Android 12 must give an explicit mutability flag.
-                                            using (PendingIntent pendingIntent = PendingIntent.GetActivity(AppLaunchHelper.AppContext, 0, notifyIntent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable))
+                                            using (PendingIntent pendingIntent = PendingIntent.GetActivity(AppLaunchHelper.AppContext, LifeCycleManager.GetNextPendingIntentRequestCode(), notifyIntent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable))
                                             {
                                                 builder.SetContentIntent(pendingIntent);
                                             }
@@ -346,9 +344,9 @@ namespace ZendaNex.Droid
                                         // be raised before the dialog appears.
                                         MainThread.BeginInvokeOnMainThread(() =>
                                         {
-                                            var context = AppLaunchHelper.AppContext;
-                                            // The dialog is built on the application context, and
-                                            // it is skipped silently when that context is
+                                            var context = Platform.CurrentActivity;
+                                            // The dialog is built on the current activity, and
+                                            // it is skipped silently when that activity is
                                             // unavailable.
                                             if (context == null)
                                             {
