@@ -141,8 +141,8 @@ namespace ZendaNex.Droid
             for (int i = OpenDialogs.Count - 1; i >= 0; --i)
             {
                 PopupDialogContainer popupDialogContainer = OpenDialogs[i];
-                // The test runs against the container object itself, not against its Popup.
-                if (args.Type.IsInstanceOfType(popupDialogContainer))
+                // The test runs against the container's Popup, not the container object itself.
+                if (args.Type.IsInstanceOfType(popupDialogContainer.Popup))
                     popupDialogContainer.Close();
             }
 
