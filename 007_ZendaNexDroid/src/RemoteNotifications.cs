@@ -200,7 +200,14 @@ namespace ZendaNex.Droid
             {
                 Logger.Log("INFO: RemoteNotifications.TriggerLocalNotification: BeginInvokeOnMainThread: ");
 
-                TriggerLocalNotificationUnsafe(arg);
+                try
+                {
+                    TriggerLocalNotificationUnsafe(arg);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Log("ERROR: RemoteNotifications.TriggerLocalNotification: " + ex);
+                }
 
                 // The task completes only after the notification code has run on the main thread.
                 localNotificationtriggered.SetResult(true);
