@@ -158,7 +158,7 @@ namespace ZendaNex.Droid.Renderers
             {
                 // The inner picker and its delegate are private platform fields read by
                 // reflection. If a field is missing, the dialog opens without the TV key handling.
-                var timePickerField = timePickerDialog.Class.GetDeclaredField("mTimePicker");
+                var timePickerField = getDeclaredFieldOrNull(timePickerDialog.Class, "mTimePicker");
                 if (timePickerField != null)
                 {
                     timePickerField.Accessible = true;
@@ -169,7 +169,7 @@ namespace ZendaNex.Droid.Renderers
                         // so the picker's own views don't take them. It is lifted once minutes are
                         // confirmed.
                         timePicker.DescendantFocusability = DescendantFocusability.BlockDescendants;
-                        var mDelegateField = timePicker.Class.GetDeclaredField("mDelegate");
+                        var mDelegateField = getDeclaredFieldOrNull(timePicker.Class, "mDelegate");
                         if (mDelegateField != null)
                         {
                             mDelegateField.Accessible = true;
@@ -195,6 +195,18 @@ namespace ZendaNex.Droid.Renderers
                 }
             }
             return timePickerDialog;
+        }
+
+        private static Java.Lang.Reflect.Field getDeclaredFieldOrNull(Class cls, string name)
+        {
+            try
+            {
+                return cls.GetDeclaredField(name);
+            }
+            catch (Java.Lang.Exception)
+            {
+                return null;
+            }
         }
 
         private void showEvent(object sender, System.EventArgs e)
