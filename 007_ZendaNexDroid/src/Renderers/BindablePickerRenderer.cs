@@ -39,7 +39,10 @@ namespace ZendaNex.Droid.Renderers
             // The cast throws if the element is not a BindablePicker.
             element = (BindablePicker)Element;
 
-            updateBackground();
+            if (element != null && Control != null)
+            {
+                updateBackground();
+            }
         }
 
         protected override void OnElementPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
