@@ -284,9 +284,9 @@ namespace ZendaNex.Droid.Renderers
                         {
                             //don't want to set to 0, as the video sometimes reverts to the first ad if seek to time 0
                             var newChapterStart = (int)chapter.StartTime;
-                            // A first content chapter at 0 keeps the bookmark, so a resume point
-                            // inside or after the opening ads is not discarded.
-                            if (newChapterStart != 0)
+                            // A first content chapter at 0, or one before the bookmark, keeps the
+                            // bookmark, so a resume point after the opening ads is not discarded.
+                            if (newChapterStart != 0 && resumePlaybackTime < newChapterStart)
                                 resumePlaybackTime = newChapterStart;
 
                             timeSet = true;
