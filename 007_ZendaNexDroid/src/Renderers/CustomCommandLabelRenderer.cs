@@ -80,9 +80,10 @@ namespace ZendaNex.Droid.Renderers
 					// handlers.
 					bindable.PropertyChanged -= item_PropertyChanged;
 					bindable.PropertyChanged += item_PropertyChanged;
-					// Items are keyed by CommandText. Blank texts are skipped, and a repeated text
-					// makes Add throw.
-					if (bindable is CustomCommandLabelData commandData && !string.IsNullOrWhiteSpace(commandData.CommandText))
+					// Items are keyed by CommandText. Blank texts are skipped, and for a repeated text
+					// the first item is kept.
+					if (bindable is CustomCommandLabelData commandData && !string.IsNullOrWhiteSpace(commandData.CommandText)
+						&& !res.ContainsKey(commandData.CommandText))
 					{
 						res.Add(commandData.CommandText, commandData);
 					}
