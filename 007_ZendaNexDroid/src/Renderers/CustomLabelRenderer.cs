@@ -175,7 +175,7 @@ namespace ZendaNex.Droid.Renderers
                 if (ss1.Length() > 0)
                 {
                     // highlight span
-                    using (var colorSpan = new ForegroundColorSpan(element.BoldTextColor != Xamarin.Forms.Color.Transparent ? element.BoldTextColor.ToAndroid() : ((Label)element).TextColor.ToAndroid()))
+                    using (var colorSpan = new ForegroundColorSpan(element.BoldTextColor != Xamarin.Forms.Color.Transparent && !element.BoldTextColor.IsDefault ? (int)element.BoldTextColor.ToAndroid() : ((Label)element).TextColor.IsDefault ? Control.CurrentTextColor : (int)((Label)element).TextColor.ToAndroid()))
                     {
                         ss1.SetSpan(colorSpan, 0, ss1.Length(), 0);
                     }
@@ -201,7 +201,7 @@ namespace ZendaNex.Droid.Renderers
                 if (ss2.Length() > 0)
                 {
                     // normal text color span
-                    using (var color2Span = new ForegroundColorSpan(((Label)element).TextColor.ToAndroid()))
+                    using (var color2Span = new ForegroundColorSpan(((Label)element).TextColor.IsDefault ? Control.CurrentTextColor : (int)((Label)element).TextColor.ToAndroid()))
                     {
                         ss2.SetSpan(color2Span, 0, ss2.Length(), 0);
                     }
