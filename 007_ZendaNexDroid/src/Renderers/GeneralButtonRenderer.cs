@@ -100,7 +100,7 @@ namespace ZendaNex.Droid.Renderers
                                     var scaledHeight = (int)(intrinsicHeight * scale);
 
                                     using ScaleDrawable scaleDrawable = new(drawables[i], 0, intrinsicWidth, intrinsicHeight);
-                                    using Drawable drawable = scaleDrawable.Drawable;
+                                    Drawable drawable = scaleDrawable.Drawable;
                                                                                 
                                     drawable.SetBounds(0, 0, scaledWidth, scaledHeight);
 
