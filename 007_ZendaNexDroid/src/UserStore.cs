@@ -49,7 +49,7 @@ namespace ZendaNex.Droid
 
 		/// <summary>
 		/// Falls back to the older AccountStore when secure storage has nothing, copying each
-		/// property across and then deleting the old entries.
+		/// property across and then deleting the old entries once all of them are stored.
 		/// </summary>
 		public string GetServiceSetting(string serviceID, string key)
         {
@@ -79,7 +79,11 @@ namespace ZendaNex.Droid
 								}
 							}
 						}
-						deleteAccountStoreServiceSettings(serviceID);
+						var moved = getAccount(serviceID);
+						if (account.Properties == null || account.Properties.All(p => moved?.Properties != null && moved.Properties.TryGetValue(p.Key, out var v) && v == p.Value))
+						{
+							deleteAccountStoreServiceSettings(serviceID);
+						}
 					}
                 }
                 catch (Exception ex)
