@@ -349,13 +349,16 @@ namespace ZendaNex.Droid
                                 localItem.ThumbnailUrl = localItem.LargeThumbnailUri;
                             }
 
-                            if (item.HasSubtitles && item.Subtitles != null)
+                            if (item.HasSubtitles && item.Subtitles != null && localItem.Subtitles != null)
                             {
-                                foreach (var subtitle in item.Subtitles)
+                                // LocalPath is not serialized, so it is read from the item's subtitle
+                                // and the URL is written to the copy's one at the same index.
+                                for (int i = 0; i < item.Subtitles.Count && i < localItem.Subtitles.Count; i++)
                                 {
+                                    var subtitle = localItem.Subtitles[i];
                                     try
                                     {
-                                        var subtitleFileName = Uri.EscapeDataString(Path.GetFileName(subtitle.LocalPath));
+                                        var subtitleFileName = Uri.EscapeDataString(Path.GetFileName(item.Subtitles[i].LocalPath));
 
                                         if (!string.IsNullOrWhiteSpace(subtitleFileName))
                                         {
