@@ -181,6 +181,14 @@ namespace ZendaNex
                     control.Focusable = element.AllowDpadFocus;
 
                     OnElementChanged(control, element);
+
+                    if (element.AllowDpadFocus)
+                    {
+                        control.NextFocusDownId = element.NextFocusDown;
+                        control.NextFocusUpId = element.NextFocusUp;
+                        control.NextFocusRightId = element.NextFocusRight;
+                        control.NextFocusLeftId = element.NextFocusLeft;
+                    }
                 }
                 else if (element.AllowDpadFocus)
                 {
