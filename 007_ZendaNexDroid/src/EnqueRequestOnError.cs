@@ -66,6 +66,7 @@ namespace ZendaNex.Droid
                     {
                         //Getting next download item failed. Move on to next download
                         Logger.Log("EnqueRequestOnError: Getting next download item failed. Move on to next download");
+                        DownloadSessionMetadata.SaveDwonloadQueue(nextItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
                         nextItem = DownloadSessionMetadata.GetNextDownloadItem(DownloadSessionMetadata.DownloadQueueOpp.None);
                     }
                 }
