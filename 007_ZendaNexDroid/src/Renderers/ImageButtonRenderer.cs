@@ -203,7 +203,7 @@ namespace ZendaNex.Droid.Renderers
                 float widthInPixel = paint.MeasureText(targetButton.Text);
 
                 // dip
-                double widthInDip = widthInPixel / Context.Resources.DisplayMetrics.ScaledDensity;
+                double widthInDip = widthInPixel / Context.Resources.DisplayMetrics.Density;
 
                 return widthInDip;
             }
