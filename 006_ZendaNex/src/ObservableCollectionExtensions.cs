@@ -34,7 +34,7 @@ namespace ZendaNex
         {
             for (var i = 0; i < sortedItems.Count; i++)
             {
-                var oldIndex = collection.IndexOf(sortedItems[i]);
+                var oldIndex = i + collection.Skip(i).ToList().IndexOf(sortedItems[i]);
                 if (oldIndex != i)
                     collection.Move(oldIndex, i);
             }
