@@ -61,12 +61,9 @@ namespace ZendaNex
                 var channelListArray = await Task.WhenAll(tasks).ConfigureAwait(false);
                 // One failed server fails the whole load: the exception is caught below and the
                 // method returns null rather than a partial list.
-                if(!channelListArray.All(x => x != null))
+                if(!channelListArray.Any() || !channelListArray.All(x => x != null))
                     throw new ApplicationException("One or more channel lists are null");
 
-                // First() needs at least one URL; an empty URL list throws
-                // InvalidOperationException, which the ApplicationException handler does not
-                // catch.
                 var mergedChannelsList = channelListArray.First();
                 foreach (var newChannelList in channelListArray.Skip(1))
                 {
