@@ -68,10 +68,9 @@ namespace ZendaNex.Droid.Renderers
                     ((BindableObject)item).PropertyChanged += item_PropertyChanged;
 
                     var li = ((BindableObject)item) as CustomLinkLabelData;
-                    if (li != null && !string.IsNullOrWhiteSpace(li.UrlText))
+                    if (li != null && !string.IsNullOrWhiteSpace(li.UrlText) && !itemsDictionary.ContainsKey(li.UrlText))
                     {
-                        // Dictionary.Add throws on a duplicate UrlText. The caller catches that
-                        // and falls back to plain text.
+                        // Items are keyed by UrlText; for a repeated text the first item is kept.
                         itemsDictionary.Add(li.UrlText, li);
                     }
                 }
