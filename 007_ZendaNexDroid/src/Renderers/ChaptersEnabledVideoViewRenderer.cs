@@ -1054,6 +1054,18 @@ namespace ZendaNex.Droid.Renderers
                 base.Dispose(disposing);
             }
 
+            private static Java.Lang.Reflect.Field getDeclaredFieldOrNull(Java.Lang.Class cls, string name)
+            {
+                try
+                {
+                    return cls.GetDeclaredField(name);
+                }
+                catch (Java.Lang.Exception)
+                {
+                    return null;
+                }
+            }
+
             public override void SetAnchorView(View view)
             {
                 base.SetAnchorView(view);
@@ -1073,16 +1085,16 @@ namespace ZendaNex.Droid.Renderers
                         // The first private control button found sets the CC button's top margin
                         // to its parent padding plus half of its extra height. For example,
                         // padding 8, height 48 and icon 24 give a margin of 20.
-                        buttonField = Java.Lang.Class.FromType(typeof(MediaController)).GetDeclaredField("mFfwdButton");
+                        buttonField = getDeclaredFieldOrNull(Java.Lang.Class.FromType(typeof(MediaController)), "mFfwdButton");
                         if (buttonField == null)
                         {
-                            buttonField = Java.Lang.Class.FromType(typeof(MediaController)).GetDeclaredField("mRewButton");
+                            buttonField = getDeclaredFieldOrNull(Java.Lang.Class.FromType(typeof(MediaController)), "mRewButton");
                             if (buttonField == null)
                             {
-                                buttonField = Java.Lang.Class.FromType(typeof(MediaController)).GetDeclaredField("mProgress");
+                                buttonField = getDeclaredFieldOrNull(Java.Lang.Class.FromType(typeof(MediaController)), "mProgress");
                                 if (buttonField != null)
                                 {
-                                    buttonField = Java.Lang.Class.FromType(typeof(MediaController)).GetDeclaredField("mPauseButton");
+                                    buttonField = getDeclaredFieldOrNull(Java.Lang.Class.FromType(typeof(MediaController)), "mPauseButton");
                                 }
                             }
                         }
