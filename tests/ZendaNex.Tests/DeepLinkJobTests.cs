@@ -29,16 +29,19 @@ namespace ZendaNex.Tests
         /// <summary>
         /// Job 22: a link push while the app is in the background posts a notification (its link in
         /// the content intent's extras); its tap brings the app back on the section the link names.
+        /// A tracking push may carry its text as title and message, with no alert.
         /// </summary>
-        [Fact]
-        public void ALinkPushInTheBackgroundIsANotificationWhoseTapOpensTheLink()
+        [Theory]
+        [InlineData("nt=l lnk=peltarel://queue alert=Queue%20ready", "Queue ready")]
+        [InlineData("nt=k kochava=1 link=peltarel://queue title=Queue message=Queue%20is%20ready", "Queue is ready")]
+        public void ALinkPushInTheBackgroundIsANotificationWhoseTapOpensTheLink(string push, string text)
         {
             Phone.Do("tap discoverButton");
             Phone.Do("home");
             try
             {
-                Phone.Do("push nt=l lnk=peltarel://queue alert=Queue%20ready");
-                Phone.Do("tap Queue ready");
+                Phone.Do("push " + push);
+                Phone.Do("tap " + text);
 
                 Assert.Contains("[queue] TemplatedView", Phone.WaitFor("[queue] TemplatedView"));
             }

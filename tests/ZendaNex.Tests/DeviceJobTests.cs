@@ -256,7 +256,8 @@ namespace ZendaNex.Tests
             var folder = Path.Combine(Path.GetTempPath(), "zendanex-tv-" + Guid.NewGuid().ToString("N"));
             var title = "Served" + Guid.NewGuid().ToString("N").Substring(0, 6);
             Directory.CreateDirectory(tvMedia(folder));
-            File.WriteAllBytes(Path.Combine(tvMedia(folder), title + ".mp4"), Server.Media.Mp4(title, 60));
+            var subtitles = new Dictionary<string, string> { ["SubsLanguages"] = "en", ["SubsTrack_en"] = "WEBVTT\n" };
+            File.WriteAllBytes(Path.Combine(tvMedia(folder), title + ".mp4"), Server.Media.Mp4(title, 60, subtitles));
             using var tv = DeviceJobTests.tv(folder, new StringBuilder());
             try
             {
@@ -265,6 +266,7 @@ namespace ZendaNex.Tests
 
                 Assert.StartsWith("{\"total_entries\":", body);
                 Assert.Contains("/" + title + ".mp4\"", body);
+                Assert.Contains("/" + title + "_en.vtt\"", body);
             }
             finally
             {

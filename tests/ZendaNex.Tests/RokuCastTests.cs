@@ -23,7 +23,7 @@ namespace ZendaNex.Tests
         {
             var item = new CastItem
             {
-                url = "http://127.0.0.1:5080/wsa/library/7/file", Id = "7", Title = "Say \"hi\"", Duration = 60, BookmarkTime = 12,
+                url = "http://127.0.0.1:5080/wsa/library/7/file", Id = "7", Title = "Say \"hi\"", Description = "AC\\DC\nLive", Duration = 60, BookmarkTime = 12,
                 Codec = "H264", CodecProfile = "High", CodecLevel = "4.1",
                 Subtitles = new List<Subtitle> { new Subtitle { Lang = "en", Url = "http://127.0.0.1:5080/sub.vtt" } },
             };
@@ -34,6 +34,7 @@ namespace ZendaNex.Tests
             var custom = load["media"]["customData"];
             Assert.Equal(("Say hi", "7", "http://127.0.0.1:5080/sub.vtt", "h264"), ((string)custom["title"], (string)custom["id"], (string)custom["en_subtitles"], (string)custom["codec"]));
             Assert.Matches("^[0-9a-f]+$", (string)load["media"]["contentId"]);
+            Assert.Equal("AC\\DC\nLive", (string)custom["description"]);
         }
 
         [Theory]
