@@ -3,10 +3,10 @@ using Xamarin.Forms;
 namespace ZendaNex
 {
     /// <summary>
-    /// The named elements and channel tile templates that ChannelSettingsView.2's
-    /// InitializeComponent builds the view with: broken channels (.4, with a remove-account row),
-    /// signed-in channels (name, user name and preferred profile) and channels not signed in to
-    /// (.7, with the sign-in hint).
+    /// The named elements and channel tile templates that ChannelSettingsView.Layout's
+    /// InitializeComponent builds the view with: broken channels (.BrokenChannelTemplate, with a
+    /// remove-account row), signed-in channels (name, user name and preferred profile) and
+    /// channels not signed in to (.InactiveChannelTemplate, with the sign-in hint).
     /// </summary>
     public partial class ChannelSettingsView : ContentView
     {
