@@ -1,6 +1,0 @@
-namespace ZendaNex
-{
-    public partial class Discover : SlidingContentView
-    {
-    }
-}
