@@ -9,7 +9,7 @@ using Xunit;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Account, shop and push calls (jobs 2, 6, 22, 24): what the back end answers and what it was
+    /// Account, shop and push calls: what the back end answers and what it was
     /// sent; a purchase it cannot verify, on the app.
     /// </summary>
     [Collection("Phone")]

@@ -15,7 +15,7 @@ using RemoteMediaClient = Android.Gms.Cast.Framework.Media.RemoteMediaClient;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Casting (job 19) on the app as the host starts it, up to the Google Cast stand-in.</summary>
+    /// <summary>Casting on the app as the host starts it, up to the Google Cast stand-in.</summary>
     [Collection("Phone")]
     public class CastJobTests
     {

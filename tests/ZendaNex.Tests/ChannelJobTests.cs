@@ -9,7 +9,7 @@ using ZendaNex.Droid.Renderers;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Job 13: channel logins. The app seals the credentials to the key of its settings, the back
+    /// Channel logins. The app seals the credentials to the key of its settings, the back
     /// end's, which opens them and checks them against the channel's login of its catalog.
     /// </summary>
     [Collection("Phone")]

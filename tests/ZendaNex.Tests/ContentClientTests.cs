@@ -4,7 +4,7 @@ using Xunit;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// The content directory's error answers and search suggestions (jobs 8, 10, 13) through
+    /// The content directory's error answers and search suggestions through
     /// ContentClient against stubs/Server.
     /// </summary>
     public class ContentClientTests

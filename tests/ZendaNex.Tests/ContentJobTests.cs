@@ -120,7 +120,7 @@ namespace ZendaNex.Tests
             var email = signIn();
             go("tap discoverButton");
             var home = go("tap discoverButton");
-            // Staff Picks (the fourth service), whose For You no other job records from.
+            // Staff Picks (the fourth service), whose For You no other test records from.
             go("tap " + Regex.Matches(home.Substring(home.IndexOf("[channelsView]")), "#\\d+")[3].Value);
             go("tap For You");
             go("tap Salt and Stone");

@@ -5,7 +5,7 @@ using ZendaNex.ViewModel;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Job 23: a link in the app's URI scheme, tapped: the host hands it to the running activity as
+    /// A link in the app's URI scheme, tapped: the host hands it to the running activity as
     /// Android does.
     /// </summary>
     [Collection("Phone")]
@@ -27,7 +27,7 @@ namespace ZendaNex.Tests
         }
 
         /// <summary>
-        /// Job 22: a link push while the app is in the background posts a notification (its link in
+        /// A link push while the app is in the background posts a notification (its link in
         /// the content intent's extras); its tap brings the app back on the section the link names.
         /// </summary>
         [Fact]

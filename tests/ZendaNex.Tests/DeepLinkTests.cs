@@ -6,7 +6,7 @@ using ZendaNex.Model;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Deep-link routing (jobs 22, 23): the AppNavigationArgs LinkRouter makes of each kind of
+    /// Deep-link routing: the AppNavigationArgs LinkRouter makes of each kind of
     /// link, and the links it refuses.
     /// </summary>
     [Collection("Phone")]

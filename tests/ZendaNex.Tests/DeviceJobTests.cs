@@ -315,7 +315,7 @@ namespace ZendaNex.Tests
                 line("type offPeakBegin " + (now + TimeSpan.FromHours(25)).ToString(@"hh\:mm"));
                 line("type offPeakEnd " + (now + TimeSpan.FromHours(26)).ToString(@"hh\:mm"));
                 line("back");
-                // A pairing page left with back polls its code no more (job 4).
+                // A pairing page left with back polls its code no more.
                 line("tap Sign In");
                 until(() => line("show"), s => Regex.IsMatch(s, @"\[CodeText\] Label ""\w+"""));
                 line("back");
@@ -332,10 +332,10 @@ namespace ZendaNex.Tests
                 line("back");
                 while (line("show").Contains("\"Got it\""))
                     line("tap Got it");
-                // The signed-in Settings (job 27) open the system's captions settings, whose language the TV takes.
+                // The signed-in Settings open the system's captions settings, whose language the TV takes.
                 line("tap settingsIcon");
                 var captions = line("tap Closed Captioning");
-                // Recording Credits (job 24) list the store's credit packs.
+                // Recording Credits list the store's credit packs.
                 var packs = line("tap Recording Credits", "[productsList]");
                 line("back");
                 line("back");
@@ -414,8 +414,8 @@ namespace ZendaNex.Tests
             Phone.Do("broadcast android.intent.action.MEDIA_MOUNTED");
 
             Assert.Contains(title, until(() => Phone.On(_ => cloud.Library.LocalItems.Select(i => i.Title).ToList()), t => t.Contains(title), 10));
-            // The card that went in is removable storage: Settings > Download Options offers it
-            // (job 27), and its choice stands until the card is out.
+            // The card that went in is removable storage: Settings > Download Options offers it,
+            // and its choice stands until the card is out.
             Phone.Do("tap accountButton");
             Assert.Contains("[sdCardSwitch] Switch off", Phone.Do("tap Download Options"));
             try

@@ -7,7 +7,7 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Job 9: Dorlevik, the combined channels view.</summary>
+    /// <summary>Dorlevik, the combined channels view.</summary>
     [Collection("Phone")]
     public class DorlevikJobTests
     {
@@ -31,7 +31,7 @@ namespace ZendaNex.Tests
             var movies = Phone.On(_ => tiles().Select(t => t.BindingContext).OfType<ChannelEx>().First(c => c.ID == "movies"));
             try
             {
-                // Movie Club signed in as its sign-in form does it (job 13's test takes the form):
+                // Movie Club signed in as its sign-in form does it (the channel login tests take the form):
                 // its login checked, then its folders opened.
                 Assert.NotNull(Phone.On(async _ =>
                 {

@@ -8,7 +8,7 @@ using Xunit;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Job 15: home items on the LAN, from a RenraDex Home device (stubs/HomeDevice) that the app
+    /// Home items on the LAN, from a RenraDex Home device (stubs/HomeDevice) that the app
     /// finds by its SSDP search.
     /// </summary>
     [Collection("Phone")]

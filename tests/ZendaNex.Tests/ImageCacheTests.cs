@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The image cache database (ImageCacheDB) behind the app's image loading (job 8).</summary>
+    /// <summary>The image cache database (ImageCacheDB) behind the app's image loading.</summary>
     public sealed class ImageCacheTests : IDisposable
     {
         readonly string path = Path.Combine(Path.GetTempPath(), "zendanex-images-" + Guid.NewGuid().ToString("N") + ".db");

@@ -9,7 +9,7 @@ using ZendaNex.ViewModel;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Jobs 14, 16 and 27: the library list, sort and bulk delete, resending a recording's e-mail,
+    /// The library list, sort and bulk delete, resending a recording's e-mail,
     /// playing a recording and the settings, through the app.
     /// </summary>
     [Collection("Phone")]

@@ -12,7 +12,7 @@ using ZendaNex.ViewModel;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Recordings in the queue and library (jobs 12, 14, 21): the app's clients on a back end whose
+    /// Recordings in the queue and library: the app's clients on a back end whose
     /// recordings finish at once, and the ranks and sort orders the app's queue and library compute.
     /// </summary>
     [Collection("Phone")]

@@ -5,8 +5,7 @@ using Xunit;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// The local SQLite store of bookmarks and download retries (SQLiteDatabaseManager), jobs 14,
-    /// 16, 17.
+    /// The local SQLite store of bookmarks and download retries (SQLiteDatabaseManager).
     /// </summary>
     public sealed class LocalStoreTests : IDisposable
     {

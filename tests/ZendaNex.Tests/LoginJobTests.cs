@@ -8,8 +8,7 @@ using Xunit;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Log in (job 3), reset password (job 5) and the account's refresh, sign out and delete (job
-    /// 7), typed on the app.
+    /// Log in, reset password and the account's refresh, sign out and delete, typed on the app.
     /// </summary>
     [Collection("Phone")]
     public class LoginJobTests

@@ -9,7 +9,7 @@ using Forms = Xamarin.Forms;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Job 21 (messages) on the app as the host starts it.</summary>
+    /// <summary>Messages on the app as the host starts it.</summary>
     [Collection("Phone")]
     public class MessagesJobTests
     {

@@ -8,7 +8,7 @@ using ZendaNex.ViewModel;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// The offline branch (job 32): with the network lost, the app offers only the recordings on
+    /// The offline branch: with the network lost, the app offers only the recordings on
     /// the device until Android reports the network back.
     /// </summary>
     [Collection("Phone")]

@@ -13,7 +13,7 @@ using ZendaNex.ViewModel;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// TV sign-in with a code (job 4) and onboarding, trial and special offer (job 6) on the app as
+    /// TV sign-in with a code and onboarding, trial and special offer on the app as
     /// the host starts it.
     /// </summary>
     [Collection("Phone")]

@@ -3,7 +3,7 @@ using ZendaNex.Model;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>How the shop (job 24) shows a plan's price with its period.</summary>
+    /// <summary>How the shop shows a plan's price with its period.</summary>
     public class ProductPriceTests
     {
         [Theory]

@@ -5,7 +5,7 @@ namespace ZendaNex.Tests
 {
     /// <summary>
     /// When two recordings are the same one (RecordingItemEqualityComparer), the rule the queue and
-    /// library lists merge by (jobs 12, 14).
+    /// library lists merge by.
     /// </summary>
     public class RecordingMatchTests
     {

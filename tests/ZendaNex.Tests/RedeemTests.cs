@@ -3,7 +3,7 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Redeeming a code (job 26) through RedeemClient against stubs/Server.</summary>
+    /// <summary>Redeeming a code through RedeemClient against stubs/Server.</summary>
     public class RedeemTests
     {
         [Fact]

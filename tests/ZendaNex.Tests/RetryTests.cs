@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Retry.DoAsync, which downloads (job 17) run through.</summary>
+    /// <summary>Retry.DoAsync, which downloads run through.</summary>
     public class RetryTests
     {
         [Theory]

@@ -6,7 +6,7 @@ using ZendaNex.Model;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Casting to a Roku (job 19): the framed control messages the app sends and the status it
+    /// Casting to a Roku: the framed control messages the app sends and the status it
     /// reads back.
     /// </summary>
     public class RokuCastTests

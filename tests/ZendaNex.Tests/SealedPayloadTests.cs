@@ -8,7 +8,7 @@ using Xunit;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Channel logins (job 13): credentials sealed by WelsaRio.AccessInfoEncryptor, sequence
+    /// Channel logins: credentials sealed by WelsaRio.AccessInfoEncryptor, sequence
     /// answers opened with Crypto.AesGcm.
     /// </summary>
     public class SealedPayloadTests : AccessInfoEncryptor

@@ -5,7 +5,7 @@ using Xunit;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Server-driven dialogs and links (job 30): the actions an answer carries reach
+    /// Server-driven dialogs and links: the actions an answer carries reach
     /// ServerActionRequestedAsync in order, after a pause ends.
     /// </summary>
     public class ServerActionTests

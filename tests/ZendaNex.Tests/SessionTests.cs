@@ -7,8 +7,8 @@ using Xunit;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// TV sign-in with a code (job 4) against stubs/Server, and the sign-up and log-in forms' own
-    /// checks (jobs 2, 3) on the app.
+    /// TV sign-in with a code against stubs/Server, and the sign-up and log-in forms' own
+    /// checks on the app.
     /// </summary>
     [Collection("Phone")]
     public class SessionTests

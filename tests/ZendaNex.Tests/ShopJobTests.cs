@@ -106,7 +106,7 @@ namespace ZendaNex.Tests
             if (tab("recordButton").Contains("[legalDisclaimerAccept]"))
                 tab("legalDisclaimerAccept");
             Phone.WaitFor("Added to Queue");
-            // Off the queue again, and the app's queue read, so no later job finds this recording there.
+            // Off the queue again, and the app's queue read, so no later test finds this recording there.
             var queued = (string)account(email).Queue.Single()["ID"];
             Phone.On(_ => Host.Services.GetRequiredService<IQueueClient>().DeleteAsync(queued)).Wait();
             Phone.On(_ => cloud.Queue.PollAsync()).Wait();

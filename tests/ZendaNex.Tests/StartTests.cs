@@ -4,7 +4,7 @@ using ZendaNex.ViewModel;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Job 1: the app as Android starts it.</summary>
+    /// <summary>The app as Android starts it.</summary>
     [Collection("Phone")]
     public class StartTests
     {

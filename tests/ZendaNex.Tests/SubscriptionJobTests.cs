@@ -3,7 +3,7 @@ using Forms = Xamarin.Forms;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>Jobs 24 and 25 through the subscription page, on the app as the host starts it.</summary>
+    /// <summary>The shop's plans through the subscription page, on the app as the host starts it.</summary>
     [Collection("Phone")]
     public class SubscriptionJobTests
     {

@@ -5,8 +5,8 @@ using ZendaNex.Model;
 namespace ZendaNex.Tests
 {
     /// <summary>
-    /// Settings (job 27) kept by UserStoreService: the defaults, and the cellular ones read back
-    /// after they are set (video quality is set by the settings job test).
+    /// Settings kept by UserStoreService: the defaults, and the cellular ones read back
+    /// after they are set (video quality is set by the library's settings test).
     /// </summary>
     public class UserSettingsTests
     {

@@ -94,7 +94,7 @@ namespace ZendaNex.Tests
 
         /// <summary>
         /// Signs the app in, through its own account service, to a new account made on the back end
-        /// (the sign-up and log-in jobs have their own tests through the pages); answers its e-mail.
+        /// (sign-up and log-in have their own tests through the pages); answers its e-mail.
         /// </summary>
         public static string SignIn()
         {
@@ -110,7 +110,7 @@ namespace ZendaNex.Tests
         }
 
         /// <summary>
-        /// Brings the app back to its tabs, as a user would before another job: every dialog closed,
+        /// Brings the app back to its tabs, as a user would before another task: every dialog closed,
         /// every page over Main popped.
         /// </summary>
         public static void Home() => On(phone =>
