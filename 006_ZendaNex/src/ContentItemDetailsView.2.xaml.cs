@@ -6,6 +6,6 @@ namespace ZendaNex
         /// Defaults to true, so a panel whose binding leaves the flag unset acts as if it sits on a
         /// full details page. OneWay means changes never flow back to the source.
         /// </summary>
-        public static readonly global::Xamarin.Forms.BindableProperty IsInDetailsPageProperty = global::Xamarin.Forms.BindableProperty.Create("IsInDetailsPage", typeof(bool), typeof(ContentItemDetailsView), (object)true, global::Xamarin.Forms.BindingMode.OneWay, (global::Xamarin.Forms.BindableProperty.ValidateValueDelegate)null, (global::Xamarin.Forms.BindableProperty.BindingPropertyChangedDelegate)null, (global::Xamarin.Forms.BindableProperty.BindingPropertyChangingDelegate)null, (global::Xamarin.Forms.BindableProperty.CoerceValueDelegate)null, (global::Xamarin.Forms.BindableProperty.CreateDefaultValueDelegate)null);
+        public static readonly global::Xamarin.Forms.BindableProperty IsInDetailsPageProperty = global::Xamarin.Forms.BindableProperty.Create("IsInDetailsPage", typeof(bool), typeof(ContentItemDetailsView), true, global::Xamarin.Forms.BindingMode.OneWay, null, null, null, null, null);
 	}
 }

@@ -253,7 +253,7 @@ namespace ZendaNex
 
         public object ButtonCommandParameter
         {
-            get { return (object)GetValue(ButtonCommandParameterProperty); }
+            get { return GetValue(ButtonCommandParameterProperty); }
             set { SetValue(ButtonCommandParameterProperty, value); }
         }
 

@@ -221,9 +221,9 @@ namespace ZendaNex
 		void SearchPhraseEntry_Completed(object sender, EventArgs e)
 		{
 			ICommand command = this.Command;
-			if (command != null && command.CanExecute((object)this.SearchPhraseEntry.Text))
+			if (command != null && command.CanExecute(this.SearchPhraseEntry.Text))
 			{
-				command.Execute((object)this.SearchPhraseEntry.Text);
+				command.Execute(this.SearchPhraseEntry.Text);
 			}
 			// Focus is dropped even when there is no command or the command refuses the phrase.
 			SearchPhraseEntry.Unfocus();

@@ -499,7 +499,7 @@ namespace ZendaNex.Droid
                 raiseDeviceVolumeChanged((float)castSession.Volume, castSession.Mute);
 
                 // position changed
-                raiseMediaStatusChanged(mediaStatus.StreamPosition / 1000, mediaStatus.MediaInfo == null ? (long)-1 : mediaStatus.MediaInfo.StreamDuration / 1000, (CastPlayerState)mediaStatus.PlayerState);
+                raiseMediaStatusChanged(mediaStatus.StreamPosition / 1000, mediaStatus.MediaInfo == null ? -1 : mediaStatus.MediaInfo.StreamDuration / 1000, (CastPlayerState)mediaStatus.PlayerState);
 
                 // check video ended or added new item
                 var jsonCustomData = mediaStatus?.CustomData;
@@ -737,7 +737,7 @@ namespace ZendaNex.Droid
                 {
                     // Every 30 seconds the bookmark is updated in whole seconds from the receiver
                     // position.
-                    currentItem.BookmarkTime = (double)(mediaStatus.StreamPosition / 1000);
+                    currentItem.BookmarkTime = mediaStatus.StreamPosition / 1000;
                     raiseTimerCallback();
                 }
                 else
@@ -834,7 +834,7 @@ namespace ZendaNex.Droid
                             // Stores the position of the outgoing item in whole seconds before it
                             // is replaced. VideoEnded is raised so listeners can save that
                             // bookmark.
-                            currentItem.BookmarkTime = (double)(castSession.RemoteMediaClient.MediaStatus.StreamPosition / 1000);
+                            currentItem.BookmarkTime = castSession.RemoteMediaClient.MediaStatus.StreamPosition / 1000;
                             raiseVideoEnded();
                         }
                     }
@@ -932,7 +932,7 @@ namespace ZendaNex.Droid
                             {
                                 // The subtitle Id becomes the track id. SetActiveTrackIds and
                                 // ActivateSubtitle later select by that same id.
-                                using (var trackBuilder = new MediaTrack.Builder((long)s.Id, MediaTrack.TypeText))
+                                using (var trackBuilder = new MediaTrack.Builder(s.Id, MediaTrack.TypeText))
                                 {
                                     var track = trackBuilder.SetName(s.Lang + " captions")
                                                                     .SetSubtype(MediaTrack.SubtypeSubtitles)

@@ -971,7 +971,7 @@ namespace ZendaNex.Droid
                             long freeSpace;
                             using (var stat = new Android.OS.StatFs(itemPath))
                             {
-                                freeSpace = stat.AvailableBlocksLong * (long)stat.BlockSizeLong;
+                                freeSpace = stat.AvailableBlocksLong * stat.BlockSizeLong;
                             }                            
                             if (freeSpace > 0)
                             {

@@ -27,7 +27,7 @@ namespace ZendaNex.Crypto
     public static byte[] Encrypt(byte[] plaintext, int offset, int count, byte[] key)
     {
       if (key == null || key.Length != 32)
-        throw new ArgumentException(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "Key must be {0} bit.", (object)KeyBitSize), nameof(key));
+        throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Key must be {0} bit.", KeyBitSize), nameof(key));
       if (plaintext == null || count == 0)
         throw new ArgumentException("Plaintext is required.", nameof(plaintext));
       // A fresh random 16-byte nonce is drawn on each call, so one key never reuses a nonce from
@@ -35,13 +35,13 @@ namespace ZendaNex.Crypto
       byte[] iv = new byte[NonceBitSize / 8];
       random.NextBytes(iv, 0, iv.Length);
       AeadParameters parameters1 = new AeadParameters(new KeyParameter(key), MacBitSize, iv);
-      GcmBlockCipher gcmBlockCipher = new GcmBlockCipher((IBlockCipher)new AesEngine());
-      gcmBlockCipher.Init(true, (ICipherParameters)parameters1);
+      GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
+      gcmBlockCipher.Init(true, parameters1);
       // The packet is nonce, then ciphertext, then tag. For a 5-byte plaintext that is 16 + 5 + 16
       // = 37 bytes.
       byte[] nonceAndCiphertextAndTag = new byte[iv.Length + gcmBlockCipher.GetOutputSize(count)];
       int destinationOffset = iv.Length;
-      Buffer.BlockCopy((Array)iv, 0, (Array)nonceAndCiphertextAndTag, 0, destinationOffset);
+      Buffer.BlockCopy(iv, 0, nonceAndCiphertextAndTag, 0, destinationOffset);
       int len = gcmBlockCipher.ProcessBytes(plaintext, offset, count, nonceAndCiphertextAndTag, destinationOffset);
       // DoFinal writes any buffered output and then the 16-byte tag, starting right after what
       // ProcessBytes wrote.
@@ -54,17 +54,17 @@ namespace ZendaNex.Crypto
     public static byte[] Decrypt(byte[] nonceAndCiphertextAndTag, int offset, int count, byte[] key)
     {
       if (key == null || key.Length != 32)
-        throw new ArgumentException(string.Format((IFormatProvider)CultureInfo.InvariantCulture, "Key must be {0} bit.", (object)KeyBitSize), nameof(key));
+        throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Key must be {0} bit.", KeyBitSize), nameof(key));
       if (nonceAndCiphertextAndTag == null || count == 0)
         throw new ArgumentException("Nonce+Ciphertext+Tag is required.", nameof(nonceAndCiphertextAndTag));
       // The first 16 bytes from offset are the nonce, so there must be more bytes than that.
       if (count <= NonceBitSize / 8)
         throw new ArgumentOutOfRangeException(nameof(nonceAndCiphertextAndTag), "Nonce+Ciphertext+Tag is too small.");
       byte[] iv = new byte[NonceBitSize / 8];
-      Buffer.BlockCopy((Array)nonceAndCiphertextAndTag, offset, (Array)iv, 0, iv.Length);
+      Buffer.BlockCopy(nonceAndCiphertextAndTag, offset, iv, 0, iv.Length);
       AeadParameters parameters1 = new AeadParameters(new KeyParameter(key), MacBitSize, iv);
-      GcmBlockCipher gcmBlockCipher = new GcmBlockCipher((IBlockCipher)new AesEngine());
-      gcmBlockCipher.Init(false, (ICipherParameters)parameters1);
+      GcmBlockCipher gcmBlockCipher = new GcmBlockCipher(new AesEngine());
+      gcmBlockCipher.Init(false, parameters1);
       try
       {
         // GetOutputSize subtracts the 16-byte tag, so the buffer holds only the plaintext. The tag

@@ -36,7 +36,7 @@ namespace ZendaNex.Droid.Renderers
                 if (items != null)
                 {
                     foreach (var item in items)
-                        ((BindableObject)item).PropertyChanged -= item_PropertyChanged;
+                        item.PropertyChanged -= item_PropertyChanged;
                 }
                 element = null;
             }
@@ -54,7 +54,7 @@ namespace ZendaNex.Droid.Renderers
             if (items != null)
             {
                 foreach (var item in items)
-                    ((BindableObject)item).PropertyChanged -= item_PropertyChanged;
+                    item.PropertyChanged -= item_PropertyChanged;
             }
 
             element = Element as CustomExtendedLabel;

@@ -64,8 +64,8 @@ namespace ZendaNex.Droid.Renderers
             {
                 foreach (var item in items)
                 {
-                    ((BindableObject)item).PropertyChanged -= item_PropertyChanged;
-                    ((BindableObject)item).PropertyChanged += item_PropertyChanged;
+                    item.PropertyChanged -= item_PropertyChanged;
+                    item.PropertyChanged += item_PropertyChanged;
 
                     var li = ((BindableObject)item) as CustomLinkLabelData;
                     if (li != null && !string.IsNullOrWhiteSpace(li.UrlText) && !itemsDictionary.ContainsKey(li.UrlText))

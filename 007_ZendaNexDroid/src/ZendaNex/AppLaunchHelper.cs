@@ -97,8 +97,8 @@ namespace ZendaNex
             // Initialize the FFImageLoading framework.
             var config = new Configuration()
             {
-                HttpClient = (HttpClient)restService.Client,
-                HttpReadTimeout = (int)((HttpClient)restService.Client).Timeout.TotalSeconds,
+                HttpClient = restService.Client,
+                HttpReadTimeout = (int)restService.Client.Timeout.TotalSeconds,
                 HttpHeadersTimeout = 5,
                 FadeAnimationEnabled = false,
                 FadeAnimationForCachedImages = false,
