@@ -28,7 +28,7 @@ namespace ZendaNex
         /// Thumbnail height in device units; width is this times the ratio, e.g. a 16:9 image on a
         /// phone gives 54 * 1.78 ≈ 96.
         /// </summary>
-        static int fixedThumbnailHeight => Device.Idiom == TargetIdiom.Phone ? 54 : 80;
+        static int fixedThumbnailHeight => Device.Idiom == TargetIdiom.Phone ? ImageDefaults.HeightPhone : ImageDefaults.HeightOther;
 
         public async Task SetRatioAndThumbnailWidthAsync(IEnumerable<IContentItem> children, IContentItem parent)
         {

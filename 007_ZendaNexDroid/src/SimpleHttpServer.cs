@@ -45,7 +45,7 @@ namespace ZendaNex.Droid
         {
             get
             {
-                return "http://" + IP + ":" + 61514;
+                return "http://" + IP + ":" + SimpleHttpServerUtils.DefaultPort;
             }
         }
         private string? IP

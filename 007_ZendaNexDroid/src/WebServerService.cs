@@ -162,7 +162,7 @@ namespace ZendaNex.Droid
             stopWebServer();
 
             webServer = new WebServer(o => o
-                            .WithUrlPrefix("http://*:" + 61514)
+                            .WithUrlPrefix("http://*:" + SimpleHttpServerUtils.DefaultPort)
                             .WithMode(HttpListenerMode.Microsoft))
                 .WithLocalSessionManager();
 
