@@ -6,7 +6,7 @@ namespace ZendaNex
 {
     public partial class ChannelSettingsView : ContentView
     {
-        private sealed partial class mo
+        private sealed partial class BrokenChannelTemplateLoader
         {
             /// <summary>
             /// Builds one tile per linked channel: short name, signed-in user name, and a

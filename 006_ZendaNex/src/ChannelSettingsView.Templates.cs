@@ -16,7 +16,7 @@ namespace ZendaNex
 
         object LoadBrokenChannelTemplate()
         {
-            return new mo { parentValues = new object[] { this } }.LoadDataTemplate();
+            return new BrokenChannelTemplateLoader { parentValues = new object[] { this } }.LoadDataTemplate();
         }
 
         object LoadInactiveChannelTemplate()
@@ -108,7 +108,7 @@ namespace ZendaNex
             return channelFrame;
         }
 
-        private sealed partial class mo
+        private sealed partial class BrokenChannelTemplateLoader
         {
             internal object[] parentValues;
         }

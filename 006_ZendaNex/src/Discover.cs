@@ -4,7 +4,7 @@ using Xamarin.Forms;
 
 namespace ZendaNex {
     public partial class Discover : global::ZendaNex.SlidingContentView {
-        private sealed partial class jl {
+        private sealed partial class ItemRowTemplate {
             /// <summary>
             /// Builds one complete row cell each time the template is used, so no view is shared
             /// between rows. It throws KeyNotFoundException if any static resource it looks up is

@@ -6,7 +6,7 @@ namespace ZendaNex
 {
     public partial class DorlevikBrowseView : ContentView
     {
-        private sealed partial class nd
+        private sealed partial class BreadcrumbTemplateLoader
         {
             internal object LoadDataTemplate()
             {

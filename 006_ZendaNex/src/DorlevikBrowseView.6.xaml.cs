@@ -75,7 +75,7 @@ namespace ZendaNex
                 ((INameScope)nameScope).RegisterName("breadcrumbsPanel", breadcrumbsPanel);
                 NameScope.SetNameScope(this, nameScope);
             }
-            return new nd { parentValues = new object[] { this } }.LoadDataTemplate();
+            return new BreadcrumbTemplateLoader { parentValues = new object[] { this } }.LoadDataTemplate();
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace ZendaNex
             return CreateBreadcrumbItemTemplate().CreateContent();
         }
 
-        private sealed partial class nd
+        private sealed partial class BreadcrumbTemplateLoader
         {
             /// <summary>
             /// The elements the template is built inside, nearest first.

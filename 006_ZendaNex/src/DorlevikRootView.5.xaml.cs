@@ -5,7 +5,7 @@ using Xamarin.Forms.Internals;
 namespace ZendaNex {
     public partial class DorlevikRootView : global::Xamarin.Forms.ContentView {
 
-        private sealed partial class no {
+        private sealed partial class CategoryRowTemplate {
 
             /// <summary>
             /// Builds one category row and returns its root grid; throws KeyNotFoundException when

@@ -12,7 +12,7 @@ namespace ZendaNex
             internal object[] parentValues;
         }
 
-        private sealed partial class no
+        private sealed partial class CategoryRowTemplate
         {
             /// <summary>
             /// The elements the template is built inside, nearest first.

@@ -9,7 +9,7 @@ namespace ZendaNex
 {
     public partial class Library : SlidingContentView
     {
-        private sealed partial class jv
+        private sealed partial class HomeItemTemplate
         {
             /// <summary>
             /// The elements above a row, nearest first (the list, then the library view): their

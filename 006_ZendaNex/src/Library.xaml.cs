@@ -29,7 +29,7 @@ namespace ZendaNex
 
             // The rows of the cloud, home and live search lists are built in code.
             cloudItemsView.ItemTemplate = new DataTemplate(CreateLibraryItemCell);
-            homeItemsView.ItemTemplate = new DataTemplate(() => new jv { parentValues = new object[] { homeItemsView, this } }.LoadDataTemplate());
+            homeItemsView.ItemTemplate = new DataTemplate(() => new HomeItemTemplate { parentValues = new object[] { homeItemsView, this } }.LoadDataTemplate());
             realTimeSearchListView.ItemTemplate = CreateRealTimeSearchItemTemplate();
 
             // The command parameter is the focus timeout passed to requestFocus.

@@ -5,7 +5,7 @@ namespace ZendaNex
 {
 	public partial class SubscriptionView : ContentView
 	{
-		private sealed partial class kk
+		private sealed partial class InAppPlansTemplate
 		{
 			/// <summary>
 			/// Every action-driven option binds to this one path, so at most one action value is

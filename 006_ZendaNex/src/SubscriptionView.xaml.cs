@@ -16,7 +16,7 @@ namespace ZendaNex
             // the plans link choose: the in-app ones where this device's store sells new plans (and
             // can) or manages the plan, the web's where the web does, a message where another
             // device's store or a partner manages it. A later trigger wins.
-            var inApp = new ControlTemplate(() => new kk().LoadDataTemplate());
+            var inApp = new ControlTemplate(() => new InAppPlansTemplate().LoadDataTemplate());
             var web = new ControlTemplate(CreateSubscriptionActions);
             plans.ControlTemplate = web;
             plans.Triggers.Add(new MultiTrigger(typeof(TemplatedView))

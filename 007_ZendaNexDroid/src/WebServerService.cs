@@ -170,7 +170,7 @@ namespace ZendaNex.Droid
 
             if (DeviceHelper.IsAndroidTV)
             {
-                webServer.WithModule(new CustomActionModule("/v1/library", HttpVerbs.Any, hk));
+                webServer.WithModule(new CustomActionModule("/v1/library", HttpVerbs.Any, serveLibraryAsync));
             }
 
             var storagePaths = localLibraryService.GetStoragePaths();
@@ -297,7 +297,7 @@ namespace ZendaNex.Droid
             safeInitTimer();
         }
 
-        private async Task hk(IHttpContext ctx)
+        private async Task serveLibraryAsync(IHttpContext ctx)
         {
             var timer = new Stopwatch();
             try
