@@ -70,7 +70,7 @@ namespace ZendaNex.Droid
         {
             // Thumb drawables can only be set from API level 29, and element still refers to the
             // previous element until SetUpNewElement runs.
-            if ((int)Build.VERSION.SdkInt >= 29 && element?.ScrollBarThumbColor != null && element.ScrollBarThumbColor != Color.Default)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Q && element?.ScrollBarThumbColor != null && element.ScrollBarThumbColor != Color.Default)
             {
                 using (var shape = new Android.Graphics.Drawables.Shapes.RectShape())
                 {

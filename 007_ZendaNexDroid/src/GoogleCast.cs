@@ -1037,7 +1037,7 @@ namespace ZendaNex.Droid
 
                             mediaInfoBuilder.SetMediaTracks(tracks);
 
-                            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+                            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Kitkat)
                             {
                                 // Set the user’s stored caption preferences (Android 4.4+ only).
                                 TextTrackStyle systemCaptionStyling = TextTrackStyle.FromSystemSettings(AppLaunchHelper.AppContext);

@@ -178,7 +178,7 @@ namespace ZendaNex.Droid
             var downloaderPaths = new List<string>();
             if (save)
             {
-                if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Lollipop)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     var mediaDownloaderPaths = MediaDownloaderPaths;
                     if (mediaDownloaderPaths != null && mediaDownloaderPaths.Count > 0)
@@ -197,7 +197,7 @@ namespace ZendaNex.Droid
             }
             else
             {
-                if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Lollipop)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     var mediaDownloaderPaths = MediaDownloaderPaths;
                     if (mediaDownloaderPaths != null && mediaDownloaderPaths.Count > 0)
@@ -222,7 +222,7 @@ namespace ZendaNex.Droid
         private static List<string> filterDownloaderPaths(List<string> storageList, StoragePathsType storagePathsType)
         {
             var outputList = new List<string>();
-            if (storageList != null && (int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.Lollipop)
+            if (storageList != null && Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 foreach (var itemPath in storageList)
                 {
@@ -647,7 +647,7 @@ namespace ZendaNex.Droid
             }
         }
 
-        public DownloadingWorkaroundType WorkaroundType => deviceInfoService.IsAndroidTV || (int)Build.VERSION.SdkInt < (int)BuildVersionCodes.Q ? DownloadingWorkaroundType.DownloadWithCustomDownloader : DownloadingWorkaroundType.None;
+        public DownloadingWorkaroundType WorkaroundType => deviceInfoService.IsAndroidTV || Build.VERSION.SdkInt < BuildVersionCodes.Q ? DownloadingWorkaroundType.DownloadWithCustomDownloader : DownloadingWorkaroundType.None;
 
         private string getWhereClauseForIds(long[] ids)
         {
@@ -1135,7 +1135,7 @@ namespace ZendaNex.Droid
             {
                 fetch.HasActiveDownloads(true, new HasActiveDownloadsOnSuccess());
             }
-            if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.O)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 NotificationManager notificationManager = (NotificationManager)AppLaunchHelper.AppContext.GetSystemService(Context.NotificationService);
                 using(var notificationChannel = new NotificationChannel(ChannelID, "RenraDex Cloud Downloads", NotificationImportance.Low))

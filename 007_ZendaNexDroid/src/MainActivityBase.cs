@@ -152,7 +152,7 @@ namespace ZendaNex.Droid
         private void checkAndEnableWebViewDebugging()
         {
             // SetWebContentsDebuggingEnabled exists from API level 19.
-            if (restSettingsService.IsOnDevDomainPrefix && (int)Android.OS.Build.VERSION.SdkInt >= 19)
+            if (restSettingsService.IsOnDevDomainPrefix && Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Kitkat)
             {
                 Android.Webkit.WebView.SetWebContentsDebuggingEnabled(true);
             }

@@ -88,7 +88,7 @@ namespace ZendaNex.Droid
 
                 // API 21 and later lists Network objects. Older versions use the NetworkInfo
                 // array.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     if (cm.GetAllNetworks().
                         Select(net => cm.GetNetworkInfo(net)).

@@ -242,7 +242,7 @@ namespace ZendaNex.Droid
                     builder.SetPriority((int)NotificationPriority.Max);
 
                     builder.SetSmallIcon(Resource.Drawable.notificationIcon);
-                    if ((int)Build.VERSION.SdkInt >= 26 /* Android O */)
+                    if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                     {
                         // From Android O a notification without a channel is not shown.
                         builder.SetChannelId(channelID);
@@ -276,7 +276,7 @@ namespace ZendaNex.Droid
 
                 var notificationManager = (NotificationManager)AppLaunchHelper.AppContext.
                     GetSystemService(Context.NotificationService);
-                if ((int)Build.VERSION.SdkInt >= 26 /* Android O */)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 {
                     // Creating an existing channel again does not change the importance the user
                     // has set, so repeating it on every call is harmless.

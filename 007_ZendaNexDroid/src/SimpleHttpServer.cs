@@ -167,7 +167,7 @@ namespace ZendaNex.Droid
 #pragma warning disable CA1416 // Check supported OS APIs
                     // From Android O on, a background-started service must go through
                     // StartForegroundService.
-                    if ((int)Android.OS.Build.VERSION.SdkInt >= (int)BuildVersionCodes.O)
+                    if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.O)
                     {
                         AppLaunchHelper.AppContext.StartForegroundService(serviceIntent);
                     }

@@ -101,7 +101,7 @@ namespace ZendaNex.Droid
 
             base.OnStartCommand(intent, flags, startId);
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 try
                 {

@@ -177,7 +177,7 @@ namespace ZendaNex.Droid.Renderers
                         }
                         // Hour and Minute were added in API 23. Older devices only have
                         // CurrentHour and CurrentMinute.
-                        if ((int)Build.VERSION.SdkInt >= 23)
+                        if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                         {
                             initialMinutes = timePicker.Minute;
                             initialHours = timePicker.Hour;

@@ -751,7 +751,7 @@ namespace ZendaNex.Droid.Renderers
                         Java.Util.Locale lo = null;
                         // ForLanguageTag needs API 21. Older devices build the locale from the raw
                         // string.
-                        if ((int)(Build.VERSION.SdkInt) >= 21)
+                        if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                             lo = Java.Util.Locale.ForLanguageTag(subtitle.Lang);
                         else lo = new Java.Util.Locale(subtitle.Lang);
 
@@ -975,7 +975,7 @@ namespace ZendaNex.Droid.Renderers
             public CustomMediaController(Context context, Action back) : base(context)
             {
                 this.back = back;
-                if ((int)Build.VERSION.SdkInt >= 28)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.P)
                 {
                     onUnhandledKeyEventListener = new OnUnhandledKeyEventListener();
                     onUnhandledKeyEventListener.BackButtonPressed += backButtonPressed;

@@ -148,7 +148,7 @@ namespace ZendaNex.Droid.Renderers
         {
             // Above API 19 the thumb drawable is tinted; at 19 and below it is made transparent
             // and OnDraw paints a circle instead.
-            if ((int)Build.VERSION.SdkInt > 19 && Control.ThumbDrawable != null)
+            if (Build.VERSION.SdkInt > BuildVersionCodes.Kitkat && Control.ThumbDrawable != null)
                 Control.ThumbDrawable.SetColorFilter((Color)(Control.Enabled ? element.ThumbColorEnabled.ToAndroid() : element.ThumbColorDisabled.ToAndroid()), PorterDuff.Mode.Multiply);
             else if (Control.ThumbDrawable != null)
                 Control.ThumbDrawable.SetColorFilter(Color.Transparent, PorterDuff.Mode.Multiply);
@@ -160,7 +160,7 @@ namespace ZendaNex.Droid.Renderers
 
             // Only on API 19 and below is the thumb drawn by hand, to match the transparent thumb
             // drawable.
-            if ((int)Build.VERSION.SdkInt <= 19 && canvas != null)
+            if (Build.VERSION.SdkInt <= BuildVersionCodes.Kitkat && canvas != null)
             {
                 try
                 {

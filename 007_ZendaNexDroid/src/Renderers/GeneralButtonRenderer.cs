@@ -147,7 +147,7 @@ namespace ZendaNex.Droid.Renderers
 
         private void updateBackground()
         {
-            if ((int)Build.VERSION.SdkInt <= 19)
+            if (Build.VERSION.SdkInt <= BuildVersionCodes.Kitkat)
             {
                 using GradientDrawable gradientDrawable = new();
                 gradientDrawable.SetColor(((VisualElement)Element).BackgroundColor.ToAndroid());

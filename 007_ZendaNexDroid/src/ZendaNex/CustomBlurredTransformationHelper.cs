@@ -66,7 +66,7 @@ namespace ZendaNex
             {
                 // RenderScript intrinsics need API 17; older devices, or a null context, fall
                 // through to the legacy blur below.
-                if ((int)Build.VERSION.SdkInt >= 17)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.JellyBeanMr1)
                 {
                     if (this.rs == null)
                     {

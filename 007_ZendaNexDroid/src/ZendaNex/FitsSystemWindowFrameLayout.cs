@@ -38,7 +38,7 @@ namespace ZendaNex
                     mFit = value;
                     // API 20 and later deliver insets through OnApplyWindowInsets; older versions
                     // only call FitSystemWindows, so each path has to be requested its own way.
-                    if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.KitkatWatch)
+                    if (Build.VERSION.SdkInt >= BuildVersionCodes.KitkatWatch)
                     {
                         //KitKat Watch or later 
                         RequestApplyInsets();

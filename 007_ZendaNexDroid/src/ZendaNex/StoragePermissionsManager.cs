@@ -45,7 +45,7 @@ namespace ZendaNex
             {
                 // Runtime permissions exist from API 23; below that, or if the check throws, the
                 // permission counts as granted.
-                if ((int)Build.VERSION.SdkInt >= 23)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {
                     try
                     {
@@ -64,7 +64,7 @@ namespace ZendaNex
 		{
             try
             {
-                if ((int)Build.VERSION.SdkInt >= 23)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.M)
                 {
                     var mainActivity = CrossCurrentActivity.Current?.Activity as MainActivity;
                     if (mainActivity == null)
