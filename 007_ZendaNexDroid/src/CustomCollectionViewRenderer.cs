@@ -77,9 +77,8 @@ namespace ZendaNex.Droid
                     var drawable = new Android.Graphics.Drawables.ShapeDrawable(shape);
                     drawable.Paint.Color = element.ScrollBarThumbColor.ToAndroid();
 
-                    var temp = drawable as Android.Graphics.Drawables.Drawable;
-                    VerticalScrollbarThumbDrawable = temp;
-                    HorizontalScrollbarThumbDrawable = temp;
+                    VerticalScrollbarThumbDrawable = drawable;
+                    HorizontalScrollbarThumbDrawable = drawable;
                 }
             }
 
