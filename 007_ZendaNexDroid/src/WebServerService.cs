@@ -101,7 +101,7 @@ namespace ZendaNex.Droid
 
             base.OnStartCommand(intent, flags, startId);
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 try
                 {
@@ -162,7 +162,7 @@ namespace ZendaNex.Droid
             stopWebServer();
 
             webServer = new WebServer(o => o
-                            .WithUrlPrefix("http://*:" + 61514)
+                            .WithUrlPrefix("http://*:" + SimpleHttpServerUtils.DefaultPort)
                             .WithMode(HttpListenerMode.Microsoft))
                 .WithLocalSessionManager();
 
@@ -170,7 +170,7 @@ namespace ZendaNex.Droid
 
             if (DeviceHelper.IsAndroidTV)
             {
-                webServer.WithModule(new CustomActionModule("/v1/library", HttpVerbs.Any, hk));
+                webServer.WithModule(new CustomActionModule("/v1/library", HttpVerbs.Any, serveLibraryAsync));
             }
 
             var storagePaths = localLibraryService.GetStoragePaths();
@@ -297,7 +297,7 @@ namespace ZendaNex.Droid
             safeInitTimer();
         }
 
-        private async Task hk(IHttpContext ctx)
+        private async Task serveLibraryAsync(IHttpContext ctx)
         {
             var timer = new Stopwatch();
             try
