@@ -44,9 +44,11 @@ namespace ZendaNex
                             }
                         }
 
-                        if (contentElement is T && (string.IsNullOrEmpty(containsStringName) || parentElement.GetType().GetRuntimeFields().Any(f => f.Name.ToLowerInvariant().Contains(containsStringName.ToLowerInvariant()) && ReferenceEquals(f.GetValue(parentElement), contentElement))))
+                        // The content element itself is kept under the same name filter as a child.
+                        if (contentElement is T match && (string.IsNullOrEmpty(containsStringName)
+                            || parentElement.GetType().GetRuntimeFields().Any(f => f.Name.ToLowerInvariant().Contains(containsStringName.ToLowerInvariant()) && ReferenceEquals(f.GetValue(parentElement), contentElement))))
                         {
-                            result.Add((T)(object)contentElement);
+                            result.Add(match);
                         }
                     }
 
