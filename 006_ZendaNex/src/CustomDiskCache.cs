@@ -44,7 +44,7 @@ namespace ZendaNex
 
         public virtual async Task AddToSavingQueueIfNotExistsAsync(string key, byte[] bytes, TimeSpan duration, Action writeFinished = null)
         {
-            await AddToSavingQueueIfNotExistsAsync(key, null, writeFinished).ConfigureAwait(false);
+            await AddToSavingQueueIfNotExistsAsync(key, new ImageCacheEntry { Image = bytes, Origin = DateTime.UtcNow, Expires = DateTime.UtcNow.Add(duration) }, writeFinished).ConfigureAwait(false);
         }
 
         public virtual async Task AddToSavingQueueIfNotExistsAsync(string key, ImageCacheEntry entry, Action writeFinished = null)

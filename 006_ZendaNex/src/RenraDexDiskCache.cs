@@ -78,7 +78,7 @@ namespace ZendaNex
 
         public virtual async Task AddToSavingQueueIfNotExistsAsync(string key, byte[] bytes, TimeSpan duration)
         {
-            await AddToSavingQueueIfNotExistsAsync(key,null).ConfigureAwait(false);
+            await AddToSavingQueueIfNotExistsAsync(key, new ImageCacheEntry { Image = bytes, Origin = DateTime.UtcNow, Expires = DateTime.UtcNow.Add(duration) }).ConfigureAwait(false);
         }
 
         /// <summary>

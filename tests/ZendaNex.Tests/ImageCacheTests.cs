@@ -45,6 +45,25 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
+        public async Task TheDiskCacheStoresImageBytesSavedThroughTheLoadersInterface()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "zendanex-disk-" + Guid.NewGuid().ToString("N"));
+            using (var diskCache = new CustomDiskCache(folder, new FFImageLoading.Config.Configuration()))
+            {
+                var written = false;
+                FFImageLoading.Cache.IDiskCache loaderCache = diskCache;
+                await loaderCache.AddToSavingQueueIfNotExistsAsync("poster", new byte[] { 4, 5, 6 }, TimeSpan.FromMinutes(10), () => written = true);
+
+                Assert.True(written);
+                using (var stored = (MemoryStream)await diskCache.TryGetStreamAsync("poster"))
+                {
+                    Assert.Equal(new byte[] { 4, 5, 6 }, stored.ToArray());
+                }
+            }
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public async Task ExpiredEntriesAreNotListedAndAreDeleted()
         {
             await cache.AddAsync(entry("old", -1));
