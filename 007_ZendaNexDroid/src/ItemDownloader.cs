@@ -467,7 +467,7 @@ namespace ZendaNex.Droid
                 Logger.Log($"INFO: {nameof(ItemDownloader)}.{nameof(DoItemDownloadAsync)}: canStoreOnDevice returned Ok status code");
             }                
             // no storage
-            if (string.IsNullOrEmpty(destinationPath))
+            if (string.IsNullOrEmpty(destinationPath) && string.IsNullOrEmpty(storage))
             {
                 DownloadSessionMetadata.SaveDownloadQueue(downloadItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
                 return (DownloadResult.Failed, downloadItem.Url, totalSize, freeSpace);
