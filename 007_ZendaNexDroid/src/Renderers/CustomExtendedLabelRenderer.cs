@@ -168,8 +168,8 @@ namespace ZendaNex.Droid.Renderers
                         }
 
                         // If no item span was applied, or an exception occurred, the text is
-                        // rebuilt as one piece with the default span. If there is no default span,
-                        // the builder stays empty.
+                        // rebuilt as one piece with the default span, or as plain text when there
+                        // is no default span.
                         if (!found)
                         {
                             ssb.Clear();
@@ -180,8 +180,8 @@ namespace ZendaNex.Droid.Renderers
                                 if (span != null)
                                 {
                                     ss.SetSpan(span, 0, ss.Length(), SpanTypes.ExclusiveExclusive);
-                                    ssb.Append(ss);
                                 }
+                                ssb.Append(ss);
                             }
                         }
                         else
