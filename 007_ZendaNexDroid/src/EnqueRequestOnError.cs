@@ -49,7 +49,7 @@ namespace ZendaNex.Droid
 
                 // The failed item leaves the saved queue before the next item is read, so it is
                 // not picked again.
-                DownloadSessionMetadata.SaveDwonloadQueue(Item, DownloadSessionMetadata.DownloadQueueOpp.Remove);
+                DownloadSessionMetadata.SaveDownloadQueue(Item, DownloadSessionMetadata.DownloadQueueOpp.Remove);
 
                 var nextItem = DownloadSessionMetadata.GetNextDownloadItem(DownloadSessionMetadata.DownloadQueueOpp.None);
                 // Keeps trying queued items until one starts successfully or the queue is empty;
@@ -66,7 +66,7 @@ namespace ZendaNex.Droid
                     {
                         //Getting next download item failed. Move on to next download
                         Logger.Log("EnqueRequestOnError: Getting next download item failed. Move on to next download");
-                        DownloadSessionMetadata.SaveDwonloadQueue(nextItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
+                        DownloadSessionMetadata.SaveDownloadQueue(nextItem, DownloadSessionMetadata.DownloadQueueOpp.Remove);
                         nextItem = DownloadSessionMetadata.GetNextDownloadItem(DownloadSessionMetadata.DownloadQueueOpp.None);
                     }
                 }
