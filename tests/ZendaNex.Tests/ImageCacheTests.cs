@@ -6,6 +6,7 @@ using Xunit;
 namespace ZendaNex.Tests
 {
     /// <summary>The image cache database (ImageCacheDB) behind the app's image loading.</summary>
+    [Collection("Phone")]
     public sealed class ImageCacheTests : IDisposable
     {
         readonly string path = Path.Combine(Path.GetTempPath(), "zendanex-images-" + Guid.NewGuid().ToString("N") + ".db");
@@ -45,22 +46,20 @@ namespace ZendaNex.Tests
         }
 
         [Fact]
-        public async Task TheDiskCacheStoresImageBytesSavedThroughTheLoadersInterface()
+        public async Task TheAppsDiskCacheStoresImageBytesSavedThroughTheLoadersInterface()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "zendanex-disk-" + Guid.NewGuid().ToString("N"));
-            using (var diskCache = new CustomDiskCache(folder, new FFImageLoading.Config.Configuration()))
-            {
-                var written = false;
-                FFImageLoading.Cache.IDiskCache loaderCache = diskCache;
-                await loaderCache.AddToSavingQueueIfNotExistsAsync("poster", new byte[] { 4, 5, 6 }, TimeSpan.FromMinutes(10), () => written = true);
+            Phone.Home();
+            var diskCache = (CustomDiskCache)FFImageLoading.ImageService.Instance.Config.DiskCache;
+            var key = "poster-" + Guid.NewGuid().ToString("N");
+            var written = false;
+            FFImageLoading.Cache.IDiskCache loaderCache = diskCache;
+            await loaderCache.AddToSavingQueueIfNotExistsAsync(key, new byte[] { 4, 5, 6 }, TimeSpan.FromMinutes(10), () => written = true);
 
-                Assert.True(written);
-                using (var stored = (MemoryStream)await diskCache.TryGetStreamAsync("poster"))
-                {
-                    Assert.Equal(new byte[] { 4, 5, 6 }, stored.ToArray());
-                }
+            Assert.True(written);
+            using (var stored = (MemoryStream)await diskCache.TryGetStreamAsync(key))
+            {
+                Assert.Equal(new byte[] { 4, 5, 6 }, stored.ToArray());
             }
-            Directory.Delete(folder, true);
         }
 
         [Fact]
