@@ -5,7 +5,7 @@ using Xunit;
 
 namespace ZendaNex.Tests
 {
-    /// <summary>The image cache database (ImageCacheDB) behind the app's image loading.</summary>
+    /// <summary>The image disk cache (CustomDiskCache) and its database (ImageCacheDB) behind the app's image loading.</summary>
     [Collection("Phone")]
     public sealed class ImageCacheTests : IDisposable
     {
@@ -49,11 +49,10 @@ namespace ZendaNex.Tests
         public async Task TheAppsDiskCacheStoresImageBytesSavedThroughTheLoadersInterface()
         {
             Phone.Home();
-            var diskCache = (CustomDiskCache)FFImageLoading.ImageService.Instance.Config.DiskCache;
+            var diskCache = FFImageLoading.ImageService.Instance.Config.DiskCache;
             var key = "poster-" + Guid.NewGuid().ToString("N");
             var written = false;
-            FFImageLoading.Cache.IDiskCache loaderCache = diskCache;
-            await loaderCache.AddToSavingQueueIfNotExistsAsync(key, new byte[] { 4, 5, 6 }, TimeSpan.FromMinutes(10), () => written = true);
+            await diskCache.AddToSavingQueueIfNotExistsAsync(key, new byte[] { 4, 5, 6 }, TimeSpan.FromMinutes(10), () => written = true);
 
             Assert.True(written);
             using (var stored = (MemoryStream)await diskCache.TryGetStreamAsync(key))
